@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Controls;
+
+
+namespace ChimPackPro
+{
+    /// <summary>
+    /// Logique d'interaction pour BoxChoixThermoAxeY.xaml
+    /// </summary>
+    public partial class BoxChoixThermoAxeY : GroupBox
+    {
+        /// <summary>
+        /// InitializeComponent creates comboBox; it must run before any use of it.
+        /// </summary>
+        public BoxChoixThermoAxeY()
+        {
+            InitializeComponent();
+        }
+    }
+    
+    /// <summary>
+    /// Logique d'interaction pour BoxChoixThermoAxeYY.xaml
+    /// </summary>
+    public partial class BoxChoixThermoAxeYY : GroupBox
+    {
+        /// <summary>
+        /// Loads the ξ, G, A, n, P and f choices; those using ADRadioButton need Composants.
+        /// </summary>
+        public BoxChoixThermoAxeYY()
+        {
+            InitializeComponent();
+        }
+    }
+}

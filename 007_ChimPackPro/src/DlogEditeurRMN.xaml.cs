@@ -1,0 +1,45 @@
+using EvroZa;
+using System.Windows;
+using System.Windows.Input;
+
+namespace ChimPackPro
+{
+    /// <summary>
+    /// Interaction logic for DlogEditeurRMN.xaml
+    /// </summary>
+    public partial class DlogEditeurRMN : System.Windows.Controls.Ribbon.RibbonWindow
+    {
+        public DlogEditeurRMN()
+        {
+            // gridX only exists after InitializeComponent.
+            InitializeComponent();
+            ((DlogEditeurRMNViewModel)DataContext).GridX = gridX;
+        }
+
+        private void btnOK_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
+        public Spectrosopie.SpectreRMNEntryDB SpectreRMN
+        {
+            // Finalise runs on every read, before the view model's SpectreRMN is returned.
+            get
+            {
+                ((DlogEditeurRMNViewModel)DataContext).Finalise();
+
+                return ((DlogEditeurRMNViewModel)DataContext).SpectreRMN; }
+            set
+            {
+                ((DlogEditeurRMNViewModel)DataContext).Simulation = value;
+                ((DlogEditeurRMNViewModel)DataContext).Prepare();
+            }
+        }
+        private void onMouseRight(object sender, MouseButtonEventArgs e)
+        {
+            // Each right click replaces the window's ContextMenu with the one the view model
+            // builds, then opens it at once.
+            ContextMenu = ((DlogEditeurRMNViewModel)DataContext).OnMouseRightButtonDown(sender, e);
+            ContextMenu.IsOpen = true;
+        }
+    }
+}

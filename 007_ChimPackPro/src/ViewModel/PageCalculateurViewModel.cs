@@ -1,0 +1,50 @@
+using JalteNex;
+using EvroZaControl;
+using Composants;
+using DiagramDesigner;
+using GalaSoft.MvvmLight.Command;
+using IronPython.Hosting;
+using Microsoft.Scripting.Hosting;
+using TelbeTra;
+using ADChem;
+using ADChem.util;
+using opsin;
+using ADPhys;
+using CDK;
+
+
+using EvroZa;
+
+using ADBase = ADChem.util.ADBase;
+using ADMath;
+using Simulation;
+using Thermo;
+using ChimSol;
+using HelixToolkit.Wpf;
+using System.Windows;
+using ChimPackPro.DataBase;
+using PythonConsoleControl;
+using System.Windows.Controls;
+using ADCanvas;
+using ADDiagramDesigner;
+using DotNumerics.LinearAlgebra;
+using WF = System.Windows.Forms;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Grid;
+using System.Windows.Threading;
+
+namespace ChimPackPro.ViewModel
+{
+    public class PageCalculateurViewModel : PageBaseGrapheViewModel
+    {
+        /// <summary>
+        /// Empty title passed to the base; the page adds no state or commands of its own beyond the
+        /// base graph view model.
+        /// </summary>
+        public PageCalculateurViewModel()
+            : base("")
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using EvroZa;
+using EvroZaControl;
+using JalteNex;
+using Microsoft.Win32;
+using ExtendedGrid;
+using System.Windows;
+using System.Windows.Controls;
+using EvroZaControl.Acquisition;
+using GalaSoft.MvvmLight.Command;
+using ADMelange;
+
+namespace ChimPackPro.ViewModel
+{
+    /// <summary>
+    /// Page with an empty title passed to the base; it adds nothing beyond the base view model.
+    /// </summary>
+    public class PageMelangeViewModel : PageBaseGrapheViewModel
+    {
+        public PageMelangeViewModel() :
+            base("")
+        {
+        }
+    }
+}

@@ -1,0 +1,350 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Ribbon;
+using System.Windows.Input;
+
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Messaging;
+
+using JalteNex;
+
+namespace ChimPackPro
+{
+    /// <summary>
+    /// View model of the UNIFAC dialog. The user picks two pure compounds from the UNIFAC list, and
+    /// the binary mixture is simulated and plotted once both are set.
+    /// </summary>
+    public class DlogUnifacViewModel:DlogEditeurGrapheBaseViewModel
+    {
+        private Thermo.Binaire binaire;
+        private string selectedMoleculeUnifac1;
+        private string selectedMoleculeUnifac2;
+        private System.Collections.Specialized.StringCollection listeMoleculesUnifac;
+        private string moleculeUnifac1;
+        private string moleculeUnifac2;
+        private bool modifiedUnifac;
+        /// <summary>
+        /// The temperature axis starts at 0–100 and the mole fraction axis at 0–1. ModifiedUnifac
+        /// starts true, so the first simulation uses MOD_UNIFAC unless the user changes it.
+        /// </summary>
+        public DlogUnifacViewModel()
+        {
+            GrapheIdentifier = "DiagrammeUnifac";
+            Simulation = new Thermo.Binaire();
+            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Modélisation", "Température", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 100.0 }, "Fraction molaire", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 1.0 }, EvroZa.GRANDEUR_AXE_YY.RIEN, "", null);
+            listeMoleculesUnifac = DataBase.ChimPackDB.ListeCorpsPurUnifac();
+            modifiedUnifac = true;
+        }
+        // propriétés
+        #region propriétés
+        public Thermo.Binaire Binaire
+        {
+            set
+            {
+                // The dialog works on a copy, so simulating never alters the caller's object. A
+                // null value gives a fresh, empty binary. A second copy goes to _reserve, apart
+                // from the one being edited.
+                binaire = value == null ? new Thermo.Binaire() : new Thermo.Binaire(value);
+                _reserve = new Thermo.Binaire(value);
+                // A freshly loaded binary counts as unmodified.
+                Modif = false;
+            }
+            get { return binaire; }
+        }
+        public System.Collections.Specialized.StringCollection ListeMoleculesUnifac
+        {
+            get { return listeMoleculesUnifac; }
+            set { listeMoleculesUnifac = value; RaisePropertyChanged("ListeMoleculesUnifac"); }
+        }
+        public string MoleculeUnifac1
+        {
+            get { return moleculeUnifac1; }
+            set { moleculeUnifac1 = value; RaisePropertyChanged("MoleculeUnifac1"); }
+        }
+        public string MoleculeUnifac2
+        {
+            get { return moleculeUnifac2; }
+            set { moleculeUnifac2 = value; RaisePropertyChanged("MoleculeUnifac2"); }
+        }
+        /// <summary>
+        /// A null selection leaves MoleculeUnifac1 as it was and simulates nothing. A simulation
+        /// runs only when both compounds are set, so picking the first one alone only records it.
+        /// </summary>
+        public string SelectedMoleculeUnifac1
+        {
+            get
+            {
+                return selectedMoleculeUnifac1;
+            }
+            set
+            {
+                selectedMoleculeUnifac1 = value;
+                if (value != null)
+                {
+                    MoleculeUnifac1 = selectedMoleculeUnifac1;
+                    if (moleculeUnifac1 != null && moleculeUnifac2 != null)
+                        Finalise();
+                }
+                RaisePropertyChanged("SelectedMoleculeUnifac1");
+            }
+        }
+        /// <summary>
+        /// Same rule as SelectedMoleculeUnifac1, for the second compound.
+        /// </summary>
+        public string SelectedMoleculeUnifac2
+        {
+            get
+            {
+                return selectedMoleculeUnifac2;
+            }
+            set
+            {
+                selectedMoleculeUnifac2 = value;
+                if (value != null)
+                {
+                    MoleculeUnifac2 = selectedMoleculeUnifac2;
+                    if (moleculeUnifac1 != null && moleculeUnifac2 != null)
+                        Finalise();
+                }
+                RaisePropertyChanged("SelectedMoleculeUnifac2");
+            }
+        }
+        /// <summary>
+        /// Finalise reads this flag to choose between MOD_UNIFAC and UNIFAC. Changing it alone does
+        /// not rerun the simulation; it takes effect at the next compound selection.
+        /// </summary>
+        public bool ModifiedUnifac
+        {
+            get { return modifiedUnifac; }
+            set 
+            { 
+                modifiedUnifac = value;
+                RaisePropertyChanged("ModifiedUnifac");
+            }
+        }
+        #endregion
+        // méthodes
+        #region méthodes
+
+        public void Prepare()
+        {
+            // Prepare must follow the Binaire setter because it works on the binaire field. It
+            // simulates, clamps both axes to 0–1, then titles and labels the curves after
+            // component B.
+            binaire.FlagAffichage = Thermo.BINAIRE_AFFICHE.TEB_ET_TED;
+            binaire.Simuler();
+            // Fixation des valeurs limites en X et en Y
+            binaire.Resultats.ImposeSurX(0.0, 1.0);
+            binaire.Resultats.ImposeSurY(0.0, 1.0);
+            // Initialisation du titre
+            binaire.Resultats.Titre = "Modélisation : " + binaire.FormuleA + "/" + binaire.FormuleB;
+            // Initialisation des tuples associés aux grandeurs X et Y
+            binaire.Resultats.GrandeurX = new Tuple<Simulation.GRANDEUR, string>(Binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.X : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB + "(liquide)");
+            binaire.Resultats.GrandeurY = new Tuple<Simulation.GRANDEUR, string>(Binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.Y : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB + "(gaz)");
+
+            Graphe2DVM.TraceDefinitif = true;
+            Graphe2DVM.MiseAJour(binaire.Resultats, null, true, false);
+            // After every redraw the graph goes back to the selection tool.
+            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.SELECTION);
+        }
+        /// <summary>
+        /// Effacer runs first so results of the previous pair are discarded before the new model,
+        /// origin and formulas are set. FormuleA and FormuleB take the first and second selected
+        /// compounds in that order.
+        /// </summary>
+        private void Finalise()
+        {
+            binaire.Effacer();
+            binaire.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.GPatm;
+            binaire.GrandeurBinaire = ModifiedUnifac ? Thermo.BINAIRE.MOD_UNIFAC : Thermo.BINAIRE.UNIFAC;
+            binaire.FormuleA = MoleculeUnifac1;
+            binaire.FormuleB = MoleculeUnifac2;
+            miseAJourGraphe();
+        }
+
+        /// <summary>
+        /// After the new results are drawn, change notifications for the six axis bounds are raised
+        /// so bindings on them are refreshed.
+        /// </summary>
+        private void miseAJourGraphe()
+        {
+            Binaire.Simuler();
+            Graphe2DVM.MiseAJour(Binaire.Resultats, null, true, false);
+            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.SELECTION);
+            RaisePropertyChanged("MinX");
+            RaisePropertyChanged("MaxX");
+            RaisePropertyChanged("MinY");
+            RaisePropertyChanged("MaxY");
+            RaisePropertyChanged("MinYY");
+            RaisePropertyChanged("MaxYY");
+        }
+        /// <summary>
+        /// Returns true only when the graph view model handled the command itself.
+        /// </summary>
+        public bool TraiteContextMenu(ContextMenuTag tag)
+        {
+            return Graphe2DVM.TraiteContextMenu(tag);
+        }
+        #endregion
+    }
+
+    public partial class DlogCarre : RibbonWindow
+    {
+        // constructeurs
+        #region constructeurs
+        public DlogCarre()
+        {
+            InitializeComponent();
+        }
+        #endregion
+        // évènements
+        #region évènements
+        private void btnOK_Click(object sender, RoutedEventArgs e)
+        {
+            // Closing with true tells the caller to read Binaire back.
+            DialogResult = true;
+        }
+        #endregion
+        // propriétés
+        #region propriétés
+        public Thermo.Binaire Binaire
+        {
+            // Assigning a binary copies it into the view model and computes the chart at once
+            // through Prepare.
+            set
+            {
+                (DataContext as DlogCarreViewModel).Binaire = value;
+                (DataContext as DlogCarreViewModel).Prepare();
+            }
+            get
+            {
+                (DataContext as DlogEditeurBinaireViewModel).Finalise();
+                return (DataContext as DlogEditeurBinaireViewModel).Binaire;
+            }
+        }
+        #endregion
+        // méthodes
+        #region méthodes
+        private void onMouseRight(object sender, MouseButtonEventArgs e)
+        {
+            // The menu is rebuilt on each right click. Each MenuItem's Click is wired to
+            // item_Click, which dispatches on its Tag.
+            ContextMenu scm = new ContextMenu();
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.COPIER, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.IMAGE, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.IMPRIMER, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.OPTIONS, this, null));
+            foreach (object item in scm.Items)
+            {
+                if (item is MenuItem)
+                {
+                    (item as MenuItem).Click += new RoutedEventHandler(item_Click);
+                }
+            }
+            ContextMenu = scm;
+            ContextMenu.IsOpen = true;
+        }
+        private void item_Click(object sender, RoutedEventArgs e)
+        {
+            MenuItem mi = sender as MenuItem;
+            if (mi != null)
+                TraiteContextMenu((ContextMenuTag)mi.Tag);
+        }
+        /// <summary>
+        /// The graph view model gets the first chance at the command. Only if it declines are copy,
+        /// image and print handled here; image and print go through the messenger with this window
+        /// as sender and target. Any other command returns false and leaves the window as it is.
+        /// </summary>
+        private bool TraiteContextMenu(ContextMenuTag tag)
+        {
+            bool rep = true;
+            if ((DataContext as DlogCarreViewModel).TraiteContextMenu(tag))
+            {
+                InvalidateVisual();  // To update the datasource of the curve.
+                return true;
+            }
+            switch (tag.command)
+            {
+                case CONTEXT_MENU_COMMAND.COPIER:
+                    graphe2DView.CopierGraphe(null);
+                    break;
+                case CONTEXT_MENU_COMMAND.IMAGE:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.MODULE_IMAGE));
+                    break;
+                case CONTEXT_MENU_COMMAND.IMPRIMER:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.MODULE_IMPRIMEGRAPHE));
+                    break;
+                default:
+                    rep = false;
+                    break;
+            }
+            if (rep)
+                InvalidateVisual();  // To update the datasource of the curve.
+            return rep;
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// View model of the square diagram, plotting vapour against liquid composition, both from 0 to
+    /// 1.
+    /// </summary>
+    public class DlogCarreViewModel: DlogEditeurGrapheBaseViewModel
+    {
+        // variables locales
+        private Thermo.Binaire binaire;
+        // constructeurs
+        #region constructeurs
+        public DlogCarreViewModel()
+        {
+            GrapheIdentifier = "DiagrammeCarre";
+            Simulation = new Thermo.Binaire();
+            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Diagramme carré", "Composition de la phase liquide", new EvroZa.EchelleParam() { Echelle =EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 1.0 }, "Composition de la phase gaz", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 1.0 }, EvroZa.GRANDEUR_AXE_YY.RIEN, "", null);
+        }
+        #endregion
+        // propriétés
+        #region propriétés
+        public Thermo.Binaire Binaire
+        {
+            set 
+            {
+                // Same copy rule as the UNIFAC dialog: a null value gives an empty binary, and a
+                // separate copy goes to _reserve.
+                binaire = value == null ? new Thermo.Binaire() : new Thermo.Binaire(value);
+                _reserve = new Thermo.Binaire(value);
+                Modif = false;
+            }
+            get { return binaire; }
+        }
+        #endregion
+        // méthodes
+        #region méthodes
+        public void Prepare()
+        {
+            // Same steps as the UNIFAC Prepare with another title. The window calls it right after
+            // assigning Binaire.
+            binaire.FlagAffichage = Thermo.BINAIRE_AFFICHE.TEB_ET_TED;
+            binaire.Simuler();
+            // Fixation des valeurs limites en X et en Y
+            binaire.Resultats.ImposeSurX(0.0, 1.0);
+            binaire.Resultats.ImposeSurY(0.0, 1.0);
+            // Initialisation du titre
+            binaire.Resultats.Titre = "Diagramme carré : " + binaire.FormuleA + "/" + binaire.FormuleB;
+            // Initialisation des tuples associés aux grandeurs X et Y
+            binaire.Resultats.GrandeurX = new Tuple<Simulation.GRANDEUR, string>(binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.X : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB+"(liquide)");
+            binaire.Resultats.GrandeurY = new Tuple<Simulation.GRANDEUR, string>(binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.Y : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB + "(gaz)");
+
+            Graphe2DVM.TraceDefinitif = true;
+            Graphe2DVM.MiseAJour(binaire.Resultats, null, true, false);
+            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.SELECTION);
+        }
+        public bool TraiteContextMenu(ContextMenuTag tag)
+        {
+            return Graphe2DVM.TraiteContextMenu(tag);
+        }
+
+        #endregion
+    }
+
+}

@@ -1,0 +1,6 @@
+using System.Windows;
+using System.Windows.Controls;
+using Util;
+namespace Composants
+{
+}

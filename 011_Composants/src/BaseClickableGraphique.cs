@@ -1,0 +1,7 @@
+using System.Windows;
+
+using Util;
+
+namespace Composants
+{
+}
