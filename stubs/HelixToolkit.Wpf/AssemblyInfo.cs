@@ -1,0 +1,3 @@
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://helix-toolkit.org/wpf", "HelixToolkit.Wpf")]

@@ -1,0 +1,17 @@
+// Stand-in for the Syncfusion PDF viewer (a paid renderer that can't be had): a plain control that names the loaded document.
+using System.IO;
+using System.Windows.Controls;
+
+namespace Syncfusion.Windows.PdfViewer
+{
+    public class PdfViewerControl : ContentControl
+    {
+        public string DocumentPath { get; private set; }
+
+        public void Load(string path)
+        {
+            DocumentPath = path;
+            Content = new TextBlock { Text = Path.GetFileName(path) };
+        }
+    }
+}
