@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace ChimPackPro
+{
+    /// <summary>
+    /// The program's start: opens the databases, then shows the MainWindow (StartupUri).
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}
