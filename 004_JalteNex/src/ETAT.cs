@@ -11,6 +11,7 @@ namespace JalteNex
         GAZ,
         SOLUTION,
         SOLVANT,
-        VIRTUEL
+        VIRTUEL,
+        CONDENSE
     }
 }

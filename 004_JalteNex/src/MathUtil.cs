@@ -589,7 +589,7 @@ namespace JalteNex
         /// otherwise as the decimal. The sign is kept only when withSigne is true, e.g. -0.5 gives
         /// "-1/2" with the sign and "1/2" without it.
         /// </summary>
-        public static string Rationnel(double x, bool withSigne, double precision=1e-6,int maxDenum=20)
+        public static string Rationnel(double x, bool withSigne = false, double precision=1e-6,int maxDenum=20)
         {
             string resu = "";
             int num, denum;

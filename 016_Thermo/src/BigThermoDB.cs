@@ -128,12 +128,12 @@ namespace Thermo
                     {
                         // Among several duplicates, the first one that is not gas at 298 is kept.
                         // Only if all of them are gas is the first gas one kept.
-                        if (data.GetEtat(298) != JalteNex.ETAT.gas && !found) { found = true; lres.Add(data); }
+                        if (data.GetEtat(298) != JalteNex.ETAT.GAZ && !found) { found = true; lres.Add(data); }
                     }
                     if (!found)
                         foreach (DataBigThermo data in lcomparaison)
                         {
-                            if (data.GetEtat(298) == JalteNex.ETAT.gas && !found) { found = true; lres.Add(data); }
+                            if (data.GetEtat(298) == JalteNex.ETAT.GAZ && !found) { found = true; lres.Add(data); }
                         }
                 }
                 ldataRes.Remove(ldataRes[0]);

@@ -1073,10 +1073,9 @@ namespace Thermo
             for (double xx = 0.0; xx <= 1.0 + pas / 2.0; xx += pas)
             {
                 double[] parametres = new double[] { xx, 0.0, TA, LA, TB, LB, ART };
-                // T is passed by reference and the solver updates it in place for each
-                // composition. xx is the liquid fraction of B, and T is the temperature at which
-                // f_biphase reaches zero.
-                MathUtil.Solve_dichotomie7(f_biphase, parametres, 1, 0.0, 100.0, 2000.0, 0.1, ref T);
+                // The solver writes T for each composition. xx is the liquid fraction of B, and T
+                // is the temperature at which f_biphase reaches zero.
+                MathUtil.Solve_dichotomie7(f_biphase, parametres, 1, 0.0, 100.0, 2000.0, 0.1, out T);
                 // xA is the fraction of B in the second phase, from the B equilibrium relation at
                 // the solved T.
                 xA = xx * Math.Exp(ART * (1 - xx) * (1 - xx) / (ThermoUtil.R * T)) * Math.Exp(gibbs(T, TB, LB));

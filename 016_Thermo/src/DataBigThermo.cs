@@ -188,7 +188,7 @@ namespace Thermo
 			{
 				switch (GetEtat(T))
 				{
-					case ETAT.AQUEUSE: s += "(aq)"; break;
+					case ETAT.SOLUTION: s += "(aq)"; break;
 					case ETAT.SOLIDE: s += "(s)"; break;
 					case ETAT.LIQUIDE: s += "(l)"; break;
 					case ETAT.GAZ: s += "(g)"; break;
@@ -199,7 +199,7 @@ namespace Thermo
 
 		public ETAT GetEtat(double T = 298)
 		{
-			return ETAT.RIEN;
+			return ETAT.INCONNU;
 		}
 
 		public double DeltaFH0
@@ -345,8 +345,8 @@ namespace Thermo
 			if ((Tabulation[0] == 'Y') && (Tabulation[2] == 'Y') && (Tabulation[4] == 'Y') && (Tabulation[6] == 'Y'))
 			{//s-l
 				var sol = new double[] { 0, DeltaFH0_s, S0_s, Cp0_s, DeltaFH0_l, S0_l, Cp0_l };
-				// Tfus is passed by ref and keeps -1 when the guard above fails.
-				MathUtil.Solve_dichotomie7(f_changementEtat, sol, 0, 0.0, 100, 4000, 0.5, ref Tfus);
+				// Tfus keeps -1 when the guard above fails.
+				MathUtil.Solve_dichotomie7(f_changementEtat, sol, 0, 0.0, 100, 4000, 0.5, out Tfus);
 			}
 			return Tfus;
 		}
@@ -357,7 +357,7 @@ namespace Thermo
 			if ((Tabulation[8] == 'Y') && (Tabulation[10] == 'Y') && (Tabulation[4] == 'Y') && (Tabulation[6] == 'Y'))
 			{//l-g
 				var sol = new double[] { 0, DeltaFH0_g, S0_g, Cp0_g, DeltaFH0_l, S0_l, Cp0_l };
-				MathUtil.Solve_dichotomie7(f_changementEtat, sol, 0, 0.0, 100, 4000, 0.5, ref TFus);
+				MathUtil.Solve_dichotomie7(f_changementEtat, sol, 0, 0.0, 100, 4000, 0.5, out TFus);
 			}
 			return TFus;
 		}
@@ -370,7 +370,7 @@ namespace Thermo
 			if ((Tabulation[0] == 'Y') && (Tabulation[2] == 'Y') && (Tabulation[4] == 'N') && (Tabulation[6] == 'N') && (Tabulation[8] == 'Y') && (Tabulation[10] == 'Y'))
 			{//s-g
 				var sol = new double[] { 0, DeltaFH0_s, S0_s, Cp0_s, DeltaFH0_g, S0_g, Cp0_g };
-				MathUtil.Solve_dichotomie7(f_changementEtat, sol, 0, 0.0, 100, 4000, 0.5, ref TFus);
+				MathUtil.Solve_dichotomie7(f_changementEtat, sol, 0, 0.0, 100, 4000, 0.5, out TFus);
 			}
 			return TFus;
 		}

@@ -244,7 +244,7 @@ namespace Thermo
 				case ETAT.SOLIDE:
 					ret = (nSol > 0);
 					break;
-				case ETAT.AQUEUSE:
+				case ETAT.SOLUTION:
 					ret = (nSolution > 0);
 					break;
 			}
@@ -274,7 +274,7 @@ namespace Thermo
 			{
 				switch (GetEtat(T))
 				{
-					case ETAT.AQUEUSE: s += "(aq)"; break;
+					case ETAT.SOLUTION: s += "(aq)"; break;
 					case ETAT.SOLIDE: s += "(s)"; break;
 					case ETAT.LIQUIDE: s += "(l)"; break;
 					case ETAT.GAZ: s += "(g)"; break;
@@ -292,8 +292,8 @@ namespace Thermo
 			ETAT ret;
 			switch ((TABULATION)Tabulation)
 			{
-				case TABULATION.RIEN: ret = ETAT.RIEN; break;
-				case TABULATION.SOLUTION: ret = ETAT.AQUEUSE; break;
+				case TABULATION.RIEN: ret = ETAT.INCONNU; break;
+				case TABULATION.SOLUTION: ret = ETAT.SOLUTION; break;
 				case TABULATION.LIQUIDE: ret = ETAT.LIQUIDE; break;
 				case TABULATION.SOLIDE: ret = ETAT.SOLIDE; break;
 				case TABULATION.GAZ: ret = ETAT.GAZ; break;
@@ -319,7 +319,7 @@ namespace Thermo
 				case ETAT.SOLIDE: ret = DeltaFH0_s; break;
 				case ETAT.LIQUIDE: ret = DeltaFH0_l; break;
 				case ETAT.GAZ: ret = DeltaFH0_g; break;
-				case ETAT.AQUEUSE: ret = DeltaFH0_sol; break;
+				case ETAT.SOLUTION: ret = DeltaFH0_sol; break;
 			}
 			return ret;
 		}
@@ -337,7 +337,7 @@ namespace Thermo
 				case ETAT.SOLIDE: ret = DeltaFG0_s; break;
 				case ETAT.LIQUIDE: ret = DeltaFG0_l; break;
 				case ETAT.GAZ: ret = DeltaFG0_g; break;
-				case ETAT.AQUEUSE: ret = DeltaFG0_sol; break;
+				case ETAT.SOLUTION: ret = DeltaFG0_sol; break;
 			}
 			return ret;
 		}
@@ -369,7 +369,7 @@ namespace Thermo
 				case ETAT.SOLIDE: ret = S0_s; break;
 				case ETAT.LIQUIDE: ret = S0_l; break;
 				case ETAT.GAZ: ret = S0_g; break;
-				case ETAT.AQUEUSE: ret = S0_sol; break;
+				case ETAT.SOLUTION: ret = S0_sol; break;
 			}
 			return ret;
 		}
@@ -382,7 +382,7 @@ namespace Thermo
 				case ETAT.SOLIDE: ret = Cp0_s; break;
 				case ETAT.LIQUIDE: ret = Cp0_l; break;
 				case ETAT.GAZ: ret = Cp0_g; break;
-				case ETAT.AQUEUSE: ret = 0.0d; break;
+				case ETAT.SOLUTION: ret = 0.0d; break;
 			}
 			return ret;
 		}
@@ -398,7 +398,7 @@ namespace Thermo
 			var ret = 0.0d;
 			switch (_etat)
 			{
-				case ETAT.AQUEUSE: ret = DeltaFH0_sol; break;
+				case ETAT.SOLUTION: ret = DeltaFH0_sol; break;
 				case ETAT.SOLIDE:
 					if (FlagDataSolide) ret = DeltaFH0_s + Cp0_s * (T - 298);
 					break;
@@ -427,7 +427,7 @@ namespace Thermo
 			var ret = 0.0d;
 			switch (_etat)
 			{
-				case ETAT.AQUEUSE: ret = S0_sol; break;
+				case ETAT.SOLUTION: ret = S0_sol; break;
 				case ETAT.SOLIDE:
 					if (FlagDataSolide) ret = S0_s + Cp0_s * Math.Log(T / 298);
 					break;
@@ -452,7 +452,7 @@ namespace Thermo
 			var ret = 0.0d;
 			switch (_etat)
 			{
-				case ETAT.AQUEUSE: ret = 0.0d; break;
+				case ETAT.SOLUTION: ret = 0.0d; break;
 				case ETAT.SOLIDE: ret = Cp0_s; break;
 				case ETAT.LIQUIDE: ret = Cp0_l; break;
 				case ETAT.GAZ: ret = Cp0_g; break;

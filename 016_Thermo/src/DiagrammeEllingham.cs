@@ -38,6 +38,7 @@ namespace Thermo
 			TypeSimulation = SIMULATION.ELLINGHAM;
 			FlagAffichageDiagramme = other.FlagAffichageDiagramme;
 			EllinghamID = other.EllinghamID;
+			contenu = other.Contenu;
 		}
 
 		/// <summary>
@@ -144,15 +145,17 @@ namespace Thermo
 
 		#region INTERFACES
 		/// <summary>
-		/// Order matters here: Effacer clears the list, then the curves are rebuilt from the stored
-		/// content, and only then are the axes sized from the segments that were produced.
+		/// Order matters here: the list is cleared (keeping the O2/Cl2 type), then the curves are
+		/// rebuilt from the stored content, and only then are the axes sized from the segments
+		/// that were produced.
 		/// </summary>
 		public override Tuple<bool, string> Simuler()
 		{
 			Resultats = new ADResultats();
 
 			// Recalcule data pour mise à jour constantes
-			Effacer();
+			EllinghamListe.Initialise(true, EllinghamID);
+			FlagPossedeDismutation = 0;
 			// An empty content string still yields one empty symbol, so one Initialise call is
 			// always made.
 			string[] tab = contenu.Split('#');

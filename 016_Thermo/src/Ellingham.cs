@@ -314,7 +314,7 @@ namespace Thermo
             this.UID = dtAtome.IDx;
             this.Symbole = symbole;
             this.Nom = ClassificationDB.GetNomBySymbol(symbole);
-            DataThermoListe dataL = ThermoDB.GetDataThermoEllingham(id, symbole);
+            List<DataThermo> dataL = ThermoDB.GetDataThermoEllingham(id, symbole);
             foreach (DataThermo dt in dataL)
             {
                 EspeceEllingham ee = new EspeceEllingham(id, dt);

@@ -477,7 +477,7 @@ namespace Thermo
 
             ERREUR_EQUATION_REACTION err = EquationDeReaction.CompileEquationReaction(
                 reactionStr, out especes, out nus, out Etats);
-            if (err != ERREUR_EQUATION_REACTION.PAS_D_ERREUR) return;
+            if (err != ERREUR_EQUATION_REACTION.aucune) return;
 
             for (int i = 0; i < especes.Count; i++)
             {

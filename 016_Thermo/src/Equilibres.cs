@@ -537,7 +537,7 @@ namespace Thermo
         public JalteNex.ETAT GetEtat(int index, double T)
         {
             if (index >= Quantites.Count)
-                return JalteNex.ETAT.phINCONNU;
+                return JalteNex.ETAT.INCONNU;
             return Quantites[index].Etat;
         }
 
@@ -854,7 +854,7 @@ namespace Thermo
                 if (q.NFinal > nstot)
                     nstot = q.NFinal;
 
-                if (q.Etat == ETAT.phGAZ)
+                if (q.Etat == ETAT.GAZ)
                     ngtot += q.NFinal;
             }
 
@@ -871,7 +871,7 @@ namespace Thermo
                 foreach(QuantiteEspece q in Quantites)
                 {
                     string txt = q.Espece + " (";
-                    if (q.NFinal == 0 && q.Etat!=ETAT.phGAZ)
+                    if (q.NFinal == 0 && q.Etat!=ETAT.GAZ)
                         txt += "absent)";
                     else if(q.NFinal/ngtot<0.001)
                         txt += RichTextUtil.Grec("e") +")";
@@ -890,7 +890,7 @@ namespace Thermo
                 foreach (QuantiteEspece q in Quantites)
                 {
                     string txt = q.Espece + " (";
-                    if (q.NFinal == 0 && q.Etat != ETAT.phGAZ)
+                    if (q.NFinal == 0 && q.Etat != ETAT.GAZ)
                         txt += "absent)";
                     else if (q.NFinal < 0.001)
                         txt += RichTextUtil.Grec("e") + ")";
@@ -1202,14 +1202,14 @@ namespace Thermo
                             double ngtot = 0;
                             foreach (QuantiteEspece q in Quantites)
                             {
-                                if (q.Etat == ETAT.phGAZ)
+                                if (q.Etat == ETAT.GAZ)
                                     ngtot += q.NFinal;
                             }
                             for (int i = 0; i < Quantites.Count; i++)
                             {
                                 calculateur.Variables["N" + (i + 1)] = Quantites[i].NFinal;
                                 calculateur.Variables["n" + (i + 1)] = Quantites[i].NFinal;
-                                if (Quantites[i].Etat == ETAT.phGAZ)
+                                if (Quantites[i].Etat == ETAT.GAZ)
                                 {
                                     // Partial pressure nRT/V uses the T property and the final
                                     // volume. A non-gas species gets no P entry, so a formula

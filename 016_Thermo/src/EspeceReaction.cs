@@ -461,7 +461,7 @@ namespace Thermo
 			if (N < 1e-10) N = Nu > 0 ? 0 : 1e-100;	// correction 2015
 			switch (GetEtat(T0))
 			{
-				case ETAT.AQ:
+				case ETAT.SOLUTION:
 					activite = N / V0;
 					break;
 				case ETAT.SOLIDE:

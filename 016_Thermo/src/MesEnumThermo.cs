@@ -25,7 +25,11 @@ namespace Thermo
       SOLUTION = 0x1,
       SOLIDE = 0x2,
       LIQUIDE = 0x4,
-      GAZ = 0x8
+      GAZ = 0x8,
+      SOLIDELIQUIDE = SOLIDE | LIQUIDE,
+      SOLIDEGAZ = SOLIDE | GAZ,
+      LIQUIDEGAZ = LIQUIDE | GAZ,
+      SOLIDELIQUIDEGAZ = SOLIDE | LIQUIDE | GAZ
     }
 
 
@@ -132,12 +136,6 @@ namespace Thermo
 		    ALL = 9
     }
 
-    //----------------------------------------------------------------------
-    public enum COEFF
-    {
-    	ENTIER = 0,
-	    IMPOSE = 1
-    }
 
 
 

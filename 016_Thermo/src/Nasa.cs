@@ -237,7 +237,7 @@ namespace Thermo
                         if (!this.ElementsNames.Contains(elt))
                         { this.ElementsNames.Add(elt); }
                     }
-                    if (q.Etat == JalteNex.ETAT.Gaz)
+                    if (q.Etat == JalteNex.ETAT.GAZ)
                     {
                         this.nbGaz++;
                         use.Add(0);
@@ -319,7 +319,7 @@ namespace Thermo
                             if (!this.ElementsNames.Contains(elt))
                             { this.ElementsNames.Add(elt); }
                         }
-                        if (data.GetEtat() == JalteNex.ETAT.Gaz)
+                        if (data.GetEtat() == JalteNex.ETAT.GAZ)
                         {
                             this.nbGaz++;
                             use.Add(0);

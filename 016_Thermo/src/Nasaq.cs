@@ -175,7 +175,7 @@ namespace Thermo
                 {
                     foreach (string s in q.Symbols) if (!ElementsNames.Contains(s)) ElementsNames.Add(s);
 
-                    if (q.Etat == ETAT.gaz)
+                    if (q.Etat == ETAT.GAZ)
                     {
                         nbGaz++;
                         use.Add(0);
@@ -259,7 +259,7 @@ namespace Thermo
 
                             foreach (string s in dat.GetSymbols()) if (!ElementsNames.Contains(s)) ElementsNames.Add(s);
 
-                            if (dat.GetEtat() == ETAT.gaz)
+                            if (dat.GetEtat() == ETAT.GAZ)
                             {
                                 nbGaz++;
                                 use.Add(0);

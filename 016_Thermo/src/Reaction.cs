@@ -1297,7 +1297,7 @@ namespace Thermo
             System.Collections.Generic.List<ETAT> listeEtatFormule;
             ERREUR_EQUATION_REACTION er = EquationDeReaction.CompileEquationReaction(equationBilan, out listeFormule,
                         out listeNuFormule, out listeEtatFormule);
-            if (er == ERREUR_EQUATION_REACTION.PAS_ERREUR)
+            if (er == ERREUR_EQUATION_REACTION.aucune)
             {
                 for (int i = 0, n = listeFormule.Count; i < n; i++)
                 {
@@ -1320,8 +1320,8 @@ namespace Thermo
                 this.SetDeltaRG0_impose(this.DeltaRG0_298, FLAG_IMPOSE.BASE);
                 this.SetK0_impose(K0_298, FLAG_IMPOSE.BASE);
             }
-            this.EquationBilan = er == ERREUR_EQUATION_REACTION.PAS_ERREUR ? equationBilan : ("Erreur dans l'équation bilan");
-            return er == ERREUR_EQUATION_REACTION.PAS_ERREUR;
+            this.EquationBilan = er == ERREUR_EQUATION_REACTION.aucune ? equationBilan : ("Erreur dans l'équation bilan");
+            return er == ERREUR_EQUATION_REACTION.aucune;
         }
         /// <summary>
         /// Adiabatic flame temperature at constant pressure, for the extent KsiMax·rendement. A

@@ -57,7 +57,7 @@ namespace Thermo
 
       // la validation est réalisée dans la fonction suivante
       JalteNex.ERREUR_EQUATION_REACTION res = JalteNex.EquationDeReaction.CompileEquationReaction(EquationReaction, out speciesRecognized, out stechCoef, out stateList);
-      if (res != JalteNex.ERREUR_EQUATION_REACTION.OK)
+      if (res != JalteNex.ERREUR_EQUATION_REACTION.aucune)
         return res;
       foreach (string s in speciesRecognized)
         EspeceListe.Add(s);
@@ -98,8 +98,8 @@ namespace Thermo
       T0 = T;
 
       if (!isValid)
-        return JalteNex.ERREUR_EQUATION_REACTION.ERR_REA_SPECIE_INCONNUE;
-      return JalteNex.ERREUR_EQUATION_REACTION.OK;
+        return JalteNex.ERREUR_EQUATION_REACTION.erreurDonnees;
+      return JalteNex.ERREUR_EQUATION_REACTION.aucune;
     }
 
     public void Recalcul(double newT, bool verifChangementEtat)

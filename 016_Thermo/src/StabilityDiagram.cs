@@ -2,6 +2,7 @@ namespace Thermo
 {
     using JalteNex;
     using DotNumerics.LinearAlgebra;
+    using Matrix = DotNumerics.LinearAlgebra.Matrix;
     using Simulation;
     using System;
     using System.Collections.Generic;

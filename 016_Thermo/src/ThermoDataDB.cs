@@ -160,7 +160,7 @@ namespace Thermo
                         {
                             // Liquids are held back so that a species already present as a
                             // non-liquid keeps priority over its liquid form.
-                            if (temperature > 0 && ddb.Etat == ETAT.liquide)
+                            if (temperature > 0 && ddb.Etat == ETAT.LIQUIDE)
                             {
                                 ThermoDataLiquide.Add(ddb);
                             }

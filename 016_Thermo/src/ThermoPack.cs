@@ -168,8 +168,8 @@ namespace Thermo
             list.Add(new ThermoPackEntry(THERMO_BASE.AD, data.IDx, data.Formule + "(l)", "", data.Atomes, JalteNex.ETAT.LIQUIDE));
           if (data.PossedeDataEtat(JalteNex.ETAT.GAZ))
             list.Add(new ThermoPackEntry(THERMO_BASE.AD, data.IDx, data.Formule + "(g)", "", data.Atomes, JalteNex.ETAT.GAZ));
-          if (data.PossedeDataEtat(JalteNex.ETAT.AQUEUX))
-            list.Add(new ThermoPackEntry(THERMO_BASE.AD, data.IDx, data.Formule + "(aq)", "", data.Atomes, JalteNex.ETAT.AQUEUX));
+          if (data.PossedeDataEtat(JalteNex.ETAT.SOLUTION))
+            list.Add(new ThermoPackEntry(THERMO_BASE.AD, data.IDx, data.Formule + "(aq)", "", data.Atomes, JalteNex.ETAT.SOLUTION));
         }
       }
 
