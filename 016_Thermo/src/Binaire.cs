@@ -284,7 +284,7 @@ namespace Thermo
         }
         public void PrepareFromFactSage(FactSageRec fsRec)
         {
-            this.OrigineSimulation = ORIGINE_SIMULATION.FICHIER_EXTERNE;
+            this.OrigineSimulation = ORIGINE_SIMULATION.FICHIER;
             this.FormatData = FORMAT_DATA.FACTSAGE;
             // Record FactSage 
             this.FactSageRec = new FactSageRec(fsRec);
@@ -695,8 +695,8 @@ namespace Thermo
         public override Tuple<Boolean, string> Simuler()
         {
             Resultats.Titre = String.IsNullOrEmpty(Titre) ? "Binaire : " + FormuleA + "/" + FormuleB : ClassificationUtil.RichText(Titre);
-            Resultats.GrandeurX = new Tuple<GRANDEUR, String>(GrandeurAbscisse == BINAIRE_UNITE.MOLAIRE ? GRANDEUR.FRACTION_MOLAIRE : GRANDEUR.FRACTION_MASSIQUE, FormuleB);
-            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPERATURE, "");
+            Resultats.GrandeurX = new Tuple<GRANDEUR, String>(GrandeurAbscisse == BINAIRE_UNITE.MOLAIRE ? GRANDEUR.FRACTIONMOLAIRE : GRANDEUR.FRACTIONMASSIQUE, FormuleB);
+            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPERATUREC, "");
             bool res = true;
             Resultats.OrigineSimulation = OrigineSimulation;
             switch (OrigineSimulation)
@@ -730,8 +730,8 @@ namespace Thermo
                                 Courbe2 = new PointCollection();
                                 for (int k = 0; k < xa.Count; k++)
                                 {
-                                    Courbe1.Add(new Point(xa[k], tg[k]));
-                                    Courbe2.Add(new Point(xg[k], tg[k]));
+                                    Courbe1.Add(new Point(xa[k], tg[k] - ThermoUtil.TABSOLUE));
+                                    Courbe2.Add(new Point(xg[k], tg[k] - ThermoUtil.TABSOLUE));
                                 }
                                 break;
                             case BINAIRE.AZEOTROPEDATA:
@@ -758,7 +758,7 @@ namespace Thermo
                         copieCourbesToResultats();
                     }
                     break;
-                case ORIGINE_SIMULATION.DONNEYSAPRENDS:
+                case ORIGINE_SIMULATION.SIMULATION:
                     res = Calculer();
                     if (FlagAffichage == BINAIRE_AFFICHE.CARRE)
                     {
@@ -788,10 +788,10 @@ namespace Thermo
                     foreach (String s in CompileConstruction)
                         Resultats.ToolActions.Add(s);
                     break;
-                case ORIGINE_SIMULATION.IMPORT_ZIP:
+                case ORIGINE_SIMULATION.IMAGE:
                     Resultats.Image = this.Image;
                     break;
-                case ORIGINE_SIMULATION.FICHIER_EXTERNE:
+                case ORIGINE_SIMULATION.FICHIER:
                     {
                         switch (FormatData)
                         {
@@ -852,7 +852,7 @@ namespace Thermo
                                     offset = 50.0;
                                 Resultats.ImposeSurY(ymin - offset, ymax + offset);
                                 break;
-                            case FORMAT_DATA.FACTSAGE_TXT:
+                            case FORMAT_DATA.AD_FACTSAGE:
                                 {
                                     double tMin = 0;
                                     double tMax = 1000;

@@ -182,8 +182,8 @@ namespace Thermo
 			Resultats.Titre = Titre;
 			Resultats.OffsetHaut = 100;
 			Resultats.OffsetBas = 100;
-			Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.ABSCISSE_T, "");
-			Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.GIBBS, "");
+			Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPERATUREK, "");
+			Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.DELTARG, "");
 
 			// xmin starts high and xmax at 0 so that the first point replaces them. ymin and ymax
 			// start at 0, so the Y range always includes zero.

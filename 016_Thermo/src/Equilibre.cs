@@ -87,9 +87,9 @@ namespace Thermo
             GoodInitialisation = false;
 
             //--------------------------------
-            GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(GRANDEUR.KSI, TRAITEMENT.LINEAIRE, "ksi", 0.0, 1.0);
-            GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.KSI, TRAITEMENT.LINEAIRE, "Ksi");
-            GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.NULL, TRAITEMENT.LINEAIRE, "");
+            GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(GRANDEUR.KSI, TRAITEMENT.AUCUN, "ksi", 0.0, 1.0);
+            GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.KSI, TRAITEMENT.AUCUN, "Ksi");
+            GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.RIEN, TRAITEMENT.AUCUN, "");
         }
         public override void Effacer()
         {
@@ -101,9 +101,9 @@ namespace Thermo
             TypeSimulation = SIMULATION.EQUILIBRE;
             GoodInitialisation = false;
             //--------------------------------
-            GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(GRANDEUR.KSI, TRAITEMENT.LINEAIRE, "ksi", 0.0, 1.0);
-            GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.KSI, TRAITEMENT.LINEAIRE, "Ksi");
-            GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.NULL, TRAITEMENT.LINEAIRE, "");
+            GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(GRANDEUR.KSI, TRAITEMENT.AUCUN, "ksi", 0.0, 1.0);
+            GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.KSI, TRAITEMENT.AUCUN, "Ksi");
+            GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.RIEN, TRAITEMENT.AUCUN, "");
         }
         /// <summary>
         /// Flattens the current Reaction into the strings that WriteXml stores. The equation goes
@@ -284,7 +284,7 @@ namespace Thermo
             { Resultats = new ADResultats(); Resultats.Titre = "Etude de l'équilibre : " + this.Reaction.EquationBilan; }
             else
             { Resultats.Effacer(axe); }
-            if (axe == FLAG_AXE.X)
+            if (axe == FLAG_AXE.Y)
             {
                 GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>
                     (grdrX, traitementX, especeXName, minX, maxX);
@@ -334,19 +334,19 @@ namespace Thermo
                 // A composition table does not sweep X, so the step and bounds are not used in
                 // this branch. Only mole fractions or amounts are filled in, and any other grdrY
                 // adds no data.
-                if (grdrX == GRANDEUR.TABULATION_COMPOSITION)
+                if (grdrX == GRANDEUR.ESPECE)
                 {
-                    if (grdrY == GRANDEUR.FRACTION_MOLAIRE)
+                    if (grdrY == GRANDEUR.FRACTIONMOLAIRE)
                     {
                         cloneReaction.GetFractionMolairedeEspece(ref resultats);
                         // Mole fractions lie in the range 0 to 1, so the Y axis is fixed to that
                         // range.
                         Resultats.ImposeSurY(0.0, 1.0);
                     }
-                    else if (grdrY == GRANDEUR.MOLANDA)
+                    else if (grdrY == GRANDEUR.N)
                         cloneReaction.GetNdeEspece(ref resultats);
 
-                    Resultats.GrandeurAxeX = GRANDEUR_AXE_X.TAB;
+                    Resultats.GrandeurAxeX = GRANDEUR_AXE_X.ONLYGRIDUNITE;
                 }
                 else
                 {
@@ -366,7 +366,7 @@ namespace Thermo
         }
         /// <summary>
         /// Same flow as Simuler, but Y is a formula string. The axis is recorded as
-        /// GRANDEUR.FONCTION with linear treatment.
+        /// GRANDEUR.PERSO with linear treatment.
         /// </summary>
         public Tuple<bool, string> SimulerFonction(
             bool reset, FLAG_AXE axe,
@@ -380,19 +380,19 @@ namespace Thermo
             { Resultats = new ADResultats(); Resultats.Titre = "Etude de l'équilibre : " + this.Reaction.EquationBilan; }
             else
             { Resultats.Effacer(axe); }
-            if (axe == FLAG_AXE.X)
+            if (axe == FLAG_AXE.Y)
             {
                 GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>
                     (grdrX, traitementX, "", minX, maxX);
                 GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>
-                    (GRANDEUR.FONCTION, TRAITEMENT.LINEAIRE, fonction);
+                    (GRANDEUR.PERSO, TRAITEMENT.AUCUN, fonction);
 
                 Resultats.GrandeurX = new Tuple<GRANDEUR, string>(grandeurX.Item1, grandeurX.Item3);
                 Resultats.GrandeurY = new Tuple<GRANDEUR, string>(grandeurY.Item1, grandeurY.Item3);
             }
             else
             {
-                GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.FONCTION, TRAITEMENT.LINEAIRE, fonction);
+                GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.PERSO, TRAITEMENT.AUCUN, fonction);
                 Resultats.GrandeurYY = new Tuple<GRANDEUR, string>(grandeurYY.Item1, grandeurYY.Item3);
             }
             int precision = 100;
@@ -429,11 +429,11 @@ namespace Thermo
             // nothing is added, and true is still returned.
             switch (grdrX)
             {
-                case GRANDEUR.T:
+                case GRANDEUR.TEMPERATUREK:
                     set = Reaction.GetFonctiondeT(minX, maxX, increment,
                         traitementX, fonction);
                     break;
-                case GRANDEUR.MOLANDA:
+                case GRANDEUR.N:
                     set = cloneReaction.GetFonctiondeN(
                         especeXName, minX, maxX, increment, fonction);
                     break;

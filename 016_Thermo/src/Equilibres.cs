@@ -175,9 +175,9 @@ namespace Thermo
             GoodInitialisation = false;
 
             // Default axes: ksi from 0 to 1 on X, Ksi on Y, and no second Y axis.
-            GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(GRANDEUR.LNKSI, TRAITEMENT.RIEN, "ksi", 0, 1);
-            GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.LNKSI, TRAITEMENT.RIEN, "Ksi");
-            GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.RIEN, TRAITEMENT.RIEN, "");
+            GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(GRANDEUR.LNKSI, TRAITEMENT.AUCUN, "ksi", 0, 1);
+            GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.LNKSI, TRAITEMENT.AUCUN, "Ksi");
+            GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.RIEN, TRAITEMENT.AUCUN, "");
 
             EspecesStr = "";
             ReactionsStr = "";
@@ -589,7 +589,7 @@ namespace Thermo
             else
                 Resultats.Effacer(axe);
 
-            if (axe == FLAG_AXE.X)
+            if (axe == FLAG_AXE.Y)
             {
                 GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(grdrX, traitementX, especeXName, minX, maxX);
                 GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(grdrY, traitementY, "");
@@ -627,10 +627,10 @@ namespace Thermo
                 return new Tuple<bool, string>(false, ""); // pas d'erreur sur cette sécurité anti-boucle infinie
 
             // Cas particulier de la recherche sur X de la fraction d'une espèce
-            if (grdrX == GRANDEUR.NFRACTION)
+            if (grdrX == GRANDEUR.ESPECE)
             {
                 getYdeEspece(grdrY, ref resultats);
-                Resultats.GrandeurAxeX = GRANDEUR_AXE_X.QUANTITE;
+                Resultats.GrandeurAxeX = GRANDEUR_AXE_X.ONLYGRIDUNITE;
             }
             else
             {
@@ -670,16 +670,16 @@ namespace Thermo
             else
                 Resultats.Effacer(axe);
 
-            if (axe == FLAG_AXE.X)
+            if (axe == FLAG_AXE.Y)
             {
                 GrandeurX = new Tuple<GRANDEUR, TRAITEMENT, string, double, double>(grdrX, traitementX, "", minX, maxX);
-                GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.FUNCTION, TRAITEMENT.RIEN, fonction);
+                GrandeurY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.PERSO, TRAITEMENT.AUCUN, fonction);
                 Resultats.GrandeurX = new Tuple<GRANDEUR, string>(grandeurX.Item1, grandeurX.Item3);
                 Resultats.GrandeurY = new Tuple<GRANDEUR, string>(grandeurY.Item1, grandeurY.Item3);
             }
             else
             {
-                GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.FUNCTION, TRAITEMENT.RIEN, fonction);
+                GrandeurYY = new Tuple<GRANDEUR, TRAITEMENT, string>(GRANDEUR.PERSO, TRAITEMENT.AUCUN, fonction);
                 Resultats.GrandeurYY = new Tuple<GRANDEUR, string>(grandeurYY.Item1, grandeurYY.Item3);
             }
 
@@ -708,9 +708,9 @@ namespace Thermo
                 return new Tuple<bool, string>(false, ""); // pas d'erreur sur cette sécurité anti-boucle infinie
 
             // Cas particulier de la recherche sur X de la fraction d'une espèce
-            if (grdrX == GRANDEUR.NFRACTION)
+            if (grdrX == GRANDEUR.ESPECE)
             {
-                Resultats.GrandeurAxeX = GRANDEUR_AXE_X.QUANTITE;
+                Resultats.GrandeurAxeX = GRANDEUR_AXE_X.ONLYGRIDUNITE;
             }
             else
             {
@@ -867,7 +867,7 @@ namespace Thermo
             ADSerie reference = new ADSerie();
             int index = 0;
             // DECIMALE plots each amount divided by total gas.
-            if (surY == GRANDEUR.DECIMALE)
+            if (surY == GRANDEUR.FRACTIONMOLAIRE)
                 foreach(QuantiteEspece q in Quantites)
                 {
                     string txt = q.Espece + " (";
@@ -920,7 +920,7 @@ namespace Thermo
             List<ADSerie> series = new List<ADSerie>();
 
             int iespece = -1;
-            if (surX == GRANDEUR.NQUANTITE)
+            if (surX == GRANDEUR.N)
             {
                 // chercher l'espèce de la quantité sur abscisse
                 for (int i = 0; i < Quantites.Count; i++)
@@ -930,7 +930,7 @@ namespace Thermo
                     return null;
             }
 
-            if (surY == GRANDEUR.NQUANTITE)
+            if (surY == GRANDEUR.N)
             {
                 foreach (QuantiteEspece q in Quantites)
                     series.Add(new ADSerie { Name = q.Espece });
@@ -963,10 +963,10 @@ namespace Thermo
                 // mise à jour de la valeur de X puis recalcul de l'équilibre
                 switch (surX)
                 {
-                    case GRANDEUR.T:
+                    case GRANDEUR.TEMPERATUREK:
                         Recalcul(currentValueX);
                         break;
-                    case GRANDEUR.P:
+                    case GRANDEUR.PRESSION:
                         // Writing the field directly skips the IsoP setter; the effect is the
                         // same.
                         P = currentValueX;
@@ -982,7 +982,7 @@ namespace Thermo
                             Recalcul(T);
                         break;
 
-                    case GRANDEUR.NQUANTITE:
+                    case GRANDEUR.N:
                         Quantites[iespece].N = currentValueX;
                         if (firstStage)
                             Recalcul(T);
@@ -1025,7 +1025,7 @@ namespace Thermo
                                 else
                                     x = 1.0 / currentValueX;
                                 break;
-                            case TRAITEMENT.LOGNEPERIENNE:
+                            case TRAITEMENT.LN:
                                 if (currentValueX <= 0)
                                     isLogYY = false;
                                 else
@@ -1035,16 +1035,16 @@ namespace Thermo
                         if (isLogYY)
                             switch (surY)
                             {
-                                case GRANDEUR.T:
+                                case GRANDEUR.TEMPERATUREK:
                                     series[0].Add(x, oInit.Item2);
                                     break;
-                                case GRANDEUR.P:
+                                case GRANDEUR.PRESSION:
                                     series[0].Add(x, oInit.Item3);
                                     break;
                                 case GRANDEUR.V:
                                     series[0].Add(x, oInit.Item4);
                                     break;
-                                case GRANDEUR.NQUANTITE:
+                                case GRANDEUR.N:
                                     // Series i belongs to Quantites[i] because both were built in
                                     // the same order.
                                     for(int i=0;i<Quantites.Count;i++)
@@ -1090,7 +1090,7 @@ namespace Thermo
             List<ADSerie> series = new List<ADSerie>();
 
             int iespece = -1;
-            if (surX == GRANDEUR.NQUANTITE)
+            if (surX == GRANDEUR.N)
             {
                 // chercher l'espèce de la quantité sur abscisse
                 for (int i = 0; i < Quantites.Count; i++)
@@ -1131,10 +1131,10 @@ namespace Thermo
                 // mise à jour de la valeur de X puis recalcul de l'équilibre
                 switch (surX)
                 {
-                    case GRANDEUR.T:
+                    case GRANDEUR.TEMPERATUREK:
                         Recalcul(currentValueX);
                         break;
-                    case GRANDEUR.P:
+                    case GRANDEUR.PRESSION:
                         P = currentValueX;
                         isoP = true;
                         if (firstStage)
@@ -1148,7 +1148,7 @@ namespace Thermo
                             Recalcul(T);
                         break;
 
-                    case GRANDEUR.NQUANTITE:
+                    case GRANDEUR.N:
                         Quantites[iespece].N = currentValueX;
                         if (firstStage)
                             Recalcul(T);
@@ -1186,7 +1186,7 @@ namespace Thermo
                                 else
                                     x = 1.0 / currentValueX;
                                 break;
-                            case TRAITEMENT.LOGNEPERIENNE:
+                            case TRAITEMENT.LN:
                                 if (currentValueX <= 0)
                                     isLogYY = false;
                                 else

@@ -313,7 +313,7 @@ namespace Thermo
                     if (data != null)
                     {
                         dataThermoListe.Add(data);
-                        List<string> symbols = data.GetSymbols();
+                        StringCollection symbols = data.GetSymbols();
                         foreach (string elt in symbols)
                         {
                             if (!this.ElementsNames.Contains(elt))

@@ -1607,42 +1607,42 @@ namespace Thermo
             System.Collections.Generic.List<ADSerie> listeSerie = null;
             switch (surX)
             {
-                case GRANDEUR.ksi:
+                case GRANDEUR.KSI:
                     switch (surY)
                     {
                         case GRANDEUR.G: serie = this.getGdeKsi(min, max, delta); break;
-                        case GRANDEUR.A: serie = this.getAffinitedeKsi(min, max, delta); break;
-                        case GRANDEUR.DrG: serie = this.getDeltaRGdeKsi(min, max, delta); break;
+                        case GRANDEUR.AFFINITE: serie = this.getAffinitedeKsi(min, max, delta); break;
+                        case GRANDEUR.DELTARG: serie = this.getDeltaRGdeKsi(min, max, delta); break;
                     }
                     break;
-                case GRANDEUR.T:
+                case GRANDEUR.TEMPERATUREK:
                     switch (surY)
                     {
-                        case GRANDEUR.ksi: serie = this.getKsideT(min, max, delta, traitementX); break;
-                        case GRANDEUR.K0: serie = this.getKdeT(min, max, delta, traitementX, traitementY); break;
+                        case GRANDEUR.KSI: serie = this.getKsideT(min, max, delta, traitementX); break;
+                        case GRANDEUR.K: serie = this.getKdeT(min, max, delta, traitementX, traitementY); break;
                         case GRANDEUR.N: listeSerie = this.getNdeT(min, max, delta, traitementX); break;
                     }
                     break;
-                case GRANDEUR.P:
+                case GRANDEUR.PRESSION:
                     switch (surY)
                     {
-                        case GRANDEUR.ksi: serie = this.getKsideP(min, max, delta); break;
+                        case GRANDEUR.KSI: serie = this.getKsideP(min, max, delta); break;
                         case GRANDEUR.N: listeSerie = this.getNdeP(min, max, delta); break;
                     }
                     break;
                 case GRANDEUR.V:
                     switch (surY)
                     {
-                        case GRANDEUR.ksi: serie = this.getKsideV(min, max, delta); break;
-                        case GRANDEUR.P: serie = this.getPdeV(min, max, delta); break;
+                        case GRANDEUR.KSI: serie = this.getKsideV(min, max, delta); break;
+                        case GRANDEUR.PRESSION: serie = this.getPdeV(min, max, delta); break;
                         case GRANDEUR.N: listeSerie = this.getNdeV(min, max, delta); break;
                     }
                     break;
                 case GRANDEUR.N:
                     switch (surY)
                     {
-                        case GRANDEUR.ksi: serie = this.getKsideN(especeName, min, max, delta); break;
-                        case GRANDEUR.P: serie = this.getPdeN(especeName, min, max, delta); break;
+                        case GRANDEUR.KSI: serie = this.getKsideN(especeName, min, max, delta); break;
+                        case GRANDEUR.PRESSION: serie = this.getPdeN(especeName, min, max, delta); break;
                         case GRANDEUR.N: listeSerie = this.getNdeN(especeName, min, max, delta); break;
                     }
                     break;
@@ -1716,22 +1716,22 @@ namespace Thermo
                 Recalcul(t);
                 Calculer();
                 // In 1/T mode, T = 0 is skipped because it has no abscissa.
-                x = traitementX == TRAITEMENT.inverse ? (t == 0 ? 0 : 1 / t) : t;
-                if (t == 0 && traitementX == TRAITEMENT.inverse) continue;
+                x = traitementX == TRAITEMENT.INVERSE ? (t == 0 ? 0 : 1 / t) : t;
+                if (t == 0 && traitementX == TRAITEMENT.INVERSE) continue;
                 serie.Add(x, Ksif);
             }
             return serie;
         }
         private ADSerie getKdeT(double min, double max, double delta, TRAITEMENT traitementX, TRAITEMENT traitementY)
         {
-            var serie = new ADSerie() { Name = traitementY == TRAITEMENT.logNep ? "ln(K°)" : "K°" };
+            var serie = new ADSerie() { Name = traitementY == TRAITEMENT.LN ? "ln(K°)" : "K°" };
             double x, y;
             for (double t = min; t <= max; t += delta)
             {
                 Recalcul(t);
                 // No guard for T = 0 in 1/T mode here, nor for ln of a K0 that is 0 or less.
-                x = traitementX == TRAITEMENT.inverse ? 1 / t : t;
-                y = traitementY == TRAITEMENT.logNep ? Math.Log(K0) : K0;
+                x = traitementX == TRAITEMENT.INVERSE ? 1 / t : t;
+                y = traitementY == TRAITEMENT.LN ? Math.Log(K0) : K0;
                 serie.Add(x, y);
             }
             return serie;
@@ -1746,8 +1746,8 @@ namespace Thermo
             {
                 Recalcul(t);
                 Calculer();
-                x = traitementX == TRAITEMENT.inverse ? (t == 0 ? 0 : 1 / t) : t;
-                if (t == 0 && traitementX == TRAITEMENT.inverse) continue;
+                x = traitementX == TRAITEMENT.INVERSE ? (t == 0 ? 0 : 1 / t) : t;
+                if (t == 0 && traitementX == TRAITEMENT.INVERSE) continue;
                 int i = 0;
                 foreach (EspeceReaction espece in this)
                     listeSerie[i++].Add(x, espece.N);
@@ -1935,7 +1935,7 @@ namespace Thermo
                 try
                 {
                     object resultat = calculateur.Evaluate(fonction);
-                    double x = traitementX == TRAITEMENT.inverse ? 1 / t : t;
+                    double x = traitementX == TRAITEMENT.INVERSE ? 1 / t : t;
                     if (resultat is double)
                         serie.Add(x, (double)resultat);
                 }

@@ -213,7 +213,7 @@ namespace Thermo
             // passes the stored image through.
             switch (OrigineSimulation)
             {
-                case ORIGINE_SIMULATION.MENU:
+                case ORIGINE_SIMULATION.SIMULATION:
                     Resultats.Titre = "Domaines de stabilité";
                     // This defaults to a fixed-temperature diagram. A temperature abscissa clears
                     // the flag.
@@ -228,11 +228,11 @@ namespace Thermo
                     switch (StabilityX)
                     {
                         case STABILITY_X.T:
-                            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.T, "");
+                            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPERATUREK, "");
                             flagIsoT = false;
                             break;
                         case STABILITY_X.INVERSET:
-                            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.INVERSET, "");
+                            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.INVERSETEMPERATUREK, "");
                             flagIsoT = false;
                             flagInverseT = true;
                             // With 1000/T on the axis, the user's temperature bounds are mapped
@@ -281,7 +281,7 @@ namespace Thermo
                             {
                                 names.Add("O2");
                             }
-                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.RTLNP, "O2");
+                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.RTLnP, "O2");
                             break;
                         case STABILITY_Y.RTlnPCl2:
                             if (StabilityX == STABILITY_X.T || StabilityX == STABILITY_X.INVERSET)
@@ -292,7 +292,7 @@ namespace Thermo
                             {
                                 names.Add("Cl2");
                             }
-                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.RTLNP, "Cl2");
+                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.RTLnP, "Cl2");
                             break;
                         case STABILITY_Y.logPO2:
                             if (StabilityX != STABILITY_X.T && StabilityX != STABILITY_X.INVERSET)
@@ -375,7 +375,7 @@ namespace Thermo
                             {
                                 names.Add("H2");
                             }
-                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSURP, "H2O#H2");
+                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSUR, "H2O#H2");
                             break;
                         case STABILITY_Y.lnPH2surPH2O:
                             if (StabilityX == STABILITY_X.T || StabilityX == STABILITY_X.INVERSET)
@@ -390,7 +390,7 @@ namespace Thermo
                             {
                                 names.Add("H2O");
                             }
-                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSURP, "H2#H2O");
+                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSUR, "H2#H2O");
                             break;
                         case STABILITY_Y.lnPCO2surPCO:
                             if (StabilityX == STABILITY_X.T || StabilityX == STABILITY_X.INVERSET)
@@ -405,7 +405,7 @@ namespace Thermo
                             {
                                 names.Add("CO");
                             }
-                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSURP, "CO2#CO");
+                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSUR, "CO2#CO");
                             break;
                         case STABILITY_Y.lnPCOsurPCO2:
                             if (StabilityX == STABILITY_X.T || StabilityX == STABILITY_X.INVERSET)
@@ -420,7 +420,7 @@ namespace Thermo
                             {
                                 names.Add("CO2");
                             }
-                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSURP, "CO#CO2");
+                            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LNPSUR, "CO#CO2");
                             break;
                     }
                     if (typeCalcul == TYPECALCUL.INCONNU)
@@ -440,14 +440,14 @@ namespace Thermo
                     MinX = minx;
                     MaxX = maxx;
                     break;
-                case ORIGINE_SIMULATION.TOOL:
+                case ORIGINE_SIMULATION.CONSTRUCTION:
                     Resultats.ToolActions = new StringCollection();
                     foreach (string s in CompileConstruction)
                     {
                         Resultats.ToolActions.Add(s);
                     }
                     break;
-                case ORIGINE_SIMULATION.RESULTS:
+                case ORIGINE_SIMULATION.IMAGE:
                     Resultats.Image = Image;
                     break;
             }
