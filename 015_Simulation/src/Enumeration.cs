@@ -69,7 +69,8 @@ namespace Simulation
     /// </summary>
     public enum FORMAT_DATA
     {
-        DEFAUT, TEXTE, PDF,IMAGE, CONSTRUCTION, EQUATION, JCAMP, FACTSAGE, AD_FACTSAGE
+        DEFAUT, TEXTE, PDF,IMAGE, CONSTRUCTION, EQUATION, JCAMP, FACTSAGE, AD_FACTSAGE,
+        FACTSAGE_BIN
     };
 
     /// <summary>

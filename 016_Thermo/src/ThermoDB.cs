@@ -294,7 +294,7 @@ namespace Thermo
       }
       // This check runs even when the row was null or had errors, so FormatData then holds its
       // default value. If FACTSAGE_BIN is set while Data is null, GetString throws.
-      if (binaire.FormatData == FORMAT_DATA.FACTSAGE)
+      if (binaire.FormatData == FORMAT_DATA.FACTSAGE_BIN)
       {
         // Decode les data
         byte[] byteTab = (byte[])binaire.Data;
