@@ -233,10 +233,11 @@ namespace Thermo
             Effacer(true);
 
             this.OrigineSimulation = origine;
+            this.FormatData = format;
             this.FormuleA = nomA;
             this.FormuleB = nomB;
             this.GrandeurAbscisse = unite;
-            this.Data = data;
+            this.Info = data;
         }
         #endregion
 
