@@ -55,7 +55,7 @@ INSERT INTO TableThermoDataEntry (ThermoDataIdx, TMin, TMax, CP1, CP2, CP3, CP4,
 INSERT INTO TableThermoData (Idx, Name, Info, Atomes, Hf298, DeltaH0, Masse, EtatStr) VALUES (5, 'CO2', 'NASA TM-4513 / GRI-Mech 3.0', 'C:1#O:2', -393510.0, 9364.0, 44.01, 'G');
 INSERT INTO TableThermoDataEntry (ThermoDataIdx, TMin, TMax, CP1, CP2, CP3, CP4, CP5, CP6, CP7, B1, B2) VALUES (5, 200.0, 1000.0, 0.0, 0.0, 2.35677352, 0.00898459677, -7.12356269e-06, 2.45919022e-09, -1.43699548e-13, -48371.9697, 9.90105222);
 INSERT INTO TableThermoDataEntry (ThermoDataIdx, TMin, TMax, CP1, CP2, CP3, CP4, CP5, CP6, CP7, B1, B2) VALUES (5, 1000.0, 3500.0, 0.0, 0.0, 3.85746029, 0.00441437026, -2.21481404e-06, 5.23490188e-10, -4.72084164e-14, -48759.166, 2.27163806);
-INSERT INTO TableThermoData (Idx, Name, Info, Atomes, Hf298, DeltaH0, Masse, EtatStr) VALUES (6, 'C(gr)', 'NASA TM-4513 / GRI-Mech 3.0', 'C:1', 0.0, 1051.0, 12.011, 'S');
+INSERT INTO TableThermoData (Idx, Name, Info, Atomes, Hf298, DeltaH0, Masse, EtatStr) VALUES (6, 'C(s)', 'NASA TM-4513 / GRI-Mech 3.0', 'C:1', 0.0, 1051.0, 12.011, 'S');
 INSERT INTO TableThermoDataEntry (ThermoDataIdx, TMin, TMax, CP1, CP2, CP3, CP4, CP5, CP6, CP7, B1, B2) VALUES (6, 200.0, 1000.0, 0.0, 0.0, -0.310872072, 0.00440353686, 1.90394118e-06, -6.38546966e-09, 2.98964248e-12, -108.650794, 1.11382953);
 INSERT INTO TableThermoDataEntry (ThermoDataIdx, TMin, TMax, CP1, CP2, CP3, CP4, CP5, CP6, CP7, B1, B2) VALUES (6, 1000.0, 5000.0, 0.0, 0.0, 1.45571829, 0.00171702216, -6.97562786e-07, 1.35277032e-10, -9.67590652e-15, -695.138814, -8.52583033);
 INSERT INTO TableThermoData (Idx, Name, Info, Atomes, Hf298, DeltaH0, Masse, EtatStr) VALUES (7, 'Fe(a)', 'NASA TM-4513 / GRI-Mech 3.0', 'Fe:1', 0.0, 4507.0, 55.845, 'S');
