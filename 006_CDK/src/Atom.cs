@@ -17,7 +17,7 @@ namespace CDK
         protected int hydrogenCount;
         protected int stereoParity;
         protected double charge;
-        protected STEREOCHIMIE stereochimie=STEREOCHIMIE.INCONNU;
+        protected TelbeTra.Geometrie.DESCRIPTEUR stereochimie=TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
 
         public int MorganNumber { get; set; }
         public int MorganNumberPlusIDC { get; set; }
@@ -70,7 +70,7 @@ namespace CDK
             get => charge;
             set => charge = value;
         }
-        public STEREOCHIMIE Stereochimie {
+        public TelbeTra.Geometrie.DESCRIPTEUR Stereochimie {
             get => stereochimie;
             set => stereochimie = value;
         }
@@ -84,14 +84,14 @@ namespace CDK
             fractionalPoint3d =null;
             point3d =null;
             point2d =null;
-            stereochimie = STEREOCHIMIE.INCONNU;
+            stereochimie = TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
         }
         public Atom(string symbol) : base(symbol)
         {
             fractionalPoint3d =null;
             point3d =null;
             point2d =null;
-            stereochimie = STEREOCHIMIE.INCONNU;
+            stereochimie = TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
         }
         /// <summary>
         /// Only the 3D point is set here, so X2d and Y2d still read 0.0 until a 2D point is given.
@@ -99,17 +99,17 @@ namespace CDK
         public Atom(string symbol, double x, double y, double z) : base(symbol)
         {
             point3d = new Point3d(x,y,z);
-            stereochimie = STEREOCHIMIE.INCONNU;
+            stereochimie = TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
         }
         public Atom(string symbol,Point3d point3d) : base(symbol)
         {
             this.point3d = point3d;
-            stereochimie = STEREOCHIMIE.INCONNU;
+            stereochimie = TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
         }
         public Atom(string symbol,Point2d point2d) : base(symbol)
         {
             this.point2d = point2d;
-            stereochimie = STEREOCHIMIE.INCONNU;
+            stereochimie = TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
         }
 
         public Atom(string symbol,string id,double maxBondOrder,double bondOrderSum) : base(symbol)
@@ -121,7 +121,7 @@ namespace CDK
             fractionalPoint3d = null;
             point3d = null;
             point2d = null;
-            stereochimie = STEREOCHIMIE.INCONNU;
+            stereochimie = TelbeTra.Geometrie.DESCRIPTEUR.INCONNU;
         }
 
         /// Vector operations

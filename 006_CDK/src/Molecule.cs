@@ -75,7 +75,7 @@ namespace CDK
             ShowStereo = mol.ShowStereo;
         }
 
-        public Molecule(TelbeTra mol2D)
+        public Molecule(TelriTia.TelbeTra mol2D)
         {
             CommonConstruct();
             for (int i = 0; i < mol2D._Natom; i++)
