@@ -386,8 +386,8 @@ namespace Spectrosopie
         
     }
     public enum TYPE_SPECTRE { UV, IR, RMN };
-    public enum ORIGINE_SPECTRE { INCONNU, SIMULATION, IMAGE, PDF, NUMERISE, TABLEAU, FICHIER, PEAKLIST };
-    public enum FORMAT_SPECTRE { XY, DELTA, JDX, PERSO, IMPORT_JDX, PNG};
+    public enum ORIGINE_SPECTRE { INCONNU, SIMULATION, IMAGE, PDF, NUMERISE, TABLEAU, FICHIER, PEAKLIST, COURS, ESTIME, DESSIN };
+    public enum FORMAT_SPECTRE { XY, DELTA, JDX, PERSO, IMPORT_JDX, PNG, NS, PEAK, BRUT, INBROWSER2};
     /// <summary>
     /// Functional group codes. Values are grouped by tens by family (acyl 10s, oxygen 20s, halogens
     /// 30s, unsaturated 40s, nitrogen and sulfur 50s), so a family range test depends on keeping

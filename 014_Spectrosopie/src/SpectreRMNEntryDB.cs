@@ -33,7 +33,7 @@ namespace Spectrosopie
         }
         /// <summary>
         /// Passed to GetSignal and GetIntegration so the model can account for solvent exchange;
-        /// the constructors set it to 1 only when the solvent name contains "D2O2" or "DEUTERIUM",
+        /// the constructors set it to 1 only when the solvent name contains "D2O" or "DEUTERIUM",
         /// otherwise 0.
         /// </summary>
         public double CoeffD2O { get; set; }   // = 1 si le spectre est realisé dans l'eau deutérée = plus d'integration de H échangeables
@@ -75,11 +75,8 @@ namespace Spectrosopie
             Frequence = frequence;      // in Mhz
             Solvant = solvant;
             // The solvent test is case-sensitive and is a substring match, so a solvent written
-            // "d2o" or "D2O" leaves the coefficient at 0.
-            CoeffD2O = (solvant.Contains("D2O2") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
-            // This assignment overwrites the frequency passed in just above, so an entry built
-            // from a string always ends up at 100.
-            Frequence = 100;
+            // "d2o" leaves the coefficient at 0.
+            CoeffD2O = (solvant.Contains("D2O") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
             FlagAfficheCouplage = true;
         }
         public SpectreRMNEntryDB(TYPE_SPECTRE type, ORIGINE_SPECTRE origine, FORMAT_SPECTRE format, string dossier, string mol, string cas, byte[] data, double frequence, string solvant) : base(type, origine, format, dossier, mol, cas, data)
@@ -88,7 +85,7 @@ namespace Spectrosopie
             indiceHSelect = -1;
             Frequence = frequence;      // in Mhz
             Solvant = solvant;
-            CoeffD2O = (solvant.Contains("D2O2") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
+            CoeffD2O = (solvant.Contains("D2O") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
             FlagAfficheCouplage = true;
         }
         /// <summary>
@@ -101,7 +98,7 @@ namespace Spectrosopie
             FlagAfficheIntegration = false;
             Frequence = frequence;      // in Mhz
             Solvant = solvant;
-            CoeffD2O = (solvant.Contains("D2O2") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
+            CoeffD2O = (solvant.Contains("D2O") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
         }
 
         /// <summary>

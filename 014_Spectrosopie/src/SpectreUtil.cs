@@ -13,7 +13,7 @@ namespace Spectrosopie
     {
         /// <summary>
         /// Returns (false, message, empty points) on an empty or non-infrared file; otherwise Item1
-        /// is always false and Item2 empty.
+        /// tells whether points were read and Item2 is empty.
         /// </summary>
         public static Tuple<bool, string, PointCollection> ParseJDX_IR(string fileStr)
         {
@@ -117,6 +117,7 @@ namespace Spectrosopie
                     }
                 }
             }
+            simule = valeurs.Count > 0;
             return new Tuple<bool, string, PointCollection>(simule, msg, valeurs);
         }
     }
