@@ -8,7 +8,7 @@ namespace Spectrosopie
     /// <summary>
     ///     Spectres I.R.
     /// </summary>
-    public static class SpectresIRNumerisesJDX
+    public static partial class SpectresIRNumerisesJDX
     {
         private static PointCollection parse(bool inverse, bool absorbance, double delta, double min, double max,
                                              double multY, String data)
