@@ -391,7 +391,7 @@ namespace Spectrosopie
         {
             Resultats = new ADResultats();
             Resultats.Titre = "Spectre de " + MolName;
-            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.SIGMA, ("").ToString());
+            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.NOMBRE_ONDE, ("").ToString());
             Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.ABSORBANCE, ("").ToString());
             Resultats.ImposeSurX(0, 50.0);
             Resultats.ImposeSurY(0, 1.0);
@@ -400,11 +400,11 @@ namespace Spectrosopie
             switch (this.OrigineSpectre)
             {
                 case ORIGINE_SPECTRE.IMAGE:
-                    this.Resultats.OrigineSimulation = ORIGINE_SIMULATION.ADIMAGE;
+                    this.Resultats.OrigineSimulation = ORIGINE_SIMULATION.IMAGE;
                     this.Resultats.Image = Image;
                     break;
                 case ORIGINE_SPECTRE.NUMERISE:
-                    this.Resultats.OrigineSimulation = ORIGINE_SIMULATION.ADPTS;
+                    this.Resultats.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
                     var s = new ADSerie() { Name = MolName };
                     s.Add(this.GetPts());
                     this.Resultats.Series.Add(s);

@@ -128,7 +128,7 @@ namespace Spectrosopie
         {
             Resultats = new ADResultats();
             Resultats.Titre = "Spectre de " + MolName;
-            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.DECALAGE, "");
+            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.DEPLACEMENT_CHIMIQUE, "");
             Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.INTENSITE, "");
             Resultats.TraceAxeY = false;
 
@@ -138,7 +138,7 @@ namespace Spectrosopie
                     PointCollection pts = GetPts();
                     // The spectrum trace follows FlagAfficheSpectre; the series is still added
                     // when hidden so the positions used by updateSpectre stay fixed.
-                    ADSerie sn = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Red };
+                    ADSerie sn = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
                     sn.Add(pts);
                     Resultats.Series.Add(sn);
 
@@ -168,7 +168,7 @@ namespace Spectrosopie
                     // as a fraction of the total area.
                     foreach (Point p in iPts) { iNPts.Add(new Point(p.X, p.Y / somme)); }
 
-                    ADSerie sin = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.RIGHT, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Green };
+                    ADSerie sin = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.YY, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Green };
                     sin.Add(iNPts);
                     Resultats.Series.Add(sin);
 
@@ -194,12 +194,12 @@ namespace Spectrosopie
                     // overriding any saved Min and Max.
                     Max = SpectreRMN.getDeltaMax() + 0.5;
 
-                    ADSerie s = new ADSerie() { Name = "Spectre", FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Red };
+                    ADSerie s = new ADSerie() { Name = "Spectre", FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
                     // An index of -1 asks for the full signal rather than a single proton group.
                     s.Add(SpectreRMN.GetSignal(-1, CoeffD2O));
                     Resultats.Series.Add(s);
 
-                    ADSerie si = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.RIGHT, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Green };
+                    ADSerie si = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.YY, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Green };
                     si.Add(SpectreRMN.GetIntegration(CoeffD2O));
                     Resultats.Series.Add(si);
 
@@ -219,7 +219,7 @@ namespace Spectrosopie
                     // Data may be held as text or as ASCII bytes depending on how the entry was
                     // built or loaded.
                     string s1 = (Data is string) ? (string)Data : Encoding.ASCII.GetString((byte[])Data);
-                    ADSerie rps = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Red };
+                    ADSerie rps = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
                     rps.Add(RMNPeakList.Process(s1));
                     Resultats.Series.Add(rps);
                     double y1 = rps.GetMaxY();
@@ -290,8 +290,8 @@ namespace Spectrosopie
         {
             if (Resultats.Series.Count >= 2)
             {
-                Resultats.Series[0].FlagTrace = (flagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF;
-                Resultats.Series[1].FlagTrace = (flagAfficheIntegration) ? FLAG_TRACE.ON : FLAG_TRACE.OFF;
+                Resultats.Series[0].FlagTrace = (flagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE;
+                Resultats.Series[1].FlagTrace = (flagAfficheIntegration) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE;
             }
         }
 
@@ -304,13 +304,13 @@ namespace Spectrosopie
         {
             List<int> indiceM = new List<int>();
             indiceHSelect = (indiceH >= 0) ? typeHVector.GetSelectMassif(indiceH, ref indiceM) : -1;
-            Resultats.Effacer(FLAG_AXE.LEFT, "Sélection");
+            Resultats.Effacer(FLAG_AXE.Y, "Sélection");
             if (indiceHSelect >= 0)
             {
-                ADSerie s = new ADSerie() { Name = "Sélection", FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Turquoise };
+                ADSerie s = new ADSerie() { Name = "Sélection", FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Turquoise };
                 s.Add(SpectreRMN.GetSignal(indiceHSelect, CoeffD2O));
                 // Filters the overlay with the caller's removal list before it is added.
-                s.Traitement(TRAITEMENT.SUPPRIMELISTE, "", supprimeListe);
+                s.Traitement(TRAITEMENT.RMN, "", supprimeListe);
                 Resultats.Series.Add(s);
             }
             return indiceM;
