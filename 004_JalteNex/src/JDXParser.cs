@@ -8,8 +8,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Media;
 
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ChimPackPro.Tests")]
-
 namespace JalteNex
 {
     /// <summary>
@@ -66,7 +64,7 @@ namespace JalteNex
         /// <summary>
         /// Lecture d'un bloc par Decompile : rend "" si des points ont été lus, sinon le message.
         /// </summary>
-        internal string Lit(string s)
+        public string Lit(string s)
         {
             rec = new JdxRec();
             pts = new List<Point>();
@@ -77,8 +75,11 @@ namespace JalteNex
             return lireBloc(s, virgule, ref rec, ref pts);
         }
 
-        internal JdxRec Rec { get { return rec; } }
-        internal List<Point> Points { get { return pts; } }
+        /// <summary>
+        /// Le bloc lu en dernier (en-têtes, points), sans passer par PointCollection.
+        /// </summary>
+        public JdxRec Rec { get { return rec; } }
+        public List<Point> Points { get { return pts; } }
 
         /// <summary>
         /// Garde les points du bloc décompilé entre min et max : rend (Info, Data).
@@ -112,7 +113,7 @@ namespace JalteNex
         /// est gardé (rec, pts). Rend "" si au moins un bloc a été lu, sinon le message, qui est
         /// aussi mis dans textes.
         /// </summary>
-        internal string LitFichier(string fileStr, string[] types, bool filtre, StringCollection textes)
+        public string LitFichier(string fileStr, string[] types, bool filtre, StringCollection textes)
         {
             rec = new JdxRec();
             pts = new List<Point>();
