@@ -125,8 +125,11 @@ namespace ChimPackPro.Tests
             var info = new JdxRec();
             Assert.True(info.Decompile(row["Info"].ToString()));
             Assert.Equal(400, info.frequence);
+            // as SpectreEntryDB.GetPts reads Data: text, or ASCII bytes from the BLOB column
+            object data = row["Data"];
+            string s = (data is string) ? (string)data : System.Text.Encoding.ASCII.GetString((byte[])data);
             var p = new JDXParser();
-            Assert.Equal("", p.Lit(row["Data"].ToString().Replace(".", ",")));
+            Assert.Equal("", p.Lit(s.Replace(".", ",")));
             Assert.Equal(8, p.Points.Count);
             // 3 H : 1 H : 2 H
             Assert.Equal(3.0, p.Points.Where(q => q.X < 1.5).Sum(q => q.Y), 9);
