@@ -6,6 +6,7 @@ namespace JalteNex
     public enum MOTEUR
     {
         MOPAC7,
-        MOPAC2012
+        MOPAC2012,
+        OpenBabel
     }
 }

@@ -12,7 +12,7 @@ namespace Arduino
         {
             SeuilTemperature = 0.0;
             TemperatureResolution = RESOLUTION_TEMPERATURE.RES_DEFAUT;
-            // With both buffers at 0, PH returns 7 for any voltage until they are set.
+            // With both buffers at 0, PH has no slope (NaN) until they are set.
             FlagPH = false; PumpCycle = 0.0; Tampon4 = 0.0; Tampon7 = 0.0;
             ModeAcquisition = MODE_ACQUISITION.AUTO;
             Delai = 1000;
@@ -53,13 +53,13 @@ namespace Arduino
         public bool CyclePotar { get; set; }
 
         /// <summary>
-        /// A is the voltage slope per pH unit across the 3 units from pH 4 to pH 7, and B makes
-        /// A*Tampon7 + B equal 7. For example, Tampon4 1.54 and Tampon7 2.02 give A 0.16 and B
-        /// 6.6768.
+        /// A is the pH change per volt across the 3 units from pH 4 to pH 7, and B makes
+        /// A*Tampon7 + B equal 7. For example, Tampon4 1.54 and Tampon7 2.02 give A 6.25 and B
+        /// -5.625.
         /// </summary>
         public double PH(double u)
         {
-            double A = ((Tampon7 - Tampon4) / 3.0);
+            double A = (3.0 / (Tampon7 - Tampon4));
             double B = 7.0 - (A * Tampon7);
             return A * u + B;
         }

@@ -49,8 +49,8 @@ namespace Arduino
         }
         void recalcul()
         {
-            // With the default 1.54 and 2.02, this gives a 0.16 and b 6.6768.
-            a =  (u7-u4) /3.0;
+            // With the default 1.54 and 2.02, this gives a 6.25 and b -5.625.
+            a =  3.0 / (u7-u4);
             b = 7.0 - a * u7;
         }
     }

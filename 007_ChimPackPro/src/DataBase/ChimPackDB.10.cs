@@ -263,7 +263,7 @@ namespace ChimPackPro.DataBase
         /// Ajoute une entrée dans la table cinétique, ou la modifie si elle existe déjà
         /// </summary>
         /// <param name="entry">L'entrée</param>
-        /// <returns>true si DbError = DBERROR.NONE</returns>
+        /// <returns>true si DbError = DBERROR.AUCUNE</returns>
         public static bool Add(CinetiqueEntryDB entry)
         {
             // Entries are matched by title: a negative index means no row has this title yet.
@@ -279,7 +279,7 @@ namespace ChimPackPro.DataBase
                 modif(idx, entry);
 
             // On regarde pas si l'add s'est bien passé, c'est à l'utilisateur de controler
-            return (DbError == DBERROR.NONE);
+            return (DbError == DBERROR.AUCUNE);
         }
 
             /// <summary>
@@ -484,7 +484,7 @@ namespace ChimPackPro.DataBase
         /// Ajoute un mécanisme dans la table des mécanismes, ou le modifie s'il existe déjà
         /// </summary>
         /// <param name="entry">Le mécanisme</param>
-        /// <returns>true si DbError = DBERROR.NONE</returns>
+        /// <returns>true si DbError = DBERROR.AUCUNE</returns>
         public static bool Add(Mecanisme entry)
         {
             // Mechanisms are also matched by title alone, so two mechanisms with the same title
@@ -500,7 +500,7 @@ namespace ChimPackPro.DataBase
                 modif(idx, entry);
 
             // On regarde pas si l'add s'est bien passé, c'est à l'utilisateur de contrôler (?)
-            return (DbError == DBERROR.NONE);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         /// <summary>

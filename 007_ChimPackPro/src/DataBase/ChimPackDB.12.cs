@@ -74,7 +74,7 @@ namespace ChimPackPro.DataBase
                 modif(ID, entry);
             // Success is read from DbError after the insert or update, so it reflects only the
             // last database call made here.
-            return (DbError == DBERROR.ERROR_NONE);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         private static int insert(CristalEntryDB entry)

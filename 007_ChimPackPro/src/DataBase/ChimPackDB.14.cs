@@ -249,7 +249,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         private static int insert(Thermo.DataThermo entry)
@@ -317,7 +317,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         private static int insert(Thermo.DiagrammeEllingham entry)
@@ -379,7 +379,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         private static int insert(Thermo.Binaire entry)
@@ -454,7 +454,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         private static int insert(Thermo.Equilibre entry)
@@ -519,7 +519,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
         #endregion
     }

@@ -110,7 +110,7 @@ namespace ChimPackPro.DataBase
 
             // Success is read from DbError after the insert or update, since modif returns nothing
             // and the result of insert is ignored here.
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         // private static methods stability

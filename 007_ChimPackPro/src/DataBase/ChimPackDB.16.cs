@@ -111,7 +111,7 @@ namespace ChimPackPro.DataBase
                 modif(index, entry);
 
             // Success is read from the shared DbError after the insert or update.
-            return DbError == DBERROR.Aucun;
+            return DbError == DBERROR.AUCUNE;
         }
 
         private static int insert(ElementDB entry)
@@ -216,7 +216,7 @@ namespace ChimPackPro.DataBase
                 modif(index, entry);
 
             // Reports only the shared error state left by the last database call.
-            return DbError == DBERROR.Aucun;
+            return DbError == DBERROR.AUCUNE;
         }
 
         private static int insert(Document entry)

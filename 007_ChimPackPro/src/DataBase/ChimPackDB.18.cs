@@ -244,7 +244,7 @@ namespace ChimPackPro.DataBase
             
             // The result reflects DbError after whichever single operation ran, the insert or the
             // update.
-            return DbError == DBERROR.NONE;
+            return DbError == DBERROR.AUCUNE;
         }
 
         public static bool Add(SpectreRMNEntryDB entry)
@@ -258,7 +258,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(id, entry);
 
-            return DbError == DBERROR.NONE;
+            return DbError == DBERROR.AUCUNE;
         }
 
         #endregion

@@ -192,7 +192,7 @@ namespace ChimPackPro.DataBase
                 insert(entry);
             else
                 modif(idx, entry);
-            return (DbError == DBERROR.SUCCESS);
+            return (DbError == DBERROR.AUCUNE);
         }
         /// <summary>
         /// Returns the result of executeNonQuery. The 27 names and 27 values must stay in the same
@@ -329,7 +329,7 @@ namespace ChimPackPro.DataBase
                 insert(entry);
             else
                 modif(idx, entry);
-            return (DbError == DBERROR.SUCCESS);
+            return (DbError == DBERROR.AUCUNE);
         }
         /// <summary>
         /// Returns the result of executeNonQuery. The nine names and values must stay in the same
@@ -508,7 +508,7 @@ namespace ChimPackPro.DataBase
                 insert(entry);
             else
                 modif(idx, entry);
-            return (DbError == DBERROR.SUCCESS);
+            return (DbError == DBERROR.AUCUNE);
         }
         #endregion
         #endregion

@@ -148,7 +148,7 @@ namespace ChimPackPro.DataBase
             // existe gives a negative index when no row with this formula exists.
             if (idx < 0) insert(entry);
             else modif(idx, entry);
-            return (DbError == DBERROR.NO_ERROR);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace ChimPackPro.DataBase
             int idx = existe(TableEpotCR, "Titre", entry.Titre);
             if (idx < 0) insert(entry);
             else modif(idx, entry);
-            return (DbError == DBERROR.NO_ERROR);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         /// <summary>

@@ -315,7 +315,7 @@ namespace ChimPackPro.DataBase
                 modif(idx, entry);
             }
             // Success is read from DbError after the write, not from the value returned by insert.
-            return DbError == global::DataBase.DBERROR.ok;
+            return DbError == global::DataBase.DBERROR.AUCUNE;
         }
 
         private static int insert(Orbitales.OrbitalesFrontieres entry)

@@ -365,7 +365,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         /// <summary>

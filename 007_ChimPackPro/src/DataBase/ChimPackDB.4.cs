@@ -481,7 +481,7 @@ namespace ChimPackPro.DataBase
             {
                 modif(idxForAdd, mol);
             }
-            return DbError == global::DataBase.DBERROR.NO_ERROR;
+            return DbError == global::DataBase.DBERROR.AUCUNE;
         }
         /// <summary>
         /// Returns the index that executeNonQuery gives back, which termineInsert uses as the

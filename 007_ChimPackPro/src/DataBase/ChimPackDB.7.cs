@@ -34,7 +34,7 @@ namespace ChimPackPro.DataBase
       /// <summary>
       /// This is an upsert keyed on formula. The existence test uses FormuleRef, but the stored row
       /// is written and matched on Formule. It returns true only when the last database call left
-      /// DbError at NONE.
+      /// DbError at AUCUNE.
       /// </summary>
       public static bool Add(Espece espece)
       {
@@ -46,7 +46,7 @@ namespace ChimPackPro.DataBase
           {
             insert(espece);
           }
-        return DbError == DBERROR.NONE;
+        return DbError == DBERROR.AUCUNE;
       }
       /// <summary>
       /// The column list, the parameter names and the value list must stay in the same order and
@@ -385,7 +385,7 @@ namespace ChimPackPro.DataBase
       {
         modif(id, compose);
       }
-        return DbError == DBERROR.NONE;
+        return DbError == DBERROR.AUCUNE;
 
     }
     /// <summary>

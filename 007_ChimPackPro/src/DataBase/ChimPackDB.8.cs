@@ -132,7 +132,7 @@ namespace ChimPackPro.DataBase
                 insert(entry);
             else
                 modif(idx, entry);
-            return DbError == DBERROR.NONE;
+            return DbError == DBERROR.AUCUNE;
         }
         /// <summary>
         /// Each parameter name is paired with the value at the same position in the list. Both
@@ -331,7 +331,7 @@ namespace ChimPackPro.DataBase
                 insert(entry);
             else
                 modif(idx, entry);
-            return DbError == DBERROR.NONE;
+            return DbError == DBERROR.AUCUNE;
         }
         /// <summary>
         /// PrepareToSave runs before the value list is built, so the fields read below reflect the
@@ -464,7 +464,7 @@ namespace ChimPackPro.DataBase
                 insert(entry);
             else
                 modif(idx, entry);
-            return DbError == DBERROR.NONE;
+            return DbError == DBERROR.AUCUNE;
         }
         private static int insert(Repartition entry)
         {

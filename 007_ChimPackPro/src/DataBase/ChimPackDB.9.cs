@@ -99,7 +99,7 @@ namespace ChimPackPro.DataBase
                 modif(idx, entry);
 
             // The result reflects DbError after the insert or update, not the rows affected.
-            return (DbError == DBERROR.OK);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         // Insésertion dans la base
@@ -216,7 +216,7 @@ namespace ChimPackPro.DataBase
                 modif(idx, entry);
 
             // The result reflects DbError after the insert or update, not the rows affected.
-            return (DbError == DBERROR.OK);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         // Insésertion dans la base
@@ -657,7 +657,7 @@ namespace ChimPackPro.DataBase
                 modif(idx, entry);
 
             // The result reflects DbError after the insert or update, not the rows affected.
-            return (DbError == DBERROR.OK);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         // Insésertion dans la base

@@ -694,7 +694,7 @@ CREATE TABLE [TableMolecularCrossReference] (
                 modif(idx, entry);
             // Success is read from DbError, which is shared state, not from the return value of
             // insert or modif.
-            return (DbError == DBERROR.SUCCES);
+            return (DbError == DBERROR.AUCUNE);
         }
 
         private static int insert(BarriereRotationEntryDB entry)

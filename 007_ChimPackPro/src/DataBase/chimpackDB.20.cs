@@ -159,7 +159,7 @@ namespace ChimPackPro.DataBase
 
             // DbError is never reset here, so an error left by an earlier call makes this return
             // false even if this insert or update worked.
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
         static int insert(BigMol BigMol)
@@ -258,7 +258,7 @@ namespace ChimPackPro.DataBase
             {
                 Auteur = AuteurOrigine;
                 ConnectionString = connectionString;
-                DbError = DBERROR.OK;
+                DbError = DBERROR.AUCUNE;
                 Settings.Default.Initialized = false;
                 // The Initialized flag is forced to false just before it is tested, so the
                 // preparation branch always runs on every startup whatever the saved setting
@@ -280,7 +280,7 @@ namespace ChimPackPro.DataBase
             }
             catch
             {
-                DbError = DBERROR.INSTALL;
+                DbError = DBERROR.ERROR_CHARGEMENT;
                 MessageBox.Show("Erreur dans le chargement de la base chimpack");
                 ret = false;
             }
@@ -709,7 +709,7 @@ namespace ChimPackPro.DataBase
             {
                 ret = false;
                 ExceptionError = e;
-                DbError = DBERROR.EXCEPTION;
+                DbError = DBERROR.SQLITEERROR;
             }
             return ret;
         }
@@ -740,7 +740,7 @@ namespace ChimPackPro.DataBase
             {
                 ret = -1;
                 ExceptionError = e;
-                DbError = DBERROR.EXCEPTION;
+                DbError = DBERROR.SQLITEERROR;
             }
             return ret;
         }
@@ -774,7 +774,7 @@ namespace ChimPackPro.DataBase
             {
                 ret = -1;
                 ExceptionError = e;
-                DbError = DBERROR.EXCEPTION;
+                DbError = DBERROR.SQLITEERROR;
             }
             return ret;
         }
@@ -873,7 +873,7 @@ namespace ChimPackPro.DataBase
             catch (Exception e)
             {
                 ExceptionError = e;
-                DbError = DBERROR.EXCEPTION;
+                DbError = DBERROR.SQLITEERROR;
             }
             return dataTable;
         }
@@ -972,7 +972,7 @@ namespace ChimPackPro.DataBase
             else
                 modif(idx, entry);
 
-            return DbError == DBERROR.OK;
+            return DbError == DBERROR.AUCUNE;
         }
 
 

@@ -370,7 +370,7 @@ namespace ChimPackPro.ViewModel
         public double PumpCycle
         {
             get { return arduinoDriver.PumpCycle; }
-            set { arduinoDriver.PumpCycle = value; RaisePropertyChanged("PumCycle"); }
+            set { arduinoDriver.PumpCycle = value; RaisePropertyChanged("PumpCycle"); }
         }
 
         public bool FlagConductivite
