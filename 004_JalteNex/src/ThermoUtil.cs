@@ -59,6 +59,7 @@ namespace JalteNex
                 if (constitue[i - 1, i - 1] == 0)
                 {
                     b = false;
+                    S01 = false;
                     if (i <= nombre_especes && i < nombre_reactions)
                     {
                         j1 = i;
@@ -71,7 +72,7 @@ namespace JalteNex
                                 S01 = true;
                             }
 
-                            i1++;
+                            if (!b) i1++;
                         }
                     }
 
@@ -90,7 +91,7 @@ namespace JalteNex
                                     S01 = true;
                                 }
 
-                                j1++;
+                                if (!b) j1++;
                             }
                         }
 
@@ -112,10 +113,10 @@ namespace JalteNex
                                         S01 = true;
                                     }
 
-                                    i1++;
+                                    if (!b) i1++;
                                 }
 
-                                j1++;
+                                if (!b) j1++;
                             }
 
                             if (!S01)

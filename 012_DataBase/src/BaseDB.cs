@@ -123,9 +123,9 @@ namespace DataBase
             // The result of the DELETE is not checked; an empty table gives 0 affected rows, yet
             // the sequence reset still runs.
             Execute(connectionString, "DELETE FROM " + tableSource);
-            // Setting the SQLITE_SEQUENCE counter to -1 makes the next AUTOINCREMENT id start from
-            // 0, since SQLite hands out the stored value plus one. A table without AUTOINCREMENT
-            // has no row here, so nothing changes and the call returns -1.
+            // Setting the SQLITE_SEQUENCE counter to -1 resets it: on the emptied table the next
+            // AUTOINCREMENT id starts again from 1. A table without AUTOINCREMENT has no row here,
+            // so nothing changes and the call returns -1.
             int index = BaseDB.ExecuteNonQuery(connectionString, "UPDATE SQLITE_SEQUENCE SET SEQ=-1 WHERE NAME=@tableName", new StringCollection() { "@tableName" }, new List<object>() { tableSource });
 
             // After an UPDATE, LastInsertRowId keeps the connection's last insert, which is 0 on
