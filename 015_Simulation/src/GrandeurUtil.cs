@@ -390,9 +390,9 @@ namespace Simulation
                 return s;
             }
 
-            // NON_UTILISE uses the full caption; every other treatment uses the short (name, unit)
+            // AUCUN uses the full caption; every other treatment uses the short (name, unit)
             // pair.
-            if (traitement == TRAITEMENT.NON_UTILISE)
+            if (traitement == TRAITEMENT.AUCUN)
             {
                 return grandeurToString(grandeur, uniteTemps);
             }
@@ -655,7 +655,7 @@ namespace Simulation
                 lst.Add(new ComboBoxItemGrandeur(GRANDEUR.VITESSE_FDE_CONCENTRATION));
             }
 
-            if (phase == PHASE.liquide)
+            if (phase == PHASE.homogene_solution)
             {
                 lst.Add(new ComboBoxItemGrandeur(GRANDEUR.CONDUCTIVITE));
                 lst.Add(new ComboBoxItemGrandeur(GRANDEUR.ABSORBANCE));
@@ -675,7 +675,7 @@ namespace Simulation
 
             // DOSAGE is added apart from the other liquid entries so that it stays last in the
             // list.
-            if (phase == PHASE.liquide)
+            if (phase == PHASE.homogene_solution)
             {
                 lst.Add(new ComboBoxItemGrandeur(GRANDEUR.DOSAGE));
             }

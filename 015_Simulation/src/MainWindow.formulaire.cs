@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CalcEngine;
-using CalcEngine.JS;
 using System.Windows;
-using WPFClasseGenerale;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Win32;
@@ -390,7 +388,7 @@ namespace Simulation
         {
             this.Titre = "";
             this.GrandeurSerie = GRANDEUR.RIEN;
-            this.EtatPhysique = JalteNex.ETAT.NONE;
+            this.EtatPhysique = JalteNex.ETAT.INCONNU;
             // After a reset, series are marked to be plotted by default.
             this.FlagATracer = true;
             this.FlagH = false;

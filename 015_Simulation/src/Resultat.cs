@@ -1,5 +1,4 @@
 using JalteNex;
-using Calc;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -924,7 +923,7 @@ namespace Simulation
             // series Count + j receives the percentage of dfd[j].
             DispatchTable[indexEspece, 7] = Count;// futur index de la serie
             GRANDEUR leGrandeur = GRANDEUR.RIEN;
-            ETAT etatPhysique = ETAT.NEUTRE;
+            ETAT etatPhysique = ETAT.INCONNU;
             bool flagH = false;
             bool flagATracer = false, fBadPoint = false;
             string especeID1 = "", especeID2 = "";
@@ -1011,7 +1010,7 @@ namespace Simulation
             // later through column 8.
             DispatchTable[indexEspece, 8] = Count;// futur index de la serie
             GRANDEUR leGrandeur = GRANDEUR.RIEN;
-            ETAT etatPhysique = ETAT.NEUTRE;
+            ETAT etatPhysique = ETAT.INCONNU;
             bool flagH = false;
             bool flagATracer = false, fBadPoint = false;
             string especeID1 = "", especeID2 = "";

@@ -359,7 +359,7 @@ namespace Simulation
 			}
 			set
 			{
-				SetPicture( Image );
+				SetPicture( value );
 			}
 		}
 

@@ -1405,7 +1405,7 @@ namespace Classification
                     // MathUtil.Rationnel.
                     if (Math.Abs(a) != 1d)
                     {
-                        chaine += MathUtil.Rationnel(a);
+                        chaine += MathUtil.Rationnel(a, false);
                         chaine += " ";
                     }
                     chaine += especeFinale[i];
@@ -1475,7 +1475,7 @@ namespace Classification
         /// subscripts and the charge becomes a &lt;[up].../&gt; superscript. Example: "SO42-" gives
         /// "SO&lt;[down]4/&gt;&lt;[up]2-/&gt;".
         /// </summary>
-        public static string RichText(string formule)
+        public static string RichText(this string formule)
         {
             string[] morceaux = formule.Split(' ');
             string retour = "";
