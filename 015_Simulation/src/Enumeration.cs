@@ -61,7 +61,8 @@ namespace Simulation
     /// </summary>
     public enum ORIGINE_SIMULATION
     {
-        SIMULATION, CONSTRUCTION, IMAGE, FICHIER, MODELISATION
+        SIMULATION, CONSTRUCTION, IMAGE, FICHIER, MODELISATION,
+        BDD_UNIFAC, FAVORIS, EXERCICE
     };
 
     /// <summary>
@@ -110,12 +111,14 @@ namespace Simulation
     /// </summary>
     public enum UNITE
     {
-        CONCENTRATION_MOLAIRE, CONCENTRATION_MASSIQUE, MOLE, VOLUME, MASSE,DIVERS,MELANGE
+        CONCENTRATION_MOLAIRE, CONCENTRATION_MASSIQUE, MOLE, VOLUME, MASSE,DIVERS,MELANGE,
+        CONCENTRATION_MMOL
     };
 
     public enum TRAITEMENT
     {
-        AUCUN,LN,INVERSE,FONCTION,DERIVE,GUGGENHEIM, LOG,P,IR,RMN
+        AUCUN,LN,INVERSE,FONCTION,DERIVE,GUGGENHEIM, LOG,P,IR,RMN,
+        INTEGRALE
     };
 
     public enum UNITE_TEMPERATURE 
@@ -191,7 +194,8 @@ namespace Simulation
                         PSI,PSI2,
                         DPR,
                     ESPECE,
-                    INVERSETEMPERATUREK,RTLnP,LNPSUR
+                    INVERSETEMPERATUREK,RTLnP,LNPSUR,
+                    LNKSI, INTENSITE, VOLUMEMELANGE
 
     };
 

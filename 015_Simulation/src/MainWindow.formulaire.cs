@@ -115,6 +115,9 @@ namespace Simulation
                 case UNITE.CONCENTRATION_MASSIQUE:
                     c = this.quantite;
                     break;
+                case UNITE.CONCENTRATION_MMOL:
+                    c = this.quantite / 1000.00;
+                    break;
 
                 default:
                     if(volumeRecipient > 0.00)
@@ -138,6 +141,9 @@ namespace Simulation
                 case UNITE.CONCENTRATION_MOLAIRE:
                     // For example, 0.1 with a 250 mL vessel gives 0.1 * 0.25 = 0.025.
                     n = this.quantite * (volumeRecipient / 1000.00);
+                    break;
+                case UNITE.CONCENTRATION_MMOL:
+                    n = this.quantite / 1000.00 * (volumeRecipient / 1000.00);
                     break;
                 case UNITE.CONCENTRATION_MASSIQUE:
                     if (this.MasseMolaire > 0.0)
