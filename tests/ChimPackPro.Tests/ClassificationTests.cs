@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using Classification;
+using DataBase;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// The periodic table page and the formula tools read the elements through ClassificationDB,
+    /// over a database built from data/010_Classification.sql as the start builds it.
+    /// </summary>
+    public class ClassificationTests : IDisposable
+    {
+        readonly string fichier = Path.Combine(Path.GetTempPath(), "classification_" + Guid.NewGuid().ToString("N") + ".db");
+
+        public ClassificationTests()
+        {
+            ClassificationDB.ConnectionString = "Data Source=" + fichier;
+            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "010_Classification.sql"));
+            Assert.True(BaseDB.Execute(ClassificationDB.ConnectionString, sql));
+        }
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            File.Delete(fichier);
+        }
+
+        [Fact]
+        public void LitLesElementsParZEtParSymbole()
+        {
+            Assert.Equal("Fe", ClassificationDB.SymbolByZ(26));
+            Assert.Equal(26, ClassificationDB.ZBySymbol("Fe"));
+            Assert.Equal("Fer", ClassificationDB.NomByZ(26));
+            Assert.Equal(55.845, ClassificationDB.Masse(26), 3);
+            Assert.Equal(0.126, ClassificationDB.RayonByZ(26), 3);
+            Assert.Equal(1.83, ClassificationDB.Electronegativite(26), 2);
+            Assert.Equal("Rg", ClassificationDB.SymbolByZ(111));
+            ElementDB fe = ClassificationDB.ElementByZ(26);
+            Assert.Equal("[Ar] 3d6 4s2", fe.Configuration);
+            Assert.Equal(7.9, fe.PI, 1);
+        }
+
+        [Fact]
+        public void ElementInconnu()
+        {
+            Assert.Equal(0, ClassificationDB.ZBySymbol("Xy"));
+            Assert.Equal("", ClassificationDB.SymbolByZ(150));
+        }
+
+        [Fact]
+        public void EtatALaTemperatureAmbiante()
+        {
+            Assert.Equal(ElementDB.ETAT.solide, ClassificationDB.EtatByZ(26));
+            Assert.Equal(ElementDB.ETAT.liquide, ClassificationDB.EtatByZ(35));
+            Assert.Equal(ElementDB.ETAT.gaz, ClassificationDB.EtatByZ(8));
+            Assert.Equal(ElementDB.ETAT.radioactif, ClassificationDB.EtatByZ(43));
+        }
+
+        [Fact]
+        public void ExtremesIgnorentLesValeursInconnues()
+        {
+            double min, max;
+            ClassificationDB.min_max_Electronegativite(out min, out max);
+            Assert.Equal(0.7, min, 2);
+            Assert.Equal(3.98, max, 2);
+            ClassificationDB.min_max_Rayon(out min, out max);
+            Assert.True(min > 0 && max > min);
+        }
+
+        [Fact]
+        public void ElectronsDeValenceDuMetal()
+        {
+            Assert.Equal(8, ClassificationDB.NbElectronValence("Fe"));
+            Assert.Equal(12, ClassificationDB.NbElectronValence("Zn"));
+            Assert.Equal(4, ClassificationDB.NbElectronValence("Sn"));
+        }
+    }
+}
