@@ -10,6 +10,7 @@ namespace ChimPackPro.Tests
     /// The periodic table page and the formula tools read the elements through ClassificationDB,
     /// over a database built from data/010_Classification.sql as the start builds it.
     /// </summary>
+    [Collection("ClassificationDB")]
     public class ClassificationTests : IDisposable
     {
         readonly string fichier = Path.Combine(Path.GetTempPath(), "classification_" + Guid.NewGuid().ToString("N") + ".db");

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using Classification;
+using DataBase;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// Formula tools of 010: place in the table, charges, and balancing an equation (which reads the
+    /// elements through ClassificationDB).
+    /// </summary>
+    [Collection("ClassificationDB")]
+    public class ClassificationUtilTests : IDisposable
+    {
+        readonly string fichier = Path.Combine(Path.GetTempPath(), "classutil_" + Guid.NewGuid().ToString("N") + ".db");
+
+        public ClassificationUtilTests()
+        {
+            ClassificationDB.ConnectionString = "Data Source=" + fichier;
+            BaseDB.Execute(ClassificationDB.ConnectionString,
+                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "010_Classification.sql")));
+        }
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            File.Delete(fichier);
+        }
+
+        [Fact]
+        public void PositionDansLaClassification()
+        {
+            int ligne, colonne;
+            ClassificationUtil.BLOC bloc;
+            ClassificationUtil.position(26, out ligne, out colonne, out bloc);
+            Assert.Equal(new[] { 4, 8 }, new[] { ligne, colonne });
+            Assert.Equal(ClassificationUtil.BLOC.D, bloc);
+            ClassificationUtil.position(58, out ligne, out colonne, out bloc);
+            Assert.Equal(ClassificationUtil.BLOC.F, bloc);
+        }
+
+        [Fact]
+        public void ChargeDUneFormule()
+        {
+            Assert.Equal(-2, ClassificationUtil.GetCharge("SO42-"));
+            Assert.Equal(3, ClassificationUtil.GetCharge("Fe3+"));
+            Assert.Equal("Fe", ClassificationUtil.EnleverCharge("Fe3+"));
+            Assert.Equal("SO4", ClassificationUtil.EnleverCharge("SO42-"));
+            Assert.Equal("Fe:1#E-3", ClassificationUtil.Atomes("Fe3+"));
+        }
+
+        [Fact]
+        public void AjusteUneEquation()
+        {
+            var especes = new StringCollection { "H2", "O2", "H2O" };
+            var res = ClassificationUtil.Equilibre(especes);
+            Assert.True(res.Item1, res.Item2);
+            Assert.Equal(-1.0, res.Item3[0], 6);
+            Assert.Equal(-0.5, res.Item3[1], 6);
+            Assert.Equal(1.0, res.Item3[2], 6);
+        }
+
+        [Fact]
+        public void AjusteUneEquationAvecCharges()
+        {
+            // MnO4- + Fe2+ + H+ = Mn2+ + Fe3+ + H2O : 1, 5, 8, 1, 5, 4
+            var especes = new StringCollection { "(MnO4)-", "Fe2+", "H+", "Mn2+", "Fe3+", "H2O" };
+            var res = ClassificationUtil.Equilibre(especes);
+            Assert.True(res.Item1, res.Item2);
+            Assert.Equal(new[] { -1.0, -5, -8, 1, 5, 4 }, res.Item3.ConvertAll(x => Math.Round(x, 6)).ToArray());
+        }
+
+        [Fact]
+        public void EquationImpossibleAAjuster()
+        {
+            Assert.False(ClassificationUtil.Equilibre(new StringCollection { "H2", "O2" }).Item1);
+            Assert.False(ClassificationUtil.Equilibre(new StringCollection { "H2", "O2", "NaCl" }).Item1);
+        }
+    }
+}
