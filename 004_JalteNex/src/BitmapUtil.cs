@@ -5,35 +5,47 @@ using System.Windows.Media.Imaging;
 namespace JalteNex
 {
     /// <summary>
-    /// Images en texte (base 64 d'un PNG) pour la sérialisation XML, et lecture d'un fichier image.
+    /// Conversions des images en octets et en texte (base 64, pour le XML)
     /// </summary>
     public static class BitmapUtil
     {
-        public static string BitmapToString(BitmapSource bitmap)
-        {
-            PngBitmapEncoder encoder = new PngBitmapEncoder();
-            encoder.Frames.Add(BitmapFrame.Create(bitmap));
-            using (MemoryStream ms = new MemoryStream())
-            {
-                encoder.Save(ms);
-                return Convert.ToBase64String(ms.ToArray());
-            }
-        }
-
-        public static BitmapImage StringToBitmap(string s)
-        {
-            BitmapImage image = new BitmapImage();
-            image.BeginInit();
-            image.CacheOption = BitmapCacheOption.OnLoad;
-            image.StreamSource = new MemoryStream(Convert.FromBase64String(s));
-            image.EndInit();
-            image.Freeze();
-            return image;
-        }
-
         public static byte[] ByteFromFile(string fileName)
         {
             return File.ReadAllBytes(fileName);
+        }
+
+        /// <summary>
+        /// Image encodée en PNG puis en base 64, "" si elle ne peut l'être
+        /// </summary>
+        public static string BitmapToString(BitmapSource bitmap)
+        {
+            try
+            {
+                PngBitmapEncoder encoder = new PngBitmapEncoder();
+                encoder.Frames.Add(BitmapFrame.Create(bitmap));
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    encoder.Save(ms);
+                    return Convert.ToBase64String(ms.ToArray());
+                }
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Image relue depuis le texte de BitmapToString
+        /// </summary>
+        public static BitmapImage StringToBitmap(string str)
+        {
+            BitmapImage bitmap = new BitmapImage();
+            bitmap.BeginInit();
+            bitmap.CacheOption = BitmapCacheOption.OnLoad;
+            bitmap.StreamSource = new MemoryStream(Convert.FromBase64String(str));
+            bitmap.EndInit();
+            return bitmap;
         }
     }
 }

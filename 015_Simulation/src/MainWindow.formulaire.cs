@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CalcEngine;
-using CalcEngine.JS;
 using System.Windows;
-using WPFClasseGenerale;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Win32;
@@ -117,6 +115,9 @@ namespace Simulation
                 case UNITE.CONCENTRATION_MASSIQUE:
                     c = this.quantite;
                     break;
+                case UNITE.CONCENTRATION_MMOL:
+                    c = this.quantite / 1000.00;
+                    break;
 
                 default:
                     if(volumeRecipient > 0.00)
@@ -140,6 +141,9 @@ namespace Simulation
                 case UNITE.CONCENTRATION_MOLAIRE:
                     // For example, 0.1 with a 250 mL vessel gives 0.1 * 0.25 = 0.025.
                     n = this.quantite * (volumeRecipient / 1000.00);
+                    break;
+                case UNITE.CONCENTRATION_MMOL:
+                    n = this.quantite / 1000.00 * (volumeRecipient / 1000.00);
                     break;
                 case UNITE.CONCENTRATION_MASSIQUE:
                     if (this.MasseMolaire > 0.0)
@@ -390,7 +394,7 @@ namespace Simulation
         {
             this.Titre = "";
             this.GrandeurSerie = GRANDEUR.RIEN;
-            this.EtatPhysique = JalteNex.ETAT.NONE;
+            this.EtatPhysique = JalteNex.ETAT.INCONNU;
             // After a reset, series are marked to be plotted by default.
             this.FlagATracer = true;
             this.FlagH = false;
