@@ -619,6 +619,7 @@ namespace ChimSol
             EquationRedox sauceEquationRedox = new EquationRedox();
             if (r.HasErrors == false)
             {
+                sauceEquationRedox.EquationRedoxID = int.Parse(r["EquationRedoxID"].ToString());
                 sauceEquationRedox.RefRedoxID = (string)r["RefRedoxID"];
                 sauceEquationRedox.E0 = double.Parse(r["E0"].ToString());
                 sauceEquationRedox.FormuleOx = (string)r["FormuleOx"];
@@ -658,7 +659,7 @@ namespace ChimSol
         {
             EquationRedox e = GetEquationRedoxByRedOx(oxred);
             if (e != null)
-                return (e.EquationRedoxID);
+                return (e.EquationRedoxID.ToString());
 
             return ("");
         }

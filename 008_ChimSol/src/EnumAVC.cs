@@ -4,7 +4,8 @@
 public enum TypeDosage
 {
     NOTREDOX = 0,
-    REDOX = 1
+    REDOX = 1,
+    CONDUCTIVIME = 2
 }
 
 namespace ChimSol
@@ -12,7 +13,7 @@ namespace ChimSol
 
     public enum NATURE
     {
-        INERTE, BASELEWIS, BASEBRONSTED, ACIDELEWIS, ACIDECONJUGUE
+        INERTE, BASELEWIS, BASEBRONSTED, ACIDELEWIS, ACIDECONJUGUE, NONE
     }
 
     public enum PROBLEME

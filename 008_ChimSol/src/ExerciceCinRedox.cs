@@ -192,6 +192,7 @@ namespace ChimSol
                     switch (Etude)
                     {
                         case ETUDE_CINREDOX.I_E:
+                        case ETUDE_CINREDOX.J_E:
                             foreach (DataCinRedoxListe data in CinRedoxListe)
                             {
                                 data.Simuler(ref resultats, Etude, EMin, EMax, IMin, IMax, FlagSomme, FlagEau,

@@ -1313,7 +1313,7 @@ namespace ChimSol
                     if (flagPremier)
                     {
                         flagPremier = false;
-                        strEquation = equationRedox.EquationRedoxString;
+                        strEquation = equationRedox.DemiEquation;
                         // Slope of E against the X axis is RTsurF·CoeffH/n. It is set from the
                         // reference equation only for the first segment. Later segments take
                         // theirs from AnalyseDemiCoupleRedox.
@@ -1325,12 +1325,12 @@ namespace ChimSol
                     }
                     else if (XID == "OH-" || XID == "HO-")
                     {
-                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), (ddp).DOx, (ddm).DOx, ref ordonneeOri, ref pente, ref nNern, ref coeffH, ref autre1, ref autre2, ref autre3, ref strEquation);
+                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), (ddp).DOx, (ddm).DOx, out ordonneeOri, out pente, out nNern, out coeffH, out autre1, out autre2, out autre3, out strEquation);
                         c = RTsurF * coeffH / nNern;
                     }
                     else
                     {
-                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), ChimSolDB.EspeceByID(XID).FormuleRef, (ddp).DOx, (ddm).DOx, ref ordonneeOri, ref pente, ref nNern, ref coeffX, ref strEquation);
+                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), ChimSolDB.EspeceByID(XID).FormuleRef, (ddp).DOx, (ddm).DOx, out ordonneeOri, out pente, out nNern, out coeffX, out strEquation);
                         c = RTsurF * coeffX / nNern;
                     }
                     Frontiere f = new Frontiere
@@ -1956,7 +1956,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitInf) < f2.GetE(limitInf) & f1.GetE(limitSup) > f2.GetE(limitSup))
                                 {//la frontiere du haut du degres precédents est en dessous de celle du bas du bas du degré en cours au début du segment
                                     traite = 1;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = x;
                                     traiteDismu_finx = limitSup;
                                     traiteDismu_debe = y;
@@ -1965,7 +1965,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitInf) > f2.GetE(limitInf) & f1.GetE(limitSup) < f2.GetE(limitSup))
                                 {//les deux frontieres se croisent
                                     traite = 2;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = limitInf;
                                     traiteDismu_finx = x;
                                     traiteDismu_debe = (nNern1 * nech1 * debEph1y + nNern2 * nech2 * deby) / (nNern1 * nech1 + nNern2 * nech2);
@@ -1983,7 +1983,7 @@ namespace ChimSol
                                     PXFin = traiteDismu_finx,
                                     EspeceHaut =eph3.Formule, EspeceBas=eph1.Formule
                                 };
-                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, ref ordonneeDC, ref penteDC, ref nNernDC, ref coeffDC1, ref coeffDC2, ref coeffDC3, ref coeffDC4, ref eq);
+                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, out ordonneeDC, out penteDC, out nNernDC, out coeffDC1, out coeffDC2, out coeffDC3, out coeffDC4, out eq);
                                 f.DemiCouple = eq;
                                 eph1.FrontiereListeHautDismutation.Add(new Frontiere( f));
                                 eph3.FrontiereListeBasDismutation.Add(new Frontiere(f));
@@ -2026,7 +2026,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitSup) < f2.GetE(limitSup) & f1.GetE(limitInf) > f2.GetE(limitInf))
                                 {//la frontiere du haut du degres precédents est en dessous de celle du bas du bas du degré en cours au début du segment
                                     traite = 1;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = limitInf;
                                     traiteDismu_finx = x;
                                     traiteDismu_debe = (nNern1 * nech1 * finEph1y + nNern2 * nech2 * finy) / (nNern1 * nech1 + nNern2 * nech2);
@@ -2035,7 +2035,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitSup) > f2.GetE(limitSup) & f1.GetE(limitInf) < f2.GetE(limitInf))
                                 {//les deux frontieres se croisent
                                     traite = 2;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = x;
                                     traiteDismu_finx = limitSup;
                                     traiteDismu_debe = y;
@@ -2055,7 +2055,7 @@ namespace ChimSol
                                     PXDebut = traiteDismu_finx,
                                     EspeceHaut = eph3.Formule, EspeceBas = eph1.Formule
                                 };
-                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, ref ordonneeDC, ref penteDC, ref nNernDC, ref coeffDC1, ref coeffDC2, ref coeffDC3, ref coeffDC4, ref eq);
+                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, out ordonneeDC, out penteDC, out nNernDC, out coeffDC1, out coeffDC2, out coeffDC3, out coeffDC4, out eq);
                                 f.DemiCouple = eq;
                                 eph1.FrontiereListeHautDismutation.Add(new Frontiere(f));
                                 eph3.FrontiereListeBasDismutation.Add(new Frontiere(f));

@@ -37,9 +37,9 @@ namespace ChimSol {
         public ReactionAqEntry(double k,
             string esp1, double nu1, ETAT etat1,
             string esp2, double nu2, ETAT etat2,
-            string esp3 = "", double nu3= 0, ETAT etat3= ETAT.AQUEOUS,
-            string esp4 = "", double nu4 = 0, ETAT etat4 = ETAT.AQUEOUS,
-            string esp5 = "", double nu5 = 0, ETAT etat5 = ETAT.AQUEOUS
+            string esp3 = "", double nu3= 0, ETAT etat3= ETAT.SOLUTION,
+            string esp4 = "", double nu4 = 0, ETAT etat4 = ETAT.SOLUTION,
+            string esp5 = "", double nu5 = 0, ETAT etat5 = ETAT.SOLUTION
             ) {
             /*   nu est un coefficient dans la demi-équation rédox écrite
              *         E° esp1 + nu2 esp2  =0

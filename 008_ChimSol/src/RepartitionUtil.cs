@@ -235,7 +235,7 @@ namespace ChimSol
             quantite1 = 0;
             quantite2 = 0;
             cache = false;
-            Quantite.GetQuantite(ref unite, ref quantite1, ref quantite2, ref cache);
+            Quantite.GetQuantite(out unite, out quantite1, out quantite2, out cache);
         }
 
         public double VolumeMelange

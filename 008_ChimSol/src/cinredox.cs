@@ -199,12 +199,12 @@ namespace ChimSol
 
         public static List<ComboBoxItemCinRedox> ComboCinRedox()
         {
-            List<ComboBoxItemCinRedox> list = new List<ComboBoxItemCinRedox>() {new ComboBoxItemCinRedox(JalteNex.ETUDE_CINREDOX.I_E),
-                                                                                new ComboBoxItemCinRedox(JalteNex.ETUDE_CINREDOX.J_E),
-                                                                                new ComboBoxItemCinRedox(JalteNex.ETUDE_CINREDOX.E_I),
-                                                                                new ComboBoxItemCinRedox(JalteNex.ETUDE_CINREDOX.E_J),
-                                                                                new ComboBoxItemCinRedox(JalteNex.ETUDE_CINREDOX.I_X),
-                                                                                new ComboBoxItemCinRedox(JalteNex.ETUDE_CINREDOX.E_X)
+            List<ComboBoxItemCinRedox> list = new List<ComboBoxItemCinRedox>() {new ComboBoxItemCinRedox(ETUDE_CINREDOX.I_E),
+                                                                                new ComboBoxItemCinRedox(ETUDE_CINREDOX.J_E),
+                                                                                new ComboBoxItemCinRedox(ETUDE_CINREDOX.E_I),
+                                                                                new ComboBoxItemCinRedox(ETUDE_CINREDOX.E_J),
+                                                                                new ComboBoxItemCinRedox(ETUDE_CINREDOX.I_X),
+                                                                                new ComboBoxItemCinRedox(ETUDE_CINREDOX.E_X)
                                                                                };
             return list;
         }
@@ -213,7 +213,7 @@ namespace ChimSol
         /// These labels double as the stored form and must stay identical to the cases in
         /// StringToCinRedox.
         /// </summary>
-        public static string CinRedoxToString(JalteNex.ETUDE_CINREDOX etude)
+        public static string CinRedoxToString(ETUDE_CINREDOX etude)
         {
             string s = "?";
             switch (etude)
@@ -245,9 +245,9 @@ namespace ChimSol
         /// <summary>
         /// Null or an unknown label falls back to I_E.
         /// </summary>
-        public static JalteNex.ETUDE_CINREDOX StringToCinRedox(string s)
+        public static ETUDE_CINREDOX StringToCinRedox(string s)
         {
-            JalteNex.ETUDE_CINREDOX etude = ETUDE_CINREDOX.I_E;
+            ETUDE_CINREDOX etude = ETUDE_CINREDOX.I_E;
             if (s != null)
             {
                 switch (s)
@@ -362,8 +362,35 @@ namespace ChimSol
         {
             FromCollection(fromCollection);
         }
+        /// <summary>
+        /// Reads back the 19 '$'-separated fields that ToCollection writes, in the same order: the
+        /// equation is loaded from the database by its ID, then the stored values replace its
+        /// own. A string with fewer fields leaves the data untouched.
+        /// </summary>
         public void FromCollection(String sys)
         {
+            String[] items = StringUtil.DecompileString(sys, "$");
+            if (items == null || items.Count() < 19)
+                return;
+            InitialiseWith(ChimSolDB.EquationRedoxByEquationRedoxID(int.Parse(items[0])));
+            DataCinRedox = (items[1] == "1");
+            E0 = double.Parse(items[2]);
+            LogJ0 = double.Parse(items[3]);
+            Alpha = double.Parse(items[4]);
+            EtaOx = double.Parse(items[5]);
+            EtaRed = double.Parse(items[6]);
+            CourantDiffusionOx = double.Parse(items[7]);
+            CourantDiffusionRed = double.Parse(items[8]);
+            CourantDiffusionAutre = double.Parse(items[9]);
+            PotentielFlade = double.Parse(items[10]);
+            IntensiteFlade = double.Parse(items[11]);
+            CinetiqueReaction = (CINETIQUEREACTION)int.Parse(items[12]);
+            ActiviteOx = double.Parse(items[13]);
+            ActiviteRed = double.Parse(items[14]);
+            ActiviteAutre = double.Parse(items[15]);
+            FonctionDosageOx = items[16];
+            FonctionDosageRed = items[17];
+            FonctionDosageAutre = items[18];
         }
         /// <summary>
         /// Fields are separated by '$' in a fixed order; a reader must use the same order. The
@@ -603,9 +630,9 @@ namespace ChimSol
         }
 
         /// <summary>
-        /// Only runs when flagDosage is positive: each value in infoDosage, separated by '/',
-        /// becomes a titration step, and one set of curves is added per step. The activities are
-        /// restored afterwards.
+        /// With flagDosage positive, each value in infoDosage, separated by '/', becomes a
+        /// titration step, and one set of curves is added per step; the activities are restored
+        /// afterwards. Otherwise one set of curves is drawn for the data as they stand.
         /// </summary>
         public int Simuler(ref ADResultats resultats, ETUDE_CINREDOX etude, double eMin, double eMax, double iMin, double iMax, bool flagSomme, bool flagEau, int flagDosage, string infoDosage)
         // Simulation de toutes les données stockées dans la liste this.
@@ -631,6 +658,8 @@ namespace ChimSol
                     data.ResetDosage();
                 }
             }
+            else
+                Simuler(ref resultats, etude, eMin, eMax, iMin, iMax, flagSomme, flagEau);
             return 0;
         }
         private int Simuler(ref ADResultats resultats, ETUDE_CINREDOX etude, double eMin, double eMax, double iMin, double iMax, bool flagSomme, bool flagEau)
