@@ -894,8 +894,9 @@ namespace ChimSol
                 // "True" or "False" text.
                 diagrammeEpH.FlagEau = bool.Parse(row["FlagEau"].ToString());
                 diagrammeEpH.OrigineSimulation = (ORIGINE_SIMULATION)int.Parse(row["OrigineSimulation"].ToString());
-                // The Data column must hold a binary value; DBNull makes the cast throw.
-                diagrammeEpH.Data = (object)(byte[])row["Data"];
+                // Data comes back as stored: bytes stay bytes, text (a construction, or the empty
+                // text written for a plain diagram) stays text, as CompleteLoad expects.
+                diagrammeEpH.Data = (row["Data"] is byte[]) ? row["Data"] : (object)row["Data"].ToString();
             }
             // CompleteLoad runs even when the row is null or in error, on a diagram holding only
             // default values.

@@ -218,6 +218,7 @@ namespace ChimSol
         public Dosage(string titre, string dossier,TypeDosage typeDosage, string becher,string burette)
             : base(titre, dossier, "AD", string.Empty, string.Empty, string.Empty)
         {
+            Effacer();
             TypeDosage = typeDosage;
             CollectionBecherListe = becher;
             CollectionBuretteListe = burette;

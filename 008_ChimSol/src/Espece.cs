@@ -139,7 +139,10 @@ namespace ChimSol
         /// </summary>
         public string FormuleAcide { get { return GetFormule(NbH_max); } }
         public bool IsH { get { return Formule == "H+"; } }
-        public bool IsHOH { get { return Formule == "H2O"; } }
+        /// <summary>
+        /// Une espèce de l'eau : H+, OH- (ou HO-) ou H2O.
+        /// </summary>
+        public bool IsHOH { get { return IsH || Formule == "OH-" || Formule == "HO-" || Formule == "H2O"; } }
 
         /// <summary>
         /// indice = nombre de H+ portés en plus de la forme de base : 0 donne Formule, 4 donne

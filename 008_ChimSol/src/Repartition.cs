@@ -202,12 +202,12 @@ namespace ChimSol
                 }
                 else
                 {
-                    // For non-acid types the abscissa species H+ is replaced by HO-, so that
+                    // For non-acid types the abscissa species H+ is replaced by OH-, so that
                     // hydroxide complexes and precipitates are looked up against the hydroxide
-                    // ion.
+                    // ion, written OH- in the complex identifiers.
                     if (PID == "H+")
                     {
-                        PID = "HO-";
+                        PID = "OH-";
                     }
 
                     // The complex entry links the species to PID. Its ID, not the species formula,
