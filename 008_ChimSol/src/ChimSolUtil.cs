@@ -70,7 +70,7 @@ namespace ChimSol
             return nat;
         }
         /// <summary>
-        /// Unlisted states are written as 0, the code for Eau, while EtatFromInt falls back to Gaz
+        /// Unlisted states are written as 0, the code for SOLUTION (dissolved), while EtatFromInt falls back to GAZ
         /// for an unknown code, so the two defaults differ.
         /// </summary>
         public static int EtatToInt(ETAT e)
@@ -78,16 +78,16 @@ namespace ChimSol
             int n = 0;
             switch (e)
             {
-                case ETAT.Eau:
+                case ETAT.SOLUTION:
                     n = 0;
                     break;
-                case ETAT.Solide:
+                case ETAT.SOLIDE:
                     n = 1;
                     break;
-                case ETAT.Liquide:
+                case ETAT.LIQUIDE:
                     n = 2;
                     break;
-                case ETAT.Gaz:
+                case ETAT.GAZ:
                     n = 3;
                     break;
             }
@@ -95,20 +95,20 @@ namespace ChimSol
         }
         public static ETAT EtatFromInt(int e)
         {
-            ETAT etat = ETAT.Gaz;
+            ETAT etat = ETAT.GAZ;
             switch (e)
             {
                 case 0:
-                    etat = ETAT.Eau;
+                    etat = ETAT.SOLUTION;
                     break;
                 case 1:
-                    etat = ETAT.Solide;
+                    etat = ETAT.SOLIDE;
                     break;
                 case 2:
-                    etat = ETAT.Liquide;
+                    etat = ETAT.LIQUIDE;
                     break;
                 case 3:
-                    etat = ETAT.Gaz;
+                    etat = ETAT.GAZ;
                     break;
             }
             return etat;

@@ -298,7 +298,7 @@ namespace ChimSol
                 InitialiseMelangePourRedox(aBuretteListe, lesConstantes, V0);
             }
 
-            SetGrandeurDefaut(GRANDEUR.REDOX, "E (V)", 0, "");
+            SetGrandeurDefaut(GRANDEUR.E, "E (V)", 0, "");
 
         }
 
@@ -572,7 +572,7 @@ namespace ChimSol
                 }
             }
 
-            if (GrandeurDefaut == GRANDEUR.UNDEFINED)
+            if (GrandeurDefaut == GRANDEUR.RIEN)
                 GrandeurDefaut = GRANDEUR.PH;
 
             foreach (String s in CplxStrArray)
@@ -585,7 +585,7 @@ namespace ChimSol
 
             // The default is reset here, so the fallback to PH set above always gets overwritten
             // by the following choice.
-            GrandeurDefaut = GRANDEUR.UNDEFINED;
+            GrandeurDefaut = GRANDEUR.RIEN;
             foreach (Selection unSelect in aBuretteListe)
             {
                 Compose aCompose = ChimSolDB.ComposeByID(unSelect.IDx);
@@ -670,9 +670,9 @@ namespace ChimSol
             // used instead.
             int index = EspecePbListe.VerifieExiste(ssError);
             if (!String.IsNullOrEmpty(ssError) && (index >= 0))
-                SetGrandeurDefaut(GRANDEUR.CONCENTRATIONLIBRE, EspecePbListe.GetFormuleRef(index), index, ssError);
+                SetGrandeurDefaut(GRANDEUR.PC, EspecePbListe.GetFormuleRef(index), index, ssError);
             else
-                SetGrandeurDefaut(GRANDEUR.CONCENTRATIONTOTALE, "sigma", 0, "");
+                SetGrandeurDefaut(GRANDEUR.C, "sigma", 0, "");
         }
 
 
@@ -778,7 +778,7 @@ namespace ChimSol
                                 }
                             }
                         }
-                        SetGrandeurDefaut(GRANDEUR.REDOX, "E (V)", 0, "");
+                        SetGrandeurDefaut(GRANDEUR.E, "E (V)", 0, "");
                     }
                     else
                     {
@@ -958,7 +958,7 @@ namespace ChimSol
                                 break;                                                     
                         }
                         if ((aRecipient == RECIPIENT.BURETTE) && (iMelange == 0))
-                            SetGrandeurDefaut(GRANDEUR.CONCENTRATIONLIBRE, unEspece.FormuleRef, arrayPosition, unEspece.Formule);
+                            SetGrandeurDefaut(GRANDEUR.PC, unEspece.FormuleRef, arrayPosition, unEspece.Formule);
                     }
                 }
 
@@ -1039,7 +1039,7 @@ namespace ChimSol
 
                                     RedoxEntry redoxEntry = new RedoxEntry { FormuleOx = formuleOx,
                                         FormuleRed = especeRed.Formule,
-                                        Pcpt = ((especeRed.Etat == ETAT.PCPT) || (especeRed.Etat == ETAT.GAZ))
+                                        Pcpt = ((especeRed.Etat == ETAT.SOLIDE) || (especeRed.Etat == ETAT.GAZ))
                                     };
 
                                     // Only couples whose oxidant is the chosen most oxidised form
@@ -1328,7 +1328,7 @@ namespace ChimSol
             iConst += CplxPbListe.Count;
             for (int i = 0; i < NbEspecePcptTotal; i++)
             {
-                aResultat.SetEtatPhysique(i + iConst, ETAT.PCPT);
+                aResultat.SetEtatPhysique(i + iConst, ETAT.SOLIDE);
                 aResultat.SetBadPoint(i + iConst, true);
             }
             //première entrée H+

@@ -485,7 +485,7 @@ namespace ChimSol
                 }
             }
 
-            if (GrandeurDefaut == GRANDEUR.NONE)
+            if (GrandeurDefaut == GRANDEUR.RIEN)
             {
                 GrandeurDefaut = GRANDEUR.PH;
             }
@@ -506,7 +506,7 @@ namespace ChimSol
             
             // This reset is needed. The earlier check against NONE has already set PH. Without the
             // reset, that value would stand whatever branch is taken below.
-            GrandeurDefaut = GRANDEUR.NONE; /* initialisation importante */
+            GrandeurDefaut = GRANDEUR.RIEN; /* initialisation importante */
             
             foreach (Selection s in aBuretteListe)
             {
@@ -627,9 +627,9 @@ namespace ChimSol
             // becomes sigma.
             indexFormuleDefautOxydant = EspecePbListe.VerifieExiste(compagerKCT);
             if (!String.IsNullOrEmpty(compagerKCT) && indexFormuleDefautOxydant >= 0)
-                SetGrandeurDefaut(GRANDEUR.SIGMAE, EspecePbListe.GetFormuleRef(indexFormuleDefautOxydant), indexFormuleDefautOxydant, compagerKCT);
+                SetGrandeurDefaut(GRANDEUR.PC, EspecePbListe.GetFormuleRef(indexFormuleDefautOxydant), indexFormuleDefautOxydant, compagerKCT);
             else
-                SetGrandeurDefaut(GRANDEUR.SIGMA, "sigma");
+                SetGrandeurDefaut(GRANDEUR.C, "sigma");
         }
 
 
@@ -985,7 +985,7 @@ namespace ChimSol
 
             for (Int32 i = 0; i < npcpt; i++)
             {
-                aResultat.SetEtatPhysique(i + offset, ETAT.Sol);
+                aResultat.SetEtatPhysique(i + offset, ETAT.SOLIDE);
                 aResultat.SetBadPoint(i + offset, true);
             }
 

@@ -88,13 +88,13 @@ namespace ChimSol
                 // Unlisted quantities keep the generic label "Y".
                 switch(DataPb.GrandeurDefaut)
                 {
-                case GRANDEUR.G_pH:
+                case GRANDEUR.PH:
                     ret = "pH";
                     break;
                 case GRANDEUR.E:
                     ret = "E";
                     break;
-                case GRANDEUR.pC:
+                case GRANDEUR.PC:
                     {
                         ret = "p(";
                         ret += ChimSolDB.EspeceByID(DataPb.IDDefaut).Formule;
@@ -238,7 +238,7 @@ namespace ChimSol
             VBecher = 10.00;       // volume du bécher
             VBurette = 25.00;      // valeur de la verrerie
             NbConst = 0;
-            resultat = new Resultat(RESULTAT.DOSAGE);            
+            resultat = new Resultat(RESULTAT.pH_de_V);            
             chimsolResult = new ChimSolResult();
             DataPb = new DataPb();
             DataPbNasa = new DataPbNasa();
@@ -446,7 +446,7 @@ namespace ChimSol
                 double c = double.Parse(token[2 * i + 2]);
                 int id = ChimSolDB.GetComposeIDByFormule(formule);
                 if (id >= 0)
-                    selectionListe.Add(new Selection(id, UNITE.CONCENTRATION, c));
+                    selectionListe.Add(new Selection(id, UNITE.CONCENTRATION_MOLAIRE, c));
             }
 
             switch (recipient)
@@ -527,7 +527,7 @@ namespace ChimSol
                     // convention of Get_Defaut is reversed for C.
                     data[j, 1] = DataPb.GrandeurDefaut == GRANDEUR.C ? -d : d;
                     if(gIsSigma)
-                        data[j, 2] = Resultat.GetValeur((int)RESULTAT.Sigma, j);
+                        data[j, 2] = Resultat.Get_gamma(j);
                     int k = gIsSigma ? 3 : 2;
                     // Resultat concentration index = column − jStart, so species and precipitates
                     // are read as one run. Precipitates follow the NbEsp species.
@@ -571,8 +571,8 @@ namespace ChimSol
             switch (parameter)
             {
             // ordonnées
-            case GRANDEUR.G_pH:
-                if (axe == FLAG_AXE.RIGHT)
+            case GRANDEUR.PH:
+                if (axe == FLAG_AXE.YY)
                     Resultats.ImposeSurYY(0, 14);
                 else
                     Resultats.ImposeSurY(0, 14);
@@ -677,12 +677,12 @@ namespace ChimSol
                     index6++;
                 }
                 break;
-            case GRANDEUR.Logc:
+            case GRANDEUR.PX:
                 double maxY = 0.0;
                 int indiceMax = 0;
                 // The y range runs from −max down to 0, because the plotted value is −pH.
-                double minY = -Resultat.GetMaxByGrandeur(GRANDEUR.Logc, ref indiceMax, false);
-                if (axe == FLAG_AXE.RIGHT)
+                double minY = -Resultat.GetMaxByGrandeur(GRANDEUR.PX, ref indiceMax, false);
+                if (axe == FLAG_AXE.YY)
                     Resultats.ImposeSurYY(minY, maxY);
                 else
                     Resultats.ImposeSurY(minY, maxY);
@@ -695,8 +695,8 @@ namespace ChimSol
                     logSerie.Add(Resultat.Get_V(i), -Resultat.Get_pH(i));
                 Resultats.Series.Add(logSerie);
                 break;
-            case GRANDEUR.pC:
-            case GRANDEUR.logC:
+            case GRANDEUR.PC:
+            case GRANDEUR.LOGC:
                 int index3 = 0;
                 foreach (DataCheck dataCheck in especesListe)
                 {
@@ -714,15 +714,15 @@ namespace ChimSol
                             // Non-positive concentrations are skipped, since their logarithm is
                             // undefined.
                             if (c > 0.0)
-                                serie.Add(Resultat.Get_V(i), parameter == GRANDEUR.logC ? Math.Log10(c) : -Math.Log10(c));
+                                serie.Add(Resultat.Get_V(i), parameter == GRANDEUR.LOGC ? Math.Log10(c) : -Math.Log10(c));
                         }
                         Resultats.Series.Add(serie);
                     }
                     index3++;
                 }
                 break;
-            case GRANDEUR.PC:
-                if (axe == FLAG_AXE.RIGHT)
+            case GRANDEUR.PCT:
+                if (axe == FLAG_AXE.YY)
                     Resultats.ImposeSurYY(0, 100);
                 else
                     Resultats.ImposeSurY(0, 100);
@@ -777,7 +777,7 @@ namespace ChimSol
                     }
                 }
                 break;
-            case GRANDEUR.G_Conductivite:
+            case GRANDEUR.CONDUCTIVITE:
                 string serieName = "Conductivité";
                 ADSerie aSerieConductivite = new ADSerie()
                 {
@@ -796,7 +796,7 @@ namespace ChimSol
                 }
                 Resultats.Series.Add(aSerieConductivite);
                 break;
-            case GRANDEUR.G_ConductiviteComplexe:
+            case GRANDEUR.CONDUCTIVITE_CORRIGEE:
                 string serieName2 = "Conductivité";
                 ADSerie aSerieConductivite2 = new ADSerie()
                 {
@@ -807,11 +807,11 @@ namespace ChimSol
                     aSerieConductivite2.Add(Resultat.Get_V(i), Resultat.Get_gammaC(i, true));
                 Resultats.Series.Add(aSerieConductivite2);
                 break;
-            case GRANDEUR.Couleur:
+            case GRANDEUR.COLORIMETRIE:
                 // The colour strip spans the whole burette volume, and the y axis is hidden
                 // because only the pH-driven colour matters.
                 Resultats.ImposeSurX(0, VBurette);
-                if (axe == FLAG_AXE.RIGHT)
+                if (axe == FLAG_AXE.YY)
                     Resultats.ImposeSurYY(0, 10);
                 else
                     Resultats.ImposeSurY(0, 10);
@@ -819,7 +819,7 @@ namespace ChimSol
                 ADSerie couleurSerie = new ADSerie()
                 {
                     Name = "couleur",
-                    FlagTrace = FLAG_TRACE.COULEUR,
+                    FlagTrace = FLAG_TRACE.NONTRACE,
                     FlagAxe = axe
                 };
                 if (useNasaqueux)
@@ -848,7 +848,7 @@ namespace ChimSol
         {
             switch (parameter)
             {
-            case GRANDEUR.Exprimee:
+            case GRANDEUR.PERSO:
                 // CalcEngine expects '.' as the decimal separator, so commas typed in the formula
                 // are converted first.
                 fonction = fonction.Replace(",", ".");
@@ -941,17 +941,17 @@ namespace ChimSol
             // curve, labelled with the default label.
             switch (DataPb.GrandeurDefaut)
             {
-            case GRANDEUR.G_pH:
-                traiteParameter(GRANDEUR.G_pH,null,FLAG_AXE.LEFT);
-                Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.G_pH, "");
+            case GRANDEUR.PH:
+                traiteParameter(GRANDEUR.PH,null,FLAG_AXE.Y);
+                Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PH, "");
                 break;
             case GRANDEUR.E:
-                traiteParameter(GRANDEUR.E, null, FLAG_AXE.LEFT);
+                traiteParameter(GRANDEUR.E, null, FLAG_AXE.Y);
                 Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.E, "");
                 break;
             default:
-                traiteParameter(GRANDEUR.Logc, null, FLAG_AXE.LEFT);
-                Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.logC, DataPb.LabelDefaut);
+                traiteParameter(GRANDEUR.PX, null, FLAG_AXE.Y);
+                Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.LOGC, DataPb.LabelDefaut);
                 break;
             }
             Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.V, "");
@@ -964,7 +964,7 @@ namespace ChimSol
                 return new Tuple<bool, string>(false, "Erreur dans les calculs");
             }
             Resultats.Effacer(axe);
-            if (axe == FLAG_AXE.LEFT)
+            if (axe == FLAG_AXE.Y)
             { 
                 // Only a left-axis request resets the imposed x/y ranges. A right-axis request
                 // keeps the left settings and releases only the right y range.
@@ -988,7 +988,7 @@ namespace ChimSol
             // The species name is attached to the axis only when exactly one species is checked.
             if (selectedCount != 1)
                 fonctionName = "";
-            if (axe == FLAG_AXE.LEFT)
+            if (axe == FLAG_AXE.Y)
                 Resultats.GrandeurY = new Tuple<GRANDEUR, string>(grandeur, fonctionName);
             else
                 Resultats.GrandeurYY = new Tuple<GRANDEUR, string>(grandeur, fonctionName);
@@ -1013,10 +1013,10 @@ namespace ChimSol
             string label = "?";
             switch (grandeur)
             {
-                case GRANDEUR.G_pH:
+                case GRANDEUR.PH:
                     label = "pH";
                     break;
-                case GRANDEUR.G_Conductivite:
+                case GRANDEUR.CONDUCTIVITE:
                     label = "<[symbol]s/> (mS.m<[up]-1/>)";
                     break;
                 case GRANDEUR.N:
@@ -1141,7 +1141,7 @@ namespace ChimSol
                     DataPb.GroupeEspecesListe.Add(groupeEspeces);
                 }
             }
-            GRANDEUR grandeur = DataPb.GrandeurDosage;
+            DOSAGE grandeur = DataPb.GrandeurDosage;
             if (!onlyForInitialisation)
             {
                 switch (GrandeurSimulation2)
@@ -1158,7 +1158,7 @@ namespace ChimSol
                         {
                             PbRedox pbRedox = new PbRedox();
                             pbRedox.Initialise(VBecher, listeBecher_pb, listeBurette_pb, beta, s, ks, sp, nbEspece_pb, nbCplx_pb, nbPcpt_pb,
-                                DataPb.FlagAcide, FlagImposePH, PHImpose, (int)RESULTAT.E);
+                                DataPb.FlagAcide, FlagImposePH, PHImpose, (int)RESULTAT.E_de_V);
                             retour = pbRedox.Calcul(VBurette, ref resultat, this);
                         }
                         break;
@@ -1335,9 +1335,9 @@ namespace ChimSol
                 pcptListe = new StringCollection(); 
                 foreach(QuantiteEspeceAq quantite in nasa.Quantites)
                 {
-                    if (quantite.Etat == ETAT.AQUEOUS)
+                    if (quantite.Etat == ETAT.SOLUTION)
                         especeListe.Add(quantite.Espece);
-                    if(quantite.Etat == ETAT.SOLID || quantite.Etat == ETAT.GAS)
+                    if(quantite.Etat == ETAT.SOLIDE || quantite.Etat == ETAT.GAZ)
                         pcptListe.Add(quantite.Espece);
                 }
             }
@@ -1352,7 +1352,7 @@ namespace ChimSol
             typeListe = new List<GRANDEUR>();
             valeurOrigine = new List<double>();
             // Teacher mode always lists hidden values; the student view omits them.
-            if (!CacheConcentration || Global.Mode == MODE.ENSEIGNANT)
+            if (!CacheConcentration || Global.Mode == MODE.PROF)
             {
                 for (int i = 0; i < BecherListe.Count; i++)
                 {
@@ -1370,7 +1370,7 @@ namespace ChimSol
                 typeListe.Add(GRANDEUR.C);
                 valeurOrigine.Add(BuretteListe.GetC(i, 0));
             }
-            if (!CacheConstante || Global.Mode == MODE.ENSEIGNANT)
+            if (!CacheConstante || Global.Mode == MODE.PROF)
             {
                 switch (GrandeurSimulation2)
                 {
@@ -1396,7 +1396,7 @@ namespace ChimSol
                                     pKaString += ")";
                                     variableListe.Add(pKaString);
                                     uniteListe.Add("");
-                                    typeListe.Add(GRANDEUR.Constante);
+                                    typeListe.Add(GRANDEUR.K);
                                     valeurOrigine.Add(sp.GetPKa(j));
                                 }
                             }
@@ -1415,7 +1415,7 @@ namespace ChimSol
                                     str += ")";
                                     variableListe.Add(str);
                                     uniteListe.Add("");
-                                    typeListe.Add(GRANDEUR.Constante);
+                                    typeListe.Add(GRANDEUR.K);
                                     valeurOrigine.Add(cplx.GetLogBeta(j));
                                 }
                             }
@@ -1430,7 +1430,7 @@ namespace ChimSol
                                 pKaString += ")";
                                 variableListe.Add(pKaString);
                                 uniteListe.Add("");
-                                typeListe.Add(GRANDEUR.Constante);
+                                typeListe.Add(GRANDEUR.K);
                                 valeurOrigine.Add(cplx.PKs);
                             }
                         }
@@ -1448,7 +1448,7 @@ namespace ChimSol
                                 pKaString += ")";
                                 variableListe.Add(pKaString);
                                 uniteListe.Add("");
-                                typeListe.Add(GRANDEUR.Constante);
+                                typeListe.Add(GRANDEUR.K);
                                 valeurOrigine.Add(sp.GetPKa(j));
                             }
                         }
@@ -1463,7 +1463,7 @@ namespace ChimSol
                             pKaString += ")";
                             variableListe.Add(pKaString);
                             uniteListe.Add("V");
-                            typeListe.Add(GRANDEUR.Constante);
+                            typeListe.Add(GRANDEUR.K);
                             valeurOrigine.Add(this.DataPb.EquationRedoxListe[n].E0);
                         }
                         break;
@@ -1481,23 +1481,23 @@ namespace ChimSol
             int indice = indiceMin;
             // When beaker concentrations are hidden for a student, this offset stays 0, so the
             // beaker range is empty and index 0 addresses the burette.
-            if (!CacheConcentration || Global.Mode == MODE.ENSEIGNANT)
+            if (!CacheConcentration || Global.Mode == MODE.PROF)
                 indice +=  BecherListe.Count;
             int indiceMax = indice + BuretteListe.Count;
             if (indiceMin <= indiceVariable && indiceVariable < indice)
             {
-                if (!CacheConcentration || Global.Mode == MODE.ENSEIGNANT)
+                if (!CacheConcentration || Global.Mode == MODE.PROF)
                 {
-                    BecherListe.SetQuantite(indiceVariable, UNITE.CONCENTRATION, valeur);
+                    BecherListe.SetQuantite(indiceVariable, UNITE.CONCENTRATION_MOLAIRE, valeur);
                 }
             }
             else if (indice <= indiceVariable && indiceVariable < indiceMax)
             {
-                BuretteListe.SetQuantite(indiceVariable - indice, UNITE.CONCENTRATION, valeur);
+                BuretteListe.SetQuantite(indiceVariable - indice, UNITE.CONCENTRATION_MOLAIRE, valeur);
             }
             else
             {
-                if (!CacheConstante || Global.Mode == MODE.ENSEIGNANT)
+                if (!CacheConstante || Global.Mode == MODE.PROF)
                 {
                     // Rebases the index onto the constants only. Example: with indiceMax 3,
                     // variable 5 is constant number 2.

@@ -29,7 +29,7 @@ namespace ChimSol
 			Formule = "";
 			NbU     = 1;
 			NbX     = 1;
-			Etat    = ETAT.AQUEOUS;
+			Etat    = ETAT.SOLUTION;
 			K       = 1.0;
 			PXMin   = 0.0;
 			PXMax   = 14.0;

@@ -67,7 +67,7 @@ namespace ChimSol
             // changing one system's data changes it in both studies.
             this.CinRedoxListe = new List<DataCinRedoxListe>(other.CinRedoxListe);
             SetMinMax(other.EMin, other.EMax, other.IMin, other.IMax);
-            this.TypeSimulation = SIMULATION.AD_CINREDOX;
+            this.TypeSimulation = SIMULATION.CINREDOX;
             this.Systeme0 = other.Systeme0;
             this.Systeme1 = other.Systeme1;
             this.Systeme2 = other.Systeme2;
@@ -88,7 +88,7 @@ namespace ChimSol
                 CinRedoxListe.Add(new DataCinRedoxListe());
             }
             SetMinMax(-1.5, 1.5, -5, 5);
-            TypeSimulation = SIMULATION.AD_CINREDOX;
+            TypeSimulation = SIMULATION.CINREDOX;
             Etude = ETUDE_CINREDOX.I_E;
             FlagDosage = 0;
             InfoDosage = "";
@@ -187,7 +187,7 @@ namespace ChimSol
             Resultats.OrigineSimulation = OrigineSimulation;
             switch (OrigineSimulation)
             {
-                case ORIGINE_SIMULATION.FROM_USER_INTERFACE:
+                case ORIGINE_SIMULATION.SIMULATION:
                     FromCollection();
                     switch (Etude)
                     {
@@ -225,7 +225,7 @@ namespace ChimSol
                     }
                     break;
 
-                case ORIGINE_SIMULATION.FROM_TOOL_INTERFACE:
+                case ORIGINE_SIMULATION.CONSTRUCTION:
                     // The collection is new on every call, so actions from an earlier run never
                     // carry over.
                     Resultats.ToolActions = new StringCollection();
@@ -234,7 +234,7 @@ namespace ChimSol
                         Resultats.ToolActions.Add(s);
                     }
                     break;
-                case ORIGINE_SIMULATION.FROM_SL_GRAPH:
+                case ORIGINE_SIMULATION.IMAGE:
                     Resultats.Image = (ImageSource)this.Image;
                     break;
             }

@@ -206,15 +206,15 @@ namespace ChimSol {
                             ElementsNames.Add(rt);
                     }
 
-                    if (qea.Etat == ETAT.Gaz) {
+                    if (qea.Etat == ETAT.GAZ) {
                         nbGaz++;
                         use.Add(0);
                         nGaz += qea.N;
-                    } else if (qea.Etat == ETAT.Solide || qea.Etat == ETAT.LiquidePur) {
+                    } else if (qea.Etat == ETAT.SOLIDE || qea.Etat == ETAT.LIQUIDE) {
                         nbSolide++;
                         use.Add(imposeUse[nToto] > 0 ? nToto + 1 : -(nToto + 1));
                         nSolide_initial += qea.N;
-                    } else if (qea.Etat == ETAT.H2O) {
+                    } else if (qea.Etat == ETAT.SOLVANT) {
                         use.Add(2000);
                         // Water amount is computed from the solution volume in litres at 18 g/mol.
                         // For example, Vaq = 0.1 gives about 5.56 mol.
@@ -252,7 +252,7 @@ namespace ChimSol {
                     double stoechioElt = quantites[j].Stoechiometrie(ElementsNames[i]);
                     stoechio[i, j] = stoechioElt;
                     b0[i, 0] += stoechioElt * quantites[j].N;
-                    if (quantites[j].Etat != ETAT.H2O) {
+                    if (quantites[j].Etat != ETAT.SOLVANT) {
                         b0max = Math.Max(b0max, b0[i, 0]);
                     }
                 }
@@ -320,12 +320,12 @@ namespace ChimSol {
             nSolide_initial = 0.0;
             double nSolute_initial = 0.0;
             foreach (var elt in quantites) {
-                if (elt.Etat == ETAT.Gaz) {
+                if (elt.Etat == ETAT.GAZ) {
                     nbGaz++;
                     nGaz += elt.N;
-                } else if (elt.Etat == ETAT.Solide) {
+                } else if (elt.Etat == ETAT.SOLIDE) {
                     nSolide_initial += elt.N;
-                } else if (elt.Etat == ETAT.Soluté) {
+                } else if (elt.Etat == ETAT.SOLUTION) {
                     nSolute_initial += elt.N;
                 }
             }

@@ -101,13 +101,13 @@ namespace ChimSol
                 // H+ and OH- are always the first two entries of Quantites. Titrage reads pH from
                 // index 0 and the redox potential uses Quantites[0] as H+, so they must stay
                 // first.
-                espSolution.Add(new QuantiteEspeceAq("H+", "H+:1", ETAT.INOCONNU, CH * vBecher / 1000, OH, flagOxydoReduction, ChimSolDB.EspeceByFormule("H+").Gamma0));
-                espSolution.Add(new QuantiteEspeceAq("OH-", "OH-:1", ETAT.INOCONNU, 1e-14 / CH * vBecher/1000, 1e-14 / OH, flagOxydoReduction, ChimSolDB.EspeceByFormule("OH-").Gamma0));
+                espSolution.Add(new QuantiteEspeceAq("H+", "H+:1", ETAT.SOLUTION, CH * vBecher / 1000, OH, flagOxydoReduction, ChimSolDB.EspeceByFormule("H+").Gamma0));
+                espSolution.Add(new QuantiteEspeceAq("OH-", "OH-:1", ETAT.SOLUTION, 1e-14 / CH * vBecher/1000, 1e-14 / OH, flagOxydoReduction, ChimSolDB.EspeceByFormule("OH-").Gamma0));
                 sSolution.Add("H+");
                 sSolution.Add("OH-");
 
                 // Water autoprotolysis, H+ + OH- = H2O, with log K = 14.
-                Reactions.Add(new ReactionAqEntry(14, "H+", -1, ETAT.INOCONNU, "OH-", -1, ETAT.INOCONNU, "H2O", 1, ETAT.LIQUID));
+                Reactions.Add(new ReactionAqEntry(14, "H+", -1, ETAT.SOLUTION, "OH-", -1, ETAT.SOLUTION, "H2O", 1, ETAT.SOLVANT));
 
 
                 for (int i = 0; i < dataPb.EspecePbListe.Count; i++)
@@ -120,35 +120,35 @@ namespace ChimSol
                             // Species are sorted by state: dissolved, gas, solid/water. Quantites
                             // is later put together in that order. Duplicate formulas are skipped,
                             // so the first entry's concentrations win.
-                            case ETAT.INOCONNU:
+                            case ETAT.SOLUTION:
                                 if (!sSolution.Contains(s))
                                 {
                                     sSolution.Add(s);
                                     espSolution.Add(new QuantiteEspeceAq(s,
                                                                         s + ":1",
-                                                                        ETAT.INOCONNU,
+                                                                        ETAT.SOLUTION,
                                                                         Cbecher[i] * vBecher / 1000,
                                                                         Cburette[i],
                                                                         flagOxydoReduction,
                                                                         dataPb.EspecePbListe[i].Gamma0));
                                 }
                                 break;
-                            case ETAT.GAS:
+                            case ETAT.GAZ:
                                 if (!sBecher.Contains(s))
                                 {
                                     sBecher.Add(s);
                                     espBecher.Add(new QuantiteEspeceAq(s,
                                                                         s + ":1",
-                                                                        ETAT.GAS,
+                                                                        ETAT.GAZ,
                                                                         Cbecher[i] * vBecher / 1000,
                                                                         Cburette[i],
                                                                         flagOxydoReduction));
                                 }
                                 break;
-                            case ETAT.SOLID:
-                            // EAU is kept with the solids in the third group. Unlike the other two
+                            case ETAT.SOLIDE:
+                            // SOLVANT (water) is kept with the solids in the third group. Unlike the other two
                             // cases, the raw concentration Cbecher[i] is passed, not an amount.
-                            case ETAT.EAU:
+                            case ETAT.SOLVANT:
                                 if (!sBurette.Contains(s))
                                 {
                                     sBurette.Add(s);
@@ -177,12 +177,12 @@ namespace ChimSol
                         String cd = c.CationID;
                         sReac.Add(cd);
                         coeffReac.Add(-c.CoeffCation);
-                        etatsReac.Add(ETAT.INOCONNU);
+                        etatsReac.Add(ETAT.SOLUTION);
 
                         String lg = c.LigandID;
                         sReac.Add(lg);
                         coeffReac.Add(-c.CoeffLigand);
-                        etatsReac.Add(ETAT.INOCONNU);
+                        etatsReac.Add(ETAT.SOLUTION);
 
                         // Names the complex from its parts. For cation M, ligand L and
                         // coefficients 1 and 2: cp = "[M]1[L]2" and cpf = "M:1#L:2". cp is the key
@@ -210,20 +210,20 @@ namespace ChimSol
                             if (!sSolution.Contains(cd))
                             {
                                 sSolution.Add(cd);
-                                espSolution.Add(new QuantiteEspeceAq(cd, cd + ":1", ETAT.INOCONNU, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(cd).Gamma0));
+                                espSolution.Add(new QuantiteEspeceAq(cd, cd + ":1", ETAT.SOLUTION, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(cd).Gamma0));
                             }
                             if (!sSolution.Contains(lg))
                             {
                                 sSolution.Add(lg);
-                                espSolution.Add(new QuantiteEspeceAq(lg, lg + ":1", ETAT.INOCONNU, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(lg).Gamma0));
+                                espSolution.Add(new QuantiteEspeceAq(lg, lg + ":1", ETAT.SOLUTION, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(lg).Gamma0));
                             }
 
                             // No duplicate check here: a complex listed twice would appear twice
                             // in Quantites.
-                            espSolution.Add(new QuantiteEspeceAq(cp, cpf, ETAT.INOCONNU, 0, 0, flagOxydoReduction, c.Gamma0));
+                            espSolution.Add(new QuantiteEspeceAq(cp, cpf, ETAT.SOLUTION, 0, 0, flagOxydoReduction, c.Gamma0));
 
                             coeffReac.Add(1);
-                            etatsReac.Add(ETAT.INOCONNU);
+                            etatsReac.Add(ETAT.SOLUTION);
 
                             Reactions.Add(new ReactionAqEntry(c.LogBeta, sReac, coeffReac, etatsReac));
 
@@ -242,12 +242,12 @@ namespace ChimSol
                     String cd = p.CationID;
                     sReac.Add(cd);
                     coeffReac.Add(-p.CoeffCation);
-                    etatsReac.Add(ETAT.INOCONNU);
+                    etatsReac.Add(ETAT.SOLUTION);
 
                     String lg = p.LigandID;
                     sReac.Add(lg);
                     coeffReac.Add(-p.CoeffLigand);
-                    etatsReac.Add(ETAT.INOCONNU);
+                    etatsReac.Add(ETAT.SOLUTION);
 
                     String cp = "";
                     String cpf = "";
@@ -268,18 +268,18 @@ namespace ChimSol
                         if (!sSolution.Contains(cd))
                         {
                             sSolution.Add(cd);
-                            espSolution.Add(new QuantiteEspeceAq(cd, cd + ":1", ETAT.INOCONNU, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(cd).Gamma0));
+                            espSolution.Add(new QuantiteEspeceAq(cd, cd + ":1", ETAT.SOLUTION, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(cd).Gamma0));
                         }
                         if (!sSolution.Contains(lg))
                         {
                             sSolution.Add(lg);
-                            espSolution.Add(new QuantiteEspeceAq(lg, lg + ":1", ETAT.INOCONNU, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(lg).Gamma0));
+                            espSolution.Add(new QuantiteEspeceAq(lg, lg + ":1", ETAT.SOLUTION, 0, 0, flagOxydoReduction, ChimSolDB.EspeceByFormule(lg).Gamma0));
                         }
 
-                        espBurette.Add(new QuantiteEspeceAq(cp, cpf, ETAT.SOLID, 0, 0, flagOxydoReduction));
+                        espBurette.Add(new QuantiteEspeceAq(cp, cpf, ETAT.SOLIDE, 0, 0, flagOxydoReduction));
 
                         coeffReac.Add(1);
-                        etatsReac.Add(ETAT.SOLID);
+                        etatsReac.Add(ETAT.SOLIDE);
 
                         // The constant passed is 1/pKs, unlike the log beta given for complexes.
                         Reactions.Add(new ReactionAqEntry(1.0 / p.PKs, sReac, coeffReac, etatsReac));
@@ -365,42 +365,42 @@ namespace ChimSol
                             etatsReac.Add(e.EtatOx);
 
                             esp = e.FormuleOx;
-                            // Solids and EAU here are recorded with state SOLID.
+                            // Solids and water here are recorded with state SOLIDE.
                             switch (e.EtatOx)
                             {
-                                case ETAT.INOCONNU:
+                                case ETAT.SOLUTION:
                                     if (!sSolution.Contains(esp))
                                     {
                                         sSolution.Add(esp);
                                         espSolution.Add(new QuantiteEspeceAq(esp,
                                                                             esp + ":1",
-                                                                            ETAT.INOCONNU,
+                                                                            ETAT.SOLUTION,
                                                                             0,
                                                                             0,
                                                                             flagOxydoReduction,
                                                                             ChimSolDB.EspeceByFormule(esp).Gamma0));
                                     }
                                     break;
-                                case ETAT.GAS:
+                                case ETAT.GAZ:
                                     if (!sBecher.Contains(esp))
                                     {
                                         sBecher.Add(esp);
                                         espBecher.Add(new QuantiteEspeceAq(esp,
                                                                            esp + ":1",
-                                                                           ETAT.GAS,
+                                                                           ETAT.GAZ,
                                                                            0,
                                                                            0,
                                                                            flagOxydoReduction));
                                     }
                                     break;
-                                case ETAT.SOLID:
-                                case ETAT.EAU:
+                                case ETAT.SOLIDE:
+                                case ETAT.SOLVANT:
                                     if (!sBurette.Contains(esp))
                                     {
                                         sBurette.Add(esp);
                                         espBurette.Add(new QuantiteEspeceAq(esp,
                                                                            esp + ":1",
-                                                                           ETAT.SOLID,
+                                                                           ETAT.SOLIDE,
                                                                            0,
                                                                            0,
                                                                            flagOxydoReduction));
@@ -415,39 +415,39 @@ namespace ChimSol
                             esp = e.FormuleRed;
                             switch (e.EtatRed)
                             {
-                                case ETAT.INOCONNU:
+                                case ETAT.SOLUTION:
                                     if (!sSolution.Contains(esp))
                                     {
                                         sSolution.Add(esp);
                                         espSolution.Add(new QuantiteEspeceAq(esp,
                                                                             esp + ":1",
-                                                                            ETAT.INOCONNU,
+                                                                            ETAT.SOLUTION,
                                                                             0,
                                                                             0,
                                                                             flagOxydoReduction,
                                                                             ChimSolDB.EspeceByFormule(esp).Gamma0));
                                     }
                                     break;
-                                case ETAT.GAS:
+                                case ETAT.GAZ:
                                     if (!sBecher.Contains(esp))
                                     {
                                         sBecher.Add(esp);
                                         espBecher.Add(new QuantiteEspeceAq(esp,
                                                                            esp + ":1",
-                                                                           ETAT.GAS,
+                                                                           ETAT.GAZ,
                                                                            0,
                                                                            0,
                                                                            flagOxydoReduction));
                                     }
                                     break;
-                                case ETAT.SOLID:
-                                case ETAT.EAU:
+                                case ETAT.SOLIDE:
+                                case ETAT.SOLVANT:
                                     if (!sBurette.Contains(esp))
                                     {
                                         sBurette.Add(esp);
                                         espBurette.Add(new QuantiteEspeceAq(esp,
                                                                            esp + ":1",
-                                                                           ETAT.SOLID,
+                                                                           ETAT.SOLIDE,
                                                                            0,
                                                                            0,
                                                                            flagOxydoReduction));
@@ -464,39 +464,39 @@ namespace ChimSol
                                 esp = e.FormuleAutre;
                                 switch (e.EtatAutre)
                                 {
-                                    case ETAT.INOCONNU:
+                                    case ETAT.SOLUTION:
                                         if (!sSolution.Contains(esp))
                                         {
                                             sSolution.Add(esp);
                                             espSolution.Add(new QuantiteEspeceAq(esp,
                                                                                 esp + ":1",
-                                                                                ETAT.INOCONNU,
+                                                                                ETAT.SOLUTION,
                                                                                 0,
                                                                                 0,
                                                                                 flagOxydoReduction,
                                                                                 ChimSolDB.EspeceByFormule(esp).Gamma0));
                                         }
                                         break;
-                                    case ETAT.GAS:
+                                    case ETAT.GAZ:
                                         if (!sBecher.Contains(esp))
                                         {
                                             sBecher.Add(esp);
                                             espBecher.Add(new QuantiteEspeceAq(esp,
                                                                                esp + ":1",
-                                                                               ETAT.GAS,
+                                                                               ETAT.GAZ,
                                                                                0,
                                                                                0,
                                                                                flagOxydoReduction));
                                         }
                                         break;
-                                    case ETAT.SOLID:
-                                    case ETAT.EAU:
+                                    case ETAT.SOLIDE:
+                                    case ETAT.SOLVANT:
                                         if (!sBurette.Contains(esp))
                                         {
                                             sBurette.Add(esp);
                                             espBurette.Add(new QuantiteEspeceAq(esp,
                                                                                esp + ":1",
-                                                                               ETAT.SOLID,
+                                                                               ETAT.SOLIDE,
                                                                                0,
                                                                                0,
                                                                                flagOxydoReduction));
@@ -507,37 +507,37 @@ namespace ChimSol
 
                             //On force H2
                             sReac.Add("H2");
-                            etatsReac.Add(ETAT.INOCONNU);
+                            etatsReac.Add(ETAT.SOLUTION);
                             coeffReac.Add(-e.NNernst / 2);
                             if (e.CoeffH+e.NNernst != 0)
                             {
                                 sReac.Add("H+");
-                                etatsReac.Add(ETAT.INOCONNU);
+                                etatsReac.Add(ETAT.SOLUTION);
                                 coeffReac.Add(e.CoeffH + e.NNernst);
                             }
                             if (e.CoeffH2O != 0)
                             {
                                 sReac.Add("H2O");
-                                etatsReac.Add(ETAT.LIQUID);
+                                etatsReac.Add(ETAT.SOLVANT);
                                 coeffReac.Add(e.CoeffH2O);
                             }
                             if (e.CoeffH2 != 0)
                             {
                                 sReac.Add("H2");
-                                etatsReac.Add(ETAT.GAS);
+                                etatsReac.Add(ETAT.GAZ);
                                 coeffReac.Add(e.CoeffH2);
                             }
                             if (e.CoeffO2 != 0)
                             {
                                 sReac.Add("O2");
-                                etatsReac.Add(ETAT.GAS);
+                                etatsReac.Add(ETAT.GAZ);
                                 coeffReac.Add(e.CoeffO2);
                             }
                         }
                     }
                 }
 
-                // Sets the final order: dissolved species, then gases, then solids/EAU, then water
+                // Sets the final order: dissolved species, then gases, then solids/water, then water
                 // last. Titrage's result columns and index lookups depend on this order.
                 foreach (QuantiteEspeceAq q in espSolution)
                 {
@@ -553,7 +553,7 @@ namespace ChimSol
                 }
 
                 // Water at 1000/18 mol per litre, about 55.6, described as H+ plus OH-.
-                Quantites.Add(new QuantiteEspeceAq("H2O", "H+:1#OH-:1", ETAT.LIQUID, (1000 / 18.0), (1000 / 18.0), flagOxydoReduction));
+                Quantites.Add(new QuantiteEspeceAq("H2O", "H+:1#OH-:1", ETAT.SOLVANT, (1000 / 18.0), (1000 / 18.0), flagOxydoReduction));
 
                 if(flagOxydoReduction)
                 {
@@ -626,7 +626,7 @@ namespace ChimSol
                             if (equation1.CoeffH * Ncm2 - equation2.CoeffH * Ncm1 != 0)
                             {
                                 sReac.Add("H+");
-                                etatsReac.Add(ETAT.INOCONNU);
+                                etatsReac.Add(ETAT.SOLUTION);
                                 coeffReac.Add(equation1.CoeffH * Ncm2 - equation2.CoeffH * Ncm1);
                             }
 
@@ -634,7 +634,7 @@ namespace ChimSol
                             if (equation1.CoeffH2 * Ncm2 - equation2.CoeffH2 * Ncm1 != 0)
                             {
                                 sReac.Add("H2");
-                                etatsReac.Add(ETAT.GAS);
+                                etatsReac.Add(ETAT.GAZ);
                                 coeffReac.Add(equation1.CoeffH2 * Ncm2 - equation2.CoeffH2 * Ncm1);
                             }
 
@@ -642,7 +642,7 @@ namespace ChimSol
                             if (equation1.CoeffO2 * Ncm2 - equation2.CoeffO2 * Ncm1 != 0)
                             {
                                 sReac.Add("O2");
-                                etatsReac.Add(ETAT.GAS);
+                                etatsReac.Add(ETAT.GAZ);
                                 coeffReac.Add(equation1.CoeffO2 * Ncm2 - equation2.CoeffO2 * Ncm1);
                             }
 
@@ -650,7 +650,7 @@ namespace ChimSol
                             if (equation1.CoeffH2O * Ncm2 - equation2.CoeffH2O * Ncm1 != 0)
                             {
                                 sReac.Add("H2O");
-                                etatsReac.Add(ETAT.LIQUID);
+                                etatsReac.Add(ETAT.SOLVANT);
                                 coeffReac.Add(equation1.CoeffH2O * Ncm2 - equation2.CoeffH2O * Ncm1);
                             }
 

@@ -849,7 +849,7 @@ namespace ChimSol
                             {
                                 e = new EspeceEpH
                                 {
-                                    Etat = ETAT.PRIS_EN_COMPTE,
+                                    Etat = ETAT.SOLUTION,
                                     Formule = "(Cr2O7)2-",
                                     NbU = 2,
                                     NbX = -2,
@@ -858,7 +858,7 @@ namespace ChimSol
                                 dd.Add(e);
                                 e = new EspeceEpH
                                 {
-                                    Etat = ETAT.PRIS_EN_COMPTE,
+                                    Etat = ETAT.SOLUTION,
                                     Formule = "(CrO4)2-",
                                     NbU = 1,
                                     NbX = 0,
@@ -883,7 +883,7 @@ namespace ChimSol
                                 {
                                     e = new EspeceEpH
                                     {
-                                        Etat = ETAT.PRIS_EN_COMPTE,
+                                        Etat = ETAT.SOLUTION,
                                         Formule = espece.GetFormule(j),
                                         ID = (int)(10 * espece.Degre + j),
                                         NbU = ClassificationUtil.GetNbSymboleInFormule(symbole, espece.GetFormule(j)),
@@ -946,7 +946,7 @@ namespace ChimSol
                                             {
                                                 e = new EspeceEpH
                                                 {
-                                                    Etat = ETAT.STOECHIOMETRIE,
+                                                    Etat = ETAT.SOLIDE,
                                                     Formule = agrega.GetFormulePcpt(),
                                                     ID = (int)(10 * espece.Degre + 9),
                                                     NbU = agrega.CoeffCationPcpt,
@@ -962,7 +962,7 @@ namespace ChimSol
                                         {
                                             e = new EspeceEpH
                                             {
-                                                Etat = ETAT.PRIS_EN_COMPTE,
+                                                Etat = ETAT.SOLUTION,
                                                 Formule = agrega.GetFormuleCplx(j),
                                                 ID = (int)(10 * espece.Degre + j),
                                                 NbU = 1,
@@ -1002,7 +1002,7 @@ namespace ChimSol
                                         {
                                             e = new EspeceEpH
                                             {
-                                                Etat =ETAT.STOECHIOMETRIE,
+                                                Etat =ETAT.SOLIDE,
                                                 Formule = agrega.GetFormulePcpt(),
                                                 ID = (int)(10 * espece.Degre + 9),
                                                 NbU = agrega.CoeffCationPcpt,
@@ -1016,7 +1016,7 @@ namespace ChimSol
                                     {
                                         e = new EspeceEpH
                                         {
-                                            Etat = ETAT.PRIS_EN_COMPTE,
+                                            Etat = ETAT.SOLUTION,
                                             Formule = agrega.GetFormuleCplx(j),
                                             ID = (int)(10 * espece.Degre + j),
                                             NbU = 1,
@@ -1101,21 +1101,21 @@ namespace ChimSol
                     {
                         EspeceEpH em = dd[j];
                         EspeceEpH ep = dd[j + 1];
-                        if (em.Etat == (ETAT.PRIS_EN_COMPTE) && ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        if (em.Etat == (ETAT.SOLUTION) && ep.Etat == (ETAT.SOLUTION))
                         {
                             // Boundary abscissa between two dissolved neighbours is (log Km − log
                             // Kp) / (NbXm − NbXp). Example: Km = 1 with NbX 0 and Kp = 1E8 with
                             // NbX 2 give (0 − 8) / (0 − 2) = 4.
                             limitSup = (Math.Log10(em.K) - Math.Log10(ep.K)) / (em.NbX - ep.NbX);
                         }
-                        else if (em.Etat == (ETAT.PRIS_EN_COMPTE) & ep.Etat == (ETAT.STOECHIOMETRIE))
+                        else if (em.Etat == (ETAT.SOLUTION) & ep.Etat == (ETAT.SOLIDE))
                         {
                             // When the upper neighbour is a precipitate, the total concentration
                             // enters the boundary. With C0 = 0.1, −log C0 adds +1 to the
                             // numerator.
                             limitSup = (Math.Log10(em.K) - Math.Log10(ep.K) - Math.Log10(C0)) / (em.NbX - ep.NbX);
                         }
-                        else if (em.Etat == (ETAT.STOECHIOMETRIE) & ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (em.Etat == (ETAT.SOLIDE) & ep.Etat == (ETAT.SOLUTION))
                         {
                             // Mirror case with the precipitate below. Here +log C0 enters, so C0 =
                             // 0.1 subtracts 1 from the numerator.
@@ -1188,15 +1188,15 @@ namespace ChimSol
                                 EspeceEpH em = dd[j - 1];
                                 EspeceEpH ep = dd[j + 1];
                                 limitSup = 0.0;
-                                if (em.Etat == (ETAT.PRIS_EN_COMPTE) & ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                                if (em.Etat == (ETAT.SOLUTION) & ep.Etat == (ETAT.SOLUTION))
                                 {
                                     limitSup = (Math.Log10(em.K) - Math.Log10(ep.K)) / (em.NbX - ep.NbX);
                                 }
-                                else if (em.Etat == (ETAT.PRIS_EN_COMPTE) & ep.Etat == (ETAT.STOECHIOMETRIE))
+                                else if (em.Etat == (ETAT.SOLUTION) & ep.Etat == (ETAT.SOLIDE))
                                 {
                                     limitSup = (Math.Log10(em.K) - Math.Log10(ep.K) - Math.Log10(C0)) / (em.NbX - ep.NbX);
                                 }
-                                else if (em.Etat == (ETAT.STOECHIOMETRIE) & ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                                else if (em.Etat == (ETAT.SOLIDE) & ep.Etat == (ETAT.SOLUTION))
                                 {
                                     limitSup = (Math.Log10(em.K) - Math.Log10(ep.K) + Math.Log10(C0)) / (em.NbX - ep.NbX);
                                 }
@@ -1251,12 +1251,12 @@ namespace ChimSol
                     if (limitE0 + 0.2 > maxY) maxY = limitE0 + 0.5;
                 }
                 // num gathers the concentration terms of the Nernst law under the selected
-                // convention. Only dissolved species (PRIS_EN_COMPTE) contribute, since a
+                // convention. Only dissolved species (SOLUTION) contribute, since a
                 // precipitate has unit activity.
                 switch (Convention)
                 {
                     case CONVENTION_EPH.CONCENTRATION_ATOMIQUE:
-                        if (eep.Etat == (ETAT.PRIS_EN_COMPTE) & eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        if (eep.Etat == (ETAT.SOLUTION) & eem.Etat == (ETAT.SOLUTION))
                         {
                             // Atomic convention with both sides dissolved: each side's
                             // concentration is C0 / (2·NbU). With C0 = 0.1, NbU 2 for the oxidant,
@@ -1265,26 +1265,26 @@ namespace ChimSol
                             num *= Math.Pow(C0 / (2 * eep.NbU), (double)equationRedox.CoeffOx);
                             num /= Math.Pow(C0 / (2 * eem.NbU), (double)equationRedox.CoeffRed);
                         }
-                        else if (eep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eep.Etat == (ETAT.SOLUTION))
                         {
                             num *= Math.Pow(C0 / eep.NbU, (double)equationRedox.CoeffOx);
                         }
-                        else if (eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eem.Etat == (ETAT.SOLUTION))
                         {
                             num /= Math.Pow(C0 / eem.NbU, (double)equationRedox.CoeffRed);
                         }
                         break;
                     case CONVENTION_EPH.CONCENTRATION_MOLAIRE:
-                        if (eep.Etat == (ETAT.PRIS_EN_COMPTE) & eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        if (eep.Etat == (ETAT.SOLUTION) & eem.Etat == (ETAT.SOLUTION))
                         {
                             num *= Math.Pow(C0 / 2, (double)equationRedox.CoeffOx);
                             num /= Math.Pow(C0 / 2, (double)equationRedox.CoeffRed);
                         }
-                        else if (eep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eep.Etat == (ETAT.SOLUTION))
                         {
                             num *= Math.Pow(C0, (double)equationRedox.CoeffOx);
                         }
-                        else if (eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eem.Etat == (ETAT.SOLUTION))
                         {
                             num /= Math.Pow(C0, (double)equationRedox.CoeffRed);
                         }

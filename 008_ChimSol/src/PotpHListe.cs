@@ -404,7 +404,7 @@ namespace ChimSol
             // The list is replaced, not cleared, so a PotpHListe shared with a copy is never
             // emptied through this object.
             this.PotpHListe = new PotpHListe();
-            this.TypeSimulation = SIMULATION.ADEpH;
+            this.TypeSimulation = SIMULATION.EPH;
             this.PotpHListe.Effacer();
             this.FlagEau = false;
             this.AutoX = true;
@@ -604,7 +604,7 @@ namespace ChimSol
             this.Resultats.OrigineSimulation = this.OrigineSimulation;
             switch (this.OrigineSimulation)
             {
-                case ORIGINE_SIMULATION.Collection:
+                case ORIGINE_SIMULATION.SIMULATION:
                     //transformation de la collection en exercice résolution
                     this.FromCollection(this.Grandeur, this.Contenu, FlagEau);
                     // FromCollection always assigns a new list, so this check never succeeds; a
@@ -621,7 +621,7 @@ namespace ChimSol
                     //affichage du diagramme potentiel-pH
                     this.Resultats.Titre = this.PotpHListe.GetTitreGraphe(false);    //titre du graphe
                     //affichage des axes
-                    this.Resultats.GrandeurX = new Tuple<GRANDEUR, string>(this.PotpHListe.XID == "OH-" ? GRANDEUR.pH : GRANDEUR.pX,
+                    this.Resultats.GrandeurX = new Tuple<GRANDEUR, string>(this.PotpHListe.XID == "OH-" ? GRANDEUR.PH : GRANDEUR.PX,
                         this.PotpHListe.XID == "OH-" ? "" : this.PotpHListe.XSymbole);
                     this.Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.E, "");
                     // The stored limits are imposed after the simulation so that limits widened by
@@ -629,7 +629,7 @@ namespace ChimSol
                     this.Resultats.ImposeSurX(this.MinX, this.MaxX);
                     this.Resultats.ImposeSurY(this.MinY, this.MaxY);
                     break;
-                case ORIGINE_SIMULATION.ToolRun:
+                case ORIGINE_SIMULATION.CONSTRUCTION:
                     //transfert des actions dans le résultat
                     this.Resultats.ToolActions = new System.Collections.Specialized.StringCollection();
                     foreach (string str in this.CompileConstruction)
@@ -637,7 +637,7 @@ namespace ChimSol
                         this.Resultats.ToolActions.Add(str);
                     }
                     break;
-                case ORIGINE_SIMULATION.Image:
+                case ORIGINE_SIMULATION.IMAGE:
                     //copie l'image
                     this.Resultats.Image = (System.Windows.Media.ImageSource)this.Image;
                     break;
@@ -666,7 +666,7 @@ namespace ChimSol
             writer.WriteElementString("OrigineSimulation", ((int)this.OrigineSimulation).ToString());
             // Text Data is written as is only for ToolRun; every other case casts Data to byte[],
             // so a string held in Data outside ToolRun would throw an invalid-cast exception.
-            if (this.OrigineSimulation == ORIGINE_SIMULATION.ToolRun && this.Data != null && this.Data is string && !String.IsNullOrEmpty((string)this.Data))
+            if (this.OrigineSimulation == ORIGINE_SIMULATION.CONSTRUCTION && this.Data != null && this.Data is string && !String.IsNullOrEmpty((string)this.Data))
             {
                 writer.WriteElementString("Data", this.Data.ToString());
             }
@@ -755,7 +755,7 @@ namespace ChimSol
                             string strData = reader.Value;
                             // This relies on OrigineSimulation having been read earlier in the
                             // document; if Data came first, it would be decoded as bytes.
-                            if (this.OrigineSimulation == ORIGINE_SIMULATION.ToolRun)
+                            if (this.OrigineSimulation == ORIGINE_SIMULATION.CONSTRUCTION)
                             {
                                 this.Data = strData;
                             }

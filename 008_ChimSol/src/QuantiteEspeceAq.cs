@@ -55,13 +55,13 @@ namespace ChimSol {
             NFinal = new List<double>();
             LogAFinal = new List<double>();
             Composition = "";
-            Etat = ETAT.AQUEOUS;
+            Etat = ETAT.SOLUTION;
             ImposeUse = false;
             NBurette = NBecher = 0;
             grandeurMolaire = 0;
         }
 
-        public QuantiteEspeceAq(string espece, string comp, ETAT etat, double nBecher, double nBurette, bool flagRedox, double gMolaire, double valeurImpose = 0) {
+        public QuantiteEspeceAq(string espece, string comp, ETAT etat, double nBecher, double nBurette, bool flagRedox, double gMolaire = 0, double valeurImpose = 0) {
             Espece = espece;
             string chargestr = "";
             NMin = NMax = N = 0; // Matière initiale
@@ -164,7 +164,7 @@ namespace ChimSol {
         /// </summary>
         public void AddN(double n, double vTotal) {
             NFinal.Add(n); // Matière finale
-            if (Etat == ETAT.SUSPENSION) {
+            if (Etat == ETAT.SOLUTION) {
                 // For suspensions, the stored value is log10 of the concentration, which gives
                 // -Infinity when n is 0.
                 LogAFinal.Add(Math.Log10(n * 1000 / vTotal));

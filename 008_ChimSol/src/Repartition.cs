@@ -139,9 +139,9 @@ namespace ChimSol
         /// </summary>
         public override void Effacer()
         {
-			TypeSimulation = SIMULATION.R;
+			TypeSimulation = SIMULATION.REPARTITION;
             TypeRepartition = REPARTITION.ACIDE;
-            GrandeurRepartition = GRANDEUR.yPourCentTotal;
+            GrandeurRepartition = GRANDEUR.PCT;
 			PID = "H+";
             ListeID = new StringCollection();
             Constantes = new double[0, 0];
@@ -245,27 +245,27 @@ namespace ChimSol
         {
             get
             {
-                GRANDEUR grandeurAbcisse = GRANDEUR.xPH;
+                GRANDEUR grandeurAbcisse = GRANDEUR.PH;
                 string formuleAb = "";
 
                 switch (TypeRepartition)
                 {
                     case REPARTITION.ACIDE:
                     case REPARTITION.PCPT_PH:
-                        grandeurAbcisse = GRANDEUR.xPH;
+                        grandeurAbcisse = GRANDEUR.PH;
                         break;
                     case REPARTITION.CPLX_PL:
                     case REPARTITION.CPLX_PM:
-                        grandeurAbcisse = GRANDEUR.cLog;
+                        grandeurAbcisse = GRANDEUR.PX;
                         formuleAb = ChimSolDB.EspeceByID(PID).Formule;
                         break;
                     case REPARTITION.PCPT_PL:
                     case REPARTITION.PCPT_PM:
-                        grandeurAbcisse = GRANDEUR.cLog;
+                        grandeurAbcisse = GRANDEUR.PX;
                         formuleAb = ChimSolDB.EspeceByID(PID).Formule;
                         break;
                     case REPARTITION.REDOX:
-                        grandeurAbcisse = GRANDEUR.xPE;
+                        grandeurAbcisse = GRANDEUR.E;
                         break;
                 }
 
@@ -277,22 +277,22 @@ namespace ChimSol
         {
             get
             {
-                GRANDEUR Abscisse=GRANDEUR.aConcentration;
+                GRANDEUR Abscisse=GRANDEUR.CONCENTRATION;
 
                 switch (TypeRepartition)
                 {
                     case REPARTITION.ACIDE:
                     case REPARTITION.PCPT_PH:
-                        Abscisse= GRANDEUR.xPH;
+                        Abscisse= GRANDEUR.PH;
                         break;
                     case REPARTITION.CPLX_PL:
                     case REPARTITION.CPLX_PM:
                     case REPARTITION.PCPT_PL:
                     case REPARTITION.PCPT_PM:
-                        Abscisse= GRANDEUR.iPAnionLog;
+                        Abscisse= GRANDEUR.PC;
                         break;
                     case REPARTITION.REDOX:
-                        Abscisse= GRANDEUR.xPE;
+                        Abscisse= GRANDEUR.E;
                         break;
                 }
 
@@ -304,40 +304,40 @@ namespace ChimSol
         {
             get
             {
-                GRANDEUR ordonee = GRANDEUR.dConcentrationEss;
+                GRANDEUR ordonee = GRANDEUR.C;
 
                 switch (GrandeurRepartition)
                 {
-                    case GRANDEUR.bConcentrationInitiale:
-                        ordonee = GRANDEUR.eConcentration;
+                    case GRANDEUR.CONCENTRATION:
+                        ordonee = GRANDEUR.CONCENTRATION;
                         break;
-                    case GRANDEUR.dConcentrationEss:
-                        ordonee = GRANDEUR.dConcentrationEss;
+                    case GRANDEUR.C:
+                        ordonee = GRANDEUR.C;
                         //concentration massique max
                         break;
-                    case GRANDEUR.yPourCentTotal:
-                        ordonee = GRANDEUR.yPourCentTotal;
+                    case GRANDEUR.PCT:
+                        ordonee = GRANDEUR.PCT;
                         //0 .. 100
                         break;
-                    case GRANDEUR.iPAnionLog:
-                        ordonee = GRANDEUR.iPAnionLog;
+                    case GRANDEUR.PC:
+                        ordonee = GRANDEUR.PC;
                         break;
-                    case GRANDEUR.gConcentrationLog:
-                        ordonee = GRANDEUR.gConcentrationLog;
+                    case GRANDEUR.S:
+                        ordonee = GRANDEUR.S;
                         break;
-                    case GRANDEUR.hSolubiliteLog:
-                        ordonee = GRANDEUR.hSolubiliteLog;
+                    case GRANDEUR.LOGC:
+                        ordonee = GRANDEUR.LOGC;
                         break;
-                    case GRANDEUR.fLogSolubilite:
-                        ordonee = GRANDEUR.fLogSolubilite;
+                    case GRANDEUR.LOGS:
+                        ordonee = GRANDEUR.LOGS;
                         break;
-                    case GRANDEUR.pLog:
-                        ordonee = GRANDEUR.pLog;
+                    case GRANDEUR.PS:
+                        ordonee = GRANDEUR.PS;
                         break;
                     // These two choices keep the default dConcentrationEss.
-                    case GRANDEUR.xConcentrationTotale:
+                    case GRANDEUR.CONCENTRATIONS:
                         break;
-                    case GRANDEUR.cLog:
+                    case GRANDEUR.PX:
                         break;
                 }
 
@@ -370,26 +370,26 @@ namespace ChimSol
             // Any other ordinate keeps the 0..0 range set above.
             switch (GrandeurRepartition)
             {
-                case GRANDEUR.yPourCentTotal:
+                case GRANDEUR.PCT:
                     minY = 0;
                     maxY = 100;
                     break;
-                case GRANDEUR.bConcentrationInitiale:
-                case GRANDEUR.dConcentrationEss:
-                case GRANDEUR.gConcentrationLog:
+                case GRANDEUR.CONCENTRATION:
+                case GRANDEUR.C:
+                case GRANDEUR.S:
                     minY = 0;
                     maxY = maximum;
                     break;
-                case GRANDEUR.iPAnionLog:
-                case GRANDEUR.pLog:
+                case GRANDEUR.PC:
+                case GRANDEUR.PS:
                     // The range is one decade past the largest concentration. For example, a
                     // maximum of 0.01 gives minY = -(-2 + 1) = 1 and maxY = 14 for the p scale,
                     // and maxY = -1 with minY = -14 for the log scale.
                     minY = -(Math.Log10(maximum) + 1);
                     maxY = 14;
                     break;
-                case GRANDEUR.hSolubiliteLog:
-                case GRANDEUR.fLogSolubilite:
+                case GRANDEUR.LOGC:
+                case GRANDEUR.LOGS:
                     minY = -14;
                     maxY = Math.Log10(maximum) + 1;
                     break;
@@ -449,7 +449,7 @@ namespace ChimSol
                         for (int j = 0; j <= especeA.NbH_max; j++)
                         {
                             // Création de la série
-                            ADSerie serieA = new ADSerie { Grandeur = GRANDEUR.yPourCentTotal, Name = especeA.GetFormule(j) };
+                            ADSerie serieA = new ADSerie { Grandeur = GRANDEUR.PCT, Name = especeA.GetFormule(j) };
                             
                             // Calcul de la courbe
                             PointCollection courbe = calculRepartitionAcide(j, especeA.NbH_max, minX, maxX, GrandeurRepartition, Constantes[i, 0], Constantes[i, 1], Constantes[i, 2], Constantes[i, 3], Constantes[i, 4]);
@@ -474,7 +474,7 @@ namespace ChimSol
                             if (j==0 ||Constantes[i, j + 1] > 0)
                             {
                                 // Création de la série
-                                ADSerie serieC = new ADSerie { Grandeur = GRANDEUR.yPourCentTotal };
+                                ADSerie serieC = new ADSerie { Grandeur = GRANDEUR.PCT };
                                 serieC.Name = (j == 0) ? ((TypeRepartition == REPARTITION.CPLX_PL) ? cplxC.FormuleCation : cplxC.FormuleLigand) : cplxC.GetFormuleCplx(j);
                                 
                                 // Calcul de la courbe
@@ -503,18 +503,18 @@ namespace ChimSol
                         // These three ordinates give one solubility curve per species instead of
                         // one curve per species form. The index -1 passed below selects the total
                         // dissolved amount.
-                        if (GrandeurRepartition == GRANDEUR.gConcentrationLog || GrandeurRepartition == GRANDEUR.fLogSolubilite|| GrandeurRepartition == GRANDEUR.pLog)
+                        if (GrandeurRepartition == GRANDEUR.S || GrandeurRepartition == GRANDEUR.LOGS|| GrandeurRepartition == GRANDEUR.PS)
                         {
                             string formule="";
                             switch (GrandeurRepartition)
                             {
-                                case GRANDEUR.gConcentrationLog:
+                                case GRANDEUR.S:
                                     formule = "s(" + cplxP.FormuleCation + ")";
                                     break;
-                                case GRANDEUR.pLog:
+                                case GRANDEUR.PS:
                                     formule = "-log s(" + cplxP.FormuleCation + ")";
                                     break;
-                                case GRANDEUR.fLogSolubilite:
+                                case GRANDEUR.LOGS:
                                     formule = "log s(" + cplxP.FormuleCation + ")";
                                     break;
                             }
@@ -533,7 +533,7 @@ namespace ChimSol
                                 if (j == -1)
                                 {
                                     // The solid has no curve when concentrations are plotted.
-                                    todoC = GrandeurRepartition != GRANDEUR.bConcentrationInitiale;      // Pas de courbe pour la solubilité si concentration
+                                    todoC = GrandeurRepartition != GRANDEUR.CONCENTRATION;      // Pas de courbe pour la solubilité si concentration
                                 }
                                 else if (j == 0)
                                 {
@@ -651,21 +651,21 @@ namespace ChimSol
                 double y = 0;
                 switch (typeOrdonnee)
                 {
-                    case GRANDEUR.yPourCentTotal:
+                    case GRANDEUR.PCT:
                         y = ph;
                         break;
-                    case GRANDEUR.bConcentrationInitiale:
+                    case GRANDEUR.CONCENTRATION:
                         y = ph * c0 / 100;
                         break;
-                    case GRANDEUR.hSolubiliteLog:
+                    case GRANDEUR.LOGC:
                         // Log ordinates need a positive concentration. A zero fraction is plotted
                         // as 0 instead of -∞.
                         y = ph > 0 ? Math.Log10(ph * c0 / 100) : 0;
                         break;
-                    case GRANDEUR.iPAnionLog:
+                    case GRANDEUR.PC:
                         y = ph > 0 ? -Math.Log10(ph * c0 / 100) : 0;
                         break;
-                    case GRANDEUR.dConcentrationEss:
+                    case GRANDEUR.C:
                         // 10·percent·c0 equals 1000·(c0·percent/100), the same ×1000 scale used by
                         // the dConcentrationEss branches of the other curves.
                         y = 10 * ph * c0;
@@ -802,13 +802,13 @@ namespace ChimSol
                         double y = 0;
                         switch (typeOrdonnee)
                         {
-                            case GRANDEUR.yPourCentTotal:
+                            case GRANDEUR.PCT:
                                 y = cCplx;
                                 break;
-                            case GRANDEUR.bConcentrationInitiale:
+                            case GRANDEUR.CONCENTRATION:
                                 y = cCplx * c0 / 100;
                                 break;
-                            case GRANDEUR.hSolubiliteLog:
+                            case GRANDEUR.LOGC:
                                 // Only a negative value drops the point. A zero value still goes
                                 // to Log10 and gives -∞.
                                 if (cCplx < 0)
@@ -821,7 +821,7 @@ namespace ChimSol
                                     y = Math.Log10(y);
                                 }
                                 break;
-                            case GRANDEUR.iPAnionLog:
+                            case GRANDEUR.PC:
                                 if (cCplx < 0)
                                 {
                                     todoCK = false;
@@ -832,7 +832,7 @@ namespace ChimSol
                                     y = -Math.Log10(y);
                                 }
                                 break;
-                            case GRANDEUR.dConcentrationEss:
+                            case GRANDEUR.C:
                                 y = 10 * cCplx * c0;
                                 break;
                             default:
@@ -864,13 +864,13 @@ namespace ChimSol
                         {
                             switch (typeOrdonnee)
                             {
-                                case GRANDEUR.yPourCentTotal:
+                                case GRANDEUR.PCT:
                                     concentration = 100 * C_linf / c0;
                                     break;
-                                case GRANDEUR.bConcentrationInitiale:
+                                case GRANDEUR.CONCENTRATION:
                                     concentration = C_linf;
                                     break;
-                                case GRANDEUR.hSolubiliteLog:
+                                case GRANDEUR.LOGC:
                                     if (C_linf < 0)
                                     {
                                         todoCM = false;
@@ -880,7 +880,7 @@ namespace ChimSol
                                         concentration = Math.Log10(C_linf);
                                     }
                                     break;
-                                case GRANDEUR.iPAnionLog:
+                                case GRANDEUR.PC:
                                     if (C_linf < 0)
                                     {
                                         todoCM = false;
@@ -890,7 +890,7 @@ namespace ChimSol
                                         concentration = -Math.Log10(C_linf);
                                     }
                                     break;
-                                case GRANDEUR.dConcentrationEss:
+                                case GRANDEUR.C:
                                     concentration = 1000 * C_linf;
                                     break;
                                 default:
@@ -904,15 +904,15 @@ namespace ChimSol
                             double M_lib = Beta[indice] * Math.Pow(C_linf, (double)indice) * cC;
                             switch (typeOrdonnee)
                             {
-                                case GRANDEUR.yPourCentTotal:
+                                case GRANDEUR.PCT:
                                     // Percentage of total ligand held in the complex of order
                                     // indice: each MLn carries indice ligands, hence the factor.
                                     concentration = 100 * M_lib * indice / c0;
                                     break;
-                                case GRANDEUR.bConcentrationInitiale:
+                                case GRANDEUR.CONCENTRATION:
                                     concentration = M_lib;
                                     break;
-                                case GRANDEUR.hSolubiliteLog:
+                                case GRANDEUR.LOGC:
                                     if (M_lib < 0)
                                     {
                                         todoCM = false;
@@ -922,7 +922,7 @@ namespace ChimSol
                                         concentration = Math.Log10(M_lib);
                                     }
                                     break;
-                                case GRANDEUR.iPAnionLog:
+                                case GRANDEUR.PC:
                                     if (M_lib < 0)
                                     {
                                         todoCM = false;
@@ -932,7 +932,7 @@ namespace ChimSol
                                         concentration = -Math.Log10(M_lib);
                                     }
                                     break;
-                                case GRANDEUR.dConcentrationEss:
+                                case GRANDEUR.C:
                                     concentration = 1000 * M_lib;
                                     break;
                                 default:
@@ -1016,10 +1016,10 @@ namespace ChimSol
                             }
                             switch (typeOrdonnee)
                             {
-                                case GRANDEUR.bConcentrationInitiale:
-                                case GRANDEUR.dConcentrationEss:
-                                case GRANDEUR.hSolubiliteLog:
-                                case GRANDEUR.iPAnionLog:
+                                case GRANDEUR.CONCENTRATION:
+                                case GRANDEUR.C:
+                                case GRANDEUR.LOGC:
+                                case GRANDEUR.PC:
                                     if (indice == -1)
                                     {
                                         // Index -1 stands for the precipitate. Its amount is what
@@ -1037,7 +1037,7 @@ namespace ChimSol
 
                                     switch (typeOrdonnee)
                                     {
-                                        case GRANDEUR.hSolubiliteLog:
+                                        case GRANDEUR.LOGC:
                                             if (concentration < 0)
                                             {
                                                 todoPK = false;
@@ -1047,7 +1047,7 @@ namespace ChimSol
                                                 concentration = Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.iPAnionLog:
+                                        case GRANDEUR.PC:
                                             if (concentration < 0)
                                             {
                                                 todoPK = false;
@@ -1057,12 +1057,12 @@ namespace ChimSol
                                                 concentration = -Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.dConcentrationEss:
+                                        case GRANDEUR.C:
                                             concentration = 1000 * concentration;
                                             break;
                                     }
                                     break;
-                                case GRANDEUR.yPourCentTotal:
+                                case GRANDEUR.PCT:
                                     if (indice == -1)
                                     {
                                         concentration = 100 * (c0 - C_tot_sat) / c0;
@@ -1076,13 +1076,13 @@ namespace ChimSol
                                         concentration = 100 * Beta[indice] * Math.Pow(cC, (double)(indice)) * cL / c0;
                                     }
                                     break;
-                                case GRANDEUR.gConcentrationLog:
+                                case GRANDEUR.S:
                                     concentration = C_tot_sat;
                                     break;
-                                case GRANDEUR.fLogSolubilite:
+                                case GRANDEUR.LOGS:
                                     concentration = Math.Log10(C_tot_sat);
                                     break;
-                                case GRANDEUR.pLog:
+                                case GRANDEUR.PS:
                                     concentration = -Math.Log10(C_tot_sat);
                                     break;
                                 default:
@@ -1094,10 +1094,10 @@ namespace ChimSol
                         {
                             switch (typeOrdonnee)
                             {
-                                case GRANDEUR.bConcentrationInitiale:
-                                case GRANDEUR.dConcentrationEss:
-                                case GRANDEUR.hSolubiliteLog:
-                                case GRANDEUR.iPAnionLog:
+                                case GRANDEUR.CONCENTRATION:
+                                case GRANDEUR.C:
+                                case GRANDEUR.LOGC:
+                                case GRANDEUR.PC:
                                     if (indice == -1)
                                     {
                                         // Below saturation there is no solid, so its curve sits at
@@ -1114,7 +1114,7 @@ namespace ChimSol
                                     }
                                     switch (typeOrdonnee)
                                     {
-                                        case GRANDEUR.hSolubiliteLog:
+                                        case GRANDEUR.LOGC:
                                             if (concentration < 0)
                                             {
                                                 todoPK = false;
@@ -1124,7 +1124,7 @@ namespace ChimSol
                                                 concentration = Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.iPAnionLog:
+                                        case GRANDEUR.PC:
                                             if (concentration < 0)
                                             {
                                                 todoPK = false;
@@ -1134,12 +1134,12 @@ namespace ChimSol
                                                 concentration = -Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.dConcentrationEss:
+                                        case GRANDEUR.C:
                                             concentration = 1000 * concentration;
                                             break;
                                     }
                                     break;
-                                case GRANDEUR.yPourCentTotal:
+                                case GRANDEUR.PCT:
                                     if (indice == -1)
                                     {
                                         concentration = 0;
@@ -1154,15 +1154,15 @@ namespace ChimSol
                                     }
 
                                     break;
-                                case GRANDEUR.gConcentrationLog:
+                                case GRANDEUR.S:
                                     // Without a solid, everything is dissolved and the solubility
                                     // equals c0.
                                     concentration = c0;
                                     break;
-                                case GRANDEUR.fLogSolubilite:
+                                case GRANDEUR.LOGS:
                                     concentration = Math.Log10(c0);
                                     break;
-                                case GRANDEUR.pLog:
+                                case GRANDEUR.PS:
                                     concentration = -Math.Log10(c0);
                                     break;
                                 default:
@@ -1203,10 +1203,10 @@ namespace ChimSol
                             }
                             switch (typeOrdonnee)
                             {
-                                case GRANDEUR.bConcentrationInitiale:
-                                case GRANDEUR.dConcentrationEss:
-                                case GRANDEUR.hSolubiliteLog:
-                                case GRANDEUR.iPAnionLog:
+                                case GRANDEUR.CONCENTRATION:
+                                case GRANDEUR.C:
+                                case GRANDEUR.LOGC:
+                                case GRANDEUR.PC:
                                     if (indice == -1)
                                     {
                                         concentration = c0 - C_tot_sat;
@@ -1221,7 +1221,7 @@ namespace ChimSol
                                     }
                                     switch (typeOrdonnee)
                                     {
-                                        case GRANDEUR.hSolubiliteLog:
+                                        case GRANDEUR.LOGC:
                                             if (concentration < 0)
                                             {
                                                 todoPM = false;
@@ -1231,7 +1231,7 @@ namespace ChimSol
                                                 concentration = Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.iPAnionLog:
+                                        case GRANDEUR.PC:
                                             if (concentration < 0)
                                             {
                                                 todoPM = false;
@@ -1241,12 +1241,12 @@ namespace ChimSol
                                                 concentration = -Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.dConcentrationEss:
+                                        case GRANDEUR.C:
                                             concentration = 1000 * concentration;
                                             break;
                                     }
                                     break;
-                                case GRANDEUR.yPourCentTotal:
+                                case GRANDEUR.PCT:
                                     if (indice == -1)
                                     {
                                         concentration = 100 * (c0 - C_tot_sat) / c0;
@@ -1263,13 +1263,13 @@ namespace ChimSol
                                         concentration = 100 * indice * Beta[indice] * Math.Pow(C_lf, (double)(indice)) * cL / c0;
                                     }
                                     break;
-                                case GRANDEUR.gConcentrationLog:
+                                case GRANDEUR.S:
                                     concentration = C_tot_sat;
                                     break;
-                                case GRANDEUR.fLogSolubilite:
+                                case GRANDEUR.LOGS:
                                     concentration = Math.Log10(C_tot_sat);
                                     break;
-                                case GRANDEUR.pLog:
+                                case GRANDEUR.PS:
                                     concentration = -Math.Log10(C_tot_sat);
                                     break;
                                 default:
@@ -1281,10 +1281,10 @@ namespace ChimSol
                         {
                             switch (typeOrdonnee)
                             {
-                                case GRANDEUR.bConcentrationInitiale:
-                                case GRANDEUR.dConcentrationEss:
-                                case GRANDEUR.hSolubiliteLog:
-                                case GRANDEUR.iPAnionLog:
+                                case GRANDEUR.CONCENTRATION:
+                                case GRANDEUR.C:
+                                case GRANDEUR.LOGC:
+                                case GRANDEUR.PC:
                                     if (indice == -1)
                                     {
                                         concentration = 0;
@@ -1299,7 +1299,7 @@ namespace ChimSol
                                     }
                                     switch (typeOrdonnee)
                                     {
-                                        case GRANDEUR.hSolubiliteLog:
+                                        case GRANDEUR.LOGC:
                                             if (concentration < 0)
                                             {
                                                 todoPM = false;
@@ -1309,7 +1309,7 @@ namespace ChimSol
                                                 concentration = Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.iPAnionLog:
+                                        case GRANDEUR.PC:
                                             if (concentration < 0)
                                             {
                                                 todoPM = false;
@@ -1319,12 +1319,12 @@ namespace ChimSol
                                                 concentration = -Math.Log10(concentration);
                                             }
                                             break;
-                                        case GRANDEUR.dConcentrationEss:
+                                        case GRANDEUR.C:
                                             concentration = 1000 * concentration;
                                             break;
                                     }
                                     break;
-                                case GRANDEUR.yPourCentTotal:
+                                case GRANDEUR.PCT:
                                     if (indice == -1)
                                     {
                                         concentration = 0;
@@ -1339,13 +1339,13 @@ namespace ChimSol
                                     }
 
                                     break;
-                                case GRANDEUR.gConcentrationLog:
+                                case GRANDEUR.S:
                                     concentration = c0;
                                     break;
-                                case GRANDEUR.fLogSolubilite:
+                                case GRANDEUR.LOGS:
                                     concentration = Math.Log10(c0);
                                     break;
-                                case GRANDEUR.pLog:
+                                case GRANDEUR.PS:
                                     concentration = -Math.Log10(c0);
                                     break;
                                 default:

@@ -338,7 +338,7 @@ namespace ChimSol
             foreach (var s in this)
             {
                 s.GetQuantite(out unite, out q1, out q2, out cache);
-                if (unite != Simulation.UNITE.C) x = true;
+                if (unite != Simulation.UNITE.CONCENTRATION_MOLAIRE) x = true;
             }
 
             return x;
@@ -461,10 +461,10 @@ namespace ChimSol
 
             switch (unite)
             {
-                case Simulation.UNITE.N:
+                case Simulation.UNITE.MOLE:
                     // An amount divided by the reference Volume is stored as a concentration, so
                     // the unit changes from N to C.
-                    n.SetQuantite(Simulation.UNITE.C, q1 / Volume, 0, cache);
+                    n.SetQuantite(Simulation.UNITE.CONCENTRATION_MOLAIRE, q1 / Volume, 0, cache);
                     break;
 
                 case Simulation.UNITE.VOLUME:
@@ -473,21 +473,21 @@ namespace ChimSol
                     {
                         var c = s.GetC();
                         c = c * Volume / (Volume + q1);
-                        s.SetQuantite(Simulation.UNITE.C, c);
+                        s.SetQuantite(Simulation.UNITE.CONCENTRATION_MOLAIRE, c);
                     }
-                    n.SetQuantite(Simulation.UNITE.C, (q1 * q2) / (Volume + q1), 0, cache); // on ajoute la c du nouveau, c'est a partir de la
+                    n.SetQuantite(Simulation.UNITE.CONCENTRATION_MOLAIRE, (q1 * q2) / (Volume + q1), 0, cache); // on ajoute la c du nouveau, c'est a partir de la
                     // Volume is enlarged only after both dilutions, because each of them divides
                     // by the old Volume + q1.
                     Volume += q1;
                     break;
 
-                case Simulation.UNITE.C:
+                case Simulation.UNITE.CONCENTRATION_MOLAIRE:
                     break;
 
                 case Simulation.UNITE.MASSE:
                     break;
 
-                case Simulation.UNITE.CALIB:
+                case Simulation.UNITE.DIVERS:
                     break;
             }
 
@@ -545,7 +545,7 @@ namespace ChimSol
                                 // double.Parse follows the current culture, the same culture
                                 // CompileStr uses when it writes q1 and q2.
                                 var a = double.Parse(_ss[1]);
-                                newSL.Add(new Selection(i_c, Simulation.UNITE.C, a));
+                                newSL.Add(new Selection(i_c, Simulation.UNITE.CONCENTRATION_MOLAIRE, a));
                             }
                             else
                             {
@@ -635,7 +635,7 @@ namespace ChimSol
                         if (_ss.Count() <= 2)
                         {
                             var a = double.Parse(_ss[1]);
-                            Add(new Selection(i_c, Simulation.UNITE.C, a));
+                            Add(new Selection(i_c, Simulation.UNITE.CONCENTRATION_MOLAIRE, a));
                         }
                         else
                         {
