@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.IO;
+using ChimSol;
+using DataBase;
+using JalteNex;
+using Simulation;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// 008_ChimSol under Mono. Dosage, Repartition, DiagrammeEpH and EtudeCinRedox derive from
+    /// Simulation and do not load: the tests drive what loads on their paths (ChimSolDB on
+    /// data/008_ChimSol.sql, Constantes, DataPb and the acid-base solver behind Dosage.Simuler,
+    /// the dosage editor's species analysis, the couples and current laws behind CinRedox).
+    /// </summary>
+    public class ChimSolTests
+    {
+        /// <summary>
+        /// The solver as PbCplxPcpt.Calcul runs it for one pass (precision 8), its results read
+        /// back the way calculRoche reads them: column 1 of meme holds log[H+].
+        /// </summary>
+        class Solveur : PbCplxPcpt
+        {
+            public void Simuler(double vBurette) { VMax = vBurette; simuler(8, 0, vBurette); }
+            public double PH(double v)
+            {
+                int k = 1;
+                for (int i = 2; i <= nbpt; i++)
+                    if (Math.Abs(memvol[i] - v) < Math.Abs(memvol[k] - v)) k = i;
+                return -meme[k, 1];
+            }
+        }
+
+        static ChimSolTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            string sql = null;
+            for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null && sql == null; d = d.Parent)
+            {
+                string f = Path.Combine(d.FullName, "data", "008_ChimSol.sql");
+                if (File.Exists(f)) sql = f;
+            }
+            string cs = "Data Source=" + Path.GetTempFileName() + ";";
+            BaseDB.Execute(cs, File.ReadAllText(sql));
+            ChimSolDB.ConnectionString = cs;
+        }
+
+        public ChimSolTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        }
+
+        static SelectionListe Recipient(RECIPIENT recipient, double volume, string formule, double c)
+        {
+            var liste = new SelectionListe(recipient);
+            liste.Add(new Selection(ChimSolDB.GetComposeIDByFormule(formule), UNITE.CONCENTRATION_MOLAIRE, c));
+            liste.Volume = volume;
+            return liste;
+        }
+
+        [Fact]
+        public void Dosage_AcideAcetiqueParLaSoude_CourbeDePH()
+        {
+            // Dosage.Simuler: Constantes.Initialise, DataPb.Initialise, then PbCplxPcpt on the
+            // beaker amounts scaled by 1000/VBecher. 10 mL of CH3COOH 0.01 M, NaOH 0.01 M.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "CH3COOH", 0.01);
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaOH", 0.01);
+            var constantes = new Constantes();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPb();
+            pb.Initialise(becher, burette, constantes, 10, false);
+            Assert.Equal(GRANDEUR.PH, pb.GrandeurDefaut);
+
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
+            var solveur = new Solveur();
+            solveur.Initialise(10, cBecher, pb.GetNburette(), pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
+                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, pb.IndiceDefaut);
+            solveur.Simuler(25);
+
+            Assert.Equal(3.39, solveur.PH(0), 2);      // ½(pKa + pC) = ½(4.76 + 2)
+            Assert.Equal(4.76, solveur.PH(5), 2);      // demi-équivalence : pH = pKa
+            Assert.InRange(solveur.PH(10), 8.0, 8.4);  // équivalence : acétate 0,005 M, pH ≈ 8,2
+            Assert.InRange(solveur.PH(20), 11.4, 11.6);
+        }
+
+        [Fact]
+        public void ChimSolDB_LitLesEspecesParToutesLeursFormules()
+        {
+            // An acid form is found through its Formule1 column and returns the base's row.
+            Espece ammonium = ChimSolDB.EspeceByID("NH4+");
+            Assert.Equal("NH3", ammonium.Formule);
+            Assert.Equal(1, ammonium.NbH_max);
+            Assert.Equal(9.25, ammonium.GetPKa(0));
+            Assert.Equal("NH4+", ammonium.FormuleAcide);
+            Assert.Equal(7.34, ammonium.GetGamma(1));
+            Assert.True(ammonium.AutoAcide);
+
+            // EspeceByFormule tries the alternative formula once; a missing species is null.
+            Assert.Equal("OH-", ChimSolDB.EspeceByFormule("HO-", "OH-").Formule);
+            Assert.True(ChimSolDB.EspeceByFormule("OH-").IsHOH);
+            Assert.Null(ChimSolDB.EspeceByFormule("XYZ"));
+            Assert.Equal(ETAT.SOLIDE, ChimSolDB.EspeceByID("Fe").Etat);
+            Assert.Equal(ETAT.SOLUTION, ChimSolDB.EspeceByID("Fe3+").Etat);
+
+            Compose soude = ChimSolDB.ComposeByFormule("NaOH");
+            Assert.Equal(2, soude.NbEsp);
+            Assert.Equal("OH-", soude.GetEspeceID(1));
+            Assert.Equal(-1, ChimSolDB.GetComposeIDByFormule("XYZ"));
+
+            // A complex is found whichever ion comes first unless the cation must come first.
+            Assert.Equal(38.0, ChimSolDB.GetCplxByID("OH-", "Fe3+", false).PKs);
+            Assert.Null(ChimSolDB.GetCplxByID("OH-", "Fe3+", true));
+            Assert.Equal("Fe(OH)3(s)", ChimSolDB.CplxByCplxID("Fe3+#OH-").GetFormulePcpt());
+        }
+
+        [Fact]
+        public void Constantes_ReunissentAcidesComplexesEtCouplesDuMelange()
+        {
+            var becher = Recipient(RECIPIENT.BECHER, 10, "CuCl2", 0.01);
+            becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("FeCl3"), UNITE.CONCENTRATION_MOLAIRE, 0.01));
+            var burette = Recipient(RECIPIENT.BURETTE, 25, "NH3", 0.1);
+            var constantes = new Constantes();
+
+            constantes.Initialise(becher, burette, false);
+            Assert.Equal(1, constantes.NbConstantesAcide);          // NH3/NH4+
+            Assert.Equal(0, constantes.NbConstantesCplx);           // Cu2+ and NH3 are not mixed
+            Assert.Equal(2, constantes.NbConstantesRedox);          // Fe3+/Fe2+, Fe2+/Fe
+            Assert.False(constantes.FlagH);
+
+            constantes.Initialise(becher, burette, true);
+            Assert.Equal(1, constantes.NbConstantesCplx);
+            string formule; double logBeta1, logBeta2, logBeta3, logBeta4, logBeta5, logBeta6;
+            bool a1, a2, a3, a4, a5, a6;
+            constantes.GetConstanteCplx(constantes.GetIndexOfCplx(0), out formule, out logBeta1, out logBeta2, out logBeta3,
+                out logBeta4, out logBeta5, out logBeta6, out a1, out a2, out a3, out a4, out a5, out a6);
+            Assert.Equal(12.59, logBeta4);
+            string demiEquation; double e0; bool auto;
+            constantes.GetConstanteRedox(0, out demiEquation, out e0, out auto);
+            Assert.Equal("Fe3+ + e- = Fe2+", demiEquation);
+            Assert.Equal(0.77, e0);
+        }
+
+        [Fact]
+        public void AnalyseDuDosage_ListeLesEspecesEtLesReactions()
+        {
+            // Dosage.Analyse (the dosage editor): ConstantesNasa, DataPbNasa, NasaqueuxSolver.Initialise.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "CH3COOH", 0.01);
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaOH", 0.01);
+            var constantes = new ConstantesNasa();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPbNasa();
+            pb.Initialise(becher, burette, constantes, 10, false);
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
+            var quantites = new List<QuantiteEspeceAq>();
+            var reactions = new List<ReactionAqEntry>();
+
+            var res = new NasaqueuxSolver().Initialise(TypeDosage.NOTREDOX, 10, cBecher, pb.GetNburette(), pb, constantes,
+                ref quantites, ref reactions, new StringCollection());
+
+            Assert.True(res.Item1, res.Item2);
+            var especes = quantites.ConvertAll(q => q.Espece);
+            Assert.Equal(new List<string> { "H+", "OH-", "CH3COO-", "Na+", "[H+]1[CH3COO-]1", "H2O" }, especes);
+            Assert.Equal(1e-12, quantites[0].NBurette, 15);          // [H+] of NaOH 0.01 M
+            Assert.Equal(ETAT.SOLVANT, quantites[5].Etat);
+            Assert.Equal(2, reactions.Count);
+            Assert.Equal(4.76, reactions[1].K0, 6);
+        }
+
+        [Fact]
+        public void CinRedox_CoupleLuDansLaBaseRelitCeQuIlEcritEtDonneSonCourant()
+        {
+            // EtudeCinRedox keeps each electrode's couples as DataCinRedoxListe.ToCollection text
+            // (Systeme0..2) and rebuilds them with FromCollection before drawing.
+            var ecrit = new DataCinRedoxListe { Surface = 2, PH = 7 };
+            ecrit.Add(new DataCinRedox(1) { ActiviteOx = 0.5, FonctionDosageOx = "1-x;0" });
+            string systeme;
+            ecrit.ToCollection(out systeme);
+
+            var lu = new DataCinRedoxListe();
+            lu.FromCollection(systeme);
+
+            DataCinRedox fer = Assert.Single(lu);
+            Assert.Equal(2, lu.Surface);
+            Assert.Equal("Fe3+/Fe2+", fer.OxRedString("/"));
+            Assert.Equal(1, fer.NNernst);
+            Assert.Equal(0.5, fer.ActiviteOx);
+            Assert.Equal("1-x;0", fer.FonctionDosageOx);
+            Assert.Equal(CINETIQUEREACTION.REDOX, fer.CinetiqueReaction);
+            // I_E curve point: Nernst potential of Fe3+ 0.5 / Fe2+ 1 gives no current, and far
+            // from it the current levels off at the diffusion limits (2 mA/cm2 each way).
+            Assert.Equal(0, fer.J(0.77 + Math.Log(0.5) / 40, 7), 9);
+            Assert.Equal(2, fer.J(1.5, 7), 2);
+            Assert.Equal(-1, fer.J(0.0, 7), 2);                      // ActiviteOx 0.5 halves the cathodic limit
+        }
+
+        [Fact]
+        public void CinRedoxUtil_LoisDeCourant()
+        {
+            Assert.Equal(0, CinRedoxUtil.J(0.5, 0.5, 1, 1, 0.5, 1, 1, 0, 1, 1, 0), 12);
+            // F/RT taken as 40 V-1: at E0 + 0.1 V, j = e^2 - e^-2.
+            Assert.Equal(7.254, CinRedoxUtil.J(0.6, 0.5, 1, 1, 0.5, 1, 1, 0, 1, 1, 0), 3);
+            // Water oxidation at pH 7 starts from E0 = 1.23 - 0.06 x 7 = 0.81 V with j0 = 1e-12.
+            Assert.Equal(1.0, CinRedoxUtil.JOxydationEau(0.81, 7) / 1e-12, 9);
+            // Diffusion limits k = 1 on both sides.
+            Assert.Equal(1, CinRedoxUtil.JDiff(2.0, 0, 1, 1, 0.5, 0, 0, 1, 1, 0, 1, 1, 0, 1, 1, 0), 6);
+            Assert.Equal(-1, CinRedoxUtil.JDiff(-2.0, 0, 1, 1, 0.5, 0, 0, 1, 1, 0, 1, 1, 0, 1, 1, 0), 6);
+            Assert.Equal(ETUDE_CINREDOX.E_X, CinRedoxUtil.StringToCinRedox(CinRedoxUtil.CinRedoxToString(ETUDE_CINREDOX.E_X)));
+        }
+
+        [Fact]
+        public void EpH_ChaqueFrontiereTrouveSonCouple()
+        {
+            // PotpH.calculFrontieres2 looks up the half-equation between two adjacent degrees.
+            EquationRedoxListe fer = ChimSolDB.EquationRedoxListeByRefRedoxID("Fe", true);
+            Assert.Equal(2, fer.Count);
+            Assert.Equal("Fe3+", fer[fer.GetNumByDOx(3, 2)].FormuleOx);
+            Assert.Equal(-0.44, fer[fer.GetNumByDOx(2, 0)].E0);
+            Assert.Equal(-1, fer.GetNumByDOx(3, 0));
+            Assert.Equal("Fe", ChimSolDB.GetSymboleOfRefRedoxID(ChimSolDB.GetRefRedoxIDBySymbole("Fe")));
+            EspeceListe degres = ChimSolDB.GetEspeceListeByRefRedoxID("Fe", 1);
+            Assert.Equal(new List<double> { 0, 2, 3 }, degres.ConvertAll(e => e.Degre));
+        }
+    }
+}
