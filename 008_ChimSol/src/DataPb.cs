@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 
 using JalteNex;
 using CalcEngine;
-using DotNumerics.Optimization;
 using Simulation;
 using DataBase;
 using Classification;

@@ -197,6 +197,14 @@ namespace ChimPackPro.Tests
             Assert.Equal(0, fer.J(0.77 + Math.Log(0.5) / 40, 7), 9);
             Assert.Equal(2, fer.J(1.5, 7), 2);
             Assert.Equal(-1, fer.J(0.0, 7), 2);                      // ActiviteOx 0.5 halves the cathodic limit
+            // E_X / I_X titrations scale the activities by "before;after" functions of x.
+            fer.PrepareDosage();
+            fer.Dosage(0.5);
+            Assert.Equal(0.25, fer.ActiviteOx, 9);
+            fer.Dosage(1.5);
+            Assert.Equal(0, fer.ActiviteOx, 9);
+            fer.ResetDosage();
+            Assert.Equal(0.5, fer.ActiviteOx);
         }
 
         [Fact]
