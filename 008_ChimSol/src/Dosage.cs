@@ -428,8 +428,8 @@ namespace ChimSol
         }
         public void SetCompileListe(RECIPIENT recipient, string compileListe)
         {
-            compileListe.Replace(" ", "");
-            compileListe.Replace(".", ",");
+            compileListe = compileListe.Replace(" ", "");
+            compileListe = compileListe.Replace(".", ",");
             string str = compileListe;
             SelectionListe selectionListe = new SelectionListe(recipient);
             string[] token = str.Split('#');
