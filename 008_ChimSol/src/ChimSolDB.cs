@@ -186,7 +186,7 @@ namespace ChimSol
         /// <param name="refRedoxID"></param>
         /// <param name="degreCroissant"></param>
         /// <returns></returns>
-        public static EspeceListe GetEspeceListeByRefRedoxID(string refRedoxID, int degreCroissant)
+        public static EspeceListe GetEspeceListeByRefRedoxID(string refRedoxID, int degreCroissant = 1)
         {
             // degreCroissant is passed in the position used elsewhere for an ordering flag on the
             // Degre column.
