@@ -531,11 +531,11 @@ namespace ChimSol
                         IndexResultat++;
                         CplxPbListe.Add(unCplxPb);
                         FlagOHCplxListe.Add((ligandID == "OH-") || (ligandID == "HO-"));
-                        ss += " / "; ss += unCplx.GetFormuleCplx(j);
-                        sss += " / "; sss += unCplx.GetFormuleCplx(j);
+                        ss += " / "; ss += unCplx.GetFormuleCplx(j + 1);
+                        sss += " / "; sss += unCplx.GetFormuleCplx(j + 1);
                         ssss += " / "; ssss += coeffCation.ToString();
                         sssss += " / "; sssss += coeffLigand.ToString();
-                        CplxStrArray.Add(unCplx.GetFormuleCplx(j));
+                        CplxStrArray.Add(unCplx.GetFormuleCplx(j + 1));
                         ConductiviteCplxListe.Add(unCplxPb.Gamma0);
                     }
                 }

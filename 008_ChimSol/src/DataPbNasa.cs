@@ -424,10 +424,10 @@ namespace ChimSol
                             FlagOHCplxListe.Add((ligand == "OH-") || (ligand == "HO-"));
 
                             FormGroup += " / ";
-                            FormGroup += CPX.GetFormuleCplx(j);
+                            FormGroup += CPX.GetFormuleCplx(j + 1);
 
                             FormGroup2 += " / ";
-                            FormGroup2 += CPX.GetFormuleCplx(j);
+                            FormGroup2 += CPX.GetFormuleCplx(j + 1);
 
                             Mult += " / ";
                             Mult += NHL.ToString();
@@ -435,7 +435,7 @@ namespace ChimSol
                             Mult2 += " / ";
                             Mult2 += NHC.ToString();
 
-                            CplxStrArray.Add(CPX.GetFormuleCplx(j));
+                            CplxStrArray.Add(CPX.GetFormuleCplx(j + 1));
                             ConductiviteCplxListe.Add(L.Gamma0);
                         }
 

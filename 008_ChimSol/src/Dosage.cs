@@ -1411,7 +1411,7 @@ namespace ChimSol
                                 if (cplx.GetLogBeta(j) != 0.0 && cplx.GetAutoCplx(j))
                                 {
                                     string str = "log B(";
-                                    str += cplx.GetFormuleCplx(j);
+                                    str += cplx.GetFormuleCplx(j + 1);
                                     str += ")";
                                     variableListe.Add(str);
                                     uniteListe.Add("");
