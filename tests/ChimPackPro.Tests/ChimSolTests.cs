@@ -143,6 +143,14 @@ namespace ChimPackPro.Tests
             constantes.GetConstanteRedox(0, out demiEquation, out e0, out auto);
             Assert.Equal("Fe3+ + e- = Fe2+", demiEquation);
             Assert.Equal(0.77, e0);
+
+            // DataPb follows the titrant (free NH3) and names each complex by its ligand count.
+            var pb = new DataPb();
+            pb.Initialise(becher, burette, constantes, 10, false);
+            Assert.Equal(GRANDEUR.PC, pb.GrandeurDefaut);
+            Assert.Equal("NH3", pb.LabelDefaut);
+            Assert.Equal("(Cu(NH3))2+", pb.EspeceListe[pb.EspeceListe.Count - 4]);
+            Assert.Equal("(Cu(NH3)4)2+", pb.EspeceListe[pb.EspeceListe.Count - 1]);
         }
 
         [Fact]
