@@ -92,11 +92,11 @@ namespace ChimPackPro.Tests
         public void ChimSolDB_LitLesEspecesParToutesLeursFormules()
         {
             // An acid form is found through its Formule1 column and returns the base's row.
-            Espece ammonium = ChimSolDB.EspeceByID("NH4+");
+            Espece ammonium = ChimSolDB.EspeceByID("(NH4)+");
             Assert.Equal("NH3", ammonium.Formule);
             Assert.Equal(1, ammonium.NbH_max);
             Assert.Equal(9.25, ammonium.GetPKa(0));
-            Assert.Equal("NH4+", ammonium.FormuleAcide);
+            Assert.Equal("(NH4)+", ammonium.FormuleAcide);
             Assert.Equal(7.34, ammonium.GetGamma(1));
             Assert.True(ammonium.AutoAcide);
 
@@ -127,9 +127,9 @@ namespace ChimPackPro.Tests
             var constantes = new Constantes();
 
             constantes.Initialise(becher, burette, false);
-            Assert.Equal(1, constantes.NbConstantesAcide);          // NH3/NH4+
+            Assert.Equal(1, constantes.NbConstantesAcide);          // NH3/(NH4)+
             Assert.Equal(0, constantes.NbConstantesCplx);           // Cu2+ and NH3 are not mixed
-            Assert.Equal(2, constantes.NbConstantesRedox);          // Fe3+/Fe2+, Fe2+/Fe
+            Assert.Equal(3, constantes.NbConstantesRedox);          // Cu2+/Cu, Fe3+/Fe2+, Fe2+/Fe
             Assert.False(constantes.FlagH);
 
             constantes.Initialise(becher, burette, true);
@@ -140,7 +140,7 @@ namespace ChimPackPro.Tests
                 out logBeta4, out logBeta5, out logBeta6, out a1, out a2, out a3, out a4, out a5, out a6);
             Assert.Equal(12.59, logBeta4);
             string demiEquation; double e0; bool auto;
-            constantes.GetConstanteRedox(0, out demiEquation, out e0, out auto);
+            constantes.GetConstanteRedox(1, out demiEquation, out e0, out auto);
             Assert.Equal("Fe3+ + e- = Fe2+", demiEquation);
             Assert.Equal(0.77, e0);
 
