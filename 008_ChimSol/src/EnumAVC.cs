@@ -110,7 +110,8 @@ namespace ChimSol
         PH,
         CPLX,
         PCPT,
-        REDOX
+        REDOX,
+        QUANTITE
     }
 
     public enum LABEL_CINREDOX
