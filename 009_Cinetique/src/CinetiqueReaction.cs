@@ -107,6 +107,8 @@ namespace Cinetique
             Name = "";
             GoodInitialisation = false;
             BlocCalcul = false;
+            grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPS, "");
+            grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.CONCENTRATIONS, "");
 }
 
         public Boolean BlocCalcul { get;  set; }
@@ -200,7 +202,7 @@ namespace Cinetique
             IsIsoT = true;
             Capacite = 0;
             TInitiale = tEncours = 298;
-            GrandeurCalcul = TRAITEMENT.INTEGRALE;
+            GrandeurCalcul = TRAITEMENT.AUCUN;
 
             NbCourbes = 1;
 
@@ -236,15 +238,15 @@ namespace Cinetique
                 grandeurPhysique.Grandeur = ce.GrandeurPhysique;
                 // Each physical quantity needs its own molar weighting of the species before the
                 // run; CONCS also decides how many curves are drawn.
-                if (grandeurPhysique.Grandeur == GRANDEUR.CONC ) equationReaction.TraiteGrandeursMolairesPourConcentration(ce.IndiceEspece);
-                if (grandeurPhysique.Grandeur == GRANDEUR.CONCS) NbCourbes = equationReaction.TraiteGrandeursMolairesPourConcentrations(ce.Phase);
+                if (grandeurPhysique.Grandeur == GRANDEUR.CONCENTRATION ) equationReaction.TraiteGrandeursMolairesPourConcentration(ce.IndiceEspece);
+                if (grandeurPhysique.Grandeur == GRANDEUR.CONCENTRATIONS) NbCourbes = equationReaction.TraiteGrandeursMolairesPourConcentrations(ce.Phase);
 
-                if (grandeurPhysique.Grandeur == GRANDEUR.TAUXSCALC || grandeurPhysique.Grandeur == GRANDEUR.TAUXSCALCK)
+                if (grandeurPhysique.Grandeur == GRANDEUR.PRESSION || grandeurPhysique.Grandeur == GRANDEUR.VOLUME_GAZ)
                 {
-                    // For computed rates only liquid species count: liquids weigh 1 and every
-                    // other state 0.
+                    // Pressure and gas volume count only the gaseous species: gases weigh 1 and
+                    // every other state 0.
                     foreach(EspeceReaction er in equationReaction.EspecesReaction)
-                        er.GrandeurMolaire = er.Etat == ETAT.Liquide ? 1:0;
+                        er.GrandeurMolaire = er.Etat == JalteNex.ETAT.GAZ ? 1:0;
                 }
 
 
@@ -259,8 +261,8 @@ namespace Cinetique
                 // Uses ce.IndiceEspece as an index into the species list, so it must be within
                 // range for the entry.
                 initOk=grandeurPhysique.TraiteInfoDosage(ce, equationReaction.EspecesReaction[ce.IndiceEspece].Name);
-                if (!initOk) equationReaction.ErreurEquationReaction = ERREUR_EQUATION_REACTION.conversionReel;
-                grandeurX = new Tuple<GRANDEUR, string>( grandeurPhysique.IsFdeT ? GRANDEUR.TIMER : GRANDEUR.CONC ,"");
+                if (!initOk) equationReaction.ErreurEquationReaction = ERREUR_EQUATION_REACTION.erreurDonnees;
+                grandeurX = new Tuple<GRANDEUR, string>( grandeurPhysique.IsFdeT ? GRANDEUR.TEMPS : GRANDEUR.CONCENTRATION ,"");
                 grandeurY = new Tuple<GRANDEUR, string >(grandeurPhysique.Grandeur, equationReaction.EspecesReaction[ce.IndiceEspece].Name);
             }
 
@@ -513,7 +515,7 @@ namespace Cinetique
             if (ok)
             {
                 // Rate curves are drawn against the species quantity instead of time.
-                double x = grandeurPhysique.Grandeur == GRANDEUR.VITESSE ? equationReaction.GetQuantite(grandeurPhysique.IndiceEspece) : t;
+                double x = grandeurPhysique.Grandeur == GRANDEUR.VITESSE_FDE_CONCENTRATION ? equationReaction.GetQuantite(grandeurPhysique.IndiceEspece) : t;
                 for (int i = 0; i < NbCourbes; i++)
                 {
                     grandeurPhysique.Ajouter(i, x, calculGrandeur(i, ksi));
@@ -565,34 +567,35 @@ namespace Cinetique
             double grandeur = 0;
             switch (grandeurPhysique.Grandeur)
             {
-                case GRANDEUR.TAUX:
+                case GRANDEUR.KSI_1L:
                     return ksi;
-                case GRANDEUR.TIMERKS:
                 case GRANDEUR.VITESSE:
+                case GRANDEUR.VITESSE_FDE_CONCENTRATION:
                     grandeur = lastVitesse;
                     break;
-                case GRANDEUR.CONCS:
+                case GRANDEUR.CONCENTRATIONS:
                     grandeur = equationReaction.GetQuantite(indiceCourbe);
                     break;
-                case GRANDEUR.CONC:
+                case GRANDEUR.CONCENTRATION:
                     grandeur = equationReaction.GetQuantite(grandeurPhysique.IndiceEspece);
                     break;
                 case GRANDEUR.DOSAGE:
                     grandeur = equationReaction.GetQuantite(grandeurPhysique.IndiceEspece) * grandeurPhysique.MultiplicateurDosage;
                     break;
-                case GRANDEUR.pHPOHDOS:
-                case GRANDEUR.pHPOH:
-                case GRANDEUR.pHDOS:
+                case GRANDEUR.ABSORBANCE:
+                case GRANDEUR.CONDUCTIVITE:
+                case GRANDEUR.POUVOIR_ROTATOIRE:
                     grandeur = equationReaction.Grandeur;
                     break;
-                case GRANDEUR.TAUXSCALC:
-                    // Applies the factor R·T/100 with R = 8.314 and T the current temperature.
+                case GRANDEUR.PRESSION:
+                    // Applies the factor R·T/100 with R = 8.314 and T the current temperature:
+                    // bar for 1 L, or litres of gas under 1 bar.
                     grandeur = equationReaction.Grandeur * 8.314 * tEncours / 100;
                     break;
-                case GRANDEUR.TAUXSCALCK:
+                case GRANDEUR.VOLUME_GAZ:
                     grandeur = equationReaction.Grandeur * 8.314 * tEncours / 100;
                     break;
-                case GRANDEUR.T:
+                case GRANDEUR.TEMPERATUREC:
                     grandeur = UniteTemperatureUtil.K2C(tEncours);
                     break;
             }
@@ -603,7 +606,9 @@ namespace Cinetique
         {
             // Curves are built from whatever cinetique left in grandeurPhysique, and it was
             // cleared if the run failed.
-            bool calculOK=cinetique();
+            // A failed PrepareWith leaves nothing to integrate: no curve, and false.
+            bool calculOK = GoodInitialisation && cinetique();
+            if (!GoodInitialisation) grandeurPhysique.Effacer();
             Resultats.Effacer();
 
             for (int i = 0; i < NbCourbes;i++)

@@ -9,5 +9,7 @@ namespace Cinetique
         vide,
         syntaxe,
         especeNonTrouvee,
+        // The editor tests the success code under this name.
+        OK = aucune,
     }
 }

@@ -14,5 +14,9 @@ namespace Cinetique
         TAUX_DEBIT,
         TAUX_VOLUME,
         TEMPS_TAUX,
+        // Names used by PageReacteurViewModel: the batch reactor falls back to conversion against
+        // time, and the cascade of stirred tanks is left for conversion against residence time
+        // when the plug-flow reactor is chosen.
+        CCA_CB = TAUX_TEMPS, TM_TS = CASCADE, TSM_TMS = TAUX_TEMPS,
     }
 }

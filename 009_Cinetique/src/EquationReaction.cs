@@ -137,22 +137,22 @@ namespace Cinetique
             //la phase
             switch (ce.Phase)
             {
-                case PHASE.aqueuse:
+                case PHASE.homogene_solution:
                     foreach (var esp in EspecesReaction)
                     {
                         // In aqueous phase water is the solvent: liquid, and GetC no longer
                         // changes its amount.
-                        esp.Etat = esp.Name == "H2O" ? ETAT.liquide : ETAT.aqueuse;
+                        esp.Etat = esp.Name == "H2O" ? ETAT.LIQUIDE : ETAT.SOLUTION;
                         if (esp.Name == "H2O")
                         {
                             esp.IsSolvant = true;
                         }
                     }
                     break;
-                case PHASE.gazeuse:
+                case PHASE.homogene_gaz:
                     foreach (var esp in EspecesReaction)
                     {
-                        esp.Etat = ETAT.gaz;
+                        esp.Etat = ETAT.GAZ;
                     }
                     break;
                 case PHASE.heterogene:
@@ -167,23 +167,23 @@ namespace Cinetique
                             switch (phases[i++])
                             {
                                 case "s":
-                                    esp.Etat = ETAT.solide;
+                                    esp.Etat = ETAT.SOLIDE;
                                     break;
                                 case "l":
-                                    esp.Etat = ETAT.liquide;
+                                    esp.Etat = ETAT.LIQUIDE;
                                     break;
                                 case "g":
-                                    esp.Etat = ETAT.gaz;
+                                    esp.Etat = ETAT.GAZ;
                                     break;
                                 default:
-                                    esp.Etat = ETAT.aqueuse;
+                                    esp.Etat = ETAT.SOLUTION;
                                     break;
                             }
                         }
                     }
                     else if (phases.Count() >= 1 && phases[0] != "heterogene")
                     {
-                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.nombre_phases_inadequat;
+                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.donneesIncoherentes;
                         return false;
                     }
 
@@ -244,7 +244,7 @@ namespace Cinetique
                     }
                     catch
                     {
-                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.parametre_grandeur_invalide;
+                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.erreurDonnees;
                         return false;
                     }
                 }
@@ -252,7 +252,7 @@ namespace Cinetique
                 {
                     // The same error code as for phases is reused when the count of molar
                     // quantities differs from the species count.
-                    ErreurEquationReaction = ERREUR_EQUATION_REACTION.nombre_phases_inadequat;
+                    ErreurEquationReaction = ERREUR_EQUATION_REACTION.donneesIncoherentes;
                     return false;
 
                 }
@@ -416,7 +416,7 @@ namespace Cinetique
             {
                 // A negative amount means the rate law and constants drove the progress past what
                 // a species allows; the error is recorded but the value is still returned.
-                ErreurEquationReaction = ERREUR_EQUATION_REACTION.incoherence_loi_vitesse_constantes;
+                ErreurEquationReaction = ERREUR_EQUATION_REACTION.concentrationNegative;
             }
             return val;
         }
@@ -432,7 +432,7 @@ namespace Cinetique
 
             if (val < 0)
             {
-                ErreurEquationReaction = ERREUR_EQUATION_REACTION.incoherence_loi_vitesse_constantes;
+                ErreurEquationReaction = ERREUR_EQUATION_REACTION.concentrationNegative;
             }
             return val;
         }
@@ -452,7 +452,7 @@ namespace Cinetique
                 // values are refreshed for x.
                 if (esp.GetC(x) < 0)
                 {
-                    ErreurEquationReaction = ERREUR_EQUATION_REACTION.incoherence_loi_vitesse_constantes;
+                    ErreurEquationReaction = ERREUR_EQUATION_REACTION.concentrationNegative;
                     flag = false;
                 }
             }
@@ -502,7 +502,7 @@ namespace Cinetique
                 esp.GrandeurMolaire = 1;
                 // The solvent gets weight 0 only in aqueous phase; the return value counts the
                 // species that kept weight 1.
-                if (phase == PHASE.aqueuse && esp.IsSolvant)
+                if (phase == PHASE.homogene_solution && esp.IsSolvant)
                 {
                     esp.GrandeurMolaire = 0;
                 }
@@ -618,12 +618,12 @@ namespace Cinetique
             string[] tabEgalite = equationCompilee.Split(new char[] { '=' });
             if (tabEgalite.Count() == 1)
             {
-                ErreurEquationReaction = ERREUR_EQUATION_REACTION.ni_egal_ni_fleche;
+                ErreurEquationReaction = ERREUR_EQUATION_REACTION.manqueEgal;
                 return;
             }
             if (tabEgalite.Count() > 2)
             {
-                ErreurEquationReaction = ERREUR_EQUATION_REACTION.trop_egal;
+                ErreurEquationReaction = ERREUR_EQUATION_REACTION.plusdunEgal;
                 return;
             }
 
@@ -707,7 +707,7 @@ namespace Cinetique
                     double denominateursDiv = Double.Parse(tabNu[1]);
                     if (denominateursDiv == 0)
                     {
-                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.parametre_invalide;
+                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.syntaxe;
                     }
                     else
                     {
@@ -723,7 +723,7 @@ namespace Cinetique
                     catch
                     {
                         val = 1;
-                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.parametre_invalide;
+                        ErreurEquationReaction = ERREUR_EQUATION_REACTION.syntaxe;
                     }
                 }
             }
@@ -773,7 +773,7 @@ namespace Cinetique
                     espNom = valNu[1];
                     break;
                 default:
-                    ErreurEquationReaction = ERREUR_EQUATION_REACTION.parametre_invalide;
+                    ErreurEquationReaction = ERREUR_EQUATION_REACTION.syntaxe;
                     break;
             }
 
@@ -781,11 +781,11 @@ namespace Cinetique
             {
 
                 espNom = espNom.Replace(" ", "");
-                ETAT newEtat = ETAT.aqueuse;
+                ETAT newEtat = ETAT.SOLUTION;
                 // The last matching state tag wins; with no tag the species is aqueous.
-                checkEtat(ref espNom, ref newEtat, ETAT.solide, "(s)");
-                checkEtat(ref espNom, ref newEtat, ETAT.liquide, "(l)");
-                checkEtat(ref espNom, ref newEtat, ETAT.gaz, "(g)");
+                checkEtat(ref espNom, ref newEtat, ETAT.SOLIDE, "(s)");
+                checkEtat(ref espNom, ref newEtat, ETAT.LIQUIDE, "(l)");
+                checkEtat(ref espNom, ref newEtat, ETAT.GAZ, "(g)");
 
                 bool exists = false;
 
@@ -885,8 +885,8 @@ namespace Cinetique
                         //est-ce une équation inversable (passer par des valeurs plus petites que 0)
                         if (cara == '-')
                         {
-                            // A minus right after a constant marks a reversible form such as
-                            // k1[A]-k2[B], so the integrator may let the progress go negative.
+                            // A minus in the law marks a reversible form such as k1[A]-k2[B], so
+                            // KsiMax looks for the equilibrium advancement.
                             FlagInversable = true;
                         }
                         //enregistrement de la constante
@@ -911,6 +911,7 @@ namespace Cinetique
                     }
                     else
                     {
+                        if (cara == '-') FlagInversable = true;
                         loiAux += cara.ToString();
                     }
                 }
@@ -928,10 +929,11 @@ namespace Cinetique
 
             loiAux = loiAux.Replace("[", "(");
             loiAux = loiAux.Replace("]", ")");
-            // Adjacent brackets mean multiplication; "%0%(#0#)(#1#)" becomes "%0%*(#0#)*(#1#)" so
-            // the evaluator sees explicit products.
+            // Adjacent brackets mean multiplication; "%0%(#0#)(#1#)" becomes "%0%*(#0#)*(#1#)" and
+            // "%0%(#0#)^2(#1#)" becomes "%0%*(#0#)^2*(#1#)" so the evaluator sees explicit products.
             loiAux = loiAux.Replace(")(", ")*(");
             loiAux = loiAux.Replace("%(", "%*(");
+            loiAux = System.Text.RegularExpressions.Regex.Replace(loiAux, @"(\^[0-9.,]+)\(", "$1*(");
             // Decimal commas from the input become dots for the expression evaluator;
             // GetLoiVitesseCompilee later inserts numbers with the current culture's ToString.
             loiAux = loiAux.Replace(",", ".");

@@ -51,7 +51,7 @@ namespace Cinetique
             NombreStoechiometrique = 0;
             QuantiteInitiale = 0;
             GrandeurMolaire = 1;
-            Etat = ETAT.aqueuse;
+            Etat = ETAT.SOLUTION;
             IsSolvant = false;
         }
 

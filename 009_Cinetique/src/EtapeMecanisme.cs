@@ -45,13 +45,13 @@ namespace Cinetique
         /// </summary>
         public EtapeMecanisme()
         {
-            // Starts with no equation and the error code set to ERR_MANQUANTE, so a fresh step
+            // Starts with no equation and the error code set to vide, so a fresh step
             // counts as not yet compiled until TraiteEquationReaction succeeds.
             EquationReaction = "";
             EspeceListe = new StringCollection();
             Nu = new List<double>();
             K = 1.0;
-            Erreur = ERREUR_EQUATION_REACTION.ERR_MANQUANTE;
+            Erreur = ERREUR_EQUATION_REACTION.vide;
         }
 
         /// <summary>
@@ -64,14 +64,14 @@ namespace Cinetique
             Erreur = other.Erreur;
             // A source whose equation did not compile yields an empty step that keeps the source's
             // error code, so its species and coefficients are never copied.
-            if (Erreur != ERREUR_EQUATION_REACTION.OK)
+            if (Erreur != ERREUR_EQUATION_REACTION.aucune)
             {
                 EspeceListe = new StringCollection();
                 Nu = new List<double>();
                 // Effacer needs both lists to exist before it can clear them, which is why they
                 // are created on the lines above.
                 Effacer();
-                // Effacer resets the code to ERR_MANQUANTE, so the source's code is put back
+                // Effacer resets the code to vide, so the source's code is put back
                 // afterwards.
                 Erreur = other.Erreur;
                 return;
@@ -96,7 +96,7 @@ namespace Cinetique
             EspeceListe.Clear();
             Nu.Clear();
             K = 1.0;
-            Erreur = ERREUR_EQUATION_REACTION.ERR_MANQUANTE;
+            Erreur = ERREUR_EQUATION_REACTION.vide;
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace Cinetique
             Erreur = EquationDeReaction.CompileEquationReaction(reaction, out EspeceListe, out CoefficientsReaction, out EtatListe);
             // On error the method returns before the lists are cleared, so they keep the species
             // from the last successful compile.
-            if (Erreur != ERREUR_EQUATION_REACTION.OK) return Erreur;
+            if (Erreur != ERREUR_EQUATION_REACTION.aucune) return Erreur;
 
             this.EspeceListe.Clear();
             Nu.Clear();

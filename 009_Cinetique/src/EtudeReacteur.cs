@@ -25,9 +25,9 @@ namespace Cinetique {
             concentrationInitiale = 0.1;
             constanteVitesse = 1;
             tempsMax = 10;
-            UniteTemps = UNITE_TEMPS.MINUTE;
+            UniteTemps = UNITE_TEMPS.minute;
             grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPS, "Temps (min)");
-            grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.TAUXCONVERSIONREACTEUR, "Taux de conversion");
+            grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.TAUX_CONVERSION, "Taux de conversion");
             etude = ETUDE_REACTEUR.TAUX_TEMPS;
         }
 
@@ -157,7 +157,8 @@ namespace Cinetique {
             double vDroite = ConstanteVitesse * tempsPassage / NombreReacteur;
             switch (OrdreReaction) {
                 case 1: cuest = c0 / (1.0 + vDroite); break;
-                case 2: cuest = (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
+                // A zero residence time leaves the feed unconverted.
+                case 2: cuest = vDroite == 0 ? c0 : (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
             }
             return cuest;
         }
@@ -232,7 +233,7 @@ namespace Cinetique {
             taux /= 100.0;
             switch (OrdreReaction) {
                 case 1: t = -(1.0 / ConstanteVitesse) * Math.Log(1.0 - taux); break;
-                case 2: t = (1.0 / ConstanteVitesse) * ConcentrationInitiale * (taux / (1.0 - taux)); break;
+                case 2: t = (1.0 / (ConstanteVitesse * ConcentrationInitiale)) * (taux / (1.0 - taux)); break;
             }
             return t;
         }
@@ -245,7 +246,7 @@ namespace Cinetique {
             taux /= 100.0;
             switch (OrdreReaction) {
                 case 1: t = (1.0 / ConstanteVitesse) * (taux / (1 - taux)); break;
-                case 2: t = (1.0 / ConstanteVitesse) * ConcentrationInitiale * (taux / ((1 - taux) * (1 - taux))); break;
+                case 2: t = (1.0 / (ConstanteVitesse * ConcentrationInitiale)) * (taux / ((1 - taux) * (1 - taux))); break;
             }
             return t;
         }
@@ -290,8 +291,8 @@ namespace Cinetique {
 
             switch (Etude) {
                 case ETUDE_REACTEUR.TAUX_TEMPS: {
-                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, Reacteur == REACTEUR.BATCH ? "Temps (min)" : "Temps de séjour (min)");
-                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Taux de conversion");
+                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, Reacteur == REACTEUR.BATCH ? "Temps (min)" : "Temps de séjour (min)");
+                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Taux de conversion");
                     double deltat = TempsMax / n;
                     // Floating-point accumulation of deltat can make the last step miss TempsMax
                     // by rounding, so the point count may be n or n+1.
@@ -316,12 +317,12 @@ namespace Cinetique {
                 } break;
                 // This study only sets the axis labels and adds an empty series.
                 case ETUDE_REACTEUR.QUANTITE_TEMPS:
-                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Temps (min)");
-                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Quantité consommée (mol)");
+                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Temps (min)");
+                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Quantité consommée (mol)");
                     break;
                 case ETUDE_REACTEUR.CASCADE: {
-                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Réacteur");
-                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Taux de conversion");
+                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Réacteur");
+                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Taux de conversion");
                     double cInt = ConcentrationInitiale, cFinal = cInt;
                     for (int i = 0; i < NombreReacteur; i++) {
                         cFinal = concentrationRPA(cInt);
@@ -334,8 +335,8 @@ namespace Cinetique {
                     }
                 } break;
                 case ETUDE_REACTEUR.TAUX_DEBIT: {
-                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Débit (L/min)");
-                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Taux de conversion");
+                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Débit (L/min)");
+                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Taux de conversion");
                     double deltaD = DebitReacteur / n;
                     // Starts at deltaD, not zero, because a zero flow divides by zero. Only RPA
                     // and PISTON add points; BATCH yields an empty series.
@@ -348,8 +349,8 @@ namespace Cinetique {
                     }
                 } break;
                 case ETUDE_REACTEUR.TAUX_VOLUME: {
-                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Volume réacteur (L)");
-                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Taux de conversion");
+                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Volume réacteur (L)");
+                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Taux de conversion");
                     double deltaV = VolumeReacteur / n;
                     // Starts at deltaV so the first point has a nonzero volume; a batch reactor
                     // gives no points.
@@ -363,8 +364,8 @@ namespace Cinetique {
                 } break;
                 case ETUDE_REACTEUR.TEMPS_TAUX: {
                     // Axes are swapped here: conversion on X, time on Y.
-                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, Reacteur == REACTEUR.BATCH ? "Temps (min)" : "Temps de séjour (min)");
-                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.AUTRE, "Taux de conversion");
+                    grandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, Reacteur == REACTEUR.BATCH ? "Temps (min)" : "Temps de séjour (min)");
+                    grandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.PERSO, "Taux de conversion");
                     double deltat = 100.0 / n;
                     for (double taux = deltat; taux <= 100.0 - deltat; taux += deltat) {
                         switch (reacteur) {

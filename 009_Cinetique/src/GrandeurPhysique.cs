@@ -16,7 +16,7 @@ namespace Cinetique {
        public GrandeurPhysique() {
             Label = "Simulation";
             Abscisse = GRANDEUR.TEMPS;
-            Grandeur = GRANDEUR.QUANTITE;
+            Grandeur = GRANDEUR.N;
             IndiceEspece = 0;
 
             // The list always holds at least one curve, so index 0 is valid after construction and
@@ -113,13 +113,13 @@ namespace Cinetique {
 
          public bool IsIsotherme {
             get {
-                return Grandeur != GRANDEUR.TEMPERATURE;
+                return Grandeur != GRANDEUR.TEMPERATUREC;
             }
         }
 
         public bool IsFdeT {
             get {
-                return Grandeur != GRANDEUR.TAUXCONVERSION && Grandeur != GRANDEUR.VOLUMEMELANGE;
+                return Grandeur != GRANDEUR.VITESSE_FDE_CONCENTRATION && Grandeur != GRANDEUR.VITESSE_INITIALE;
             }
         }
 
@@ -128,7 +128,7 @@ namespace Cinetique {
         /// only for a titrated quantity; always returns true.
         /// </summary>
         public bool TraiteInfoDosage(CinetiqueEntry ce, string especeDoseeName) {
-            if (Grandeur != GRANDEUR.DOSE) {
+            if (Grandeur != GRANDEUR.DOSAGE) {
                 EquationDosage = "";
                 EspeceDosante = "";
                 EspeceDosee = "";

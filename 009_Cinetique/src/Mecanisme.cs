@@ -53,14 +53,14 @@ namespace Cinetique
             Nu = new double[0, 0];
             NuTotal = new double[0, 0];
             X = new double[0];
-            TypeSimulation = SIMULATION.Mecanisme;
+            TypeSimulation = SIMULATION.MECANISME;
         }
 
         /// <summary>
-        /// The copy keeps steps, time and type but starts with empty result arrays, so results must
-        /// be recomputed by simulating again.
+        /// The copy keeps the exercise fields, steps, strings, time and type but starts with empty
+        /// result arrays, so results must be recomputed by simulating again.
         /// </summary>
-        public Mecanisme(Mecanisme other)
+        public Mecanisme(Mecanisme other) : base(other)
         {
             Etapes = new EtapesMecanisme(other.Etapes);
             TempsSimulation = other.TempsSimulation;
@@ -71,6 +71,10 @@ namespace Cinetique
             NuTotal = new double[0, 0];
             X = new double[0];
             TypeSimulation = other.TypeSimulation;
+            Reactions = other.Reactions;
+            Constantes = other.Constantes;
+            Concentrations = other.Concentrations;
+            TMax = other.TMax;
         }
 
         /// <summary>
@@ -95,7 +99,7 @@ namespace Cinetique
         {
             Etapes = new EtapesMecanisme();
             TempsSimulation = 10.0;
-            TypeSimulation = SIMULATION.Mecanisme;
+            TypeSimulation = SIMULATION.MECANISME;
         }
 
         /// <summary>
@@ -174,9 +178,8 @@ namespace Cinetique
             foreach (EtapeMecanisme etape in Etapes)
             {
                 compilee += etape.EquationReaction;
-                // index is always below Count inside the loop, so every entry, the last included,
-                // is followed by '#'.
-                if (index < Etapes.Count)
+                // Every entry but the last is followed by '#'.
+                if (index < Etapes.Count - 1)
                 {
                     compilee += '#';
                 }
@@ -192,7 +195,7 @@ namespace Cinetique
             foreach (EtapeMecanisme etape in Etapes)
             {
                 compilee += etape.K;
-                if (index < Etapes.Count)
+                if (index < Etapes.Count - 1)
                 {
                     compilee += '#';
                 }
@@ -208,13 +211,26 @@ namespace Cinetique
             foreach (double d in Etapes.C0)
             {
                 compilee += d;
-                if (index < Etapes.Count)
+                if (index < Etapes.C0.Count - 1)
                 {
                     compilee += '#';
                 }
                 ++index;
             }
             return compilee;
+        }
+
+        /// <summary>
+        /// The strings that the database and the XML file store are rebuilt from the steps, their
+        /// constants and the initial concentrations, and TMax from the simulated time.
+        /// </summary>
+        public override bool PrepareToSave()
+        {
+            Reactions = GetReactionsSousFormeCompilee();
+            Constantes = GetConstantesSousFormeCompilee();
+            Concentrations = GetConcentrationsSousFormeCompilee();
+            TMax = TempsSimulation;
+            return base.PrepareToSave();
         }
 
         public bool CacheConstante
@@ -271,7 +287,7 @@ namespace Cinetique
                 }
             }
 
-            if(traitement == TRAITEMENT.Logarithme10)
+            if(traitement == TRAITEMENT.LOG)
             {
                 // A non-positive bound falls back to fixed values because the logarithm is
                 // undefined there.
@@ -334,9 +350,9 @@ namespace Cinetique
             }
 
             Resultats.Titre = Titre;
-            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.Temps, "");
-            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.Concentration, "");
-            Resultats.UniteTempsX = UNITE_TEMPS.TOUS;
+            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPS, "");
+            Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.CONCENTRATIONS, "");
+            Resultats.UniteTempsX = UNITE_TEMPS.arbitraire;
 
             return new Tuple<bool, string>(b, "");
         }
@@ -800,6 +816,14 @@ namespace Cinetique
                     using (XmlReader xmlReader = XmlReader.Create(stream, settings))
                     {
                         mecanisme = (Mecanisme)ser.Deserialize(xmlReader);
+                    }
+                    // The steps are compiled from the strings read, as for a library entry.
+                    if (!string.IsNullOrEmpty(mecanisme.Reactions))
+                    {
+                        mecanisme.SetReactionsSousFormeCompilee(mecanisme.Reactions);
+                        mecanisme.SetConstantesSousFormeCompilee(mecanisme.Constantes ?? "");
+                        mecanisme.SetConcentrationsSousFormeCompilee(mecanisme.Concentrations ?? "");
+                        mecanisme.TempsSimulation = mecanisme.TMax;
                     }
                 }
             }

@@ -11,5 +11,7 @@ namespace Cinetique
         BATCH,
         RPA,
         PISTON,
+        // The same reactors under the names their view models use (fermé, continu agité, piston).
+        FERME = BATCH, RCPA = RPA, CALC = RPA, RP = PISTON,
     }
 }
