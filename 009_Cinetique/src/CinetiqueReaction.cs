@@ -202,7 +202,7 @@ namespace Cinetique
             IsIsoT = true;
             Capacite = 0;
             TInitiale = tEncours = 298;
-            GrandeurCalcul = TRAITEMENT.AUCUN;
+            GrandeurCalcul = TRAITEMENT.INTEGRALE;
 
             NbCourbes = 1;
 

@@ -119,7 +119,7 @@ namespace Cinetique {
 
         public bool IsFdeT {
             get {
-                return Grandeur != GRANDEUR.VITESSE_FDE_CONCENTRATION && Grandeur != GRANDEUR.VITESSE_INITIALE;
+                return Grandeur != GRANDEUR.VITESSE_FDE_CONCENTRATION && Grandeur != GRANDEUR.VOLUMEMELANGE;
             }
         }
 

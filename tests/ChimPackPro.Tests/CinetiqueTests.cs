@@ -1,0 +1,204 @@
+using System;
+using System.Data.SQLite;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Cinetique;
+using JalteNex;
+using Simulation;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// 009_Cinetique: what loads under Mono on the kinetics, mechanism and automaton paths.
+    /// CinetiqueReaction, Mecanisme, EtudeReacteur and CinetiqueEntry derive from Simulation and are
+    /// followed through the code instead.
+    /// </summary>
+    public class CinetiqueTests
+    {
+        public CinetiqueTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        }
+
+        [Fact]
+        public void Equation_donne_especes_et_nombres_stoechiometriques()
+        {
+            var er = new EquationReaction();
+            Assert.True(er.SetEquation("2 A + B -> C"));
+            Assert.Equal(new[] { "A", "B", "C" }, er.EspecesReaction.Select(e => e.Name));
+            Assert.Equal(new[] { -2.0, -1.0, 1.0 }, er.EspecesReaction.Select(e => e.NombreStoechiometrique));
+        }
+
+        [Fact]
+        public void Equation_fraction_et_etat()
+        {
+            var er = new EquationReaction();
+            Assert.True(er.SetEquation("H2O2 -> H2O + 1/2 O2(g)"));
+            Assert.Equal(0.5, er.EspecesReaction[2].NombreStoechiometrique);
+            Assert.Equal("O2", er.EspecesReaction[2].Name);
+            Assert.Equal(ETAT.GAZ, er.EspecesReaction[2].Etat);
+        }
+
+        [Theory]
+        [InlineData("", ERREUR_EQUATION_REACTION.vide)]
+        [InlineData("A B", ERREUR_EQUATION_REACTION.manqueEgal)]
+        [InlineData("A = B = C", ERREUR_EQUATION_REACTION.plusdunEgal)]
+        public void Equation_erreurs(string equation, ERREUR_EQUATION_REACTION erreur)
+        {
+            var er = new EquationReaction();
+            Assert.False(er.SetEquation(equation));
+            Assert.Equal(erreur, er.ErreurEquationReaction);
+        }
+
+        [Fact]
+        public void Loi_de_vitesse_compilee_avec_produits_explicites()
+        {
+            var er = new EquationReaction();
+            er.SetEquation("2 A + B -> C");
+            Assert.True(er.SetLoiDeVitesse("k[A]", ""));
+            Assert.Equal("%0%*(#0#)", er.LoiDeVitesseCompilee);
+
+            Assert.True(er.SetLoiDeVitesse("k[A]^2[B]", ""));
+            Assert.Equal("%0%*(#0#)^2*(#1#)", er.LoiDeVitesseCompilee);
+            Assert.Single(er.ConstantesVitesse);
+
+            // Constants and amounts go in at the temperature asked: k = 0.1, [A]0 = 0.5, [B]0 = 1.
+            er.EspecesReaction[0].QuantiteInitiale = 0.5;
+            er.EspecesReaction[1].QuantiteInitiale = 1;
+            er.ConstantesVitesse[0].Initialise(0.1, 298, 0);
+            Assert.Equal("0,1*(0,5-2* ksi)^2*(1-ksi)", er.GetLoiVitesseCompilee(298));
+        }
+
+        [Fact]
+        public void Loi_de_vitesse_inversable_et_vide()
+        {
+            var er = new EquationReaction();
+            er.SetEquation("A = B");
+            Assert.True(er.SetLoiDeVitesse("k1[A] - k2[B]", ""));
+            Assert.Equal(2, er.ConstantesVitesse.Count);
+            Assert.Equal("k1", er.ConstantesVitesse[0].Name);
+            Assert.True(er.FlagInversable);
+
+            Assert.False(er.SetLoiDeVitesse("", ""));
+            Assert.Equal(ERREUR_LOI_VITESSE.vide, er.ErreurLoiVitesse);
+        }
+
+        [Fact]
+        public void Loi_catalysee()
+        {
+            var er = new EquationReaction();
+            er.SetEquation("Saccharose + H2O -> Glucose + Fructose");
+            er.SetLoiDeVitesse("k[Saccharose][Cat]", "H+");
+            er.EspecesReaction[0].QuantiteInitiale = 1;
+            er.Catalyseur.QuantiteInitiale = 4;
+            Assert.Equal("1*(1-ksi)*(4)", er.GetLoiVitesseCompilee(298));
+        }
+
+        [Fact]
+        public void Constante_Arrhenius()
+        {
+            var k = new ConstanteVitesse();
+            k.Initialise(0.1, 298, 50);
+            Assert.Equal(0.1, k.RecalculConstante(298));
+            Assert.Equal(0.1926, k.RecalculConstante(308), 4);
+        }
+
+        /// <summary>
+        /// The seeded N2O5 decomposition (k = 3.38e-5 s-1 at 25 °C, Ea = 103 kJ/mol) read from the
+        /// data file as EquationReaction.PrepareWith reads an entry: k at 35 °C ≈ 1.3e-4 s-1.
+        /// </summary>
+        [Fact]
+        public void Donnees_N2O5_constante_a_35_degres()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "cin_" + Guid.NewGuid().ToString("N") + ".db");
+            string cnx = "Data Source=" + db;
+            try
+            {
+                DataBase.BaseDB.Execute(cnx, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "009_Cinetique.sql")));
+                string equation, loi;
+                double k1, tRef, ea;
+                using (var c = new SQLiteConnection(cnx))
+                {
+                    c.Open();
+                    var cmd = new SQLiteCommand("SELECT EquationReaction, LoiVitesse, K1, TemperatureRef, EnergieActivation FROM TableCinetique WHERE Titre = @t", c);
+                    cmd.Parameters.AddWithValue("@t", "Décomposition de N2O5");
+                    using (var r = cmd.ExecuteReader())
+                    {
+                        Assert.True(r.Read());
+                        equation = r.GetString(0); loi = r.GetString(1);
+                        k1 = r.GetDouble(2); tRef = r.GetDouble(3); ea = r.GetDouble(4);
+                    }
+                }
+                var er = new EquationReaction();
+                Assert.True(er.SetEquation(equation));
+                Assert.True(er.SetLoiDeVitesse(loi, ""));
+                er.ConstantesVitesse[0].Initialise(k1, UniteTemperatureUtil.C2K(tRef), ea);
+                Assert.InRange(er.ConstantesVitesse[0].RecalculConstante(UniteTemperatureUtil.C2K(35)), 1.25e-4, 1.35e-4);
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                if (File.Exists(db)) File.Delete(db);
+            }
+        }
+
+        [Fact]
+        public void Automate_ferme_A_donne_B()
+        {
+            var a = new Automate { Modelisation = MODELISATION.A_DONNE_B, Reacteur = REACTEUR.BATCH };
+            double pA = 0, pB = 0, pC = 0;
+            for (int i = 0; i < 20; i++) a.Step(out pA, out pB, out pC);
+            // 400 molecules, each turning to B with p = 0.05 a step: 100·0.95^20 ≈ 36 % of A left.
+            Assert.InRange(pA, 26, 46);
+            Assert.Equal(100, pA + pB + pC, 6);
+            Assert.Equal(0, pC);
+            a.Reset();
+            a.Step(out pA, out pB, out pC);
+            Assert.InRange(pA, 85, 100);
+        }
+
+        [Fact]
+        public void Automate_successives_et_paralleles_donnent_C()
+        {
+            foreach (var m in new[] { MODELISATION.A_DONNE_B_DONNE_C, MODELISATION.A_DONNE_B_ET_A_DONNE_C })
+            {
+                var a = new Automate { Modelisation = m };
+                double pA = 0, pB = 0, pC = 0;
+                for (int i = 0; i < 60; i++) a.Step(out pA, out pB, out pC);
+                Assert.True(pC > 10, m.ToString());
+            }
+        }
+
+        [Fact]
+        public void Automate_equilibre_en_reacteur_ferme()
+        {
+            var a = new Automate { Modelisation = MODELISATION.A_EST_EN_EQUILIBRE_AVEC_B };
+            double pA = 0, pB = 0, pC = 0, somme = 0;
+            for (int i = 0; i < 400; i++) { a.Step(out pA, out pB, out pC); if (i >= 300) somme += pB; }
+            // K = pAB / pBA = 2.5, so B tends to 100·2.5/3.5 ≈ 71 %.
+            Assert.InRange(somme / 100, 64, 79);
+        }
+
+        [Fact]
+        public void Automate_piston_regime_permanent()
+        {
+            var a = new Automate { Reacteur = REACTEUR.RP };
+            double pA = 0, pB = 0, pC = 0;
+            for (int i = 0; i < 40; i++) a.Step(out pA, out pB, out pC);
+            // Column j has spent j steps in the tube: mean of 0.95^j over 20 columns ≈ 64 % of A.
+            Assert.InRange(pA, 56, 72);
+        }
+
+        [Fact]
+        public void Automate_RPA_alimente_en_A()
+        {
+            var a = new Automate { Reacteur = REACTEUR.CALC };
+            double pA = 0, pB = 0, pC = 0, somme = 0;
+            for (int i = 0; i < 300; i++) { a.Step(out pA, out pB, out pC); if (i >= 200) somme += pA; }
+            // Fresh A at 2 % a step against 5 % conversion: about 0.02/(0.02 + 0.05·0.98) ≈ 29 % of A.
+            Assert.InRange(somme / 100, 22, 37);
+        }
+    }
+}
