@@ -33,7 +33,7 @@ namespace Spectrosopie
         }
         /// <summary>
         /// Passed to GetSignal and GetIntegration so the model can account for solvent exchange;
-        /// the constructors set it to 1 only when the solvent name contains "D2O2" or "DEUTERIUM",
+        /// the constructors set it to 1 only when the solvent name contains "D2O" or "DEUTERIUM",
         /// otherwise 0.
         /// </summary>
         public double CoeffD2O { get; set; }   // = 1 si le spectre est realisé dans l'eau deutérée = plus d'integration de H échangeables
@@ -75,11 +75,8 @@ namespace Spectrosopie
             Frequence = frequence;      // in Mhz
             Solvant = solvant;
             // The solvent test is case-sensitive and is a substring match, so a solvent written
-            // "d2o" or "D2O" leaves the coefficient at 0.
-            CoeffD2O = (solvant.Contains("D2O2") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
-            // This assignment overwrites the frequency passed in just above, so an entry built
-            // from a string always ends up at 100.
-            Frequence = 100;
+            // "d2o" leaves the coefficient at 0.
+            CoeffD2O = (solvant.Contains("D2O") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
             FlagAfficheCouplage = true;
         }
         public SpectreRMNEntryDB(TYPE_SPECTRE type, ORIGINE_SPECTRE origine, FORMAT_SPECTRE format, string dossier, string mol, string cas, byte[] data, double frequence, string solvant) : base(type, origine, format, dossier, mol, cas, data)
@@ -88,7 +85,7 @@ namespace Spectrosopie
             indiceHSelect = -1;
             Frequence = frequence;      // in Mhz
             Solvant = solvant;
-            CoeffD2O = (solvant.Contains("D2O2") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
+            CoeffD2O = (solvant.Contains("D2O") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
             FlagAfficheCouplage = true;
         }
         /// <summary>
@@ -101,7 +98,7 @@ namespace Spectrosopie
             FlagAfficheIntegration = false;
             Frequence = frequence;      // in Mhz
             Solvant = solvant;
-            CoeffD2O = (solvant.Contains("D2O2") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
+            CoeffD2O = (solvant.Contains("D2O") || solvant.Contains("DEUTERIUM")) ? 1 : 0;
         }
 
         /// <summary>
@@ -131,7 +128,7 @@ namespace Spectrosopie
         {
             Resultats = new ADResultats();
             Resultats.Titre = "Spectre de " + MolName;
-            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.DECALAGE, "");
+            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.DEPLACEMENT_CHIMIQUE, "");
             Resultats.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.INTENSITE, "");
             Resultats.TraceAxeY = false;
 
@@ -141,7 +138,7 @@ namespace Spectrosopie
                     PointCollection pts = GetPts();
                     // The spectrum trace follows FlagAfficheSpectre; the series is still added
                     // when hidden so the positions used by updateSpectre stay fixed.
-                    ADSerie sn = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Red };
+                    ADSerie sn = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
                     sn.Add(pts);
                     Resultats.Series.Add(sn);
 
@@ -171,7 +168,7 @@ namespace Spectrosopie
                     // as a fraction of the total area.
                     foreach (Point p in iPts) { iNPts.Add(new Point(p.X, p.Y / somme)); }
 
-                    ADSerie sin = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.RIGHT, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Green };
+                    ADSerie sin = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.YY, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Green };
                     sin.Add(iNPts);
                     Resultats.Series.Add(sin);
 
@@ -197,12 +194,12 @@ namespace Spectrosopie
                     // overriding any saved Min and Max.
                     Max = SpectreRMN.getDeltaMax() + 0.5;
 
-                    ADSerie s = new ADSerie() { Name = "Spectre", FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Red };
+                    ADSerie s = new ADSerie() { Name = "Spectre", FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
                     // An index of -1 asks for the full signal rather than a single proton group.
                     s.Add(SpectreRMN.GetSignal(-1, CoeffD2O));
                     Resultats.Series.Add(s);
 
-                    ADSerie si = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.RIGHT, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Green };
+                    ADSerie si = new ADSerie() { Name = "Integration", FlagAxe = FLAG_AXE.YY, FlagTrace = (FlagAfficheIntegration) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Green };
                     si.Add(SpectreRMN.GetIntegration(CoeffD2O));
                     Resultats.Series.Add(si);
 
@@ -222,7 +219,7 @@ namespace Spectrosopie
                     // Data may be held as text or as ASCII bytes depending on how the entry was
                     // built or loaded.
                     string s1 = (Data is string) ? (string)Data : Encoding.ASCII.GetString((byte[])Data);
-                    ADSerie rps = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Red };
+                    ADSerie rps = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
                     rps.Add(RMNPeakList.Process(s1));
                     Resultats.Series.Add(rps);
                     double y1 = rps.GetMaxY();
@@ -293,8 +290,8 @@ namespace Spectrosopie
         {
             if (Resultats.Series.Count >= 2)
             {
-                Resultats.Series[0].FlagTrace = (flagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF;
-                Resultats.Series[1].FlagTrace = (flagAfficheIntegration) ? FLAG_TRACE.ON : FLAG_TRACE.OFF;
+                Resultats.Series[0].FlagTrace = (flagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE;
+                Resultats.Series[1].FlagTrace = (flagAfficheIntegration) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE;
             }
         }
 
@@ -307,13 +304,13 @@ namespace Spectrosopie
         {
             List<int> indiceM = new List<int>();
             indiceHSelect = (indiceH >= 0) ? typeHVector.GetSelectMassif(indiceH, ref indiceM) : -1;
-            Resultats.Effacer(FLAG_AXE.LEFT, "Sélection");
+            Resultats.Effacer(FLAG_AXE.Y, "Sélection");
             if (indiceHSelect >= 0)
             {
-                ADSerie s = new ADSerie() { Name = "Sélection", FlagAxe = FLAG_AXE.LEFT, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.ON : FLAG_TRACE.OFF, FlagColor = Colors.Turquoise };
+                ADSerie s = new ADSerie() { Name = "Sélection", FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Turquoise };
                 s.Add(SpectreRMN.GetSignal(indiceHSelect, CoeffD2O));
                 // Filters the overlay with the caller's removal list before it is added.
-                s.Traitement(TRAITEMENT.SUPPRIMELISTE, "", supprimeListe);
+                s.Traitement(TRAITEMENT.RMN, "", supprimeListe);
                 Resultats.Series.Add(s);
             }
             return indiceM;
