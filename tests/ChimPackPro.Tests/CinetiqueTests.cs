@@ -41,15 +41,18 @@ namespace ChimPackPro.Tests
             Assert.Equal(ETAT.GAZ, er.EspecesReaction[2].Etat);
         }
 
-        [Theory]
-        [InlineData("", ERREUR_EQUATION_REACTION.vide)]
-        [InlineData("A B", ERREUR_EQUATION_REACTION.manqueEgal)]
-        [InlineData("A = B = C", ERREUR_EQUATION_REACTION.plusdunEgal)]
-        public void Equation_erreurs(string equation, ERREUR_EQUATION_REACTION erreur)
+        // Enum-valued InlineData theories are not discovered under Mono: one fact, three cases.
+        [Fact]
+        public void Equation_erreurs()
         {
-            var er = new EquationReaction();
-            Assert.False(er.SetEquation(equation));
-            Assert.Equal(erreur, er.ErreurEquationReaction);
+            foreach (var cas in new[] { Tuple.Create("", ERREUR_EQUATION_REACTION.vide),
+                                        Tuple.Create("A B", ERREUR_EQUATION_REACTION.manqueEgal),
+                                        Tuple.Create("A = B = C", ERREUR_EQUATION_REACTION.plusdunEgal) })
+            {
+                var er = new EquationReaction();
+                Assert.False(er.SetEquation(cas.Item1));
+                Assert.Equal(cas.Item2, er.ErreurEquationReaction);
+            }
         }
 
         [Fact]
@@ -142,6 +145,34 @@ namespace ChimPackPro.Tests
                 SQLiteConnection.ClearAllPools();
                 if (File.Exists(db)) File.Delete(db);
             }
+        }
+
+        /// <summary>
+        /// The steps of "Réactions successives" (A -> B, B -> C, k = 1 and 10) as
+        /// Mecanisme.Set...SousFormeCompilee builds them; Mecanisme integrates from this table.
+        /// </summary>
+        [Fact]
+        public void Etapes_du_mecanisme_A_B_C()
+        {
+            var etapes = new EtapesMecanisme();
+            Assert.Equal(ERREUR_EQUATION_REACTION.aucune, etapes.AddReaction("A -> B"));
+            Assert.Equal(ERREUR_EQUATION_REACTION.aucune, etapes.AddReaction("B -> C"));
+            Assert.Equal(3, etapes.ConstruireTableEspece());
+            Assert.Equal(new[] { "A", "B", "C" }, Enumerable.Range(0, 3).Select(etapes.GetEspece));
+            // B is made and used up: its coefficients sum to 0, so it starts flagged constant at 1
+            // until concentrations are given.
+            Assert.True(etapes.GetFlagConcentrationConstante(1));
+            etapes.SetK(1, 10);
+            for (int i = 0; i < 3; i++) etapes.SetC0(i, i == 0 ? 1 : 0);
+            Assert.False(etapes.GetFlagConcentrationConstante(1));
+            Assert.Equal(new[] { 1.0, 10.0 }, new[] { etapes.GetK(0), etapes.GetK(1) });
+            Assert.Equal(-1, etapes[1].GetNu(0));
+            Assert.Equal("C", etapes[1].GetEspece(1));
+
+            // A failing step stays in the list with its code, and its copy is empty.
+            Assert.Equal(ERREUR_EQUATION_REACTION.manqueEgal, etapes.AddReaction("A B"));
+            Assert.Equal(3, etapes.Count);
+            Assert.Equal(0, new EtapesMecanisme(etapes)[2].NbEspece);
         }
 
         [Fact]
