@@ -25,16 +25,21 @@ namespace ChimPackPro.Tests
             Assert.Equal(ETAT.INCONNU, etats[0]);
         }
 
-        [Theory]
-        [InlineData("", ERREUR_EQUATION_REACTION.vide)]
-        [InlineData("N2 + 3 H2", ERREUR_EQUATION_REACTION.manqueEgal)]
-        [InlineData("A = B = C", ERREUR_EQUATION_REACTION.plusdunEgal)]
-        [InlineData("x N2 = 2 N", ERREUR_EQUATION_REACTION.syntaxe)]
-        [InlineData("1/0 N2 = 2 N", ERREUR_EQUATION_REACTION.syntaxe)]
-        public void CompileEquationRejectsMalformedEquations(string equation, ERREUR_EQUATION_REACTION attendu)
+        // An enum in InlineData keeps a theory from being discovered under Mono: the cases run in one fact.
+        [Fact]
+        public void CompileEquationRejectsMalformedEquations()
         {
-            StringCollection especes; List<double> nus; List<ETAT> etats;
-            Assert.Equal(attendu, EquationDeReaction.CompileEquationReaction(equation, out especes, out nus, out etats));
+            var cas = new (string, ERREUR_EQUATION_REACTION)[] {
+                ("", ERREUR_EQUATION_REACTION.vide),
+                ("N2 + 3 H2", ERREUR_EQUATION_REACTION.manqueEgal),
+                ("A = B = C", ERREUR_EQUATION_REACTION.plusdunEgal),
+                ("x N2 = 2 N", ERREUR_EQUATION_REACTION.syntaxe),
+                ("1/0 N2 = 2 N", ERREUR_EQUATION_REACTION.syntaxe) };
+            foreach (var (equation, attendu) in cas)
+            {
+                StringCollection especes; List<double> nus; List<ETAT> etats;
+                Assert.Equal(attendu, EquationDeReaction.CompileEquationReaction(equation, out especes, out nus, out etats));
+            }
         }
 
         [Theory]
