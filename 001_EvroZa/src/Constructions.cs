@@ -1,4 +1,3 @@
-using EvroZa.Codage;
 using JalteNex;
 using GalaSoft.MvvmLight.Messaging;
 using System;

@@ -43,7 +43,7 @@ namespace EvroZa
             // so the coordinate readout follows every pan and zoom without being rebuilt.
             adorner = new AdornerCursorCoordinateDrawer(toolCalque, shapeTransformY);
 
-            copyright.Visibility = JalteNex.Global.Licence == JalteNex.LICENCE.NON?Visibility.Visible:Visibility.Collapsed;
+            copyright.Visibility = JalteNex.Global.Licence == JalteNex.LICENCE.DEMO?Visibility.Visible:Visibility.Collapsed;
         }
 
         protected override void traiteGrapheMessage(GalaSoft.MvvmLight.Messaging.GenericMessage<GrapheMessage> parametre)
@@ -504,7 +504,7 @@ namespace EvroZa
                 // The margin is removed so the image has no border gap, then it is restored.
                 Thickness t = border.Margin;
                 border.Margin = new Thickness(0);
-                ChartUtilities.CopyChartToClipboard(border, this, border.ActualWidth, border.ActualHeight, other);
+                JalteNex.ChartUtilities.CopyChartToClipboard(border, this, border.ActualWidth, border.ActualHeight, other);
                 border.Margin = t;
             }
             catch { MessageBox.Show("Erreur dans la copie du graphe"); }
@@ -512,7 +512,7 @@ namespace EvroZa
 
         public System.Windows.Media.Imaging.RenderTargetBitmap BitmapGraphe(BitmapSource other = null)
         {
-               return ChartUtilities.CopyFrameworkElementToRenderTargetBitmap(border, border.ActualWidth, border.ActualHeight, other);
+               return JalteNex.ChartUtilities.CopyFrameworkElementToRenderTargetBitmap(border, border.ActualWidth, border.ActualHeight, other);
         }
 
         public void Export(string fileName, BitmapSource other = null)
@@ -521,7 +521,7 @@ namespace EvroZa
             {
                 Thickness t = border.Margin;
                 border.Margin = new Thickness(0);
-                ChartUtilities.CopyFramewordElementToFile(border, border.ActualWidth, border.ActualHeight, fileName, other);
+                JalteNex.ChartUtilities.CopyFramewordElementToFile(border, border.ActualWidth, border.ActualHeight, fileName, other);
                 border.Margin = t;
             }
             catch { MessageBox.Show("Erreur dans la copie du graphe"); }

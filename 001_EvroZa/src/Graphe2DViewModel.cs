@@ -71,7 +71,7 @@ namespace EvroZa
             this.TraceDefinitif = true;
         }
         //========================================MISE A JOUR DU GRAPHE==================================================
-        public void MiseAJour(ADResultats resultats, List<ADResultats> memoire, bool andUpdateDefaut, bool forNB)
+        public void MiseAJour(ADResultats resultats, List<ADResultats> memoire, bool andUpdateDefaut)
         {
             if (andUpdateDefaut)
             {
@@ -91,19 +91,19 @@ namespace EvroZa
             //========================PARTIE COURBESY==================================================
             foreach (var serie in resultats.Series)
             {
-                // Series flagged relancepoints and empty series are skipped, so they never take a
+                // Series flagged NONTRACE and empty series are skipped, so they never take a
                 // colour slot.
-                if (serie.FlagTrace != FLAG_TRACE.relancepoints && serie.Pts.Count > 0)
+                if (serie.FlagTrace != FLAG_TRACE.NONTRACE && serie.Pts.Count > 0)
                 {
                     var c = new CourbeParam
                     {
                         Label = serie.Name,
-                        Color = GrapheNB ? Colors.Black : (serie.FlagColor != Colors.Transparent ? serie.FlagColor : GrapheUtil.DefaultCouleurTrait(couleurN++)),
+                        Color = GrapheNB ? Colors.Black : (serie.FlagColor != Colors.Transparent ? serie.FlagColor : JalteNex.ColorUtil.DefaultCouleurTrait(couleurN++)),
                         OffsetHaut = resultats.OffsetHaut,
                         OffsetBas = resultats.OffsetBas
                     };
                     c.Add(serie.Pts);
-                    if (serie.FlagAxe == FLAG_AXE.secondaire)
+                    if (serie.FlagAxe == FLAG_AXE.YY)
                     {
                         this.CourbesYY.Add(c);
                     }
@@ -166,17 +166,17 @@ namespace EvroZa
                 {
                     foreach (var serie in res.Series)
                     {
-                        if (serie.FlagTrace != FLAG_TRACE.relancepoints && serie.Pts.Count > 0)
+                        if (serie.FlagTrace != FLAG_TRACE.NONTRACE && serie.Pts.Count > 0)
                         {
                             var c = new CourbeParam
                             {
                                 Label = serie.Name + "(" + res.MemoryName + ")",
-                                Color = GrapheNB ? Colors.Black : (serie.FlagColor != Colors.Transparent ? serie.FlagColor : GrapheUtil.DefaultCouleurTrait(couleurN++)),
+                                Color = GrapheNB ? Colors.Black : (serie.FlagColor != Colors.Transparent ? serie.FlagColor : JalteNex.ColorUtil.DefaultCouleurTrait(couleurN++)),
                                 OffsetHaut = res.OffsetHaut,
                                 OffsetBas = res.OffsetBas
                             };
                             c.Add(serie.Pts);
-                            if (serie.FlagAxe == FLAG_AXE.secondaire)
+                            if (serie.FlagAxe == FLAG_AXE.YY)
                             {
                                 this.CourbesYY.Add(c);
                             }
@@ -322,8 +322,8 @@ namespace EvroZa
             }
 
             // When the result is an image, the grid is not drawn; see DrawGridLinesAndLabels.
-            this.FlagShowImage = (resultats.OrigineSimulation == ORIGINE_SIMULATION.images);
-            if (resultats.OrigineSimulation == ORIGINE_SIMULATION.images)
+            this.FlagShowImage = (resultats.OrigineSimulation == ORIGINE_SIMULATION.IMAGE);
+            if (resultats.OrigineSimulation == ORIGINE_SIMULATION.IMAGE)
             {
                 Image = resultats.Image;
             }

@@ -165,7 +165,7 @@ namespace EvroZa
         GrapheViewModel model = DataContext as GrapheViewModel;
         if (model == null)
           return;
-        if (model.Tool == TOOL.NONE)
+        if (model.Tool == TOOL.AUCUN)
         {
           this.Cursor = Cursors.Arrow;
           return;
@@ -195,7 +195,7 @@ namespace EvroZa
       {
         if (DataContext == null)
           return;
-        if ((DataContext as GrapheViewModel).Tool != TOOL.NONE)
+        if ((DataContext as GrapheViewModel).Tool != TOOL.AUCUN)
         {
           // The lock is cleared on the adorner only, not on the picker, so re-entering restores
           // the state of the picker.

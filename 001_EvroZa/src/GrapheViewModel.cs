@@ -15,9 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using JalteNex;
-using EvroZa.Properties;
-using ADComposants;
-using ADChimSol;
 
 public class GrapheViewModel : ViewModelBase
 {
@@ -41,13 +38,13 @@ public class GrapheViewModel : ViewModelBase
     protected string labelY;
     protected string labelYY;
     protected GRANDEUR_AXE_YY typeAxeYY;
-    protected Simulation.GRANDEUR_AXE_X typeAxeX;
+    protected global::Simulation.GRANDEUR_AXE_X typeAxeX;
     protected EchelleParam echelleX;
     protected EchelleParam echelleY;
     protected EchelleParam echelleYY;
-    protected Simulation.GRANDEUR grandeurX;
-    protected Simulation.GRANDEUR grandeurY;
-    protected Simulation.GRANDEUR grandeurYY;
+    protected global::Simulation.GRANDEUR grandeurX;
+    protected global::Simulation.GRANDEUR grandeurY;
+    protected global::Simulation.GRANDEUR grandeurYY;
     protected bool flagShowY;
 
     protected bool flipHoriz;
@@ -180,9 +177,9 @@ public class GrapheViewModel : ViewModelBase
         {
             LabelYY = labelYY;
         }
-        grandeurX = Simulation.GRANDEUR.ABSORBANCE;
-        grandeurY = Simulation.GRANDEUR.ABSORBANCE;
-        grandeurYY = Simulation.GRANDEUR.ABSORBANCE;
+        grandeurX = global::Simulation.GRANDEUR.ABSORBANCE;
+        grandeurY = global::Simulation.GRANDEUR.ABSORBANCE;
+        grandeurYY = global::Simulation.GRANDEUR.ABSORBANCE;
         FlagShowLegende = false;
         FlagShowImage = false;
         // Preferred X grid steps, multiplied by powers of ten by ChartUtilities.
@@ -329,9 +326,9 @@ public class GrapheViewModel : ViewModelBase
         labelX = "x";
         labelY = "y";
         labelYY = "yy";
-        grandeurX = Simulation.GRANDEUR.ABSORBANCE;
-        grandeurY = Simulation.GRANDEUR.ABSORBANCE;
-        grandeurYY = Simulation.GRANDEUR.ABSORBANCE;
+        grandeurX = global::Simulation.GRANDEUR.ABSORBANCE;
+        grandeurY = global::Simulation.GRANDEUR.ABSORBANCE;
+        grandeurYY = global::Simulation.GRANDEUR.ABSORBANCE;
         flagShowY = true;
         typeAxeYY = GRANDEUR_AXE_YY.NONTRACE;
         echelleX.Initialise(0, 10);
@@ -581,7 +578,7 @@ public class GrapheViewModel : ViewModelBase
         }
     }
 
-    public Simulation.GRANDEUR GrandeurX
+    public global::Simulation.GRANDEUR GrandeurX
     {
         get
         {
@@ -597,7 +594,7 @@ public class GrapheViewModel : ViewModelBase
         }
     }
 
-    public Simulation.GRANDEUR GrandeurY
+    public global::Simulation.GRANDEUR GrandeurY
     {
         get
         {
@@ -613,7 +610,7 @@ public class GrapheViewModel : ViewModelBase
         }
     }
 
-    public Simulation.GRANDEUR GrandeurYY
+    public global::Simulation.GRANDEUR GrandeurYY
     {
         get
         {
@@ -728,9 +725,9 @@ public class GrapheViewModel : ViewModelBase
         }
     }
 
-    protected virtual Simulation.GRANDEUR grandeur(string grandeurStr)
+    protected virtual global::Simulation.GRANDEUR grandeur(string grandeurStr)
     {
-        return Simulation.GRANDEUR.ABSORBANCE;
+        return global::Simulation.GRANDEUR.ABSORBANCE;
     }
 
     /// <summary>
@@ -899,10 +896,10 @@ public class GrapheViewModel : ViewModelBase
         // recherche de la valeur des pixels sur l'axe des X
 
         PathFigure pathFigure = new PathFigure();
-        // Vertical grid lines are drawn only for the NORMAL and RMN_INTERVALLE X axis types.
+        // Vertical grid lines are drawn only for the NORMAL and ONLYGRIDUNITE X axis types.
         // Labels are added below them only for NORMAL; the other types get neither lines nor
         // labels here.
-        if (typeAxeX == Simulation.GRANDEUR_AXE_X.NORMAL || typeAxeX == Simulation.GRANDEUR_AXE_X.RMN_INTERVALLE)
+        if (typeAxeX == global::Simulation.GRANDEUR_AXE_X.NORMAL || typeAxeX == global::Simulation.GRANDEUR_AXE_X.ONLYGRIDUNITE)
         {
             for (int ix = iMinX; ix <= iMaxX; ix++)
             {
@@ -920,7 +917,7 @@ public class GrapheViewModel : ViewModelBase
                 pathFigure.Segments.Add(new LineSegment(pt2, true));
 
                 // Add labels on each axis
-                if (typeAxeX == Simulation.GRANDEUR_AXE_X.NORMAL)
+                if (typeAxeX == global::Simulation.GRANDEUR_AXE_X.NORMAL)
                 {
                     TextBlock gridLineLabel = new TextBlock();
                     gridLineLabel.Text = gridValueX.ToString();
@@ -2285,7 +2282,7 @@ public class GrapheViewModel : ViewModelBase
         {
             grapheInfo.AxeInfoY.Visible = false;
             grapheInfo.AxeInfoY.Label = "";
-            grapheInfo.AxeInfoY.Grandeur = Simulation.GRANDEUR.NONE;
+            grapheInfo.AxeInfoY.Grandeur = global::Simulation.GRANDEUR.RIEN;
         }
         grapheInfo.AxeInfoY.EchelleParam = EchelleY;
 
@@ -2302,7 +2299,7 @@ public class GrapheViewModel : ViewModelBase
         {
             grapheInfo.AxeInfoYY.Visible = false;
             grapheInfo.AxeInfoYY.Label = "";
-            grapheInfo.AxeInfoYY.Grandeur = Simulation.GRANDEUR.NONE;
+            grapheInfo.AxeInfoYY.Grandeur = global::Simulation.GRANDEUR.RIEN;
         }
     }
 

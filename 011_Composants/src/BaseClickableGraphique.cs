@@ -1,6 +1,5 @@
 using System.Windows;
 
-using Util;
 
 namespace Composants
 {

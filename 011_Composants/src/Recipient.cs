@@ -317,7 +317,7 @@ namespace Composants
                 especesNames.Add(cq.Compose);
                 caches.Add(cq.CacheConcentration);
                 if (cq.Unite == "mol/L")
-                    quantites.Add(new Simulation.Quantite(Simulation.UNITE.CONCENTRATION_MOLARE, cq.Concentration, 0, 0, false));
+                    quantites.Add(new Simulation.Quantite(Simulation.UNITE.CONCENTRATION_MOLAIRE, cq.Concentration, 0, 0, false));
                 else
                     quantites.Add(new Simulation.Quantite(Simulation.UNITE.CONCENTRATION_MMOL, 1000.0*cq.Concentration, 0, 0, false));
             }

@@ -18,12 +18,18 @@ namespace Xceed.Wpf.Toolkit
         public static readonly RoutedEvent ValueChangedEvent = EventManager.RegisterRoutedEvent(
             "ValueChanged", RoutingStrategy.Bubble, typeof(RoutedPropertyChangedEventHandler<object>), typeof(UpDownBase<T>));
 
+        public static readonly DependencyProperty FormatStringProperty = DependencyProperty.Register(
+            "FormatString", typeof(string), typeof(UpDownBase<T>), new FrameworkPropertyMetadata("", OnFormatStringChanged));
+
+        public static readonly DependencyProperty ShowButtonSpinnerProperty = DependencyProperty.Register(
+            "ShowButtonSpinner", typeof(bool), typeof(UpDownBase<T>), new FrameworkPropertyMetadata(true));
+
         public T? Value { get => (T?)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
         public T? Minimum { get; set; }
         public T? Maximum { get; set; }
         public T Increment { get; set; }
-        public string FormatString { get; set; } = "";
-        public bool ShowButtonSpinner { get; set; } = true;
+        public string FormatString { get => (string)GetValue(FormatStringProperty); set => SetValue(FormatStringProperty, value); }
+        public bool ShowButtonSpinner { get => (bool)GetValue(ShowButtonSpinnerProperty); set => SetValue(ShowButtonSpinnerProperty, value); }
 
         public event RoutedPropertyChangedEventHandler<object> ValueChanged
         {
@@ -44,6 +50,17 @@ namespace Xceed.Wpf.Toolkit
                 c.syncing = false;
             }
             c.RaiseEvent(new RoutedPropertyChangedEventArgs<object>(e.OldValue, e.NewValue, ValueChangedEvent));
+        }
+
+        static void OnFormatStringChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var c = (UpDownBase<T>)d;
+            if (c.Value.HasValue && !c.syncing)
+            {
+                c.syncing = true;
+                c.Text = c.Format(c.Value.Value, c.FormatString);
+                c.syncing = false;
+            }
         }
 
         protected override void OnTextChanged(TextChangedEventArgs e)
