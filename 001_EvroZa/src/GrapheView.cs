@@ -293,9 +293,9 @@ namespace EvroZa
       public virtual bool TraiteContextMenu(ContextMenuTag tag)
       {
         bool toBeContinued = true;
-        // Only COPY is handled here; derived views override this method and use the false result
+        // Only copier_graphe is handled here; derived views override this method and use the false result
         // to know that the command is theirs to handle.
-        if (tag.command == CONTEXT_MENU_COMMAND.COPY)
+        if (tag.command == CONTEXT_MENU_COMMAND.copier_graphe)
         {
           CopierGraphe();
           return toBeContinued;

@@ -2351,132 +2351,132 @@ public class GrapheViewModel : ViewModelBase
                 case ACTION.label_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Modifier le texte",
-                        CONTEXT_MENU_COMMAND.LABEL_MODIFIER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.modifier_label, this, grapheAction.indice));
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer le texte",
-                        CONTEXT_MENU_COMMAND.LABEL_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_label, this, grapheAction.indice));
                     hasText = true;
                     break;
                 case ACTION.rappel:
                 case ACTION.rappel_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel",
-                        CONTEXT_MENU_COMMAND.RAPPEL_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_rappel, this, grapheAction.indice));
                     hasRappel = true;
                     break;
                 case ACTION.rappelVert:
                 case ACTION.rappelVert_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel",
-                        CONTEXT_MENU_COMMAND.RAPPELVERTICAL_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_rappelVert, this, grapheAction.indice));
                     hasRappelVert = true;
                     break;
                 case ACTION.rappelHoriz:
                 case ACTION.rappelHoriz_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel",
-                        CONTEXT_MENU_COMMAND.RAPPELHORIZONTAL_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_rappelHoriz, this, grapheAction.indice));
                     hasRappelHoriz = true;
                     break;
                 case ACTION.droite:
                 case ACTION.droite_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer la droite",
-                        CONTEXT_MENU_COMMAND.DROITE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_droite, this, grapheAction.indice));
                     hasDroite = true;
                     break;
                 case ACTION.equationDroite:
                 case ACTION.equationDroite_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite",
-                        CONTEXT_MENU_COMMAND.EQUATIONDROITE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_equationDroite, this, grapheAction.indice));
                     hasEquationDroite = true;
                     break;
                 case ACTION.pente:
                 case ACTION.pente_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer la tangente",
-                        CONTEXT_MENU_COMMAND.PENTE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_pente, this, grapheAction.indice));
                     hasPente = true;
                     break;
                 case ACTION.regle:
                 case ACTION.regle_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer la règle",
-                        CONTEXT_MENU_COMMAND.REGLE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_regle, this, grapheAction.indice));
                     hasDroite = true;
                     break;
                 case ACTION.tangentes:
                 case ACTION.tangentes_modif:
                     contextMenu.Items.Add(
                         ContextMenuHelp.ContextMenuItem("Supprimer ces tangentes",
-                        CONTEXT_MENU_COMMAND.TANGENTES_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_tangente, this, grapheAction.indice));
                     hasDroite = true;
                     break;
                 case ACTION.droiteHoriz:
                 case ACTION.droiteHoriz_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite",
-                        CONTEXT_MENU_COMMAND.DROITEHORIZ_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_droiteHoriz, this, grapheAction.indice));
                     hasDroiteHoriz = true;
                     break;
                 case ACTION.droiteVert:
                 case ACTION.droiteVert_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite",
-                        CONTEXT_MENU_COMMAND.DROITEVERT_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_droiteVert, this, grapheAction.indice));
                     hasDroiteVert = true;
                     break;
                 case ACTION.moments:
                 case ACTION.moments_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique",
-                        CONTEXT_MENU_COMMAND.MOMENTS_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_moment, this, grapheAction.indice));
                     hasMoments = true;
                     break;
                 case ACTION.analyseThermique:
                 case ACTION.analyseThermique_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'analyse thermique",
-                        CONTEXT_MENU_COMMAND.ANALYSETHERMIQUE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, grapheAction.indice));
                     hasAnalyseThermique = true;
                     break;
                 case ACTION.massif:
                 case ACTION.massif_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Modifier le massif",
-                        CONTEXT_MENU_COMMAND.MASSIF_MODIFIER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.modifier_massif, this, grapheAction.indice));
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif",
-                        CONTEXT_MENU_COMMAND.MASSIF_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_massif, this, grapheAction.indice));
                     hasMassif = true;
                     break;
                 case ACTION.curve:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le point",
-                CONTEXT_MENU_COMMAND.CURVE_SUPPRIMER_POINT, this, new Tuple<int, int>(
+                CONTEXT_MENU_COMMAND.supprimer_point_courbe, this, new Tuple<int, int>(
                     grapheAction.indice, grapheAction.indiceControle)));
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Insérer un point",
-                        CONTEXT_MENU_COMMAND.CURVE_AJOUTER_POINT, this, new Tuple<int, int>(
+                        CONTEXT_MENU_COMMAND.ajouter_point_courbe, this, new Tuple<int, int>(
                             grapheAction.indice, grapheAction.indiceControle)));
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe",
-                        CONTEXT_MENU_COMMAND.CURVE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_courbe, this, grapheAction.indice));
                     hasCurve = true;
                     break;
                 case ACTION.segments:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le point",
-                CONTEXT_MENU_COMMAND.SEGMENTS_SUPPRIMER_POINT, this, new Tuple<int, int>(
+                CONTEXT_MENU_COMMAND.supprimer_point_segments, this, new Tuple<int, int>(
                     grapheAction.indice, grapheAction.indiceControle)));
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Insérer un point",
-                        CONTEXT_MENU_COMMAND.SEGMENTS_AJOUTER_POINT, this, new Tuple<int, int>(
+                        CONTEXT_MENU_COMMAND.ajouter_point_segments, this, new Tuple<int, int>(
                             grapheAction.indice, grapheAction.indiceControle)));
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne",
-                        CONTEXT_MENU_COMMAND.SEGMENTS_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_segments, this, grapheAction.indice));
                     hasSegments = true;
                     break;
                 case ACTION.couplage:
                 case ACTION.couplage_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'affichage du couplage",
-                        CONTEXT_MENU_COMMAND.COUPLAGE_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_couplage, this, grapheAction.indice));
                     hasRappelVert = true;
                     break;
                 case ACTION.ciseau:
                 case ACTION.ciseau_modif:
                     contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la coupure sur l'axe",
-                        CONTEXT_MENU_COMMAND.CISEAU_SUPPRIMER, this, grapheAction.indice));
+                        CONTEXT_MENU_COMMAND.supprimer_ciseau, this, grapheAction.indice));
                     hasRappelVert = true;
                     break;
                 default:
@@ -2490,172 +2490,172 @@ public class GrapheViewModel : ViewModelBase
         if (Constructions.Labels.Count == 1 && !hasText)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte",
-                CONTEXT_MENU_COMMAND.LABEL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_labels, this, null));
         }
         else if (Constructions.Labels.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les textes",
-                CONTEXT_MENU_COMMAND.LABEL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_labels, this, null));
         }
         if (Constructions.Rappels.Count == 1 && !hasRappel)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel",
-                CONTEXT_MENU_COMMAND.RAPPEL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_rappels, this, null));
         }
         else if (Constructions.Rappels.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel",
-                CONTEXT_MENU_COMMAND.RAPPEL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_rappels, this, null));
         }
         if (Constructions.RappelsVert.Count == 1 && !hasRappelVert)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel vertical",
-                CONTEXT_MENU_COMMAND.RAPPELVERTICAL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this, null));
         }
         else if (Constructions.RappelsVert.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel vertical",
-                CONTEXT_MENU_COMMAND.RAPPELVERTICAL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this, null));
         }
         if (Constructions.RappelsHoriz.Count == 1 && !hasRappelHoriz)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel horizontal",
-                CONTEXT_MENU_COMMAND.RAPPELHORIZONTAL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this, null));
         }
         else if (Constructions.RappelsHoriz.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel horizontaux",
-                CONTEXT_MENU_COMMAND.RAPPELHORIZONTAL_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this, null));
         }
         if (Constructions.Droites.Count == 1 && !hasDroite)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite",
-                CONTEXT_MENU_COMMAND.DROITE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_droites, this, null));
         }
         else if (Constructions.Droites.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites",
-                CONTEXT_MENU_COMMAND.DROITE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_droites, this, null));
         }
         if (Constructions.EquationDroites.Count == 1 && !hasEquationDroite)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation droite",
-                CONTEXT_MENU_COMMAND.EQUATIONDROITE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_equationDroites, this, null));
         }
         else if (Constructions.EquationDroites.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite",
-                CONTEXT_MENU_COMMAND.EQUATIONDROITE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_equationDroites, this, null));
         }
         if (Constructions.Pentes.Count == 1 && !hasPente)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite",
-                CONTEXT_MENU_COMMAND.PENTE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_pentes, this, null));
         }
         else if (Constructions.Pentes.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite",
-                CONTEXT_MENU_COMMAND.PENTE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_pentes, this, null));
         }
         if (Constructions.Tangentes.Count == 1 && !hasTangentes)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes",
-                CONTEXT_MENU_COMMAND.TANGENTES_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_tangentes, this, null));
         }
         else if (Constructions.Tangentes.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes",
-                CONTEXT_MENU_COMMAND.TANGENTES_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_tangentes, this, null));
         }
         if (Constructions.Regles.Count == 1 && !hasRegle)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle",
-                CONTEXT_MENU_COMMAND.REGLE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_regles, this, null));
         }
         else if (Constructions.Regles.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les règles",
-                CONTEXT_MENU_COMMAND.REGLE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_regles, this, null));
         }
         else if (Constructions.DroitesHoriz.Count == 1 && !hasDroiteHoriz)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite",
-                CONTEXT_MENU_COMMAND.DROITEHORIZ_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this, null));
         }
         else if (Constructions.DroitesVert.Count == 1 && !hasDroiteVert)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite",
-                CONTEXT_MENU_COMMAND.DROITEVERT_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_droitesVert, this, null));
         }
         else if (Constructions.DroitesHoriz.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites",
-                CONTEXT_MENU_COMMAND.DROITEHORIZ_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this, null));
         }
         else if (Constructions.DroitesVert.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites",
-                CONTEXT_MENU_COMMAND.DROITEVERT_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_droitesVert, this, null));
         }
         else if (Constructions.OutilMassifs.Count == 1 && !hasMassif)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif",
-                CONTEXT_MENU_COMMAND.MASSIF_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_massifs, this, null));
         }
         else if (Constructions.OutilMassifs.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les massifs",
-                CONTEXT_MENU_COMMAND.MASSIF_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_massifs, this, null));
         }
         else if (Constructions.Curves.Count == 1 && !hasCurve)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe",
-                CONTEXT_MENU_COMMAND.CURVE_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_courbe, this, grapheAction.indice));
         }
         else if (Constructions.Curves.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les courbes",
-                CONTEXT_MENU_COMMAND.CURVE_TOUT_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_courbes, this, grapheAction.indice));
         }
         else if (Constructions.Segmentss.Count == 1 && !hasSegments)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne brisée",
-                CONTEXT_MENU_COMMAND.SEGMENTS_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_segments, this, grapheAction.indice));
         }
         else if (Constructions.Segmentss.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les lignes brisées",
-                CONTEXT_MENU_COMMAND.SEGMENTS_TOUT_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_segmentss, this, grapheAction.indice));
         }
         else if (Constructions.Moments.Count == 1 && !hasMoments)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique",
-                CONTEXT_MENU_COMMAND.MOMENTS_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_moment, this, grapheAction.indice));
         }
         else if (Constructions.Moments.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les moments chimiques",
-                CONTEXT_MENU_COMMAND.MOMENTS_TOUT_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_moments, this, grapheAction.indice));
         }
         else if (Constructions.AnalysesThermiques.Count == 1 && !hasAnalyseThermique)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe d'analyse thermique",
-                CONTEXT_MENU_COMMAND.ANALYSETHERMIQUE_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, grapheAction.indice));
         }
         else if (Constructions.AnalysesThermiques.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les courbes d'analyse thermique",
-                CONTEXT_MENU_COMMAND.ANALYSETHERMIQUE_TOUT_SUPPRIMER, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_analysesThermiques, this, grapheAction.indice));
         }
         else if (Constructions.Couplages.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'affichage des couplages",
-                CONTEXT_MENU_COMMAND.COUPLAGE_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_couplages, this, null));
         }
         else if (Constructions.Ciseaus.Count > 1)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les découpes de l'axe",
-                CONTEXT_MENU_COMMAND.CISEAU_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_ciseaus, this, null));
         }
 
         // When RMN axis cuts are active, an entry restores the full graph through the same command
@@ -2663,7 +2663,7 @@ public class GrapheViewModel : ViewModelBase
         if (this is GrapheRMNViewModel && (this as GrapheRMNViewModel).SupprimeListe.Actif)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Revenir à l'intégralité du graphe",
-                CONTEXT_MENU_COMMAND.CISEAU_TOUT_SUPPRIMER, this, null));
+                CONTEXT_MENU_COMMAND.supprimer_ciseaus, this, null));
         }
 
         // A separator is added only if object commands were added above, so the menu never starts
@@ -2675,20 +2675,20 @@ public class GrapheViewModel : ViewModelBase
         // The entry text follows the current mode, so the same command switches between colour and
         // black and white.
         contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem(GrapheNB ? "Afficher le graphe en couleur" : "Afficher le graphe en noir et blanc",
-            CONTEXT_MENU_COMMAND.GRAPHE_BLACK_WHITE, this, null));
+            CONTEXT_MENU_COMMAND.graphe_NB, this, null));
         // The IR spectrum graph gets no options dialog entry.
         if (GrapheIdentifier != "SpectreIR")
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...",
-                CONTEXT_MENU_COMMAND.PARAMETRES, this, null));
+                CONTEXT_MENU_COMMAND.dlog_graphe, this, null));
             contextMenu.Items.Add(new Separator());
         }
         contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe",
-            CONTEXT_MENU_COMMAND.COPIER_GRAPHE, this, null));
-        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.IMAGE_GRAPHE, this, null));
-        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.PRINT_GRAPHE, this, null));
+            CONTEXT_MENU_COMMAND.copier_graphe, this, null));
+        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.enregistrer_graphe, this, null));
+        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.imprimer_graphe, this, null));
         contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image du graphe au porte documents...",
-            CONTEXT_MENU_COMMAND.IMAGE_DANS_PORTE_DOCUMENT, this, null));
+            CONTEXT_MENU_COMMAND.ajouterDoc_graphe, this, null));
     }
 
     public virtual bool TraiteContextMenu(ContextMenuTag tag)
@@ -2703,7 +2703,7 @@ public class GrapheViewModel : ViewModelBase
 
         switch (tag.command)
         {
-            case CONTEXT_MENU_COMMAND.LABEL_MODIFIER:
+            case CONTEXT_MENU_COMMAND.modifier_label:
                 // tag.param holds an int index for single-object commands and a Tuple<int, int>
                 // for point commands. The cast must match what PrepareContextMenu stored for the
                 // same command.
@@ -2711,86 +2711,86 @@ public class GrapheViewModel : ViewModelBase
                 resetGrapheAction(ACTION.label);
                 Messenger.Default.Send(new GenericMessage<LabelInfo>(this, labelInfo));
                 break;
-            case CONTEXT_MENU_COMMAND.LABEL_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_label:
                 // prepareDelete is called on each label before it leaves the list, both here and
                 // in the delete-all case, so the label can release what it holds.
                 Constructions.Labels[(int)tag.param].prepareDelete();
                 Constructions.Labels.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.LABEL_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_labels:
                 foreach (Label label in Constructions.Labels)
                 {
                     label.prepareDelete();
                 }
                 Constructions.Labels.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.RAPPEL_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_rappel:
                 Constructions.Rappels.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.RAPPEL_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_rappels:
                 Constructions.Rappels.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.RAPPELVERTICAL_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_rappelVert:
                 Constructions.RappelsVert.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.RAPPELVERTICAL_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_rappelsVert:
                 Constructions.RappelsVert.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.RAPPELHORIZONTAL_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_rappelHoriz:
                 Constructions.RappelsHoriz.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.RAPPELHORIZONTAL_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz:
                 Constructions.RappelsHoriz.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.DROITE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_droite:
                 Constructions.Droites.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.DROITE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_droites:
                 Constructions.Droites.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.EQUATIONDROITE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_equationDroite:
                 Constructions.EquationDroites.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.EQUATIONDROITE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_equationDroites:
                 Constructions.EquationDroites.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.PENTE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_pente:
                 Constructions.Pentes.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.PENTE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_pentes:
                 Constructions.Pentes.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.TANGENTES_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_tangente:
                 Constructions.Tangentes.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.TANGENTES_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_tangentes:
                 Constructions.Tangentes.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.REGLE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_regle:
                 Constructions.Regles.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.REGLE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_regles:
                 Constructions.Regles.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.DROITEHORIZ_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_droiteHoriz:
                 Constructions.DroitesHoriz.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.DROITEHORIZ_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_droitesHoriz:
                 Constructions.DroitesHoriz.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.DROITEVERT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_droiteVert:
                 Constructions.DroitesVert.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.DROITEVERT_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_droitesVert:
                 Constructions.DroitesVert.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.MOMENTS_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_moment:
                 Constructions.Moments.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.MOMENTS_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_moments:
                 Constructions.Moments.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.ANALYSETHERMIQUE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_analyseThermique:
                 Constructions.AnalysesThermiques.RemoveAt((int)tag.param);
                 // prévien ModelIR
                 Messenger.Default.Send(new GenericMessage<FromGrapheMessage>(new FromGrapheMessage()
@@ -2800,7 +2800,7 @@ public class GrapheViewModel : ViewModelBase
                     Identifier = GrapheIdentifier
                 }));
                 break;
-            case CONTEXT_MENU_COMMAND.ANALYSETHERMIQUE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_analysesThermiques:
                 Constructions.AnalysesThermiques.Clear();
                 // prévien ModelIR
                 Messenger.Default.Send(new GenericMessage<FromGrapheMessage>(new FromGrapheMessage()
@@ -2809,57 +2809,57 @@ public class GrapheViewModel : ViewModelBase
                     Identifier = GrapheIdentifier
                 }));
                 break;
-            case CONTEXT_MENU_COMMAND.MASSIF_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_massif:
                 Constructions.OutilMassifs.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.MASSIF_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_massifs:
                 Constructions.OutilMassifs.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.MASSIF_MODIFIER:
+            case CONTEXT_MENU_COMMAND.modifier_massif:
                 Messenger.Default.Send(new GenericMessage<OutilMassifInfo>(this, "modif",
                     new OutilMassifInfo((int)tag.param, Constructions.OutilMassifs[(int)tag.param])));
                 resetGrapheAction(ACTION.massif);
                 break;
-            case CONTEXT_MENU_COMMAND.CURVE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_courbe:
                 Constructions.Curves.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.CURVE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_courbes:
                 Constructions.Curves.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.CURVE_SUPPRIMER_POINT:
+            case CONTEXT_MENU_COMMAND.supprimer_point_courbe:
                 {
                     Tuple<int, int> point = (Tuple<int, int>)tag.param;
                     Constructions.SupprimerPointCourbe(point.Item1, point.Item2);
                 }
                 break;
-            case CONTEXT_MENU_COMMAND.CURVE_AJOUTER_POINT:
+            case CONTEXT_MENU_COMMAND.ajouter_point_courbe:
                 {
                     Tuple<int, int> point = (Tuple<int, int>)tag.param;
                     Constructions.AjouterPointCourbe(point.Item1, point.Item2);
                 }
                 break;
-            case CONTEXT_MENU_COMMAND.SEGMENTS_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_segments:
                 Constructions.Segmentss.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.SEGMENTS_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_segmentss:
                 Constructions.Segmentss.Clear();
                 break;
-            case CONTEXT_MENU_COMMAND.SEGMENTS_SUPPRIMER_POINT:
+            case CONTEXT_MENU_COMMAND.supprimer_point_segments:
                 {
                     Tuple<int, int> point = (Tuple<int, int>)tag.param;
                     Constructions.SupprimerPointSegments(point.Item1, point.Item2);
                 }
                 break;
-            case CONTEXT_MENU_COMMAND.SEGMENTS_AJOUTER_POINT:
+            case CONTEXT_MENU_COMMAND.ajouter_point_segments:
                 {
                     Tuple<int, int> point = (Tuple<int, int>)tag.param;
                     Constructions.AjouterPointSegments(point.Item1, point.Item2);
                 }
                 break;
-            case CONTEXT_MENU_COMMAND.COUPLAGE_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_couplage:
                 Constructions.Couplages.RemoveAt((int)tag.param);
                 break;
-            case CONTEXT_MENU_COMMAND.COUPLAGE_TOUT_SUPPRIMER:
+            case CONTEXT_MENU_COMMAND.supprimer_couplages:
                 Constructions.Couplages.Clear();
                 break;
             default:

@@ -5,10 +5,9 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
-using EvroZa;
 using Simulation;
 
-namespace Composants
+namespace EvroZa
 {
     /// <summary>
     /// Curseur en croix du graphe et coordonnées du point visé. L'élément décoré est le calque des

@@ -3,7 +3,7 @@
 using System;
 using System.Windows;
 
-namespace Composants
+namespace EvroZa
 {
     /// <summary>Déplacement et zoom courants, transmis à la fin de chaque changement</summary>
     public class PanZoomArgs : EventArgs

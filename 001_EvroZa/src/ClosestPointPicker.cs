@@ -4,8 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
+using Composants;
 
-namespace Composants
+namespace EvroZa
 {
     /// <summary>
     /// Cherche, parmi les points des courbes (en valeurs), le plus proche du curseur dans une boîte
