@@ -110,11 +110,11 @@ namespace EvroZa
 
 
             double absoluteDistanceX = optimalGridLineSpacing.X / scaleX;
-            double gridXIncrement = ChartUtilities.ClosestValueInListTimesBaseToInteger(absoluteDistanceX, new double[] { 1, 2, 5 }, 10);
+            double gridXIncrement = JalteNex.ChartUtilities.ClosestValueInListTimesBaseToInteger(absoluteDistanceX, new double[] { 1, 2, 5 }, 10);
             // Increments below 2 nm fall back to the 1-2-5 ladder. For example, an
             // absoluteDistanceX of 0.7 gives 0.5 rather than a rounded integer step.
             if (Math.Abs(gridXIncrement) < 2)
-                gridXIncrement = ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceX);
+                gridXIncrement = JalteNex.ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceX);
 
 
             // With a zero increment the loop steps over integer values instead of dividing by

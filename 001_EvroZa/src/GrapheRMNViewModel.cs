@@ -64,15 +64,15 @@ namespace EvroZa
             }
 
             double absoluteDistanceX = optimalGridLineSpacing.X / scaleX;
-            double gridXIncrement = ChartUtilities.ClosestValueInListTimesBaseToInteger(absoluteDistanceX, optimalIncrementX, 10);
+            double gridXIncrement = JalteNex.ChartUtilities.ClosestValueInListTimesBaseToInteger(absoluteDistanceX, optimalIncrementX, 10);
             if (gridXIncrement < 2)
-                gridXIncrement = ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceX);
+                gridXIncrement = JalteNex.ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceX);
 
             double absoluteDistanceY = optimalGridLineSpacing.Y / scaleY;
-            double gridYIncrement = ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceY);
+            double gridYIncrement = JalteNex.ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceY);
 
             double absoluteDistanceYY = (typeAxeYY == GRANDEUR_AXE_YY.ECHO) ? absoluteDistanceY : optimalGridLineSpacing.Y / scaleYY;
-            double gridYYIncrement = (typeAxeYY == GRANDEUR_AXE_YY.ECHO) ? gridYIncrement : ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceYY);
+            double gridYYIncrement = (typeAxeYY == GRANDEUR_AXE_YY.ECHO) ? gridYIncrement : JalteNex.ChartUtilities.Closest_1_2_5_Pow10(absoluteDistanceYY);
 
             int iMinX = (int)Math.Ceiling(ptMinY.X / gridXIncrement);
             int iMaxX = (int)Math.Floor(ptMaxY.X / gridXIncrement);
