@@ -134,4 +134,17 @@ namespace JalteNex
         public object owner;
         public object param;
     }
+
+    public static class ContextMenuHelp
+    {
+        /// <summary>Item de menu contextuel : son Tag porte la commande, l'objet qui la traite et son paramètre</summary>
+        public static System.Windows.Controls.MenuItem ContextMenuItem(string header, CONTEXT_MENU_COMMAND command, object owner, object param)
+        {
+            return new System.Windows.Controls.MenuItem
+            {
+                Header = header,
+                Tag = new ContextMenuTag { command = command, owner = owner, param = param }
+            };
+        }
+    }
 }
