@@ -61,7 +61,7 @@ namespace ChimPackPro
                 {
                     byte[] bytes;
                     using(Stream filestream = new FileStream(fileName, FileMode.Open)){
-                         bytes = new byte[filestream.Length - 1];
+                         bytes = new byte[filestream.Length];
                         filestream.Read(bytes, 0, bytes.Length);
                     }
                     Data = bytes;

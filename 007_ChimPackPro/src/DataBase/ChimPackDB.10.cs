@@ -235,7 +235,7 @@ namespace ChimPackPro.DataBase
                 PhaseString = phases, Catalyseur = catalyseur, LoiVitesse = loiVitesse, UniteTempsString = UniteTempsUtil.ToString(uniteTemps), K1 = k1, K2 = k2, EnergieActivation = eA, GrandeurPhysiqueString = GrandeurUtil.GrandeurToString(grandeur),
                 IndiceEspece = indice, GrandeursEspeceString = grandeursMolaire, ReactionDosage = equationDosage, EspeceDosee = especeDosee, ReactifTitrant = reactifTitrant,
                 ConcentrationDosante = cDosante, VolumePrelevement = vPrelev, RapportStoechiometrique = rapport, DeltaRH0 = deltaRH0, Capacite = capaciteCalorifique, 
-                CacheExercice = "", EnonceExercice = "", ReponseExercice = "" ,DataDef = dataDef
+                CacheExercice = "", EnonceExercice = "", ReponseExercice = "" ,DataDef = dataDef, TemperatureRef = 25
             });
         }
 
@@ -255,7 +255,7 @@ namespace ChimPackPro.DataBase
                 PhaseString = phases, Catalyseur = catalyseur, LoiVitesse = loiVitesse, UniteTempsString = UniteTempsUtil.ToString(uniteTemps), K1 = k1, K2 = k2, EnergieActivation = eA, GrandeurPhysiqueString = GrandeurUtil.GrandeurToString(grandeur),
                 IndiceEspece = indice, GrandeursEspeceString = grandeursMolaire, ReactionDosage = equationDosage, EspeceDosee = especeDosee, ReactifTitrant = reactifTitrant,
                 ConcentrationDosante = cDosante, VolumePrelevement = vPrelev, RapportStoechiometrique = rapport, DeltaRH0 = deltaRH0, Capacite = capaciteCalorifique, 
-                CacheExercice = cacheString, EnonceExercice = question, ReponseExercice = reponse, DataDef = dataDef
+                CacheExercice = cacheString, EnonceExercice = question, ReponseExercice = reponse, DataDef = dataDef, TemperatureRef = 25
             });
         }
 
@@ -291,11 +291,11 @@ namespace ChimPackPro.DataBase
         {
             // La requete d'insertion dans la bd
             string sqlCmd =
-                "INSERT INTO TableCinetique (Titre, Dossier, Auteur, EquationReaction, PhaseString, Catalyseur, DataDef, LoiVitesse, TemperatureRef, EnergieActivation, UniteTemperatureString, UniteTempsString, K1, K2, GrandeurPhysiqueString, GrandeurEspecesString, IndiceEspece, ReactionDosage, EspeceDosee, ReactifTitrant, ConcentrationDosante, VolumePrelevement, RapportStoechiometrique, DeltaRH0, Capacite, CacheString, Question, Reponse) VALUES"
-                + "(@titre,@dossier,@auteur, @equationReaction,@phaseString,@catalyseur,@dataDef,@loiVitesse ,@temperatureRef, @energieActivation, @uniteTemperatureString, @uniteTempsString,@K1,@K2,@grandeurPhysiqueString,@grandeurEspeceString,@indiceEspece,@reactionDosage,@especeDosee,@reactifTitrant,@concentrationDosante,@volumePrelevement,@rapportStoechiometrique,@deltaRH0,@capacite,@cacheString, @question, @reponse)";
+                "INSERT INTO TableCinetique (Titre, Dossier, Auteur, EquationReaction, PhaseString, Catalyseur, DataDef, LoiVitesse, TemperatureRef, EnergieActivation, UniteTemperatureString, UniteTempsString, K1, K2, GrandeurPhysiqueString, GrandeurEspecesString, IndiceEspece, ReactionDosage, EspeceDosee, ReactifTitrant, ConcentrationDosante, VolumePrelevement, RapportStoechiometrique, DeltaRH0, Capacite, CacheString, FlagExercice, Question, Reponse) VALUES"
+                + "(@titre,@dossier,@auteur, @equationReaction,@phaseString,@catalyseur,@dataDef,@loiVitesse ,@temperatureRef, @energieActivation, @uniteTemperatureString, @uniteTempsString,@K1,@K2,@grandeurPhysiqueString,@grandeurEspeceString,@indiceEspece,@reactionDosage,@especeDosee,@reactifTitrant,@concentrationDosante,@volumePrelevement,@rapportStoechiometrique,@deltaRH0,@capacite,@cacheString, @flagExercice, @question, @reponse)";
             StringCollection champs = new StringCollection() { "@titre", "@dossier", "@auteur", "@equationReaction", "@phaseString", "@catalyseur", "@dataDef", "@loiVitesse", "@temperatureRef", "@energieActivation",
             "@uniteTemperatureString", "@uniteTempsString", "@K1", "@K2", "@grandeurPhysiqueString", "@grandeurEspeceString", "@indiceEspece", "@reactionDosage", "@especeDosee", "@reactifTitrant",
-            "@concentrationDosante", "@volumePrelevement", "@rapportStoechiometrique", "@deltaRH0", "@capacite", "@cacheString", "@question", "@reponse"};
+            "@concentrationDosante", "@volumePrelevement", "@rapportStoechiometrique", "@deltaRH0", "@capacite", "@cacheString", "@flagExercice", "@question", "@reponse"};
             // Les valeurs associées
             List<object> values = new List<object> { entry.Titre, entry.Dossier, Auteur, entry.EquationReaction, entry.PhaseString, entry.Catalyseur, entry.DataDef, entry.LoiVitesse, entry.TemperatureRef, entry.EnergieActivation,
             entry.UniteTemperatureString, entry.UniteTempsString, entry.K1, entry.K2, entry.GrandeurPhysiqueString, entry.GrandeursEspeceString, entry.IndiceEspece, entry.ReactionDosage, entry.EspeceDosee, entry.ReactifTitrant,
@@ -313,10 +313,10 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, CinetiqueEntryDB entry)
         {
            // La requete de mise à jour dans la bd
-            string sqlCmd = "UPDATE TableCinetique SET Dossier = @dossier, Auteur = @auteur, EquationReaction = @equationReaction, PhaseString = @phaseString, Catalyseur = @catalyseur, DataDef = @dataDef, LoiVitesse = @loiVitesse, TemperatureRef = @temperatureRef, EnergieActivation = @energieActivation, UniteTemperatureString = @uniteTemperatureString, UniteTempsString = @uniteTempsString, K1 = @K1, K2 = @K2, GrandeurPhysiqueString = @grandeurPhysiqueString, GrandeurEspecesString = @grandeurEspeceString, IndiceEspece = @indiceEspece, ReactionDosage = @reactionDosage, EspeceDosee = @especeDosee, ReactifTitrant = @reactifTitrant, VolumePrelevement = @volumePrelevement, ConcentrationDosante = @concentrationDosante, RapportStoechiometrique = @rapportStoechiometrique, DeltaRH0 = @deltaRH0, Capacite = @capacite, CacheString = @cacheString, Question = @question, Reponse = @reponse WHERE Idx = @idx";
+            string sqlCmd = "UPDATE TableCinetique SET Dossier = @dossier, Auteur = @auteur, EquationReaction = @equationReaction, PhaseString = @phaseString, Catalyseur = @catalyseur, DataDef = @dataDef, LoiVitesse = @loiVitesse, TemperatureRef = @temperatureRef, EnergieActivation = @energieActivation, UniteTemperatureString = @uniteTemperatureString, UniteTempsString = @uniteTempsString, K1 = @K1, K2 = @K2, GrandeurPhysiqueString = @grandeurPhysiqueString, GrandeurEspecesString = @grandeurEspeceString, IndiceEspece = @indiceEspece, ReactionDosage = @reactionDosage, EspeceDosee = @especeDosee, ReactifTitrant = @reactifTitrant, VolumePrelevement = @volumePrelevement, ConcentrationDosante = @concentrationDosante, RapportStoechiometrique = @rapportStoechiometrique, DeltaRH0 = @deltaRH0, Capacite = @capacite, CacheString = @cacheString, FlagExercice = @flagExercice, Question = @question, Reponse = @reponse WHERE Idx = @idx";
             StringCollection champs = new StringCollection() { "@IDx", "@titre", "@dossier", "@auteur", "@equationReaction", "@phaseString", "@catalyseur", "@dataDef", "@loiVitesse", "@temperatureRef", "@energieActivation",
             "@uniteTemperatureString", "@uniteTempsString", "@K1", "@K2", "@grandeurPhysiqueString", "@grandeurEspeceString", "@indiceEspece", "@reactionDosage", "@especeDosee", "@reactifTitrant",
-            "@concentrationDosante", "@volumePrelevement", "@rapportStoechiometrique", "@deltaRH0", "@capacite", "@cacheString", "@question", "@reponse"};
+            "@concentrationDosante", "@volumePrelevement", "@rapportStoechiometrique", "@deltaRH0", "@capacite", "@cacheString", "@flagExercice", "@question", "@reponse"};
             // Les valeurs associées
             List<object> values = new List<object> {idx, entry.Titre, entry.Dossier, Auteur, entry.EquationReaction, entry.PhaseString, entry.Catalyseur, entry.DataDef, entry.LoiVitesse, entry.TemperatureRef, entry.EnergieActivation,
             entry.UniteTemperatureString, entry.UniteTempsString, entry.K1, entry.K2, entry.GrandeurPhysiqueString, entry.GrandeursEspeceString, entry.IndiceEspece, entry.ReactionDosage, entry.EspeceDosee, entry.ReactifTitrant,

@@ -24,6 +24,14 @@ namespace ChimPackPro.DataBase
 
         #region thermo
 
+        /// <summary>
+        /// No code holds these rows: they come with the database (data/016_Thermo.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBThermo()
+        {
+        }
+
         private static void clearDBThermo()
         {
             delete(TableThermo);

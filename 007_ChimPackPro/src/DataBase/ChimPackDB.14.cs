@@ -63,6 +63,14 @@ namespace ChimPackPro.DataBase
         }
 
         /// <summary>
+        /// No code holds the FactSage diagrams: prepareDBBinaireFactSage reads them from their
+        /// folder, so there is nothing to add here.
+        /// </summary>
+        private static void prepareDBBinaireSage()
+        {
+        }
+
+        /// <summary>
         /// This records a FactSage diagram with its data in CDATA format and
         /// ChimPackDB.AuteurOrigine as the author.
         /// </summary>

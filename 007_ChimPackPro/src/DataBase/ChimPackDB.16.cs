@@ -14,6 +14,14 @@ namespace ChimPackPro.DataBase
     {
         #region Classification périodique
 
+        /// <summary>
+        /// No code holds these rows: they come with the database (data/010_Classification.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBClassification()
+        {
+        }
+
         private static void updateDBClassification()
         {
         }

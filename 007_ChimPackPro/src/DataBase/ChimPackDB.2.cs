@@ -129,6 +129,14 @@ namespace ChimPackPro.DataBase
             insert(entry);
         }
 
+        /// <summary>
+        /// No code holds these rows: they come with the database (data/016_Thermo.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBBigThermo()
+        {
+        }
+
         private static void updateDBBigThermo()
         {
         }

@@ -20,6 +20,14 @@ namespace ChimPackPro.DataBase
     public static partial class ChimPackDB
     {
         /// <summary>
+        /// No code holds these rows: they come with the database (data/008_ChimSol.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBHBPcpt()
+        {
+        }
+
+        /// <summary>
         /// Records a precipitation constant for a metal and ligand pair. The entry is created with
         /// id 0, and the table supplies the stored id.
         /// </summary>

@@ -10,140 +10,8 @@ namespace ChimPackPro.DataBase
     /// each time it is read and returns the matching titles, or an empty collection when
     /// ConnectionString is not set.
     /// </summary>
-    public static class ChimPackDB
+    public static partial class ChimPackDB
     {
-        #region --------------------------------------- CONSTANTES & Variables ----------------------------------
-
-        /// <summary>
-        /// Must be set before any list is read; until then every query returns an empty collection.
-        /// </summary>
-        public static string ConnectionString { get; set; }
-        #region --- Constantes ---
-
-        #region ------------ Tables --------------
-
-        public const string TableEpotCR = "TableEpotCR";
-        public const string TableMol = "TableMol";
-        public const string TableIndicateurs = "TableIndicateurs";
-        public const string TableDocuments = "TableDocuments";
-        public const string TableSpectresIR = "TableSpectresIR";
-        public const string TableSpectresRMN = "TableSpectresRMN";
-        public const string TableSpectresUV = "TableSpectresUV";
-        public const string TableVibration = "TableVibration";
-        public const string TableExercicesSpectro = "TableExercicesSpectro";
-        #endregion
-
-        #region ------------ Dossiers --------------
-
-        #region ------------ Dossiers Molécules -------------
-
-        public const string DossierCollection = "Collection";
-        public const string DossierPersonnel = "Personnel";
-        public const string DossierMecanisme = "Mécanisme";
-        public const string DossierRX = "RX";
-
-        #region --- Molecules ---
-
-        public const string DossierCarbonyles = "Carbonyles";
-        public const string DossierBio = "Bio";
-        public const string DossierAlcanes = "Alcanes";
-        public const string DossierAlcenes = "Alcenes";
-        public const string DossierAlcynes = "Alcynes";
-        public const string DossierAromatiques = "Aromatiques";
-        public const string DossierHeteroaromatiques = "Heteroaromatiques";
-        public const string DossierHalogenoalcanes = "Halogenoalcanes";
-        public const string DossierEthers = "Ethers";
-        public const string DossierAlcools = "Alcools";
-        public const string DossierAldehydes = "Aldehydes";
-        public const string DossierCetones = "Cetones";
-        public const string DossierAcidesGras = "Acides_gras";
-        public const string DossierAmines = "Amines";
-        public const string DossierAcidesAmines = "Acides_amines";
-        public const string DossierAcidesCarboxyliques = "Acides_carboxyliques";
-        public const string DossierEsters = "Esters";
-        public const string DossierAmides = "Amides";
-        public const string DossierNitriles = "Nitriles";
-        public const string DossierNitroalcanes = "Nitroalcanes";
-        public const string DossierDerivesSoufres = "Derives_soufres";
-        public const string DossierComposesPolycycliques = "Composes_polycycliques";
-        public const string DossierDrogues = "Drogues";
-        public const string DossierHydrateCarbone = "Hydrates_carbone";
-        public const string DossierMacrocycles = "Macrocycles";
-        public const string DossierPeptides = "Peptides";
-        public const string DossierProduitsNaturels = "Produits_naturels";
-        public const string DossierChlorureAcides = "Chlorure_acides";
-
-        #endregion
-
-        #region --- Chimie Minerale ---
-
-        public const string DossierIons = "Ions";
-        public const string DossierDiatomiques = "Diatomiques";
-        public const string DossierMine = "Chimie minérale";
-        #endregion
-
-        #region --- Organometalliques ---
-
-        public const string DossierFragments = "Fragments";
-        public const string DossierComplexes = "Organométalliques";
-        #endregion
-
-        #region --- Experimental ---
-
-        public const string DossierExperimental = "Experimental";
-        #endregion
-
-        #region --- Spectres ---
-
-        public const string DossierIR = "IR";
-        public const string DossierRMN = "RMN";
-        public const string DossierUV = "UV";
-        #endregion
-
-        #region --- Cycle ---
-
-        public const string DossierCycles = "Cycles";
-        #endregion
-
-        #region --- Orbitales Frontières ---
-
-        public const string DossierOF = "Comparaison réactivité";
-        #endregion
-
-        #region --- Coordonnées EP-CR ---
-
-        public const string DossierEpotCR = "Epot-CR";
-        public const string DossierConformations = "Conformations";
-        #endregion
-
-        #region --- Thermodynamique ---
-
-        public const string DossierInorganique = "Inorganique";
-        public const string DossierOrganique = "Organique";
-        #endregion
-
-        #region --- Documents ---
-        public const string DossierPDF = "PDF";
-        public const string DossierImage = "Images";
-
-        #endregion
-
-
-        #endregion
-
-        #region ------------ Labels ------------
-
-        /// <summary>
-        /// These two table names sit among the labels but are used as table names by the cycle and
-        /// frontier orbital lists below.
-        /// </summary>
-        public const string TableCycle = "TableCycle";
-        public const string TableOrbitalesFrontieres = "TableOrbitalesFrontieres";
-
-        #endregion
-
-        #endregion
-
         #region --------------------- Tables -----------------------------
 
         #region ----------- Tous --------------------
@@ -411,7 +279,7 @@ namespace ChimPackPro.DataBase
 
         #region --- tous ---
 
-        public static StringCollection ListeIndicateursAcide { get { return ListeIndicateurs(INDICATEUR.ACIDEFAIBLE); } }
+        public static StringCollection ListeIndicateursAcide { get { return ListeIndicateurs(INDICATEUR.ACIDE); } }
 
         public static StringCollection ListeIndicateursRedox { get { return ListeIndicateurs(INDICATEUR.REDOX); } }
 
@@ -750,8 +618,6 @@ namespace ChimPackPro.DataBase
         private static void constructDBMol()
         {
         }
-        #endregion
-        #endregion
         #endregion
         #endregion
     }

@@ -768,6 +768,37 @@ namespace ChimPackPro.DataBase
             insertUnifacRQ("CCL3", 23, 51, 2.6401, 2.184);//23
             insertUnifacRQ("CON(CH2)2", 46, 99, 2.4054, 1.812);
         }
+
+        private static int insertUnifacRQ(string groupe, int mainGroup, int subGroup, double r, double q)
+        {
+            string query = "INSERT INTO " + TableUnifacRQ + " (Groupe, MainGroup, SubGroup, R, Q) VALUES (@Groupe, @MainGroup, @SubGroup, @R, @Q)";
+            StringCollection param = new StringCollection { "@Groupe", "@MainGroup", "@SubGroup", "@R", "@Q" };
+            return executeNonQuery(query, param, new List<object> { groupe, mainGroup, subGroup, r, q });
+        }
+
+        /// <summary>
+        /// No code holds these rows: they come with the database (data/016_Thermo.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBUnifacResidu()
+        {
+        }
+
+        /// <summary>
+        /// No code holds these rows: they come with the database (data/016_Thermo.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBModifiedUnifacRQ()
+        {
+        }
+
+        /// <summary>
+        /// No code holds these rows: they come with the database (data/016_Thermo.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBModifiedUnifacResidu()
+        {
+        }
         #endregion
 
     }

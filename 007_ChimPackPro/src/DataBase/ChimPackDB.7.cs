@@ -142,6 +142,23 @@ namespace ChimPackPro.DataBase
        /// <summary>
        /// This deletes every row of the compound table, not just the seeded ones.
        /// </summary>
+       /// <summary>
+       /// The compounds are built from the species read back (createFromEspeceAndSave), so the
+       /// species are seeded first.
+       /// </summary>
+       private static void prepareDBSauces()
+       {
+           delete(TableSaucesEspeces);
+           prepareDBEspeces();
+           clearDBComposes();
+           prepareDBComposes();
+       }
+
+       private static void updateDBSauces()
+       {
+           updateDBComposes();
+       }
+
        private static void clearDBComposes()
        {
            delete(TableSaucesComposes, true);

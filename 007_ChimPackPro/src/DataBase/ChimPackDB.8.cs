@@ -20,9 +20,9 @@ namespace ChimPackPro.DataBase
         /// </summary>
         private static void modif(EquationRedox eq)
         {
-            string requete = "UPDATE TableSaucesSystemesRedox SET EquationRedoxID = @EquationRedoxID, RefRedoxID = @RefRedoxID, IDAutre = @IDAutre, E0 = @E0, FormuleOx = @FormuleOx, FormuleRed = @FormuleRed, FormuleAutre = @FormuleAutre, DemiEquation = @DemiEquation, NNernst = @NNernst, CoeffOx = @CoeffOx, CoeffRed = @CoeffRed, CoeffH = @CoeffH, CoeffH2O = @CoeffH2O, CoeffH2 = @CoeffH2, CoeffO2 = @CoeffO2, CoeffAutre = @CoeffAutre,AutoRedox = @AutoRedox, DataCinRedox = @DataCinRedox, LogJ0 = @LogJ0, EtaOx = @EtaOx, EtaRed = @EtaRed, CourantDiffusionOx = @CourantDiffusionOx, CourantDiffusionRed = @CourantDiffusionRed ,CourantDiffusionAutre = @CourantDiffusionAutre, Alpha = @Alpha, IntensiteFlade = @IntensiteFlade, PotentielFlade = @PotentielFlade, CinetiqueReaction = @CinetiqueReaction WHERE EquationRedoxID = @EquationRedoxID";
+            string requete = "UPDATE TableSaucesEquationsRedox SET EquationRedoxID = @EquationRedoxID, RefRedoxID = @RefRedoxID, E0 = @E0, FormuleOx = @FormuleOx, FormuleRed = @FormuleRed, FormuleAutre = @FormuleAutre, DemiEquation = @DemiEquation, NNernst = @NNernst, CoeffOx = @CoeffOx, CoeffRed = @CoeffRed, CoeffH = @CoeffH, CoeffH2O = @CoeffH2O, CoeffH2 = @CoeffH2, CoeffO2 = @CoeffO2, CoeffAutre = @CoeffAutre,AutoRedox = @AutoRedox, DataCinRedox = @DataCinRedox, LogJ0 = @LogJ0, EtaOx = @EtaOx, EtaRed = @EtaRed, CourantDiffusionOx = @CourantDiffusionOx, CourantDiffusionRed = @CourantDiffusionRed ,CourantDiffusionAutre = @CourantDiffusionAutre, Alpha = @Alpha, IntensiteFlade = @IntensiteFlade, PotentielFlade = @PotentielFlade, CinetiqueReaction = @CinetiqueReaction WHERE EquationRedoxID = @EquationRedoxID";
             StringCollection champsTable = new StringCollection()
-                {"@EquationRedoxID", "@RefRedoxID","@IDAutre", "@E0", "@FormuleOx", "@FormuleRed", "@FormuleAutre", "@DemiEquation", "@NNernst", "@CoeffOx", "@CoeffRed", "@CoeffH", "@CoeffH2O", "@CoeffH2", "@CoeffO2", "@CoeffAutre", "@AutoRedox", "@DataCinRedox", "@LogJ0", "@EtaOx", "@EtaRed", "@CourantDiffusionOx", "@CourantDiffusionRed","@CourantDiffusionAutre", "@Alpha", "@IntensiteFlade", "@PotentielFlade", "@CinetiqueReaction"};
+                {"@EquationRedoxID", "@RefRedoxID", "@E0", "@FormuleOx", "@FormuleRed", "@FormuleAutre", "@DemiEquation", "@NNernst", "@CoeffOx", "@CoeffRed", "@CoeffH", "@CoeffH2O", "@CoeffH2", "@CoeffO2", "@CoeffAutre", "@AutoRedox", "@DataCinRedox", "@LogJ0", "@EtaOx", "@EtaRed", "@CourantDiffusionOx", "@CourantDiffusionRed","@CourantDiffusionAutre", "@Alpha", "@IntensiteFlade", "@PotentielFlade", "@CinetiqueReaction"};
             List<object> valeurs = new List<object>()
                 {eq.EquationRedoxID, eq.RefRedoxID,eq.E0, eq.FormuleOx, eq.FormuleRed, eq.FormuleAutre, eq.DemiEquation, eq.NNernst, eq.CoeffOx, eq.CoeffRed, eq.CoeffH, eq.CoeffH2O, eq.CoeffH2, eq.CoeffO2, eq.CoeffAutre, eq.AutoRedox, eq.DataCinRedox, eq.LogJ0, eq.EtaOx, eq.EtaRed, eq.CourantDiffusionOx, eq.CourantDiffusionRed,eq.CourantDiffusionAutre, eq.Alpha, eq.IntensiteFlade, eq.PotentielFlade, ChimSolUtil.CinetiqueReactionToInt(eq.CinetiqueReaction)};
             executeNonQuery(requete, champsTable, valeurs);
@@ -34,7 +34,7 @@ namespace ChimPackPro.DataBase
         /// </summary>
         public static EquationRedox EquationRedoxByEquationRedoxID(int equationRedoxID)
         {
-            DataTable dataTable = executeQuery(ChimPackDB.TableSaucesSystemesRedox, "EquationRedoxID", equationRedoxID);
+            DataTable dataTable = executeQuery(ChimPackDB.TableSaucesEquationsRedox, "EquationRedoxID", equationRedoxID);
             if (dataTable == null || dataTable.Rows.Count == 0 || dataTable.Rows[0].HasErrors)
                 return null;
             return ChimSolDB.RecupereEquationRedox(dataTable.Rows[0]);

@@ -165,12 +165,12 @@ namespace ChimPackPro.DataBase
 
             // Colours are three '#'-separated components. The limits 8.0 to 9.9 bound the change
             // zone, and 9.6 is the change value.
-            createAndAddI(INDICATEUR.UV, "Phénol-phtaléine", "255#240#252", "254#171#230", "Incolore", "Rouge", 8.0, 9.9, 9.6);
-            createAndAddI(INDICATEUR.UV, "Hélianthine", "255#149#149", "254#208#146", "Rouge", "Jaune orangé", 3.1, 4.4, 3.7);
-            createAndAddI(INDICATEUR.UV, "Bleu de bromothymol", "250#254#199", "218#254#239", "Jaune", "Bleu", 6.0, 7.6, 7.0);
-            createAndAddI(INDICATEUR.UV, "Bleu de bromophénol", "253#255#174", "131#198#252", "Jaune", "Bleu", 3.0, 4.6, 4.2);
-            createAndAddI(INDICATEUR.UV, "Vert de bromocrésol", "253#255#174", "136#247#233", "Jaune", "Bleu", 3.8, 5.4, 4.7);
-            createAndAddI(INDICATEUR.UV, "Rouge de méthyle", "252#180#177", "255#242#170", "Rouge", "Jaune", 4.2, 6.2, 5.1);
+            createAndAddI(INDICATEUR.ACIDE, "Phénol-phtaléine", "255#240#252", "254#171#230", "Incolore", "Rouge", 8.0, 9.9, 9.6);
+            createAndAddI(INDICATEUR.ACIDE, "Hélianthine", "255#149#149", "254#208#146", "Rouge", "Jaune orangé", 3.1, 4.4, 3.7);
+            createAndAddI(INDICATEUR.ACIDE, "Bleu de bromothymol", "250#254#199", "218#254#239", "Jaune", "Bleu", 6.0, 7.6, 7.0);
+            createAndAddI(INDICATEUR.ACIDE, "Bleu de bromophénol", "253#255#174", "131#198#252", "Jaune", "Bleu", 3.0, 4.6, 4.2);
+            createAndAddI(INDICATEUR.ACIDE, "Vert de bromocrésol", "253#255#174", "136#247#233", "Jaune", "Bleu", 3.8, 5.4, 4.7);
+            createAndAddI(INDICATEUR.ACIDE, "Rouge de méthyle", "252#180#177", "255#242#170", "Rouge", "Jaune", 4.2, 6.2, 5.1);
 
             // Redox indicators use one potential for both limits and the change value, here 1.06.
             createAndAddI(INDICATEUR.REDOX, "Phénantroline fer(II)", "255#149#149", "218#254#239", "Rouge", "Bleu pâle", 1.06, 1.06, 1.06);

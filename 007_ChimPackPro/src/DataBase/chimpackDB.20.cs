@@ -259,10 +259,9 @@ namespace ChimPackPro.DataBase
                 Auteur = AuteurOrigine;
                 ConnectionString = connectionString;
                 DbError = DBERROR.AUCUNE;
-                Settings.Default.Initialized = false;
-                // The Initialized flag is forced to false just before it is tested, so the
-                // preparation branch always runs on every startup whatever the saved setting
-                // holds.
+                // The preparation runs once, on the database the start has just built: it
+                // empties and reseeds the libraries, so running it again would drop the entries
+                // saved since.
                 if (!Settings.Default.Initialized)
                 {
                     string dbPath = Path.Combine(JalteNex.Global.CheminDataSource, Settings.Default.DataBaseName);
@@ -275,6 +274,8 @@ namespace ChimPackPro.DataBase
                     if (!di.Exists)
                         di.Create();
                     prepareDB();
+                    Settings.Default.Initialized = true;
+                    Settings.Default.Save();
                 }
                 updateDB();
             }
@@ -303,9 +304,45 @@ namespace ChimPackPro.DataBase
             File.Copy(source, dest, true);
         }
 
+        /// <summary>
+        /// Fills the libraries whose entries the code holds (the seeders of RegenereDB that need
+        /// neither data files nor outside programs) on the database built from data/*.sql, then
+        /// keeps their first state in the _origine tables that Reinitialise copies back.
+        /// </summary>
         static void prepareDB()
         {
+            // dossiers lus par prepareDB_CIF et prepareDBBinaireFactSage
+            Directory.CreateDirectory(JalteNex.Global.CheminCristaux);
+            Directory.CreateDirectory(Path.Combine(JalteNex.Global.CheminDataSource, DossierBinaireFactSage));
 
+            prepareDBDosage();
+            prepareDBIndicateurs();
+            prepareDBRepartition();
+            prepareDBEpH();
+            prepareDBCinRedox();
+            prepareDBCinetique();
+            prepareDBMecanisme();
+            prepareDBEquilibre();
+            prepareDBEquilibres();
+            prepareDBEllingham();
+            prepareDBStability();
+            prepareDBBinaire();
+            prepareDBCristal();
+            prepareDBSpectresIR();
+            prepareDBSpectresRMN();
+            prepareDBSpectresUV();
+            prepareDBExercicesSpectro();
+            prepareDBEpotCR();
+            prepareDBCycle();
+            prepareDBOrbitalesFrontieres();
+
+            transfert(TableDosage, "TableDosage_origine");
+            transfert(TableCinetique, "TableCinetique_origine");
+            transfert(TableMol, "TableMol_origine");
+            transfert(TableBarriereRotation, "TableBarriereRotation_origine");
+            transfert(TableEpotCR, "TableEpotCR_origine");
+            transfert(TableDocuments, "TableDocuments_origine");
+            transfert(TableVibration, "TableVibration_origine");
         }
 
         #endregion
