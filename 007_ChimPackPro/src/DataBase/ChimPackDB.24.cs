@@ -72,7 +72,7 @@ namespace ChimPackPro.DataBase
         /// </summary>
         public static HBPcptEntry HBPcptEntryByID(int id)
         {
-            var dbdt = executeQuery(TableSaucesEspeces, "IDx", id);
+            var dbdt = executeQuery(TableHBPcpt, "IDx", id);
 
             if (dbdt == null || dbdt.Rows.Count == 0 || dbdt.Rows[0].HasErrors)
                 return null;

@@ -154,6 +154,16 @@ namespace ChimPackPro.DataBase
            prepareDBComposes();
        }
 
+       /// <summary>
+       /// Last row used in the placard, -1 when it holds no compound yet.
+       /// </summary>
+       private static int maxRowInPlacard(int placard)
+       {
+           DataTable dt = executeQuery("SELECT MAX(Ligne) AS Ligne FROM TableSaucesComposes WHERE Placard = @Placard", new StringCollection { "@Placard" }, new List<object> { placard });
+           int ligne;
+           return dt.Rows.Count > 0 && int.TryParse(dt.Rows[0]["Ligne"].ToString(), out ligne) ? ligne : -1;
+       }
+
        private static void updateDBSauces()
        {
            updateDBComposes();
