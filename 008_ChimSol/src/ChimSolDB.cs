@@ -186,7 +186,7 @@ namespace ChimSol
         /// <param name="refRedoxID"></param>
         /// <param name="degreCroissant"></param>
         /// <returns></returns>
-        public static EspeceListe GetEspeceListeByRefRedoxID(string refRedoxID, int degreCroissant)
+        public static EspeceListe GetEspeceListeByRefRedoxID(string refRedoxID, int degreCroissant = 1)
         {
             // degreCroissant is passed in the position used elsewhere for an ordering flag on the
             // Degre column.
@@ -619,6 +619,7 @@ namespace ChimSol
             EquationRedox sauceEquationRedox = new EquationRedox();
             if (r.HasErrors == false)
             {
+                sauceEquationRedox.EquationRedoxID = int.Parse(r["EquationRedoxID"].ToString());
                 sauceEquationRedox.RefRedoxID = (string)r["RefRedoxID"];
                 sauceEquationRedox.E0 = double.Parse(r["E0"].ToString());
                 sauceEquationRedox.FormuleOx = (string)r["FormuleOx"];
@@ -658,7 +659,7 @@ namespace ChimSol
         {
             EquationRedox e = GetEquationRedoxByRedOx(oxred);
             if (e != null)
-                return (e.EquationRedoxID);
+                return (e.EquationRedoxID.ToString());
 
             return ("");
         }
@@ -893,8 +894,9 @@ namespace ChimSol
                 // "True" or "False" text.
                 diagrammeEpH.FlagEau = bool.Parse(row["FlagEau"].ToString());
                 diagrammeEpH.OrigineSimulation = (ORIGINE_SIMULATION)int.Parse(row["OrigineSimulation"].ToString());
-                // The Data column must hold a binary value; DBNull makes the cast throw.
-                diagrammeEpH.Data = (object)(byte[])row["Data"];
+                // Data comes back as stored: bytes stay bytes, text (a construction, or the empty
+                // text written for a plain diagram) stays text, as CompleteLoad expects.
+                diagrammeEpH.Data = (row["Data"] is byte[]) ? row["Data"] : (object)row["Data"].ToString();
             }
             // CompleteLoad runs even when the row is null or in error, on a diagram holding only
             // default values.
