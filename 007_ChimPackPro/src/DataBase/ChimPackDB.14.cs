@@ -11,7 +11,6 @@ using Thermo;
 using JalteNex;
 using System.Xml.Serialization;
 using System.Windows.Markup;
-using Thermo.Properties;
 
 namespace ChimPackPro.DataBase
 {

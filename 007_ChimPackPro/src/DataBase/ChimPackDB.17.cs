@@ -1,9 +1,5 @@
-using Chimie;
-using ChimSimul;
-using Chromatographie;
 using ExtendedGrid;
 using Microsoft.Win32;
-using OMS.structure_analyse;
 using RMN;
 using RMN.RMNSimulator;
 using Simulation;

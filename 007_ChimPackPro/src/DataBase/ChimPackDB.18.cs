@@ -1,13 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using Chimie;
-using Chimie.ChargesPartielles;
 using DataBase;
 using Spectrosopie;
 using Simulation;
-using TelbeTra.Classification;
-using TelbeTra.ComponentEditor;
 using System.Collections.Specialized;
 using JalteNex;
 using System.Collections.Generic;

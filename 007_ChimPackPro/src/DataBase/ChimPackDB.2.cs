@@ -4,7 +4,6 @@ using TelriTia;
 using JalteNex;
 using Composants;
 using DataBase;
-using DiagramDesigner;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;

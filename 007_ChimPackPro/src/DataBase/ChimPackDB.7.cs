@@ -6,7 +6,6 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows;
-using System.Windows.Forms;
 namespace ChimPackPro.DataBase
 {
     public static partial class ChimPackDB

@@ -9,10 +9,8 @@ using Simulation;
 using System.Collections;
 using JalteNex;
 using TelbeTra;
-using gComposant;
 using ChimSol;
 using EvroZa;
-using gComposant.Result;
 using DataBase;
 
 namespace ChimPackPro.DataBase
