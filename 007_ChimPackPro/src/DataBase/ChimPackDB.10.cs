@@ -314,7 +314,7 @@ namespace ChimPackPro.DataBase
         {
            // La requete de mise à jour dans la bd
             string sqlCmd = "UPDATE TableCinetique SET Dossier = @dossier, Auteur = @auteur, EquationReaction = @equationReaction, PhaseString = @phaseString, Catalyseur = @catalyseur, DataDef = @dataDef, LoiVitesse = @loiVitesse, TemperatureRef = @temperatureRef, EnergieActivation = @energieActivation, UniteTemperatureString = @uniteTemperatureString, UniteTempsString = @uniteTempsString, K1 = @K1, K2 = @K2, GrandeurPhysiqueString = @grandeurPhysiqueString, GrandeurEspecesString = @grandeurEspeceString, IndiceEspece = @indiceEspece, ReactionDosage = @reactionDosage, EspeceDosee = @especeDosee, ReactifTitrant = @reactifTitrant, VolumePrelevement = @volumePrelevement, ConcentrationDosante = @concentrationDosante, RapportStoechiometrique = @rapportStoechiometrique, DeltaRH0 = @deltaRH0, Capacite = @capacite, CacheString = @cacheString, FlagExercice = @flagExercice, Question = @question, Reponse = @reponse WHERE Idx = @idx";
-            StringCollection champs = new StringCollection() { "@IDx", "@titre", "@dossier", "@auteur", "@equationReaction", "@phaseString", "@catalyseur", "@dataDef", "@loiVitesse", "@temperatureRef", "@energieActivation",
+            StringCollection champs = new StringCollection() { "@idx", "@titre", "@dossier", "@auteur", "@equationReaction", "@phaseString", "@catalyseur", "@dataDef", "@loiVitesse", "@temperatureRef", "@energieActivation",
             "@uniteTemperatureString", "@uniteTempsString", "@K1", "@K2", "@grandeurPhysiqueString", "@grandeurEspeceString", "@indiceEspece", "@reactionDosage", "@especeDosee", "@reactifTitrant",
             "@concentrationDosante", "@volumePrelevement", "@rapportStoechiometrique", "@deltaRH0", "@capacite", "@cacheString", "@flagExercice", "@question", "@reponse"};
             // Les valeurs associées
@@ -530,7 +530,7 @@ namespace ChimPackPro.DataBase
             // La requete de mise à jour dans la bd
             string sqlCmd = "UPDATE TableMecanisme SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, Reactions = @Reactions, Constantes = @Constantes, Concentrations = @Concentrations, TMax = @TMax WHERE Idx = @idx";
             // Unlike the kinetics update, this one also rewrites Titre.
-            StringCollection champs = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Reactions", "@Constantes", "@Concentrations", "@TMax" };
+            StringCollection champs = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Reactions", "@Constantes", "@Concentrations", "@TMax" };
             List<object> values = new List<object> { idx, mecanisme.Titre, mecanisme.Dossier, mecanisme.Auteur, mecanisme.Version, mecanisme.Info, !string.IsNullOrEmpty(mecanisme.EnonceExercice), mecanisme.EnonceExercice, mecanisme.ReponseExercice, mecanisme.Cache, mecanisme.Reactions, mecanisme.Constantes, mecanisme.Concentrations, mecanisme.TMax };
 
             executeNonQuery(sqlCmd, champs, values);

@@ -291,7 +291,7 @@ namespace ChimPackPro.DataBase
 
             // The first key is paired with idx, the first value, and selects the row. The
             // remaining pairs follow the same order as in insert.
-            StringCollection cle = new StringCollection() { "@Idx", "@Titre", "@Atomes", "@Bac", "@Ligne", "@Colonne", "@Tabulation", "@DeltaFH0_s", "@DeltaFG0_s", "@S0_s", "@Cp0_s", "@DeltaFH0_l", "@DeltaFG0_l", "@S0_l", "@Cp0_l", "@DeltaFH0_g", "@DeltaFG0_g", "@S0_g", "@Cp0_g", "@DeltaFH0_sol", "@DeltaFG0_sol", "@S0_sol", "@Densite", "@Tfus", "@Tvap", "@Lfus", "@Lvap", "@Ellingham" };
+            StringCollection cle = new StringCollection() { "@idx", "@Titre", "@Atomes", "@Bac", "@Ligne", "@Colonne", "@Tabulation", "@DeltaFH0_s", "@DeltaFG0_s", "@S0_s", "@Cp0_s", "@DeltaFH0_l", "@DeltaFG0_l", "@S0_l", "@Cp0_l", "@DeltaFH0_g", "@DeltaFG0_g", "@S0_g", "@Cp0_g", "@DeltaFH0_sol", "@DeltaFG0_sol", "@S0_sol", "@Densite", "@Tfus", "@Tvap", "@Lfus", "@Lvap", "@Ellingham" };
             List<object> valeur = new List<object>() { idx, entry.Formule, entry.Atomes, entry.Bac, entry.Ligne, entry.Colonne, entry.Tabulation, entry.DeltaFH0_s, entry.DeltaFG0_s, entry.S0_s, entry.Cp0_s, entry.DeltaFH0_l, entry.DeltaFG0_l, entry.S0_l, entry.Cp0_l, entry.DeltaFH0_g, entry.DeltaFG0_g, entry.S0_g, entry.Cp0_g, entry.DeltaFH0_sol, entry.DeltaFG0_sol, entry.S0_sol, entry.Densite, entry.Tfus, entry.Tvap, entry.Lfus, entry.Lvap,  entry.Ellingham
                 };
 
@@ -349,7 +349,7 @@ namespace ChimPackPro.DataBase
                        ", Grandeur = @Grandeur, Contenu = @Contenu, Affichage = @Affichage" +
                        " WHERE Idx = @idx";
 
-            StringCollection cle = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache",
+            StringCollection cle = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache",
                  "@Grandeur", "@Contenu", "@Affichage"};
             // The first value is paired with the row-selecting key, as in the other updates.
             // FlagExercice is derived from EnonceExercice again, so clearing the statement also
@@ -420,7 +420,7 @@ namespace ChimPackPro.DataBase
                        ", MasseB = @MasseB, TB = @TB, PB = @PB, LB = @LB, XAz = @XAz, TAz = @TAz, PAz = @PAz, InfoMiscibiliteA = @InfoMiscibiliteA, InfoMiscibiliteB = @InfoMiscibiliteB, InfoActivite = @InfoActivite, InfoDefini = @InfoDefini, InfoEutectique = @InfoEutectique, InfoRefroidissement = @InfoRefroidissement, OrigineSimulation = @OrigineSimulation, FlagGenerique = @FlagGenerique, Data = @Data, FormatData = @FormatData, Biblio = @Biblio" +
                        " WHERE Idx = @idx";
 
-            StringCollection cle = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@SousDossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache"
+            StringCollection cle = new StringCollection() { "@idx", "@Titre", "@Dossier", "@SousDossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache"
                                                   , "@FlagIso", "@GrandeurBinaire", "@GrandeurAbscisse", "@TRef", "@PRef", "@FormuleA", "@MasseA", "@TA", "@PA", "@LA", "@FormuleB", "@MasseB", "@TB", "@PB", "@LB"
                                                   , "@XAz", "@TAz", "@PAz", "@InfoMiscibiliteA", "@InfoMiscibiliteB", "@InfoActivite", "@InfoDefini", "@InfoEutectique", "@InfoRefroidissement", "@OrigineSimulation","@FlagGenerique", "@Data", "@FormatData", "@Biblio"};
 
@@ -488,7 +488,7 @@ namespace ChimPackPro.DataBase
        ", Grandeur = @Grandeur, Contenu = @Contenu, Affichage = @Affichage, DataImposed = @DataImposed, QuantitesStr = @QuantitesStr" +
        " WHERE Idx = @idx";
 
-            StringCollection cle = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache",
+            StringCollection cle = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache",
                  "@Grandeur", "@Contenu", "@Affichage", "@DataImposed", "@QuantitesStr"};
             // The leading idx value selects the row. All other fields are overwritten in insert
             // order.

@@ -59,11 +59,11 @@ namespace ChimPackPro.DataBase
             // The update takes the row index first, then the same fifteen columns as the insert,
             // in the same order. Adding a column means changing the SQL text, cols and values
             // together.
-            StringCollection cols = new StringCollection { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice",
+            StringCollection cols = new StringCollection { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice",
               "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur", "@EspecesStr", "@ReactionsStr", "@QuantitesStr", "@Affichage", "@DataImposed"
               };
 
-            // Idx comes first here because "@Idx" is first in cols; the pairing is by position,
+            // Idx comes first here because "@idx" is first in cols; the pairing is by position,
             // not by name.
             var values = new List<object> { idx, entry.Titre, entry.Dossier, entry.Auteur, entry.Version, entry.Info,
               !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache,
@@ -151,7 +151,7 @@ namespace ChimPackPro.DataBase
               " T = @T, Reference = @Reference, Abscisse = @Abscisse, Ordonnee = @Ordonnee, Especes = @Especes, DataImposed = @DataImposed, StabilityX = @StabilityX, StabilityY = @StabilityY, MinX = @MinX, MaxX = @MaxX, MinY = @MinY, MaxY = @MaxY " +
               " WHERE Idx = @idx";
 
-            StringCollection cols = new StringCollection { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice",
+            StringCollection cols = new StringCollection { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice",
               "@EnonceExercice", "@ReponseExercice", "@Cache", "@T", "@Reference", "@Abscisse", "@Ordonnee", "@Especes", "@DataImposed","@StabilityX", "@StabilityY", "@MinX", "@MaxX", "@MinY", "@MaxY"
               };
 

@@ -250,10 +250,10 @@ namespace ChimPackPro.DataBase
             string commandText = "UPDATE TableDocuments SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, Extension = @Extension, Data = @Data WHERE Idx = @idx";
             StringCollection paramName = new StringCollection()
             {
-                "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Extension", "@Data"
+                "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Extension", "@Data"
             };
 
-            // Same positional pairing as in insert, with the row index first to match "@Idx".
+            // Same positional pairing as in insert, with the row index first to match "@idx".
             // FlagExercice is again derived from EnonceExercice, so an update that clears the
             // statement also clears the flag.
             List<object> parameters = new List<object> {

@@ -18,7 +18,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, SpectreIREntryDB entry)
         {
             string sql = @"UPDATE TableSpectresIR SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, MolName = @MolName, CAS = @CAS, TypeSpectre = @TypeSpectre, OrigineSpectre = @OrigineSpectre, FormatSpectre = @FormatSpectre, Min = @Min, Max = @Max, Delta = @Delta, Data = @Data WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data" };
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data" };
             // FlagExercice is not read from the entry. It is true exactly when EnonceExercice is
             // non-empty, so an entry with a statement is always flagged as an exercise.
             List<object> paramValue = new List<object>() { idx, 
@@ -34,7 +34,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, SpectreRMNEntryDB entry)
         {
             string sql = @"UPDATE TableSpectresRMN SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, MolName = @MolName, CAS = @CAS, TypeSpectre = @TypeSpectre, OrigineSpectre = @OrigineSpectre, FormatSpectre = @FormatSpectre, Min = @Min, Max = @Max, Delta = @Delta, Data = @Data, Frequence = @Frequence, Solvant = @Solvant, Points = @Points WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data", "@Frequence", "@Solvant", "@Points" };
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data", "@Frequence", "@Solvant", "@Points" };
             List<object> paramValue = new List<object>() { idx, 
                 entry.Titre,entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache,
                 entry.MolName, entry.CAS, (int)entry.TypeSpectre, (int)entry.OrigineSpectre, (int)entry.FormatSpectre, entry.Min, entry.Max, entry.Delta, entry.Data,
@@ -222,7 +222,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, SpectreUVEntryDB entry)
         {
             string sql = @"UPDATE TableSpectresUV SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, MolName = @MolName, CAS = @CAS, TypeSpectre = @TypeSpectre, OrigineSpectre = @OrigineSpectre, FormatSpectre = @FormatSpectre, Min = @Min, Max = @Max, Delta = @Delta, Data = @Data, MolEntry = @MolEntry, FormatOrd = @FormatOrd, Concentration = @Concentration, Conditions = @Conditions, Couleur = @Couleur, Red = @Red, Green = @Green, Blue = @Blue, Multiplicateur = @Multiplicateur WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data",
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data",
                 "@MolEntry", "@FormatOrd", "@Concentration", "@Conditions", "@Couleur", "@Red", "@Green", "@Blue", "@Multiplicateur"};
             List<object> paramValue = new List<object>() { idx, 
                 entry.Titre,entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache,
@@ -353,7 +353,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, VibrationEntryDB entry)
         {
             string sql = @"UPDATE TableVibration SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, MolName = @MolName, MolSmile = @MolSmile, IndiceVibration = @IndiceVibration, MolDef = @MolDef, VibrationDef = @VibrationDef, Frequence = @Frequence WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@MolName", "@MolSmile", "@IndiceVibration", "@MolDef", "@VibrationDef", "@Frequence" };
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@MolName", "@MolSmile", "@IndiceVibration", "@MolDef", "@VibrationDef", "@Frequence" };
             List<object> paramValue = new List<object>() { idx, 
                 entry.Titre,entry.Dossier, entry.Auteur, entry.MolName, entry.MolSmile, entry.IndiceVibration, entry.MolDef, entry.VibrationDef, entry.Frequence};
             executeNonQuery(sql, paramName, paramValue);

@@ -215,7 +215,7 @@ namespace ChimPackPro.DataBase
             // with the row index.
             StringCollection parametres = new StringCollection()
             {
-                "@Idx", "@Formule", "@Name", "@Tabulation", "@DeltaFH0_s", "@DeltaFG0_s", "@S0_s", "@Cp0_s",
+                "@idx", "@Formule", "@Name", "@Tabulation", "@DeltaFH0_s", "@DeltaFG0_s", "@S0_s", "@Cp0_s",
                 "@DeltaFH0_l", "@DeltaFG0_l", "@S0_l", "@Cp0_l", "@DeltaFH0_g", "@DeltaFG0_g", "@S0_g", "@Cp0_g",
                 "@Atomes", "@TFus", "@TEb", "@TSub"
             };
@@ -325,7 +325,7 @@ namespace ChimPackPro.DataBase
                         + "DataDef = @DataDef WHERE Idx = @idx";
             // The row index is paired first, followed by the columns in the order of the SET
             // clause.
-            StringCollection parametres = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Format", "@DataDef" };
+            StringCollection parametres = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Format", "@DataDef" };
             List<object> valeurs = new List<object>() { idx, entry.Titre, entry.Dossier, entry.Auteur, entry.Format, entry.DataDef };
             executeNonQuery(command, parametres, valeurs);
         }

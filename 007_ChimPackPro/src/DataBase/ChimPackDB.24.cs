@@ -430,7 +430,7 @@ namespace ChimPackPro.DataBase
 
             var paramValues = new System.Collections.Generic.List<object>() { idx, entry.Name, entry.Info, entry.Atomes, entry.Hf298, entry.DeltaH0, entry.Masse, entry.EtatStr };
             var paramNames = new System.Collections.Specialized.StringCollection() 
-            { "@Idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@Masse", "@EtatStr" };
+            { "@idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@Masse", "@EtatStr" };
 
             executeNonQuery(query, paramNames, paramValues);
 

@@ -161,8 +161,8 @@ namespace ChimPackPro.DataBase
             string requete = "UPDATE " + ChimPackDB.TableCinRedox + " SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, Etude = @Etude, EMin = @EMin, EMax = @EMax, IMin = @IMin, IMax = @IMax, FlagSomme = @FlagSomme, FlagEau = @FlagEau, Systeme0 = @Systeme0, Systeme1 = @Systeme1, Systeme2 = @Systeme2, FlagDosage = @FlagDosage, InfoDosage = @InfoDosage"
                 + " WHERE Idx = @idx";
             StringCollection champsTable = new StringCollection()
-                {"@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Etude", "@EMin","@EMax","@IMin", "@IMax", "@FlagSomme", "@FlagEau", "@Systeme0", "@Systeme1", "@Systeme2", "@FlagDosage", "@InfoDosage"};
-            // idx comes first to match "@Idx" at the head of the parameter list. The rest follow
+                {"@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Etude", "@EMin","@EMax","@IMin", "@IMax", "@FlagSomme", "@FlagEau", "@Systeme0", "@Systeme1", "@Systeme2", "@FlagDosage", "@InfoDosage"};
+            // idx comes first to match "@idx" at the head of the parameter list. The rest follow
             // the same order as in insert.
             List<object> valeurs = new List<object>()
                 {idx, entry.Titre, entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache, ((int)entry.Etude).ToString(), entry.EMin, entry.EMax, entry.IMin, entry.IMax, entry.FlagSomme, entry.FlagEau, entry.Systeme0, entry.Systeme1, entry.Systeme2, entry.FlagDosage, entry.InfoDosage};
@@ -360,8 +360,8 @@ namespace ChimPackPro.DataBase
             string requete = "UPDATE " + ChimPackDB.TableEpH + " SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, Grandeur = @Grandeur, Contenu = @Contenu, Affichage = @Affichage, FlagEau = @FlagEau, OrigineSimulation=@OrigineSimulation, Data=@Data"
                 + " WHERE Idx = @idx";
             StringCollection champsTable = new StringCollection()
-                {"@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur","@Contenu","@Affichage", "@FlagEau", "@OrigineSimulation", "@Data"};
-            // idx leads the list to pair with "@Idx". Data is replaced by "" when it is null, as
+                {"@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur","@Contenu","@Affichage", "@FlagEau", "@OrigineSimulation", "@Data"};
+            // idx leads the list to pair with "@idx". Data is replaced by "" when it is null, as
             // in insert.
             List<object> valeurs = new List<object>()
                 {idx, entry.Titre, entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache, entry.Grandeur, entry.Contenu, entry.Affichage, entry.FlagEau, (int)entry.OrigineSimulation, entry.Data == null ? "" : entry.Data};
@@ -483,8 +483,8 @@ namespace ChimPackPro.DataBase
             string requete = "UPDATE " + ChimPackDB.TableRepartition + " SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, AbscisseName = @AbscisseName, Data = @Data, Min = @Min, Max = @Max, TypeRepartition = @TypeRepartition, GrandeurRepartition = @GrandeurRepartition"
                 + " WHERE Idx = @idx";
             StringCollection champsTable = new StringCollection()
-                {"@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@AbscisseName", "@Data", "@Min", "@Max", "@TypeRepartition", "@GrandeurRepartition"};
-            // idx leads the list to pair with "@Idx". The remaining values follow the insert
+                {"@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@AbscisseName", "@Data", "@Min", "@Max", "@TypeRepartition", "@GrandeurRepartition"};
+            // idx leads the list to pair with "@idx". The remaining values follow the insert
             // order.
             List<object> valeurs = new List<object>()
                 {idx, entry.Titre, entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache, entry.AbscisseName, entry.Data, entry.Min, entry.Max, (int)entry.TypeRepartition, (int)entry.GrandeurRepartition};

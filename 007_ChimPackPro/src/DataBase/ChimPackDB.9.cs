@@ -127,7 +127,7 @@ namespace ChimPackPro.DataBase
             string request = "UPDATE TableDosage SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, Grandeur = @Grandeur, BecherListe = @BecherListe, BuretteListe = @BuretteListe, Affichage = @Affichage WHERE Idx = @idx";
 
             // prépare les paramètres
-            StringCollection sc = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur", "@BecherListe", "@BuretteListe", "@Affichage" };
+            StringCollection sc = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur", "@BecherListe", "@BuretteListe", "@Affichage" };
 
             // prépare les paramètres
             List<Object> l = new List<object>() {
@@ -242,7 +242,7 @@ namespace ChimPackPro.DataBase
             string request = "UPDATE TableIndicateurs SET Titre = @Titre, Nature = @Nature, CouleurBas = @CouleurBas, CouleurHaut = @CouleurHaut, CouleurNameBas = @CouleurNameBas, CouleurNameHaut = @CouleurNameHaut, ValeurLimiteBas = @ValeurLimiteBas, ValeurLimiteHaut = @ValeurLimiteHaut, ValeurVirage = @ValeurVirage, EspeceID = @EspeceID WHERE Idx = @idx";
 
             // prépare les paramètres
-            StringCollection sc = new StringCollection() { "@Idx", "@Titre", "@Nature", "@CouleurBas", "@CouleurHaut", "@CouleurNameBas", "@CouleurNameHaut", "@ValeurLimiteBas", "@ValeurLimiteHaut", "@ValeurVirage", "@EspeceID" };
+            StringCollection sc = new StringCollection() { "@idx", "@Titre", "@Nature", "@CouleurBas", "@CouleurHaut", "@CouleurNameBas", "@CouleurNameHaut", "@ValeurLimiteBas", "@ValeurLimiteHaut", "@ValeurVirage", "@EspeceID" };
 
             // prépare les paramètres
             List<Object> l = new List<object>() {
@@ -683,7 +683,7 @@ namespace ChimPackPro.DataBase
             // prépare la requète
             string request = "UPDATE TableThermoNASA SET Name = @Name, Info = @Info, Atomes = @Atomes, Hf298 = @Hf298, DeltaH0 = @DeltaH0, TMin_1 = @TMin_1, TMax_1 = @TMax_1, CP1_1 = @CP1_1, CP2_1 = @CP2_1, CP3_1 = @CP3_1, CP4_1 = @CP4_1, CP5_1 = @CP5_1, CP6_1 = @CP6_1, CP7_1 = @CP7_1, B1_1 = @B1_1, B2_1 = @B2_1, TMin_2 = @TMin_2, TMax_2 = @TMax_2, CP1_2 = @CP1_2, CP2_2 = @CP2_2, CP3_2 = @CP3_2, CP4_2 = @CP4_2, CP5_2 = @CP5_2, CP6_2 = @CP6_2, CP7_2 = @CP7_2, B1_2 = @B1_2, B2_2 = @B2_2, Masse = @Masse, VMolaire = @VMolaire, Etat = @Etat WHERE Idx = @idx";
             // prépare les paramètres
-            StringCollection sc = new StringCollection() { "@Idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@TMin_1", "@TMax_1", "@CP1_1", "@CP2_1", "@CP3_1", "@CP4_1", "@CP5_1", "@CP6_1", "@CP7_1", "@B1_1", "@B2_1", "@TMin_2", "@TMax_2", "@CP1_2", "@CP2_2", "@CP3_2", "@CP4_2", "@CP5_2", "@CP6_2", "@CP7_2", "@B1_2", "@B2_2", "@Masse", "@VMolaire", "@Etat" };
+            StringCollection sc = new StringCollection() { "@idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@TMin_1", "@TMax_1", "@CP1_1", "@CP2_1", "@CP3_1", "@CP4_1", "@CP5_1", "@CP6_1", "@CP7_1", "@B1_1", "@B2_1", "@TMin_2", "@TMax_2", "@CP1_2", "@CP2_2", "@CP3_2", "@CP4_2", "@CP5_2", "@CP6_2", "@CP7_2", "@B1_2", "@B2_2", "@Masse", "@VMolaire", "@Etat" };
 
             // prépare les paramètres
             List<Object> l = new List<object>() {

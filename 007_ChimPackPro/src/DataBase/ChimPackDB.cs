@@ -719,7 +719,7 @@ CREATE TABLE [TableMolecularCrossReference] (
                 "CAS = @CAS, BarriereRotationDef = @BarriereRotationDef WHERE Idx = @idx";
 
             var barrieredRotationsChamp = new StringCollection
-                { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Info", "@CAS", "@BarriereRotationDef" };
+                { "@idx", "@Titre", "@Dossier", "@Auteur", "@Info", "@CAS", "@BarriereRotationDef" };
             var barrieredRotationData = new List<object> { idx, entry.Titre, entry.Dossier,
                 entry.Auteur, entry.Info, entry.CAS, entry.BarriereRotationDef };
             executeNonQuery(query, barrieredRotationsChamp, barrieredRotationData);

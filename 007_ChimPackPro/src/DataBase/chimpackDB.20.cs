@@ -30,8 +30,6 @@ namespace ChimPackPro.DataBase
         /// </summary>
         static void modif(int idx, Spectrosopie.ExerciceSpectroEntryDB entry)
         {
-            // The SQL uses @idx while the parameter is added as "@Idx". The binding relies on
-            // System.Data.SQLite matching parameter names without regard to case.
             string cmdStr = "UPDATE TableExercicesSpectro SET " +
                 "Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, EnonceExercice = @EnonceExercice, InfoExercice = @InfoExercice, "+
                 "ReponseExercice = @ReponseExercice, Cache = @Cache, CASMol = @CASMol, SpectreIRName = @SpectreIRName, SpectreRMNSimuleName = @SpectreRMNSimuleName, " +
@@ -41,7 +39,7 @@ namespace ChimPackPro.DataBase
             // The parameter names and paramValue must stay in the same order and have the same
             // length. They are paired by index, and a shorter value list throws inside
             // executeNonQuery, which then returns -1.
-            StringCollection param = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info","@EnonceExercice", "@InfoExercice", "@ReponseExercice", "@Cache", "@CASMol", "@SpectreIRName", "@SpectreRMNSimuleName", "@SpectreRMNExpName", "@SpectreUVName" };
+            StringCollection param = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info","@EnonceExercice", "@InfoExercice", "@ReponseExercice", "@Cache", "@CASMol", "@SpectreIRName", "@SpectreRMNSimuleName", "@SpectreRMNExpName", "@SpectreUVName" };
             List<Object> paramValue = new List<object> { idx, entry.Titre, entry.Dossier, entry.Auteur,  entry.Version, entry.Info, entry.EnonceExercice, entry.InfoExercice, entry.ReponseExercice, entry.Cache, entry.CASMol, entry.SpectreIRName, entry.SpectreRMNSimuleName, entry.SpectreRMNExpName, entry.SpectreUVName };
             executeNonQuery(cmdStr, param, paramValue);
         }
@@ -183,7 +181,7 @@ namespace ChimPackPro.DataBase
                 "Masse = @Masse, Fusion = @Fusion, Ebullition = @Ebullition " +
                 "WHERE Idx = @idx";
 
-            StringCollection param = new StringCollection() { "@Idx", "@Version", "@Auteur", "@Dossier", "@Nom", "@IUPAC", "@Synonyme", "@CAS", "@Smiles", "@Inchy", "@Formule", "@Format", "@Geometrie", "@Info", "@Masse", "@Fusion", "@Ebullition" };
+            StringCollection param = new StringCollection() { "@idx", "@Version", "@Auteur", "@Dossier", "@Nom", "@IUPAC", "@Synonyme", "@CAS", "@Smiles", "@Inchy", "@Formule", "@Format", "@Geometrie", "@Info", "@Masse", "@Fusion", "@Ebullition" };
             List<Object> paramValue = new List<object> { idx, BigMol.Version, BigMol.Auteur, BigMol.Dossier, BigMol.Nom, BigMol.IUPAC, BigMol.Synonyme, BigMol.CAS, BigMol.Smiles, BigMol.Inchy, BigMol.Formule, BigMol.Format, BigMol.Geometrie, BigMol.Info, BigMol.Masse, BigMol.Fusion, BigMol.Ebullition };
             executeNonQuery(cmdStr, param, paramValue);
         }
