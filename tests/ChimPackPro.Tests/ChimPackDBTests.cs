@@ -1,0 +1,126 @@
+// ChimPackDB compiles only when every part whose entry classes it stores is in the build (002's
+// Mol, CristalEntryDB, CycleCatalytique, EpotCR and BarriereRotation entries, 013's
+// OrbitalesFrontieres, 014's spectra entries): until then these tests stay out of the test build.
+#if CHIMPACKDB
+using System;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using ChimPackPro.DataBase;
+using ChimSol;
+using Classification;
+using DataBase;
+using JalteNex;
+using TelbeTra.Cristal;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// ChimPackDB over a database built as the start builds it: every data/*.sql in name order into
+    /// one file. prepareDB seeds the libraries with the code's own seeders; under Mono only the
+    /// seeders whose entry class loads run here, called by name as prepareDB calls them (the others
+    /// build Simulation classes, which need PresentationCore).
+    /// </summary>
+    [Collection("ClassificationDB")]
+    public class ChimPackDBTests : IDisposable
+    {
+        readonly string fichier = Path.Combine(Path.GetTempPath(), "chimpack_" + Guid.NewGuid().ToString("N") + ".db");
+
+        public ChimPackDBTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            string conn = "Data Source=" + fichier;
+            foreach (string sql in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+                BaseDB.Execute(conn, File.ReadAllText(sql));
+            ChimPackDB.ConnectionString = conn;
+            ChimPackDB.Auteur = ChimPackDB.AuteurOrigine;
+            ChimPackDB.DbError = DBERROR.AUCUNE;
+            ClassificationDB.ConnectionString = conn;
+        }
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            File.Delete(fichier);
+        }
+
+        static void seme(string preparation)
+        {
+            typeof(ChimPackDB).GetMethod(preparation, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        [Fact]
+        public void LaBibliothequeDesCristauxEstSemeeParLeCode()
+        {
+            Directory.CreateDirectory(Global.CheminCristaux);
+            seme("prepareDBCristal");
+
+            StringCollection metaux = ChimPackDB.ListeCristauxMetalliques;
+            Assert.Contains("Fer (alpha)", metaux);
+            Assert.Contains("Sodium", metaux);
+            Assert.DoesNotContain("Structure cuprite : Cu2O", metaux);
+            Assert.Contains("Structure cuprite : Cu2O", ChimPackDB.ListeCristauxIoniques);
+
+            CristalEntryDB fer = ChimPackDB.CristalByName("Fer (alpha)");
+            Assert.Equal("[01] Cubique Centré", fer.Bac);
+            Assert.Equal(11, fer.TypeStructure);
+            Assert.Equal(286.0, fer.A, 1);
+            Assert.Equal(7.89, fer.Densite, 2);
+            Assert.False(fer.FlagExercice);
+
+            // a second seeding replaces the library instead of doubling it
+            seme("prepareDBCristal");
+            Assert.Equal(metaux.Count, ChimPackDB.ListeCristauxMetalliques.Count);
+        }
+
+        [Fact]
+        public void UneMoleculeAjouteePuisModifieeSeRelit()
+        {
+            BigMol ethanol = new BigMol() { Nom = "Ethanol", Dossier = ChimPackDB.DossierAlcools, CAS = "64-17-5", Formule = "C2H6O", Smiles = "CCO", Masse = 46.07, Fusion = 159.0, Ebullition = 351.0 };
+            Assert.True(ChimPackDB.Add(ethanol));
+            ethanol.Ebullition = 351.4;
+            Assert.True(ChimPackDB.Add(ethanol));
+
+            BigMol lu = ChimPackDB.BigMolByName("Ethanol");
+            Assert.Equal("64-17-5", lu.CAS);
+            Assert.Equal(ChimPackDB.DossierAlcools, lu.Dossier);
+            Assert.Equal(46.07, lu.Masse, 2);
+            Assert.Equal(351.4, lu.Ebullition, 1);
+            Assert.Equal(0, ChimPackDB.BigMolByName("Méthanol").Idx);
+        }
+
+        [Fact]
+        public void LesConstantesDePrecipitationSeLisentDansLeurTable()
+        {
+            HBPcptEntry agcl = ChimPackDB.HBPcptEntryByID(1);
+            Assert.Equal("AgCl", agcl.Formule);
+            Assert.Equal(9.75, agcl.PKs, 2);
+        }
+
+        [Fact]
+        public void LaBaseSauvegardeeSeRestaure()
+        {
+            StringCollection avant = ChimPackDB.ListeMolecules;
+            Assert.NotEmpty(avant);
+            ChimPackDB.Sauvegarde();
+            ChimPackDB.SupprimeSelection(ChimPackPro.DataBase.TABLE.MOL, new StringCollection() { avant[0] });
+            Assert.DoesNotContain(avant[0], ChimPackDB.ListeMolecules);
+
+            ChimPackDB.Restaure();
+            Assert.Equal(avant.Count, ChimPackDB.ListeMolecules.Count);
+            Assert.Contains(avant[0], ChimPackDB.ListeMolecules);
+        }
+
+        [Fact]
+        public void SansBaseLesListesSontVides()
+        {
+            ChimPackDB.ConnectionString = null;
+            Assert.Empty(ChimPackDB.ListeCristauxMetalliques);
+            Assert.Empty(ChimPackDB.ListeExercicesSpectro);
+        }
+    }
+}
+#endif
