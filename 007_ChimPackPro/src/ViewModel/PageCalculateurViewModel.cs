@@ -1,22 +1,14 @@
 using JalteNex;
-using EvroZaControl;
 using Composants;
-using DiagramDesigner;
 using GalaSoft.MvvmLight.Command;
 using IronPython.Hosting;
 using Microsoft.Scripting.Hosting;
 using TelbeTra;
-using ADChem;
-using ADChem.util;
-using opsin;
-using ADPhys;
 using CDK;
 
 
 using EvroZa;
 
-using ADBase = ADChem.util.ADBase;
-using ADMath;
 using Simulation;
 using Thermo;
 using ChimSol;
@@ -25,8 +17,6 @@ using System.Windows;
 using ChimPackPro.DataBase;
 using PythonConsoleControl;
 using System.Windows.Controls;
-using ADCanvas;
-using ADDiagramDesigner;
 using DotNumerics.LinearAlgebra;
 using WF = System.Windows.Forms;
 using Syncfusion.Pdf;
