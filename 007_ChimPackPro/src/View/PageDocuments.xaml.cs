@@ -19,6 +19,8 @@ namespace ChimPackPro.View
             // Every string PropertyChangedMessage on the default Messenger arrives here, so the
             // handler filters by property name.
             Messenger.Default.Register<GalaSoft.MvvmLight.Messaging.PropertyChangedMessage<string>>(this, affichagePDFChanged);
+            // The view model sent its first document before this page registered.
+            pdfViewer.Load(ViewModel.ViewModelLocator.PageDocumentsViewModel.CurrentPdf);
         }
 
         private void affichagePDFChanged(GalaSoft.MvvmLight.Messaging.PropertyChangedMessage<string> parametre)
