@@ -83,11 +83,9 @@ namespace ChimPackPro.View
             // built until the 3D view is first shown.
             affiche3D(false);
             
-            // Every PropertyChangedMessage<string> sent through the default messenger reaches
-            // affiche, whatever its sender. Strings not listed there leave the colours as they
-            // are.
+            // Every PropertyChangedMessage<string> and <bool> sent through the default messenger
+            // arrives here, so the handlers keep only the view model's two properties.
             Messenger.Default.Register<PropertyChangedMessage<string>>(this, affichageClassificationStringChanged);
-            // Likewise, every PropertyChangedMessage<bool> switches between the 2D and 3D views.
             Messenger.Default.Register<PropertyChangedMessage<bool>>(this, affichage3DChanged);
 
         }
@@ -98,14 +96,16 @@ namespace ChimPackPro.View
         /// </summary>
         private void affichageClassificationStringChanged(PropertyChangedMessage<string> parametre)
         {
-            affiche(parametre.NewValue);
+            if (parametre.PropertyName == "AffichageClassificationString")
+                affiche(parametre.NewValue);
         }
         /// <summary>
         /// Fonction qui gère l'affichage de la 3D
         /// </summary>
         private void affichage3DChanged(PropertyChangedMessage<bool> parametre)
         {
-            affiche3D(parametre.NewValue);
+            if (parametre.PropertyName == "Affichage3D")
+                affiche3D(parametre.NewValue);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace ChimPackPro.View
                 
                 // Fills ligne, col and bloc for Z. The grid row and column and the bloc tag all
                 // come from this one call.
-                ClassificationUtil.position(Z, ref ligne, ref col, ref bloc);
+                ClassificationUtil.position(Z, out ligne, out col, out bloc);
                 btn[I].Ligne = ligne;
                 btn[I].Colonne = col;
                 btn[I].Bloc = bloc;
@@ -206,7 +206,7 @@ namespace ChimPackPro.View
                 for (int Z = 1; Z <= nbBox; Z++)
                 {
                     
-                    ClassificationUtil.position(Z, ref ligne, ref colonne, ref bloc);
+                    ClassificationUtil.position(Z, out ligne, out colonne, out bloc);
                     double hauteur = 1;
                     
                     
@@ -413,16 +413,16 @@ namespace ChimPackPro.View
             Color c = Colors.Gray;
             switch (ClassificationDB.EtatByZ(Z))
             {
-                case ElementDB.ETAT.Solide:
+                case ElementDB.ETAT.solide:
                     c = colorSolide;
                     break;
-                case ElementDB.ETAT.Liquide:
+                case ElementDB.ETAT.liquide:
                     c = colorLiquide;
                     break;
-                case ElementDB.ETAT.Gaz:
+                case ElementDB.ETAT.gaz:
                     c = colorGaz;
                     break;
-                case ElementDB.ETAT.Radioactif:
+                case ElementDB.ETAT.radioactif:
                     c = colorRadioactif;
                     break;
 

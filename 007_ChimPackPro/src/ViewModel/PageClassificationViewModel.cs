@@ -1,17 +1,11 @@
 using JalteNex;
 using EvroZa;
-using EvroZaControl;
 
-using DiagramDesigner;
 
 using TelbeTra;
-using ADChem;
-using ADChem.util;
 
 using System;
 
-using ADBase = ADChem.util.ADBase;
-using ADMath;
 using Simulation;
 using Thermo;
 using ChimSol;
@@ -20,8 +14,6 @@ using System.Windows;
 using ChimPackPro.DataBase;
 using PythonConsoleControl;
 using System.Windows.Controls;
-using ADCanvas;
-using ADDiagramDesigner;
 using DotNumerics.LinearAlgebra;
 using WF = System.Windows.Forms;
 using Composants;
@@ -29,7 +21,6 @@ using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;
 using System.Windows.Threading;
-using EvroZaControl.Chimie3D;
 using Classification;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Command;
