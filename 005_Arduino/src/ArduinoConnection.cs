@@ -99,7 +99,11 @@ namespace Arduino
                     if (rcv != null)  ArduinoDataReceived(this, new EventArgs());
                 }
                 else if (rcv.Contains("Info"))
+                {
+                    // The answer to "i": the program description, handed on like a data line.
                     Info = rcv;
+                    ArduinoDataReceived(this, new EventArgs());
+                }
             }
             catch (Exception ex)
             {

@@ -1,9 +1,5 @@
 using JalteNex;
 using Arduino;
-using ChimGen;
-using ChimPackPro.Converters;
-using ChimPackPro.Model;
-using DiDacP;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Win32;
@@ -241,7 +237,7 @@ namespace ChimPackPro.ViewModel
 
         private void executeEnregistrer()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.EnregistrerGraphe));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogArduinoSaveData));
         }
 
         #endregion
@@ -342,7 +338,7 @@ namespace ChimPackPro.ViewModel
         {
             get { return arduinoDriver.ModeAcquisition == MODE_ACQUISITION.AUTO; }
             // Changing the acquisition mode also sends "s" to the board.
-            set { arduinoDriver.ModeAcquisition = value ? MODE_ACQUISITION.AUTO : MODE_ACQUISITION.FIXE; RaisePropertyChanged("AcquisitionAuto"); arduinoConnection.SendData("s"); }
+            set { arduinoDriver.ModeAcquisition = value ? MODE_ACQUISITION.AUTO : MODE_ACQUISITION.ONE; RaisePropertyChanged("AcquisitionAuto"); arduinoConnection.SendData("s"); }
         }
 
         public int Delai
@@ -510,6 +506,15 @@ namespace ChimPackPro.ViewModel
             set { u23 = value; RaisePropertyChanged("U23"); }
         }
 
+        /// <summary>
+        /// pH lu sur A0 (FlagPH), d'après l'étalonnage sur les tampons 4 et 7
+        /// </summary>
+        public double PH
+        {
+            get { return pH; }
+            set { pH = value; RaisePropertyChanged("PH"); }
+        }
+
         public double Time
         {
             get { return time; }
@@ -675,6 +680,7 @@ namespace ChimPackPro.ViewModel
         private double u01;
         private double u23;
         private double time;
+        private double pH;
         private bool flagT1;
         private bool flagT2;
         private bool flagT3;
@@ -694,9 +700,8 @@ namespace ChimPackPro.ViewModel
         #region Traitement des données reçues par l'Arduino
 
         /// <summary>
-        /// Writes the header of the first item once, then each item's StringData once per
-        /// temperature, so an item with NbTemperature 3 gives three identical lines; with no data
-        /// the file is written empty.
+        /// Writes the header of the first item once, then one line of StringData per item; with
+        /// no data the file is written empty.
         /// </summary>
         public override void Save(string fileName)
         {
@@ -710,10 +715,7 @@ namespace ChimPackPro.ViewModel
                     sb.AppendLine(data.Header);
                     flagWriteHeader = false;
                 }
-                for(int i = 0; i < data.NbTemperature; i++)
-                {
-                    sb.AppendLine(data.StringData);
-                }
+                sb.AppendLine(data.StringData);
             }
 
             // StreamWriter replaces any existing file with the same name.
@@ -728,16 +730,12 @@ namespace ChimPackPro.ViewModel
         /// </summary>
         private void traiteData()
         {
-            // The first item after connecting is the program description; it is shown and then a
-            // stop is sent so the board is not left acquiring.
+            // The first line after connecting is the board's answer to "i", its program
+            // description (the connection's Info); it is shown and then a stop is sent so the
+            // board is not left acquiring.
             if (waitProgram)
             {
-                var lastData = arduinoConnection.LastItem();
-                
-                if(lastData != null)
-                {
-                    ArduinoProgram = lastData.Message;
-                }
+                ArduinoProgram = arduinoConnection.Info;
                 waitProgram = false;
                 executeAcquisition(true);
             }
@@ -796,6 +794,8 @@ namespace ChimPackPro.ViewModel
                     if(nb > 4) { T5 = lastData.GetTemperature(4); }
                     // Voltages are updated only for the inputs that are selected.
                     if (arduinoDriver.A0) { U0 = lastData.U0; }
+                    // The pH probe is read on A0, through the line of the two buffers.
+                    if (arduinoDriver.FlagPH) { PH = arduinoDriver.PH(lastData.U0); }
                     if (arduinoDriver.A1) { U1 = lastData.U1; }
                     if (arduinoDriver.A2) { U2 = lastData.U2; }
                     if (arduinoDriver.A3) { U3 = lastData.U3; }
@@ -804,6 +804,12 @@ namespace ChimPackPro.ViewModel
                     // arduinoTempData is created when acquisition starts; items that arrive before
                     // any start would find it null.
                     arduinoTempData.Add(lastData.StringData);
+                }
+                else
+                {
+                    // A buffer calibration is running: the A0 reading is one more sample of it.
+                    dataTampon.Add(arduinoConnection.LastItem().U0);
+                    regle_tampon(false);
                 }
             }
         }
