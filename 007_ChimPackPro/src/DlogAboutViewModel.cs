@@ -25,6 +25,8 @@ namespace ChimPackPro
         public DlogAboutViewModel()
         {
             CheminApp = Global.CheminApp;
+            Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            LicenceString = Global.Licence.ToString();
             // The database status is always reported as OK and is not read from settings.
             MessageDataBase = "OK";
             // A CheckOpenBabel value of 0 means found. Any other value shows ERREUR in red.

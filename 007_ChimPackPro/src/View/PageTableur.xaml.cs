@@ -1,4 +1,3 @@
-using EvroZaXLIB;
 using System.Windows.Markup;
 namespace ChimPackPro.View
 {

@@ -1,7 +1,4 @@
 using JalteNex;
-using ChimGen;
-using ChimPackPro.Model;
-using DiDacP;
 using GalaSoft.MvvmLight.Command;
 using System.Windows;
 
