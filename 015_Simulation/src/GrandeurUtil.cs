@@ -564,8 +564,6 @@ namespace Simulation
                     s = "Température en fonction du temps";
                     break;
                 case GRANDEUR.TEMPERATUREK:
-                    // TEMPERATUREC and TEMPERATUREK share one text, so converting back always
-                    // gives TEMPERATUREK.
                     s = "Température en fonction du temps";
                     break;
             }
@@ -627,7 +625,7 @@ namespace Simulation
                         g = GRANDEUR.VOLUME_GAZ;
                         break;
                     case "Température en fonction du temps":
-                        g = GRANDEUR.TEMPERATUREK;
+                        g = GRANDEUR.TEMPERATUREC;
                         break;
                 }
             }
