@@ -170,10 +170,10 @@ namespace ChimPackPro
 
         void timer_Tick(object sender, EventArgs e)
         {
-            double t, ta, tb;
-            // Each step yields the time and the two values that are plotted.
-            Automate.Step(out t, out ta, out tb);
-            GrapheVM.Add(t, ta, tb);
+            double a, b, c;
+            // Each step yields the percentages of A, B and C; the graph counts the steps.
+            Automate.Step(out a, out b, out c);
+            GrapheVM.Add(a, b, c);
         }
 
         private void resetSimulation()

@@ -8,7 +8,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 
-using Thermo;
 using Cinetique;
 using Simulation;
 using ChimPackPro.DataBase;
@@ -297,7 +296,7 @@ namespace   ChimPackPro
             //
             equationReaction.SetEquation(cinetiqueEntry.EquationReaction);
             // Setting this flag also sets Modif, through the property setter.
-            FlagValidationReaction      = (equationReaction.ErreurEquationReaction == ERREUR_EQUATION_REACTION.OK);
+            FlagValidationReaction      = (equationReaction.ErreurEquationReaction == ERREUR_EQUATION_REACTION.aucune);
             //
             if (FlagValidationReaction) {
                 //
@@ -371,7 +370,7 @@ namespace   ChimPackPro
             if (FlagValidationLoiVitesse & forInit) {
                 // Only on a user validation are the time unit and the rate constants reset from
                 // the parsed rate law; when loading, the stored values are kept.
-                UniteTemps                  = UNITE_TEMPS.MINUTE;
+                UniteTemps                  = UNITE_TEMPS.minute;
                 K1Name                      = equationReaction.ConstantesVitesse[0].Name;
                 // ConstantesVitesse must hold at least one entry when the rate law is valid,
                 // otherwise index 0 throws.
@@ -411,7 +410,7 @@ namespace   ChimPackPro
             //
             EquationReaction er             = new EquationReaction();
             er.SetEquation(ReactionDosage);
-            FlagValidationReactionDosage    = (er.ErreurEquationReaction == ERREUR_EQUATION_REACTION.OK);
+            FlagValidationReactionDosage    = (er.ErreurEquationReaction == ERREUR_EQUATION_REACTION.aucune);
             //
             if (FlagValidationReactionDosage) {
                 //
@@ -516,12 +515,12 @@ namespace   ChimPackPro
         //
         //
         public bool IsHomogeneSolution {
-            get { return (cinetiqueEntry.Phase == PHASE.HOMOGENE_SOLUTION); }
+            get { return (cinetiqueEntry.Phase == PHASE.homogene_solution); }
             set {
                 // Only a true value changes the phase; false only refreshes the binding, since
                 // another radio button sets the new phase.
                 if (value) {
-                    cinetiqueEntry.Phase    = PHASE.HOMOGENE_SOLUTION;
+                    cinetiqueEntry.Phase    = PHASE.homogene_solution;
                     Modif                   = true;
                     ComboGrandeurs          = GrandeurUtil.ComboGrandeurs (cinetiqueEntry.Phase, true);
                 }
@@ -532,10 +531,10 @@ namespace   ChimPackPro
         //
         //
         public bool IsHomogeneLiquide {
-            get { return (cinetiqueEntry.Phase == PHASE.HOMOGENE_LIQUIDE); }
+            get { return (cinetiqueEntry.Phase == PHASE.homogene_liquide); }
             set {
                 if (value) {
-                    cinetiqueEntry.Phase    = PHASE.HOMOGENE_LIQUIDE;
+                    cinetiqueEntry.Phase    = PHASE.homogene_liquide;
                     Modif                   = true;
                     ComboGrandeurs          = GrandeurUtil.ComboGrandeurs (cinetiqueEntry.Phase, true);
                 }
@@ -546,10 +545,10 @@ namespace   ChimPackPro
         //
         //
         public bool IsHomogeneGaz {
-            get { return (cinetiqueEntry.Phase == PHASE.HOMOGENE_GAZ); }
+            get { return (cinetiqueEntry.Phase == PHASE.homogene_gaz); }
             set {
                 if (value) {
-                    cinetiqueEntry.Phase    = PHASE.HOMOGENE_GAZ;
+                    cinetiqueEntry.Phase    = PHASE.homogene_gaz;
                     Modif                   = true;
                     ComboGrandeurs          = GrandeurUtil.ComboGrandeurs (cinetiqueEntry.Phase, true);
                 }
@@ -560,10 +559,10 @@ namespace   ChimPackPro
         //
         //
         public bool IsHeterogene {
-            get { return (cinetiqueEntry.Phase == PHASE.HETEROGENE); }
+            get { return (cinetiqueEntry.Phase == PHASE.heterogene); }
             set {
                 if (value) {
-                    cinetiqueEntry.Phase    = PHASE.HETEROGENE;
+                    cinetiqueEntry.Phase    = PHASE.heterogene;
                     Modif                   = true;
                     ComboGrandeurs          = GrandeurUtil.ComboGrandeurs (cinetiqueEntry.Phase, true);
                 }
@@ -692,12 +691,12 @@ namespace   ChimPackPro
         //
         //
         public string UniteTemperature {
-            // Any value other than DEGRE_C is shown as "°K".
-            get { return (cinetiqueEntry.UniteTemperature == UNITE_TEMPERATURE.DEGRE_C) ? "°C" : "°K"; }
+            // Any value other than celcius is shown as "°K".
+            get { return (cinetiqueEntry.UniteTemperature == UNITE_TEMPERATURE.celcius) ? "°C" : "°K"; }
             set {
                 switch(value) {
-                    case "°C" : cinetiqueEntry.UniteTemperature = UNITE_TEMPERATURE.DEGRE_C; Modif = true; break;
-                    case "°K" : cinetiqueEntry.UniteTemperature = UNITE_TEMPERATURE.KELVIN; Modif = true; break;
+                    case "°C" : cinetiqueEntry.UniteTemperature = UNITE_TEMPERATURE.celcius; Modif = true; break;
+                    case "°K" : cinetiqueEntry.UniteTemperature = UNITE_TEMPERATURE.kelvin; Modif = true; break;
                     // Unknown text leaves the unit unchanged but still raises the change
                     // notification.
                     default: break;
@@ -725,8 +724,8 @@ namespace   ChimPackPro
                 if (FlagUseEspece)
                     IndiceEspece            = cinetiqueEntry.IndiceEspece;
                 FlagUseDataGrid             = GrandeurUtil.UseDataEspeces (cinetiqueEntry.GrandeurPhysique);
-                FlagUseReactionDosage       = (cinetiqueEntry.GrandeurPhysique == GRANDEUR.REACTION_DOSAGE);
-                FlagUseCalorimetrie         = (cinetiqueEntry.GrandeurPhysique == GRANDEUR.CALORIMETRIE);
+                FlagUseReactionDosage       = (cinetiqueEntry.GrandeurPhysique == GRANDEUR.DOSAGE);
+                FlagUseCalorimetrie         = (cinetiqueEntry.GrandeurPhysique == GRANDEUR.TEMPERATUREC);
                 string message              = "";
                 FlagShowMessageGrandeur     = GrandeurUtil.ShowMessageGrandeur(cinetiqueEntry.GrandeurPhysique, ref message);
                 MessageGrandeur             = message;
@@ -985,13 +984,13 @@ namespace   ChimPackPro
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier      = "EditeurCinetique",
-                Target          = ADTABLE_TARGET.COLUMNS_COUNT,
+                Target          = ADTABLE_TARGET.NbCol,
                 Value           = nspe
             }));
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier      = "EditeurCinetique",
-                Target          = ADTABLE_TARGET.COLUMNS_HEADERS,
+                Target          = ADTABLE_TARGET.ColHeaders,
                 Value           = sco
             }));
             //
@@ -1003,13 +1002,13 @@ namespace   ChimPackPro
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier      = "EditeurCinetique",
-                Target          = ADTABLE_TARGET.ROWS_COUNT,
+                Target          = ADTABLE_TARGET.NbRow,
                 Value           = 1
             }));
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier      = "EditeurCinetique",
-                Target          = ADTABLE_TARGET.ROWS_HEADERS,
+                Target          = ADTABLE_TARGET.RowHeaders,
                 Value           = rw
             }));
             //
@@ -1021,7 +1020,8 @@ namespace   ChimPackPro
                 //
                 Messenger.Default.Send<GenericMessage<ADCelluleInfo>>(new GenericMessage<ADCelluleInfo>(new ADCelluleInfo
                 {
-                    Source      = ADCelluleSource.CinetiqueRate,
+                    Identifier  = "EditeurCinetique",
+                    Source      = ADCelluleSource.interne,
                     Row         = 0,
                     Col         = j,
                     Value       = vali

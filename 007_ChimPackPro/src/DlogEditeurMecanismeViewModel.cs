@@ -187,9 +187,12 @@ namespace ChimPackPro {
         /// the grid rows no longer line up.
         /// </summary>
         public void Finalise(bool withC = true) {
-            Mecanisme.OrigineSimulation = ORIGINE_SIMULATION.MANUEL;
+            Mecanisme.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
             Mecanisme.Titre = TitreGraphe;
+            // Effacer puts the simulated time back to 10: the time the mechanism came with stays.
+            double tempsSimulation = Mecanisme.TempsSimulation;
             Mecanisme.Effacer();
+            Mecanisme.TempsSimulation = tempsSimulation;
             foreach (Etape e in mecanismeListe) {
                 // Rows with an empty equation or k = 0 are dropped, so blank filler rows never
                 // become reactions.

@@ -28,28 +28,28 @@ namespace ChimPackPro.DataBase
 
             createAndAdd("Avancement en fonction du temps",
                 DossierCinetiqueFormelle, "A -> B",
-                "solution", "", "25#1#0", "k[A]", UNITE_TEMPS.SECONDE, 1, 0, 100,
-                GRANDEUR.AVANCEMENT, 0, "", "", "", "", 0.1, 10.0, 1, 0, 0);
+                "solution", "", "25#1#0", "k[A]", UNITE_TEMPS.seconde, 1, 0, 100,
+                GRANDEUR.KSI_1L, 0, "", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             // The species values in the '#'-separated list follow the order of the species in the
             // equation, so "1#1" gives one value to A and one to B.
             createAndAdd("Concentrations en fonction du temps",
                 DossierCinetiqueFormelle, "2 A -> B",
-                "solution", "", "25#1#0", "k[A]^2", UNITE_TEMPS.SECONDE, 1, 0, 0,
-                GRANDEUR.DESPECES, 0, "1#1", "", "", "", 0.1, 10.0, 1, 0, 0);
+                "solution", "", "25#1#0", "k[A]^2", UNITE_TEMPS.seconde, 1, 0, 0,
+                GRANDEUR.CONCENTRATIONS, 0, "1#1", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             // With a reversible equation ("=") both k1 and k2 are passed, and the rate law uses
             // both constants.
             createAndAdd("Racémisation",
                 DossierCinetiqueFormelle, "R = S",
                 "solution", "", "25#1#0", "k[R]-k[S]",
-                UNITE_TEMPS.SECONDE, 1, 1, 0, GRANDEUR.POLARIMETRIE, 0,
+                UNITE_TEMPS.seconde, 1, 1, 0, GRANDEUR.POUVOIR_ROTATOIRE, 0,
                 "10#-10", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             createAndAdd("Equilibre",
                 DossierCinetiqueFormelle, "A = B",
-                "solution", "", "25#1#0", "k1[A] - k2[B]", UNITE_TEMPS.SECONDE,
-                2, 1, 0, GRANDEUR.SPECTROPHOTOMETRIE, 0, "10#0", "", "", "",
+                "solution", "", "25#1#0", "k1[A] - k2[B]", UNITE_TEMPS.seconde,
+                2, 1, 0, GRANDEUR.ABSORBANCE, 0, "10#0", "", "", "",
                 0.1, 10.0, 1, 0, 0);
 
             // This is the only sample with a non-zero reaction enthalpy and heat capacity (the
@@ -57,15 +57,15 @@ namespace ChimPackPro.DataBase
             createAndAdd("Température du système",
                 DossierCinetiqueFormelle, "A -> B",
                 "solution", "", "25#0.1#0", "k[A]",
-                UNITE_TEMPS.MINUTE, 1, 0, 20,
-                GRANDEUR.TEMPERATURE, 0, "", "", "", "", 0.1, 10.0, 1, -50.0, 1000.0);
+                UNITE_TEMPS.minute, 1, 0, 20,
+                GRANDEUR.TEMPERATUREC, 0, "", "", "", "", 0.1, 10.0, 1, -50.0, 1000.0);
 
             // DataDef is empty here, unlike every other sample, so whatever reads it has to handle
             // an empty string.
             createAndAdd("SN2",
                 DossierCinetiqueFormelle, "RX + Nu- -> RNu + X-",
                 "solution", "", "", "k[RX][Nu-]",
-                UNITE_TEMPS.MINUTE, 1, 0, 0, GRANDEUR.DOSAGE, 1,
+                UNITE_TEMPS.minute, 1, 0, 0, GRANDEUR.DOSAGE, 1,
                 "0#1#0#0", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             #endregion
@@ -78,15 +78,15 @@ namespace ChimPackPro.DataBase
                 DossierCinetiqueExperimentale,
                 "CH3COOEt + HO- -> CH3COO- + EtOH",
                 "solution", "", "25#.1#.1#0#0", "k[CH3COOEt][HO-]",
-                UNITE_TEMPS.MINUTE, 2, 0, 50, GRANDEUR.CONDUCTIMETRIE, 0,
+                UNITE_TEMPS.minute, 2, 0, 50, GRANDEUR.CONDUCTIVITE, 0,
                 "0#19#4.1#0", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             createAndAdd("Hydrolyse du saccharose",
                 DossierCinetiqueExperimentale,
                 "Saccharose + H2O -> Glucose + Fructose",
                 "solution", "H+", "25#1#1#0#0#4", "k[Saccharose][Cat]",
-                UNITE_TEMPS.MINUTE, 0.01, 0, 110,
-                GRANDEUR.POLARIMETRIE, 0, "22.7#0#9.5#-16.6", "", "", "",
+                UNITE_TEMPS.minute, 0.01, 0, 110,
+                GRANDEUR.POUVOIR_ROTATOIRE, 0, "22.7#0#9.5#-16.6", "", "", "",
                 0.1, 10.0, 1, 0, 0);
 
             // For a titration sample the last four string arguments name the titration reaction,
@@ -96,8 +96,8 @@ namespace ChimPackPro.DataBase
                 DossierCinetiqueExperimentale,
                 "2 I- + (S2O8)2- -> I2 + 2 (SO4)2-",
                 "solution", "", "25#.2#.1#0#0", "k[I-][(S2O8)2-]",
-                UNITE_TEMPS.MINUTE, 0.04, 0, 100,
-                GRANDEUR.TITRAGE, 2, "0#0#1#0",
+                UNITE_TEMPS.minute, 0.04, 0, 100,
+                GRANDEUR.DOSAGE, 2, "0#0#1#0",
                 "I2 + 2 (S2O3)2- -> 2 I- + (S4O6)2-", "I2", "(S2O3)2-",
                 0.1, 10.0, 2, 0, 0);
 
@@ -105,28 +105,28 @@ namespace ChimPackPro.DataBase
                 DossierCinetiqueExperimentale,
                 "2 I- + 2 Fe3+ -> I2 + 2 Fe2+",
                 "solution", "", "25#.1#.1#0#0", "k[I-][Fe3+]",
-                UNITE_TEMPS.SECONDE, 8.9, 0, 50, GRANDEUR.DOSAGE, 2,
+                UNITE_TEMPS.seconde, 8.9, 0, 50, GRANDEUR.DOSAGE, 2,
                 "0#0#1#0", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             createAndAdd("Hydrolyse du chlorure de tertiobutyle",
                 DossierCinetiqueExperimentale,
                 "RCl + H2O -> ROH + H+ + Cl-",
                 "solution", "", "25#.1#1#0#0#0", "k[RCl]",
-                UNITE_TEMPS.SECONDE, 0.21, 0, 100,
-                GRANDEUR.CONDUCTIMETRIE, 0,
+                UNITE_TEMPS.seconde, 0.21, 0, 100,
+                GRANDEUR.CONDUCTIVITE, 0,
                 "0#0#0#35#7.6", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             createAndAdd("Décomposition de l'eau oxygénée",
                 DossierCinetiqueExperimentale,
                 "H2O2 -> H2O + 1/2 O2(g)",
                 "heterogene", "", "25#.1#0#0", "k[H2O2]",
-                UNITE_TEMPS.MINUTE, 0.9, 0, 0, GRANDEUR.MANOMETRIE, 2,
+                UNITE_TEMPS.minute, 0.9, 0, 0, GRANDEUR.PRESSION, 2,
                 "0#0#1", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             createAndAdd("Décomposition de N2O5",
                 DossierCinetiqueExperimentale,
                 "N2O5 -> 2 NO2 + 1/2 O2",
-                "gaz", "", "25#1#0#0", "k[N2O5]", UNITE_TEMPS.HEURE,
+                "gaz", "", "25#1#0#0", "k[N2O5]", UNITE_TEMPS.heure,
                 0.0031, 0, 103, GRANDEUR.PRESSION,
                 0, "1#1#1", "", "", "", 0.1, 10.0, 1, 0, 0);
 
@@ -134,14 +134,14 @@ namespace ChimPackPro.DataBase
                 DossierCinetiqueExperimentale,
                 "H2N2O2 -> N2O(g) + H2O",
                 "heterogene", "", "25#1#0#0", "k[H2N2O2]",
-                UNITE_TEMPS.MINUTE, 0.0009, 0, 0, GRANDEUR.MANOMETRIE,
+                UNITE_TEMPS.minute, 0.0009, 0, 0, GRANDEUR.PRESSION,
                 1, "0#1#0", "", "", "", 0.1, 10.0, 1, 0, 0);
             // The stoichiometric ratio .2 matches 1 (MnO4)- per 5 Fe2+ in the titration reaction.
             createAndAdd("Réduction de Fe3+",
                 DossierCinetiqueExperimentale,
                 "2 Fe3+ + Sn2+ -> 2 Fe2+ + Sn4+",
                 "solution", "", "25#.2#.1#0#0", "k([Fe3+]^2)[Sn2+]",
-                UNITE_TEMPS.MINUTE, 0.18, 0, 0, GRANDEUR.TITRAGE, 2,
+                UNITE_TEMPS.minute, 0.18, 0, 0, GRANDEUR.DOSAGE, 2,
                 "0#0#1#0",
                 "5 Fe2+ + (MnO4)- + 8 H+ -> 5 Fe3+ + Mn2+ + 4 H2O",
                 "Fe2+", "(MnO4)-", 0.1, 10.0, .2,
@@ -152,26 +152,26 @@ namespace ChimPackPro.DataBase
                 DossierCinetiqueExperimentale,
                 "4 PH3 -> P4 + 6 H2",
                 "gaz", "", "25#1", "k[PH3]",
-                UNITE_TEMPS.HEURE, 0.0034, 0, 0,
+                UNITE_TEMPS.heure, 0.0034, 0, 0,
                 GRANDEUR.PRESSION, 0, "1#1#1");
 
             createAndAdd("Dimérisation du butadiène",
                 DossierCinetiqueExperimentale,
                 "2 C4H6 -> C8H12",
                 "gaz", "", "25#0.1#0", "k[C4H6]^2",
-                UNITE_TEMPS.HEURE, 0.204, 0, 0,
+                UNITE_TEMPS.heure, 0.204, 0, 0,
                 GRANDEUR.PRESSION, 0, "1#1");
             createAndAdd("Alkylation d'une amine",
                 DossierCinetiqueExperimentale,
                 "CH3I + NEt3 -> NEt3MeI",
                 "solution", "", "25#.1#.1#0", "k[CH3I][NEt3]",
-                UNITE_TEMPS.MINUTE, 0.0247, 0, 0,
+                UNITE_TEMPS.minute, 0.0247, 0, 0,
                 GRANDEUR.DOSAGE, 1, "0#1#0");
             createAndAdd("Isomérisation du butène",
                 DossierCinetiqueExperimentale,
                 "cis = trans",
                 "solution", "", "25#1#0", "k1[cis] - k2[trans]",
-                UNITE_TEMPS.HEURE, 0.034, 0.0000047, 0,
+                UNITE_TEMPS.heure, 0.034, 0.0000047, 0,
                 GRANDEUR.DOSAGE, 1, "0#1");
 
             #endregion
@@ -183,16 +183,16 @@ namespace ChimPackPro.DataBase
             createAndAdd("Temps de demi-réaction", DossierCollection,
                 "Déterminer, pour cette réaction A -> B si le temps de demi-réaction est indépendant, proportionnel ou inversement proportionnel à la concentration en A",
                 "On vérifie que le temps de demi-réaction est indépendant de la concentration en A (et vaut 0,7 K à 25°C)", "",
-                "A -> B", "solution", "", "25#1#0", "k[A]", UNITE_TEMPS.SECONDE, 1, 0, 100,
-                GRANDEUR.AVANCEMENT, 0, "", "", "", "", 0.1, 10.0, 1, 0, 0);
+                "A -> B", "solution", "", "25#1#0", "k[A]", UNITE_TEMPS.seconde, 1, 0, 100,
+                GRANDEUR.KSI_1L, 0, "", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             // A '$' separates two DataDef sets, here 25 and 30 °C, so one entry yields two curves.
             // "LEGENDE" is stored as the cache string.
             createAndAdd("Influence de la température", DossierCollection,
                 "On donne l'avancement de la réaction A -> B en fonction du temps pour deux températures 25 et 30°C ; identifier les deux courbes",
                 "La courbe du dessus correspond à 30°C", "LEGENDE",
-                "A -> B", "solution", "", "25#1#0$30#1#0", "k[A]", UNITE_TEMPS.SECONDE, 1, 0, 100,
-                GRANDEUR.AVANCEMENT, 0, "", "", "", "", 0.1, 10.0, 1, 0, 0);
+                "A -> B", "solution", "", "25#1#0$30#1#0", "k[A]", UNITE_TEMPS.seconde, 1, 0, 100,
+                GRANDEUR.KSI_1L, 0, "", "", "", "", 0.1, 10.0, 1, 0, 0);
 
             #endregion
         }

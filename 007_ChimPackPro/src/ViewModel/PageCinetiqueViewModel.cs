@@ -234,7 +234,7 @@ namespace ChimPackPro.ViewModel
                 {
                     temperature = value;
                 }
-                else if ((SimulationGraphe as CinetiqueReaction).SetTemperature(value, UNITE_TEMPERATURE.CELSIUS))
+                else if ((SimulationGraphe as CinetiqueReaction).SetTemperature(value, UNITE_TEMPERATURE.celcius))
                 {
                     temperature = value;
                     Simuler(false);
@@ -378,13 +378,13 @@ namespace ChimPackPro.ViewModel
             set
             {
                 // C1..C4 share one pattern: store only while blocked or uninitialised, otherwise
-                // push to species index 0..3 and re-simulate with the current plot mode kept
-                // (Simuler(false)).
+                // push to the species the slot shows (the solvent skipped, as in UpdateSimulation)
+                // and re-simulate with the current plot mode kept (Simuler(false)).
                 if (bloc || ((SimulationGraphe as CinetiqueReaction).GoodInitialisation == false))
                 {
                     c1 = value;
                 }
-                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(0, value))
+                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(debutOffset > 0 ? 0 : 1, value))
                 {
                     c1 = value;
                     Simuler(false);
@@ -407,7 +407,7 @@ namespace ChimPackPro.ViewModel
                 {
                     c2 = value;
                 }
-                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(1, value))
+                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(debutOffset <= 1 ? 2 : 1, value))
                 {
                     c2 = value;
                     Simuler(false);
@@ -429,7 +429,7 @@ namespace ChimPackPro.ViewModel
                 {
                     c3 = value;
                 }
-                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(2, value))
+                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(debutOffset <= 2 ? 3 : 2, value))
                 {
                     c3 = value;
                     Simuler(false);
@@ -451,7 +451,7 @@ namespace ChimPackPro.ViewModel
                 {
                     c4 = value;
                 }
-                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(3, value))
+                else if ((SimulationGraphe as CinetiqueReaction).SetEspeceConcentrationInitiale(debutOffset <= 3 ? 4 : 3, value))
                 {
                     c4 = value;
                     Simuler(false);
@@ -532,7 +532,7 @@ namespace ChimPackPro.ViewModel
                 if (value == true)
                 {
                     choix = 0;
-                    Traitement(TRAITEMENT.NONE);
+                    Traitement(TRAITEMENT.AUCUN);
                 }
                 RaisePropertyChanged("IsG");
             }
@@ -588,8 +588,8 @@ namespace ChimPackPro.ViewModel
                 if (value == true)
                 {
                     choix = 4;
-                    // Guggenheim receives the interval twice as text, with no axis flag.
-                    Traitement(TRAITEMENT.GUGGENHEIM, FLAG_AXE.NONE, DeltaT.ToString(), DeltaT.ToString());
+                    // Guggenheim receives the interval twice as text, on the main (Y) axis.
+                    Traitement(TRAITEMENT.GUGGENHEIM, FLAG_AXE.Y, DeltaT.ToString(), DeltaT.ToString());
                 }
                 RaisePropertyChanged("IsGuggenheim");
             }
@@ -619,7 +619,7 @@ namespace ChimPackPro.ViewModel
                 // modes it is just stored for later.
                 if (choix == 4)
                 {
-                    Traitement(TRAITEMENT.GUGGENHEIM, FLAG_AXE.NONE, DeltaT.ToString(), DeltaT.ToString());
+                    Traitement(TRAITEMENT.GUGGENHEIM, FLAG_AXE.Y, DeltaT.ToString(), DeltaT.ToString());
                 }
                 RaisePropertyChanged("DeltaT");
             }
@@ -653,7 +653,7 @@ namespace ChimPackPro.ViewModel
                         f = f.Replace("Gfin", (SimulationGraphe as CinetiqueReaction).GrandeurInfini.ToString());
                     }
 
-                    Traitement(TRAITEMENT.FONCTION, FLAG_AXE.NONE, formuleOrigine, f);
+                    Traitement(TRAITEMENT.FONCTION, FLAG_AXE.Y, formuleOrigine, f);
                 }
             }
         }

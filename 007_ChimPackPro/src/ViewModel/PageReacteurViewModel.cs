@@ -290,7 +290,7 @@ namespace ChimPackPro.ViewModel
             bloc = true;
             GrapheIdentifier = "ReacteurGraphe";
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier,"Etude d'un réacteur","Temps (min)",new EchelleParam(0,10),
-            "Taux conversion (%)",new EchelleParam(0,100), GRANDEUR_AXE_YY.RIEN, "", null);
+            "Taux conversion (%)",new EchelleParam(0,100), GRANDEUR_AXE_YY.NONTRACE, "", null);
             SimulationGraphe = new EtudeReacteur();
             listeOrdres = new StringCollection { "Ordre un", "Ordre deux" };
             listeLabelK = new StringCollection { "k (min^-1)", "k (mol^-1.L.min^-1)" };
