@@ -165,7 +165,7 @@ namespace EvroZa
         GrapheViewModel model = DataContext as GrapheViewModel;
         if (model == null)
           return;
-        if (model.Tool == TOOL.NONE)
+        if (model.Tool == TOOL.AUCUN)
         {
           this.Cursor = Cursors.Arrow;
           return;
@@ -195,7 +195,7 @@ namespace EvroZa
       {
         if (DataContext == null)
           return;
-        if ((DataContext as GrapheViewModel).Tool != TOOL.NONE)
+        if ((DataContext as GrapheViewModel).Tool != TOOL.AUCUN)
         {
           // The lock is cleared on the adorner only, not on the picker, so re-entering restores
           // the state of the picker.
@@ -293,9 +293,9 @@ namespace EvroZa
       public virtual bool TraiteContextMenu(ContextMenuTag tag)
       {
         bool toBeContinued = true;
-        // Only COPY is handled here; derived views override this method and use the false result
+        // Only copier_graphe is handled here; derived views override this method and use the false result
         // to know that the command is theirs to handle.
-        if (tag.command == CONTEXT_MENU_COMMAND.COPY)
+        if (tag.command == CONTEXT_MENU_COMMAND.copier_graphe)
         {
           CopierGraphe();
           return toBeContinued;
