@@ -80,7 +80,7 @@ namespace ChimPackPro
         /// </summary>
         private void doChoixBlanc()
         {
-            spectre = SPECTRE.BLANC;
+            spectre = SPECTRE.blanc;
             // Only the blank choice resets the species. Absorption and emission keep whatever
             // species was last entered.
             EspeceEntry = "Aucune";
@@ -94,7 +94,7 @@ namespace ChimPackPro
         }
         private void doChoixAbsorption()
         {
-            spectre = SPECTRE.ABSORPTION;
+            spectre = SPECTRE.absorption;
             ShowEspeces = true;
             RowEspeces = 1;
             IsBlanc = false;
@@ -104,7 +104,7 @@ namespace ChimPackPro
         }
         private void doChoixEmission()
         {
-            spectre = SPECTRE.EMISSION;
+            spectre = SPECTRE.emission;
             ShowEspeces = true;
             RowEspeces = 2;
             IsBlanc = false;

@@ -5,9 +5,6 @@ using System.Collections.Specialized;
 using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
-using ADCanvas;
-using ADDiagramDesigner;
-using DiagChapControl;
 using TelbeTra;
 using TelbeTra.Geometrie;
 using JalteNex;
@@ -16,7 +13,6 @@ using Simulation;
 using System.Linq;
 using GalaSoft.MvvmLight.Messaging;
 
-using ClassificationReactions;
 
 namespace ChimPackPro
 {

@@ -36,7 +36,7 @@ namespace ChimPackPro
             JAM = 10;
             JAX = 6;
             initDone = true;
-            simulationGraphe = new Spectrosopie.SpectreRMNEntryDB(Spectrosopie.TYPE_SPECTRE.RMN, Spectrosopie.ORIGINE_SPECTRE.MODELISATION, Spectrosopie.FORMAT_SPECTRE.INBROWSER2, "", "", "", "", 200, "");
+            simulationGraphe = new Spectrosopie.SpectreRMNEntryDB(Spectrosopie.TYPE_SPECTRE.RMN, Spectrosopie.ORIGINE_SPECTRE.TABLEAU, Spectrosopie.FORMAT_SPECTRE.INBROWSER2, "", "", "", "", 200, "");
             // This is the single simulation run at construction, once all parameters and
             // simulationGraphe are in place.
             update();
@@ -101,7 +101,7 @@ namespace ChimPackPro
             {
                 // After inverting X, the signal at deltaRef sits at -deltaRef. The window is set
                 // after the inversion for that reason.
-                simulationGraphe.Resultats.Traitement(Simulation.TRAITEMENT.INVERSEX);
+                simulationGraphe.Resultats.Traitement(Simulation.TRAITEMENT.RMN);
                 // The window is 1 ppm wide around the signal: DeltaRef 5 gives -5.5 to -4.5. At
                 // 100 MHz that ppm is 100 Hz, so J = 10 Hz spans 0.1 ppm; at 400 MHz it spans
                 // 0.025 ppm.

@@ -1,6 +1,5 @@
 using ChimPackPro.DataBase;
 using ChimPackPro.Properties;
-using EnumControlsLib;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Spectrosopie;

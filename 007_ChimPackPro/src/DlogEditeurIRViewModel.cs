@@ -104,13 +104,13 @@ namespace ChimPackPro
             if (jdxObjet.Item1)
             {
               // change les options ir
-              SpectreIR.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.JDX_IR;
-              SpectreIR.OrigineSpectre= Spectrosopie.ORIGINE_SPECTRE.JDX_IR;
+              SpectreIR.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.IMPORT_JDX;
+              SpectreIR.OrigineSpectre= Spectrosopie.ORIGINE_SPECTRE.NUMERISE;
               // Only the first string of the parsed collection becomes the spectrum data, and only
               // when Item1 reports success.
               SpectreIR.Data = jdxObjet.Item2[0];
               SpectreIR.Simuler();
-              SpectreIR.Resultats.Traitement(TRAITEMENT.RIEN, FLAG_AXE.X, "", "", null);
+              SpectreIR.Resultats.Traitement(TRAITEMENT.AUCUN, FLAG_AXE.Y, "", "", null);
               // The graph is refreshed from Resultats only after Simuler and Traitement have run
               // on the new data.
               Graphe2DVM.MiseAJour(SpectreIR.Resultats, null, true, false);
@@ -189,17 +189,17 @@ namespace ChimPackPro
     public void Finalise()
     {
       SpectreIR.Titre = Titre;
-      SpectreIR.TypeSpectre = Spectrosopie.TYPE_SPECTRE.VISIBLE_UV;
+      SpectreIR.TypeSpectre = Spectrosopie.TYPE_SPECTRE.IR;
       miseAJourMol();
       switch (Tab)
       {
         case 0:
           // ici c'est experimental
-          SpectreIR.OrigineSimulation = ORIGINE_SIMULATION.EXPERIMENTALE;
+          SpectreIR.OrigineSimulation = ORIGINE_SIMULATION.FICHIER;
           break;
         case 1:
           // ici c'est référence
-          SpectreIR.OrigineSimulation = ORIGINE_SIMULATION.REFERENCE;
+          SpectreIR.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
           break;
       }
     }

@@ -11,22 +11,23 @@ namespace ChimPackPro
     {
         public DlogEditeurRMN()
         {
-            // gridX only exists after InitializeComponent.
+            // gridX only exists after InitializeComponent; the table of the first type is built
+            // once it is known.
             InitializeComponent();
             ((DlogEditeurRMNViewModel)DataContext).GridX = gridX;
+            ((DlogEditeurRMNViewModel)DataContext).NbMassif = ((DlogEditeurRMNViewModel)DataContext).NbMassif;
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
+            // The entry is completed once, when the edit is accepted.
+            ((DlogEditeurRMNViewModel)DataContext).Finalise();
             DialogResult = true;
         }
         public Spectrosopie.SpectreRMNEntryDB SpectreRMN
         {
-            // Finalise runs on every read, before the view model's SpectreRMN is returned.
             get
             {
-                ((DlogEditeurRMNViewModel)DataContext).Finalise();
-
                 return ((DlogEditeurRMNViewModel)DataContext).SpectreRMN; }
             set
             {

@@ -146,8 +146,8 @@ namespace ChimPackPro
                         JalteNex.JdxRec jdxrec = resultat.Item4;
                         if (success)
                         {
-                            SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.JDX;
-                            SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.FICHIER_JDX;
+                            SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.IMPORT_JDX;
+                            SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.NUMERISE;
                             SpectreRMN.Data = text[0];
                             SpectreRMN.Info = jdxrec.Compile();
                             SpectreRMN.Frequence = jdxrec.frequence;
@@ -169,7 +169,7 @@ namespace ChimPackPro
                             SpectreRMN.Simuler();
                             // The transform runs after Simulate, so it applies to the freshly
                             // built results, not to the raw file data.
-                            SpectreRMN.Resultats.Traitement(global::Simulation.TRAITEMENT.TRANSMITTANCE_TO_ABSORBANCE, global::Simulation.FLAG_AXE.AXE_X,
+                            SpectreRMN.Resultats.Traitement(global::Simulation.TRAITEMENT.RMN, global::Simulation.FLAG_AXE.Y,
                                 "", "", null);
                             SpectreRMN.Resultats.Print();
                             Graphe2DVM.MiseAJour(SpectreRMN.Resultats, null, true, false);
@@ -255,11 +255,11 @@ namespace ChimPackPro
             // A single bad line aborts the whole paste, and the spectrum keeps its earlier data.
             if(mauvaisesLignes.Count == 0)
             {
-                SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.DOUBLEVEC;
-                SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.DOUBLEVEC;
+                SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.XY;
+                SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.NUMERISE;
                 SpectreRMN.Data = data;
                 SpectreRMN.Simuler();
-                SpectreRMN.Resultats.Traitement(global::Simulation.TRAITEMENT.TRANSMITTANCE_TO_ABSORBANCE, global::Simulation.FLAG_AXE.AXE_X,
+                SpectreRMN.Resultats.Traitement(global::Simulation.TRAITEMENT.RMN, global::Simulation.FLAG_AXE.Y,
                     "", "", null);
                 Graphe2DVM.MiseAJour(SpectreRMN.Resultats, null, true, false);
                 SpectreRMN.Precision = 1;
@@ -698,7 +698,7 @@ namespace ChimPackPro
                 case 0:
                     {
                         SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.SIMULATION;
-                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.RMN;
+                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.SIMULATION;
                         // When the table cannot be parsed, no spectrum is computed and Precision
                         // is left as it was.
                         if (collect())
@@ -710,23 +710,23 @@ namespace ChimPackPro
                     }
                 case 1:
                     {
-                        SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.FICHIER_JDX;
-                        SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.JDX;
-                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.RMN;
+                        SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.NUMERISE;
+                        SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.IMPORT_JDX;
+                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.SIMULATION;
                         break;
                     }
                 case 2:
                     {
                         ExecuteTraiteFichier();
-                        SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.DOUBLEVEC;
-                        SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.DOUBLEVEC;
-                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.RMN;
+                        SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.NUMERISE;
+                        SpectreRMN.FormatSpectre = Spectrosopie.FORMAT_SPECTRE.XY;
+                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.SIMULATION;
                         break;
                     }
                 case 3:
                     {
-                        SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.VIDE;
-                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.RIEN;
+                        SpectreRMN.OrigineSpectre = Spectrosopie.ORIGINE_SPECTRE.INCONNU;
+                        SpectreRMN.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.SIMULATION;
                         break;
                     }
             }

@@ -112,7 +112,7 @@ namespace ChimPackPro
 
                             // Marks the spectrum as imported JCAMP-DX data before Simuler
                             // recomputes Resultats, which the graph is then redrawn from.
-                            SpectreUV.FormatSpectre = FORMAT_SPECTRE.JCAMPDX; SpectreUV.OrigineSpectre = ORIGINE_SPECTRE.LIMITES;
+                            SpectreUV.FormatSpectre = FORMAT_SPECTRE.IMPORT_JDX; SpectreUV.OrigineSpectre = ORIGINE_SPECTRE.NUMERISE;
                             SpectreUV.Data = spec.Item2[0];
                             this.SpectreUV.Simuler();
                             Graphe2DVM.MiseAJour(Simulation.Resultats, null, true, false);
@@ -223,10 +223,10 @@ namespace ChimPackPro
             switch (Tab)
             {
                 case 0:
-                    SpectreUV.OrigineSimulation = ORIGINE_SIMULATION.SPECTROSCOPIE_THEO;
+                    SpectreUV.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
                     break;
                 case 1:
-                    SpectreUV.OrigineSimulation = ORIGINE_SIMULATION.SPECTROSCOPIE_EXP;
+                    SpectreUV.OrigineSimulation = ORIGINE_SIMULATION.FICHIER;
                     break;
 
             }

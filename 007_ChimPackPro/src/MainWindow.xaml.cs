@@ -1406,8 +1406,8 @@ namespace ChimPackPro
             else if (parametre.Sender is PageUVViewModel) source = "UV";
             else switch (((SpectreRMNEntryDB)(parametre.Sender as PageRMNViewModel).SimulationGraphe).OrigineSpectre)
                 {
-                    case ORIGINE_SPECTRE.simule: source = "RMNSimule"; break;
-                    case ORIGINE_SPECTRE.experimental: source = "RMNExp"; break;
+                    case ORIGINE_SPECTRE.SIMULATION: source = "RMNSimule"; break;
+                    case ORIGINE_SPECTRE.NUMERISE: source = "RMNExp"; break;
                     default: source = "RMN"; break;
                 }
             var d = new DlogCreateExerciceSpectro(true, true, source);

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.ComponentModel;
 using Microsoft.Scripting.Hosting;
-using PythonConsoleControl;
 using ChimPackPro.ViewModel;
 namespace ChimPackPro.View
 {

@@ -247,7 +247,7 @@ namespace ChimPackPro.ViewModel
             base.UpdateSimulation();
             Simuler(true);
 
-            Traitement(TRAITEMENT.SHOW_ELEMENTTECHNIQUE, FLAG_AXE.X, "", "", null);
+            Traitement(TRAITEMENT.IR, FLAG_AXE.Y, "", "", null);
 
             Tuple<bool, string> _mol = SimulationGraphe.PossedeMol();
 

@@ -18,8 +18,6 @@ using System.Windows.Threading;
 using Spectrosopie;
 using CDK;
 using Xceed.Wpf.Toolkit;
-using ADDiagramDesigner.VueLibrary;
-using ADDiagramDesigner.CompLibrary;
 using Classification;
 using Orbitales;
 using Cinetique;
@@ -30,7 +28,6 @@ using System.Xml.Linq;
 using System.Windows.Ink;
 using RMNSimulator;
 using System.Windows.Automation;
-using ADDiagramDesigner.Vue;
 
 namespace ChimPackPro.ViewModel
 {
@@ -226,54 +223,54 @@ namespace ChimPackPro.ViewModel
             {
                case "Alcanes":
 
-                  ListeHelper.ListeAlcane = ChimPackDB.ListeSpectresRMNAlcanes;
+                  ListeHelper.ListeRMNAlcane = ChimPackDB.ListeSpectresRMNAlcanes;
                   break;
 
                case "Alcenes":
-                  ListeHelper.ListeAlcene = ChimPackDB.ListeSpectresRMNAlcenes;
+                  ListeHelper.ListeRMNAlcene = ChimPackDB.ListeSpectresRMNAlcenes;
                   break;
 
                case "Alcynes":
-                  ListeHelper.ListeAlcyne = ChimPackDB.ListeSpectresRMNAlcynes;
+                  ListeHelper.ListeRMNAlcyne = ChimPackDB.ListeSpectresRMNAlcynes;
                   break;
 
                case "Cycles":
 
-                  ListeHelper.ListeCycle = ChimPackDB.ListeSpectresRMNCycles;
+                  ListeHelper.ListeRMNCycle = ChimPackDB.ListeSpectresRMNCycles;
                   break;
 
                case "Aromatiques":
-                  ListeHelper.ListeAromatique = ChimPackDB.ListeSpectresRMNAromatiques;
+                  ListeHelper.ListeRMNAromatique = ChimPackDB.ListeSpectresRMNAromatiques;
                   break;
                case "RX":
-                  ListeHelper.ListeRX = ChimPackDB.ListeSpectresRMNRX;
+                  ListeHelper.ListeRMNRX = ChimPackDB.ListeSpectresRMNRX;
                   break;
                case "Alcools":
-                  ListeHelper.ListeAlcool = ChimPackDB.ListeSpectresRMNAlcools;
+                  ListeHelper.ListeRMNAlcool = ChimPackDB.ListeSpectresRMNAlcools;
                   break;
 
                case "Amines":
-                  ListeHelper.ListeAmine = ChimPackDB.ListeSpectresRMNAmines;
+                  ListeHelper.ListeRMNAmine = ChimPackDB.ListeSpectresRMNAmines;
                   break;
 
                case "Carbonyles":
-                  ListeHelper.ListeCarbonyle = ChimPackDB.ListeSpectresRMNCarbonyles;
+                  ListeHelper.ListeRMNCarbonyle = ChimPackDB.ListeSpectresRMNCarbonyles;
                   break;
 
                case "Acides_carboxyliques":
-                  ListeHelper.ListeAcide = ChimPackDB.ListeSpectresRMNAcides;
+                  ListeHelper.ListeRMNAcide = ChimPackDB.ListeSpectresRMNAcides;
                   break;
 
                case "Bio":
-                  ListeHelper.ListeBio = ChimPackDB.ListeSpectresRMNBio;
+                  ListeHelper.ListeRMNBio = ChimPackDB.ListeSpectresRMNBio;
                   break;
 
                case "Divers":
-                  ListeHelper.ListeDivers = ChimPackDB.ListeSpectresRMNDivers;
+                  ListeHelper.ListeRMNDivers = ChimPackDB.ListeSpectresRMNDivers;
                   break;
 
                case "Personnel":
-                  ListeHelper.ListePersonnel = ChimPackDB.ListeSpectresRMNPersonnel;
+                  ListeHelper.ListeRMNPersonnel = ChimPackDB.ListeSpectresRMNPersonnel;
                   break;
 
                case "Images":
@@ -491,7 +488,7 @@ namespace ChimPackPro.ViewModel
                // On peut changer la solution
                CanUseItem = (((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre != ORIGINE_SPECTRE.ESTIME);
                // On affiche l'integration pour le spectre source
-               CanAfficheIntegration = (((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre == ORIGINE_SPECTRE.MANIP);
+               CanAfficheIntegration = (((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre == ORIGINE_SPECTRE.NUMERISE);
 
                // On cache l'image pour les spectres estimés
                Graphe2DVM.FlagHideImage = (((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre == ORIGINE_SPECTRE.ESTIME);
@@ -716,7 +713,7 @@ namespace ChimPackPro.ViewModel
             }
             else
             {
-               if (SimulationGraphe != null && ((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre == ORIGINE_SPECTRE.RESULT)
+               if (SimulationGraphe != null && ((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre == ORIGINE_SPECTRE.SIMULATION)
                {
                   Solvant = "Non précisé";
                }
@@ -899,14 +896,14 @@ namespace ChimPackPro.ViewModel
                }
 
                break;
-            case ORIGINE_SPECTRE.TEST:
+            case ORIGINE_SPECTRE.TABLEAU:
                // Spectre fabriqué par l'utilisateur
 
                Frequence = ((SpectreRMNEntryDB)SimulationGraphe).Frequence;
                Solvant = ((SpectreRMNEntryDB)SimulationGraphe).Solvant;
 
                break;
-            case ORIGINE_SPECTRE.MANIP:
+            case ORIGINE_SPECTRE.NUMERISE:
                // Spectre issue de Mestrenova
                if (infoJDX.Decompile(((Simulation.Simulation)SimulationGraphe).Info))
                {
@@ -933,7 +930,7 @@ namespace ChimPackPro.ViewModel
          // Lance la simulation
          Simuler(true);
 
-         Traitement(TRAITEMENT.DECALAGE, FLAG_AXE.RIEN, "", "", Graphe2DVM.SupprimeListe);
+         Traitement(TRAITEMENT.RMN, FLAG_AXE.Y, "", "", Graphe2DVM.SupprimeListe);
 
          // The axis range is set only on the first pass after a new selection, so later option
          // changes keep the user's zoom. Min and Max are sorted because the entry may store them
@@ -1058,9 +1055,7 @@ namespace ChimPackPro.ViewModel
          }
       }
       /// <summary>
-      /// Predicts a spectrum from SimulationMol and returns at once when none is loaded. For that
-      /// reason the call at the top of UpdateSimulation does nothing on recorded spectra, because
-      /// UpdateSimulationExperimentale sets SimulationMol to null.
+      /// Predicts a spectrum from SimulationMol and returns at once when none is loaded.
       /// </summary>
       private void UpdateSimulationSimulee()
       {
@@ -1093,7 +1088,7 @@ namespace ChimPackPro.ViewModel
                FlagAfficheMol=true;
             }
 
-            SimulationGraphe = new SpectreRMNEntryDB(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.RESULT, FORMAT_SPECTRE.NS, Mol.Dossier, Mol.Name, Mol.SmileString, tuple.Item2, Frequence, ForceD2O ? "D2O" : "Inconnu");
+            SimulationGraphe = new SpectreRMNEntryDB(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.SIMULATION, FORMAT_SPECTRE.NS, Mol.Dossier, Mol.Name, Mol.SmileString, tuple.Item2, Frequence, ForceD2O ? "D2O" : "Inconnu");
 
          }
 
@@ -1124,7 +1119,7 @@ namespace ChimPackPro.ViewModel
             // Lance la simulation
             Simuler(true);
 
-            Traitement(TRAITEMENT.DECALAGE, FLAG_AXE.RIEN, "", "", Graphe2DVM.SupprimeListe);
+            Traitement(TRAITEMENT.RMN, FLAG_AXE.Y, "", "", Graphe2DVM.SupprimeListe);
 
             if (firstSimulation)
             {
@@ -1194,15 +1189,13 @@ namespace ChimPackPro.ViewModel
 
       /// <summary>
       /// Entry point for every option setter. It rebuilds from the loaded exercise in exercise
-      /// mode, and otherwise from the spectrum's origin. Origins other than RESULT and MANIP are
+      /// mode, and otherwise from the spectrum's origin. Origins other than SIMULATION and NUMERISE are
       /// not rebuilt here.
       /// </summary>
       public override void UpdateSimulation()
       {
 
          base.UpdateSimulation();
-
-         UpdateSimulationSimulee();
 
          if (FlagExercice)
          {
@@ -1212,11 +1205,11 @@ namespace ChimPackPro.ViewModel
          {
             switch (((SpectreRMNEntryDB)SimulationGraphe).OrigineSpectre)
             {
-               case ORIGINE_SPECTRE.RESULT:
+               case ORIGINE_SPECTRE.SIMULATION:
                   UpdateSimulationSimulee();
                   break;
 
-               case ORIGINE_SPECTRE.MANIP:
+               case ORIGINE_SPECTRE.NUMERISE:
                   UpdateSimulationExperimentale();
                   break;
                default:
@@ -1248,7 +1241,7 @@ namespace ChimPackPro.ViewModel
 
          Simuler(true);
 
-         Traitement(TRAITEMENT.DECALAGE, FLAG_AXE.RIEN, "", "", Graphe2DVM.SupprimeListe);
+         Traitement(TRAITEMENT.RMN, FLAG_AXE.Y, "", "", Graphe2DVM.SupprimeListe);
 
       }
 
@@ -1262,7 +1255,7 @@ namespace ChimPackPro.ViewModel
 
          Simuler(true);
 
-         Traitement(TRAITEMENT.DECALAGE, FLAG_AXE.RIEN, "", "", Graphe2DVM.SupprimeListe);
+         Traitement(TRAITEMENT.RMN, FLAG_AXE.Y, "", "", Graphe2DVM.SupprimeListe);
       }
 
 

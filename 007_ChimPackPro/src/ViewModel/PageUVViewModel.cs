@@ -5,28 +5,15 @@ using EvroZa;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using TelbeTra;
-using ADSimulation;
 using ChimPackPro.DataBase;
 using Spectrosopie;
 using JalteNex;
-using Grapheur;
 using Simulation;
-using Lumino;
-using CompositionDB;
 using GalaSoft.MvvmLight;
 using TelriTia;
-using Distillation;
-using Gas;
 using System.Windows.Media.Media3D;
-using Syncfusion.Pdf;
-using Syncfusion.Pdf.Exporting;
-using Syncfusion.StructuredContent;
-using Syncfusion.Pdf.Graphics;
 using Microsoft.Win32;
 using System.IO.Compression;
-using Excel;
-using ADCinetique;
-using ADRMN;
 
 namespace ChimPackPro.ViewModel
 {
