@@ -35,10 +35,10 @@ namespace ChimPackPro
         private void GrapheView_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             ContextMenu menu = new ContextMenu();
-            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.COPIER_GRAPHE, this, null));
-            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.IMAGE_GRAPHE, this, null));
-            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.IMPRIMER_GRAPHE, this, null));
-            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.OPTIONS_GRAPHE, this, null));
+            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.copier_graphe, this, null));
+            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.enregistrer_graphe, this, null));
+            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.imprimer_graphe, this, null));
+            menu.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.dlog_graphe, this, null));
             // Items that are not MenuItem get no handler and so never reach TraiteContextMenu.
             foreach (object item in menu.Items)
             {
@@ -77,18 +77,18 @@ namespace ChimPackPro
             }
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.COPIER_GRAPHE:
+                case CONTEXT_MENU_COMMAND.copier_graphe:
                     ((GrapheView)grapheView).CopierGraphe(null);
                     break;
-                case CONTEXT_MENU_COMMAND.IMAGE_GRAPHE:
+                case CONTEXT_MENU_COMMAND.enregistrer_graphe:
                     // Saving an image and printing are sent through the messenger with this window
                     // as sender and target.
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.IMAGE_GRAPHE));
                     break;
-                case CONTEXT_MENU_COMMAND.IMPRIMER_GRAPHE:
+                case CONTEXT_MENU_COMMAND.imprimer_graphe:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.IMPRIMER_GRAPHE));
                     break;
-                // OPTIONS_GRAPHE has no local case, so it is handled only if the view model takes
+                // dlog_graphe (options) has no local case, so it is handled only if the view model takes
                 // it.
                 default:
                     traite = false;

@@ -99,7 +99,7 @@ namespace ChimPackPro
             else if (listeEntrees.Contains(FileName))
                 {
                 // Overwriting an existing library entry is refused in MODE.PRIVE.
-                if (Properties.Settings.Default.Mode == MODE.PRIVE)
+                if (Properties.Settings.Default.Mode == MODE.ELEVE)
                     save = false;
                 else                    
                     save = true;

@@ -120,7 +120,7 @@ namespace ChimPackPro
                 GrapheVM.Constructions.OutilMassifs.Add(outil);
 
 
-                GrapheVM.MiseAJour(simulationGraphe.Resultats, null, true, false);
+                GrapheVM.MiseAJour(simulationGraphe.Resultats, null, true);
             }
           
 

@@ -113,7 +113,7 @@ namespace ChimPackPro
               SpectreIR.Resultats.Traitement(TRAITEMENT.AUCUN, FLAG_AXE.Y, "", "", null);
               // The graph is refreshed from Resultats only after Simuler and Traitement have run
               // on the new data.
-              Graphe2DVM.MiseAJour(SpectreIR.Resultats, null, true, false);
+              Graphe2DVM.MiseAJour(SpectreIR.Resultats, null, true);
             }
           }
         }
@@ -158,10 +158,10 @@ namespace ChimPackPro
           MolName = (string)SelectedItem;
           SimulationMol=ChimPackDB.MolByName(MolIdentifier, MolName);
           if(SimulationMol!=null){
-            SimulationMol.Mode=TelbeTra.Geometrie.MODE_MOL.NORMAL;
-            SimulationMol.MiseAJour();
-            SimulationMol.Geometrie.Center();
-            SimulationMol.Geometrie.Render(MolVM);
+            ((Mol)SimulationMol).Mode=TelbeTra.Geometrie.MODE_MOL.NORMAL;
+            ((Mol)SimulationMol).MiseAJour();
+            ((Mol)SimulationMol).Geometrie.Center();
+            ((Mol)SimulationMol).Geometrie.Render(MolVM);
             // The spectrum takes the folder of the chosen molecule.
             SpectreIR.Dossier = SimulationMol.Dossier;
           }

@@ -172,7 +172,7 @@ namespace ChimPackPro
                             SpectreRMN.Resultats.Traitement(global::Simulation.TRAITEMENT.RMN, global::Simulation.FLAG_AXE.Y,
                                 "", "", null);
                             SpectreRMN.Resultats.Print();
-                            Graphe2DVM.MiseAJour(SpectreRMN.Resultats, null, true, false);
+                            Graphe2DVM.MiseAJour(SpectreRMN.Resultats, null, true);
                             SpectreRMN.Precision = 1;
                         }
                         else
@@ -261,7 +261,7 @@ namespace ChimPackPro
                 SpectreRMN.Simuler();
                 SpectreRMN.Resultats.Traitement(global::Simulation.TRAITEMENT.RMN, global::Simulation.FLAG_AXE.Y,
                     "", "", null);
-                Graphe2DVM.MiseAJour(SpectreRMN.Resultats, null, true, false);
+                Graphe2DVM.MiseAJour(SpectreRMN.Resultats, null, true);
                 SpectreRMN.Precision = 1;
             }
             else
@@ -330,8 +330,8 @@ namespace ChimPackPro
             ListeHelper.ListeMolecules = ChimPackDB.ListeMolecules;
             MolName = MoleculeName;
             SimulationMol = ChimPackDB.MolByName(MolIdentifier, MoleculeName);
-            CAS = SimulationMol.CAS;
-            FormuleBrute = SimulationMol.FormuleBrute;
+            CAS = ((TelbeTra.Mol)SimulationMol).CAS;
+            FormuleBrute = ((TelbeTra.Mol)SimulationMol).FormuleBrute;
 
             // Clearing the inputs makes CanAjouterBase false again, which stops the same molecule
             // from being added twice.
@@ -412,8 +412,8 @@ namespace ChimPackPro
                     else
                     { 
                         SimulationMol = ChimPackDB.MolByName(MolIdentifier, MolName);
-                        CAS = SimulationMol.CAS;
-                        FormuleBrute = SimulationMol.FormuleBrute;
+                        CAS = ((TelbeTra.Mol)SimulationMol).CAS;
+                        FormuleBrute = ((TelbeTra.Mol)SimulationMol).FormuleBrute;
                     }        
                 }
                 RaisePropertyChanged("MolName");

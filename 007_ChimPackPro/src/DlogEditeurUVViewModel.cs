@@ -115,7 +115,7 @@ namespace ChimPackPro
                             SpectreUV.FormatSpectre = FORMAT_SPECTRE.IMPORT_JDX; SpectreUV.OrigineSpectre = ORIGINE_SPECTRE.NUMERISE;
                             SpectreUV.Data = spec.Item2[0];
                             this.SpectreUV.Simuler();
-                            Graphe2DVM.MiseAJour(Simulation.Resultats, null, true, false);
+                            Graphe2DVM.MiseAJour(Simulation.Resultats, null, true);
                         }
 
                     }
@@ -183,11 +183,11 @@ namespace ChimPackPro
                     SimulationMol = DataBase.ChimPackDB.MolByName(MolIdentifier, MolName);
                     if (SimulationMol != null)
                     {
-                        SimulationMol.Mode = MODE_MOL.Molecule;
-                        SimulationMol.MiseAJour();
+                        ((Mol)SimulationMol).Mode = MODE_MOL.Molecule;
+                        ((Mol)SimulationMol).MiseAJour();
                         // The molecule is centred before rendering.
-                        SimulationMol.Geometrie.Center();
-                        SimulationMol.Geometrie.Render(MolVM);
+                        ((Mol)SimulationMol).Geometrie.Center();
+                        ((Mol)SimulationMol).Geometrie.Render(MolVM);
                         // The spectrum is filed in the same folder as its molecule.
                         SpectreUV.Dossier = SimulationMol.Dossier;
                     }

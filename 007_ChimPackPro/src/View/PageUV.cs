@@ -7,6 +7,7 @@ using System.Windows.Media.Imaging;
 using System.ComponentModel;
 using Microsoft.Scripting.Hosting;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 namespace ChimPackPro.View
 {
     public class PageUV : PageBaseGrapheMol

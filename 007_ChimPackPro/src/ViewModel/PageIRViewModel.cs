@@ -249,7 +249,7 @@ namespace ChimPackPro.ViewModel
 
             Traitement(TRAITEMENT.IR, FLAG_AXE.Y, "", "", null);
 
-            Tuple<bool, string> _mol = SimulationGraphe.PossedeMol();
+            Tuple<bool, string> _mol = ((SpectreIREntryDB)SimulationGraphe).PossedeMol();
 
             // The molecule is looked up by the name the spectrum gives; if it is not found,
             // showing it is turned off.

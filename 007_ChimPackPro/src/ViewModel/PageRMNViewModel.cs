@@ -47,7 +47,7 @@ namespace ChimPackPro.ViewModel
       {
          GrapheIdentifier = "RMNGraphe";
          Graphe2DVM = new GrapheRMNViewModel(GrapheIdentifier);
-         Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.RIEN;
+         Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.NONTRACE;
          // The X axis runs from 0 toward -10, so shifts are drawn negated, with high ppm on the
          // left.
          Graphe2DVM.EchelleX.Impose(0, -10);
@@ -389,7 +389,7 @@ namespace ChimPackPro.ViewModel
                      // Selectionne les H correspondants au pic
                      Mol.Geometrie.SelectGroupH(indice);
 
-                     Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false, false);
+                     Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false);
 
                      // Update la molecule
                      Mol.Geometrie.Render(MolVM);
@@ -834,7 +834,7 @@ namespace ChimPackPro.ViewModel
 
          GrapheInfo = info;
 
-         Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.VUE, Message = "newX", Info = null, Identifier = this.GrapheIdentifier }));
+         Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.simulationChanged, Message = "newX", Info = null, Identifier = this.GrapheIdentifier }));
 
       }
       #endregion
@@ -950,7 +950,7 @@ namespace ChimPackPro.ViewModel
          Graphe2DVM.NbHEnTout = 20;
          Graphe2DVM.Frequence = Frequence;
 
-         Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false, false);
+         Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false);
 
          // Update les labels des nombres de protons
 
@@ -980,7 +980,7 @@ namespace ChimPackPro.ViewModel
 
                }
 
-               Graphe2DVM.Constructions.setAction(ACTION.RIEN);
+               Graphe2DVM.Constructions.setAction(ACTION.aucune);
 
             }
          }
@@ -1141,7 +1141,7 @@ namespace ChimPackPro.ViewModel
             Graphe2DVM.Frequence = Frequence;
 
 
-            Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false, false);
+            Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false);
 
             // Update les labels des nb de protons
             Graphe2DVM.Constructions.Labels.Clear();
@@ -1167,7 +1167,7 @@ namespace ChimPackPro.ViewModel
 
                }
 
-               Graphe2DVM.Constructions.setAction(ACTION.RIEN);
+               Graphe2DVM.Constructions.setAction(ACTION.aucune);
 
             }
          }
