@@ -34,71 +34,71 @@ namespace ChimPackPro.DataBase
             createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.IMAGE, FORMAT_SPECTRE.PNG, DossierImage, "Aspirine", "50-78-2", "RMN_aspirine.png");
             createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.IMAGE, FORMAT_SPECTRE.PNG, DossierImage, "Paracétamol", "103-90-2", "RMN_paracetamol.png");
 
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierEsters, "Acétate d'éthyle", "141-78-6", "RMN_acetatedethyle.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierEsters, "Benzoate d'éthyle", "93-89-0", "RMN_benzoatedethyle.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Nitrobenzène", "98-95-3", "RMN_nitrobenzene.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Toluène", "108-88-3", "h1_toluène_108-88-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierEsters, "Acétate d'éthyle", "141-78-6", "RMN_acetatedethyle.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierEsters, "Benzoate d'éthyle", "93-89-0", "RMN_benzoatedethyle.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Nitrobenzène", "98-95-3", "RMN_nitrobenzene.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Toluène", "108-88-3", "h1_toluène_108-88-3.jdx");
             // This folder is given as a literal string rather than a Dossier field, so renaming
             // the shared folder constants does not move these entries.
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, "Divers", "Eugénol", "97-53-0", "RMN_eugenol.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAcidesCarboxyliques, "Acide aspartique", "56-84-8", "RMN_acideaspartique_56-84-8.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierRX, "1-bromobutane", "109-65-9", "h1_1-bromobutane_109-65-9.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcenes, "3-bromopropène", "106-95-6", "h1_3-bromopropène_106-95-6.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierCarbonyles, "4-méthylpentan-2-one", "108-10-1", "h1_4-méthylpentan-2-one_108-10-1.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "Butan-2-ol", "78-92-2", "h1_butan-2-ol_78-92-2.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierCarbonyles, "Butanone", "78-92-3", "h1_butanone_78-92-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierEsters, "Malonate d'éthyle", "105-53-3", "h1_malonatedethyle_105-53-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierCarbonyles, "Pentan-2-one", "107-87-9", "h1_pentan-2-one_107-87-9.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierCarbonyles, "Pentan-3-one", "96-22-0", "h1_pentan-3-one_96-22-0.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierEsters, "Acétate de vinyle", "108-05-4", "h1_vinyl acetate_108-05-4.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierBio, "L(-)-Proline", "147-85-3", "RMN_L-(-)-Proline_147-85-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierBio, "L(+)-Alanine", "56-41-7", "RMN_L-(+)-Alanine_56-41-7.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierBio, "L(+)-Valine", "72-18-4", "RMN_L-(+)-Valine_72-18-4.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcenes, "Méthacrylate de méthyle", "80-62-6", "h1_méthacrylate de méthyle_80-62-6.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "4-bromoaniline", "106-40-1", "h1_4bromoaniline_106-40-1.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierEsters, "Anhydride éthanoïque", "108-24-7", "h1_anhydrideacetique_108-24-7.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "1,3-diméthylbenzène (méta xylène)", "108-38-3", "h1_metaxylene_108-38-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "1,2-diméthylbenzène (ortho xylène)", "95-47-6", "h1_orthoxylene_95-47-6.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "1,4-diméthylbenzène (para xylène)", "106-42-3", "h1_paraxylene_106-42-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Styrène", "100-42-5", "h1_styrene_100-42-5.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierEsters, "(2E)-2-Buténoate de méthyle", "18707-60-3", "h1_methylcrotonate_18707-60-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "Pentan-1,5-diol", "111-29-5", "h1_1,5pentandiol_111-29-5.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierRX, "2_bromo-2-methylpropane", "507-19-7", "h1_2bromo2methylpropane_507-19-7.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierRX, "2-bromobutane", "78-76-2", "h1_2bromobutane_78-76-2.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierRX, "2-bromopropane", "75-26-3", "h1_2bromopropane_75-26-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "2-méthylbutan-2-ol", "75-85-4", "h1_2methylbutan2ol_75-85-4.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "2-methylpropan-1-ol", "78-83-1", "h1_2methylpropan1ol_78-83-1.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "But-3-en-1-ol", "627-27-0", "h1_3buten1ol_627-27-0.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "2-methyl-3-butyn-2-ol", "115-19-5", "h1_3methylbutynol_115-19-5.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierNitriles, "Acétonitrile", "75-05-8", "h1_acetonitrile_75-05-8.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Acétophénone", "98-86-2", "h1_acetophenone_98-86-2.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Acide benzoïque", "65-85-0", "h1_acidebenzoique_65-85-0.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAcidesCarboxyliques, "Acide propanoïque", "79-09-4", "h1_acidepropanoique_79-09-4.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "Prop-2-en-1-ol", "107-18-6", "h1_alcoolallylique_107-18-6.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "Alcool isoamylique", "123-51-3", "h1_alcoolisoamylique_123-51-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Aniline", "62-53-3", "h1_aniline_62-53-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Cumène (isopropylbenzène)", "98-82-8", "h1_cumene_98-82-8.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAromatiques, "Phénol", "108-95-2", "h1_phenol_108-95-2.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcynes, "Phenylacétylène", "536-74-3", "h1_phenylacetylene_536-74-3.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "Propan-1-ol", "71-23-8", "h1_propan1ol_71-23-8.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierCarbonyles, "Propanal", "123-38-6", "h1_propanal_123-38-6.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "2-méthylpropan-2-ol (tertiobutanol)", "75-65-0", "h1_tertiobutanol_75-65-0.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "Ethanol", "64-17-5", "RMN_ethanol_64-17-5.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, "Divers", "Eugénol", "97-53-0", "RMN_eugenol.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAcidesCarboxyliques, "Acide aspartique", "56-84-8", "RMN_acideaspartique_56-84-8.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierRX, "1-bromobutane", "109-65-9", "h1_1-bromobutane_109-65-9.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcenes, "3-bromopropène", "106-95-6", "h1_3-bromopropène_106-95-6.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierCarbonyles, "4-méthylpentan-2-one", "108-10-1", "h1_4-méthylpentan-2-one_108-10-1.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "Butan-2-ol", "78-92-2", "h1_butan-2-ol_78-92-2.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierCarbonyles, "Butanone", "78-92-3", "h1_butanone_78-92-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierEsters, "Malonate d'éthyle", "105-53-3", "h1_malonatedethyle_105-53-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierCarbonyles, "Pentan-2-one", "107-87-9", "h1_pentan-2-one_107-87-9.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierCarbonyles, "Pentan-3-one", "96-22-0", "h1_pentan-3-one_96-22-0.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierEsters, "Acétate de vinyle", "108-05-4", "h1_vinyl acetate_108-05-4.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierBio, "L(-)-Proline", "147-85-3", "RMN_L-(-)-Proline_147-85-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierBio, "L(+)-Alanine", "56-41-7", "RMN_L-(+)-Alanine_56-41-7.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierBio, "L(+)-Valine", "72-18-4", "RMN_L-(+)-Valine_72-18-4.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcenes, "Méthacrylate de méthyle", "80-62-6", "h1_méthacrylate de méthyle_80-62-6.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "4-bromoaniline", "106-40-1", "h1_4bromoaniline_106-40-1.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierEsters, "Anhydride éthanoïque", "108-24-7", "h1_anhydrideacetique_108-24-7.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "1,3-diméthylbenzène (méta xylène)", "108-38-3", "h1_metaxylene_108-38-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "1,2-diméthylbenzène (ortho xylène)", "95-47-6", "h1_orthoxylene_95-47-6.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "1,4-diméthylbenzène (para xylène)", "106-42-3", "h1_paraxylene_106-42-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Styrène", "100-42-5", "h1_styrene_100-42-5.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierEsters, "(2E)-2-Buténoate de méthyle", "18707-60-3", "h1_methylcrotonate_18707-60-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "Pentan-1,5-diol", "111-29-5", "h1_1,5pentandiol_111-29-5.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierRX, "2_bromo-2-methylpropane", "507-19-7", "h1_2bromo2methylpropane_507-19-7.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierRX, "2-bromobutane", "78-76-2", "h1_2bromobutane_78-76-2.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierRX, "2-bromopropane", "75-26-3", "h1_2bromopropane_75-26-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "2-méthylbutan-2-ol", "75-85-4", "h1_2methylbutan2ol_75-85-4.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "2-methylpropan-1-ol", "78-83-1", "h1_2methylpropan1ol_78-83-1.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "But-3-en-1-ol", "627-27-0", "h1_3buten1ol_627-27-0.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "2-methyl-3-butyn-2-ol", "115-19-5", "h1_3methylbutynol_115-19-5.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierNitriles, "Acétonitrile", "75-05-8", "h1_acetonitrile_75-05-8.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Acétophénone", "98-86-2", "h1_acetophenone_98-86-2.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Acide benzoïque", "65-85-0", "h1_acidebenzoique_65-85-0.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAcidesCarboxyliques, "Acide propanoïque", "79-09-4", "h1_acidepropanoique_79-09-4.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "Prop-2-en-1-ol", "107-18-6", "h1_alcoolallylique_107-18-6.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "Alcool isoamylique", "123-51-3", "h1_alcoolisoamylique_123-51-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Aniline", "62-53-3", "h1_aniline_62-53-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Cumène (isopropylbenzène)", "98-82-8", "h1_cumene_98-82-8.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAromatiques, "Phénol", "108-95-2", "h1_phenol_108-95-2.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcynes, "Phenylacétylène", "536-74-3", "h1_phenylacetylene_536-74-3.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "Propan-1-ol", "71-23-8", "h1_propan1ol_71-23-8.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierCarbonyles, "Propanal", "123-38-6", "h1_propanal_123-38-6.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "2-méthylpropan-2-ol (tertiobutanol)", "75-65-0", "h1_tertiobutanol_75-65-0.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "Ethanol", "64-17-5", "RMN_ethanol_64-17-5.jdx");
 
             // Built peak lists skip file loading entirely. Each RMNPeakList method returns the
             // name, CAS number, double, string and data in the tuple order that the overload below
             // expects.
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.CONSTRUCTED, FORMAT_SPECTRE.PEAK, DossierAromatiques, RMNPeakList.ocresol());
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.CONSTRUCTED, FORMAT_SPECTRE.PEAK, DossierAromatiques, RMNPeakList.mcresol());
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.CONSTRUCTED, FORMAT_SPECTRE.PEAK, DossierCarbonyles, RMNPeakList.cinnamaldehyde());
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.CONSTRUCTED, FORMAT_SPECTRE.PEAK, DossierBio, RMNPeakList.ibuprofen());
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.PEAKLIST, FORMAT_SPECTRE.PEAK, DossierAromatiques, RMNPeakList.ocresol());
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.PEAKLIST, FORMAT_SPECTRE.PEAK, DossierAromatiques, RMNPeakList.mcresol());
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.PEAKLIST, FORMAT_SPECTRE.PEAK, DossierCarbonyles, RMNPeakList.cinnamaldehyde());
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.PEAKLIST, FORMAT_SPECTRE.PEAK, DossierBio, RMNPeakList.ibuprofen());
 
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "2-méthylhexan-2-ol", "625-23-0", "h1_2-méthyl-hexan-2-ol_625-23-0.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "3-méthyl-heptan-3-ol", "5582-82-1", "h1_3-méthyl-heptan-3-ol_5582-82-1.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, DossierAlcools, "4-méthyl-heptan-4-ol", "598-01-6", "h1_4-méthyl-heptan-4-ol_598-01-6.jdx");
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, "Divers", "Acétylferrocène", "1271-55-2", "h1_acétyl-ferrocène_1271-55-2.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "2-méthylhexan-2-ol", "625-23-0", "h1_2-méthyl-hexan-2-ol_625-23-0.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "3-méthyl-heptan-3-ol", "5582-82-1", "h1_3-méthyl-heptan-3-ol_5582-82-1.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, DossierAlcools, "4-méthyl-heptan-4-ol", "598-01-6", "h1_4-méthyl-heptan-4-ol_598-01-6.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, "Divers", "Acétylferrocène", "1271-55-2", "h1_acétyl-ferrocène_1271-55-2.jdx");
 
-            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.JCAMP, FORMAT_SPECTRE.JDX, "Divers", "Ferrocène", "102-54-5", "h1_ferrocène_102-54-5.jdx");
+            createAndAddSpectre(TYPE_SPECTRE.RMN, ORIGINE_SPECTRE.NUMERISE, FORMAT_SPECTRE.IMPORT_JDX, "Divers", "Ferrocène", "102-54-5", "h1_ferrocène_102-54-5.jdx");
         }
 
         private static void updateDBSpectresIR()
@@ -123,13 +123,13 @@ namespace ChimPackPro.DataBase
                     if (png.Item1)
                         entry = new SpectreIREntryDB(type, origine, format, dossier, mol, cas, png.Item2);
                 }
-                else if (origine == ORIGINE_SPECTRE.JCAMP)
+                else if (origine == ORIGINE_SPECTRE.NUMERISE)
                 {
-                    // A BRUT JCAMP entry stores the data argument itself as the spectrum. No file
-                    // is opened in this case.
-                    if(format == FORMAT_SPECTRE.BRUT)
+                    // Points given in the call (XY or JDX text) are stored as the spectrum. No
+                    // file is opened in this case.
+                    if(format != FORMAT_SPECTRE.IMPORT_JDX)
                         entry = new SpectreIREntryDB(type, origine, format, dossier, mol, cas, data);
-                    else if (format == FORMAT_SPECTRE.JDX)
+                    else
                     {
                         string fileIR = Path.Combine(Global.CheminDataIR, data);
 
@@ -164,13 +164,13 @@ namespace ChimPackPro.DataBase
                             entry = new SpectreRMNEntryDB(type, origine, format, dossier, mol, cas, png.Item2, 200, "Inconnu");
 
                         break;
-                    case ORIGINE_SPECTRE.JCAMP:
+                    case ORIGINE_SPECTRE.NUMERISE:
 
                         switch(format)
                         {
                             case FORMAT_SPECTRE.BRUT:
                                 break;
-                            case FORMAT_SPECTRE.JDX:
+                            case FORMAT_SPECTRE.IMPORT_JDX:
 
                                 string fileRMN = Path.Combine(Global.CheminDataRMN, data);
 

@@ -119,24 +119,24 @@ namespace ChimPackPro.DataBase
             const string numerise = "RGB";
             // FORMAT_XY samples give Min, Max and Delta as the abscissa range and step, for
             // example 400 to 650 by 1. FORMAT_MUTLIPLIE samples pass 0, 0, 0 for all three.
-            createAndAdd("Sulfate de cuivre", DossierInorganique, "CuSO4", "", "7758-99-8", 1, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.CuSO4(), numerise, 5, 110, 255);
-            createAndAdd("Sulfate de nickel", DossierInorganique, "NiSO4", "", "", 0.01, "", FORMAT_SPECTRE.FORMAT_XY, 350, 700, 1, SpectreUVNumerisesChimGene.NiSO4(), numerise, 75, 160, 62);
-            createAndAdd("Chlorure de cobalt", DossierInorganique, "CoCl2", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.ChlorureDeCobalt(), numerise, 242, 149, 178);
-            createAndAdd("I2 dans KI", DossierInorganique, "I2", "", "", 0.005, "", FORMAT_SPECTRE.FORMAT_XY, 400, 700, 1, SpectreUVNumerisesChimGene.I2(), numerise, 230, 188, 57);
-            createAndAdd("Permanganate de potassium", DossierInorganique, "KMnO4", "", "", 0.001, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.KMnO4(), numerise, 184, 46, 163);
-            createAndAdd("Sulfate de cérium IV", DossierInorganique, "Ce(SO4)2", "", "", 0.1, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.Cerium4(), numerise, 224, 173, 17);
+            createAndAdd("Sulfate de cuivre", DossierInorganique, "CuSO4", "", "7758-99-8", 1, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.CuSO4(), numerise, 5, 110, 255);
+            createAndAdd("Sulfate de nickel", DossierInorganique, "NiSO4", "", "", 0.01, "", FORMAT_SPECTRE.DELTA, 350, 700, 1, SpectreUVNumerisesChimGene.NiSO4(), numerise, 75, 160, 62);
+            createAndAdd("Chlorure de cobalt", DossierInorganique, "CoCl2", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.ChlorureDeCobalt(), numerise, 242, 149, 178);
+            createAndAdd("I2 dans KI", DossierInorganique, "I2", "", "", 0.005, "", FORMAT_SPECTRE.DELTA, 400, 700, 1, SpectreUVNumerisesChimGene.I2(), numerise, 230, 188, 57);
+            createAndAdd("Permanganate de potassium", DossierInorganique, "KMnO4", "", "", 0.001, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.KMnO4(), numerise, 184, 46, 163);
+            createAndAdd("Sulfate de cérium IV", DossierInorganique, "Ce(SO4)2", "", "", 0.1, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.Cerium4(), numerise, 224, 173, 17);
             // orga
 
-            createAndAdd("BBT milieu acide", DossierOrganique, "BBT (acide)", "Bleu de bromothymol (acide)", "", 0.008, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_acide(), numerise, 250, 254, 199);
-            createAndAdd("BBT milieu basique", DossierOrganique, "BBT (basique)", "", "", 0.008, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_basique(), numerise, 35, 110, 177);
-            createAndAdd("BBT teinte sensible", DossierOrganique, "BBT (neutre)", "", "", 0.008, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_neutre(), numerise, 103, 144, 76);
-            createAndAdd("Phénolphtaléine milieu basique", DossierOrganique, "Phénolphtaléine (basique)", "Phénolphtaléine (forme acide)", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.PhenolphtaleineBasique(), numerise, 254, 51, 203);
-            createAndAdd("Bleu de méthylène", DossierOrganique, "Bleu de méthylène", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.BleuMethylene(), numerise, 79, 130, 187);
+            createAndAdd("BBT milieu acide", DossierOrganique, "BBT (acide)", "Bleu de bromothymol (acide)", "", 0.008, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_acide(), numerise, 250, 254, 199);
+            createAndAdd("BBT milieu basique", DossierOrganique, "BBT (basique)", "", "", 0.008, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_basique(), numerise, 35, 110, 177);
+            createAndAdd("BBT teinte sensible", DossierOrganique, "BBT (neutre)", "", "", 0.008, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_neutre(), numerise, 103, 144, 76);
+            createAndAdd("Phénolphtaléine milieu basique", DossierOrganique, "Phénolphtaléine (basique)", "Phénolphtaléine (forme acide)", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.PhenolphtaleineBasique(), numerise, 254, 51, 203);
+            createAndAdd("Bleu de méthylène", DossierOrganique, "Bleu de méthylène", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.BleuMethylene(), numerise, 79, 130, 187);
 
-            createAndAdd("Chlorophylle A", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.ChlorophylleA(), numerise, 132, 204, 67);
-            createAndAdd("Chlorophylle B", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.ChlorophylleB(), numerise, 132, 204, 67);
-            createAndAdd("Carotene", DossierOrganique, "Carotène", "Carotène (beta)", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.Carotene(), numerise, 239, 167, 1);
-            createAndAdd("Vert malachite", DossierOrganique, "Vert malachite", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.VertMalachite(), numerise, 50, 150, 137);
+            createAndAdd("Chlorophylle A", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.ChlorophylleA(), numerise, 132, 204, 67);
+            createAndAdd("Chlorophylle B", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.ChlorophylleB(), numerise, 132, 204, 67);
+            createAndAdd("Carotene", DossierOrganique, "Carotène", "Carotène (beta)", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.Carotene(), numerise, 239, 167, 1);
+            createAndAdd("Vert malachite", DossierOrganique, "Vert malachite", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.VertMalachite(), numerise, 50, 150, 137);
         }
 
         /// <summary>
