@@ -1275,8 +1275,8 @@ namespace ChimPackPro
             DlogModelLocator.dlogEditeurRMNViewModel.Cleanup(); DlogModelLocator.dlogEditeurRMNViewModel = null;
         }
         /// <summary>
-        /// The experimental flag is accepted but not read in this body, so experimental and normal
-        /// spectra follow the same path.
+        /// Experimental and normal spectra are saved alike; the experimental flag picks the page's
+        /// list to refresh (recorded spectra or molecules).
         /// </summary>
         private void dlogAjouterRMNBibliotheque(GenericMessage<DlogMessage> parametre, bool experimental = false)
         {
@@ -1295,7 +1295,8 @@ namespace ChimPackPro
                 ChimPackDB.Add(d1);
                 if (parametre.Sender is PageRMNViewModel)
                 {
-                    (parametre.Sender as PageRMNViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
+                    if (experimental) (parametre.Sender as PageRMNViewModel).UpdateBibliothequeExperimental(d1.Dossier, d1.Titre);
+                    else (parametre.Sender as PageRMNViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                     (parametre.Sender as PageRMNViewModel).UpdateSimulation(d1);
                 }
             }

@@ -194,6 +194,10 @@ namespace ChimPackPro.ViewModel
         /// </summary>
         public override void UpdateSimulation()
         {
+            // Nothing is drawn until a spectrum is set, as on the IR page.
+            if (SimulationGraphe == null)
+                return;
+
             base.UpdateSimulation();
 
             Simuler(true);
