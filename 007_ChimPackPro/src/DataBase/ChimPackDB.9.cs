@@ -127,7 +127,7 @@ namespace ChimPackPro.DataBase
             string request = "UPDATE TableDosage SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, Grandeur = @Grandeur, BecherListe = @BecherListe, BuretteListe = @BuretteListe, Affichage = @Affichage WHERE Idx = @idx";
 
             // prépare les paramètres
-            StringCollection sc = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur", "@BecherListe", "@BuretteListe", "@Affichage" };
+            StringCollection sc = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@Grandeur", "@BecherListe", "@BuretteListe", "@Affichage" };
 
             // prépare les paramètres
             List<Object> l = new List<object>() {
@@ -165,12 +165,12 @@ namespace ChimPackPro.DataBase
 
             // Colours are three '#'-separated components. The limits 8.0 to 9.9 bound the change
             // zone, and 9.6 is the change value.
-            createAndAddI(INDICATEUR.UV, "Phénol-phtaléine", "255#240#252", "254#171#230", "Incolore", "Rouge", 8.0, 9.9, 9.6);
-            createAndAddI(INDICATEUR.UV, "Hélianthine", "255#149#149", "254#208#146", "Rouge", "Jaune orangé", 3.1, 4.4, 3.7);
-            createAndAddI(INDICATEUR.UV, "Bleu de bromothymol", "250#254#199", "218#254#239", "Jaune", "Bleu", 6.0, 7.6, 7.0);
-            createAndAddI(INDICATEUR.UV, "Bleu de bromophénol", "253#255#174", "131#198#252", "Jaune", "Bleu", 3.0, 4.6, 4.2);
-            createAndAddI(INDICATEUR.UV, "Vert de bromocrésol", "253#255#174", "136#247#233", "Jaune", "Bleu", 3.8, 5.4, 4.7);
-            createAndAddI(INDICATEUR.UV, "Rouge de méthyle", "252#180#177", "255#242#170", "Rouge", "Jaune", 4.2, 6.2, 5.1);
+            createAndAddI(INDICATEUR.ACIDE, "Phénol-phtaléine", "255#240#252", "254#171#230", "Incolore", "Rouge", 8.0, 9.9, 9.6);
+            createAndAddI(INDICATEUR.ACIDE, "Hélianthine", "255#149#149", "254#208#146", "Rouge", "Jaune orangé", 3.1, 4.4, 3.7);
+            createAndAddI(INDICATEUR.ACIDE, "Bleu de bromothymol", "250#254#199", "218#254#239", "Jaune", "Bleu", 6.0, 7.6, 7.0);
+            createAndAddI(INDICATEUR.ACIDE, "Bleu de bromophénol", "253#255#174", "131#198#252", "Jaune", "Bleu", 3.0, 4.6, 4.2);
+            createAndAddI(INDICATEUR.ACIDE, "Vert de bromocrésol", "253#255#174", "136#247#233", "Jaune", "Bleu", 3.8, 5.4, 4.7);
+            createAndAddI(INDICATEUR.ACIDE, "Rouge de méthyle", "252#180#177", "255#242#170", "Rouge", "Jaune", 4.2, 6.2, 5.1);
 
             // Redox indicators use one potential for both limits and the change value, here 1.06.
             createAndAddI(INDICATEUR.REDOX, "Phénantroline fer(II)", "255#149#149", "218#254#239", "Rouge", "Bleu pâle", 1.06, 1.06, 1.06);
@@ -242,7 +242,7 @@ namespace ChimPackPro.DataBase
             string request = "UPDATE TableIndicateurs SET Titre = @Titre, Nature = @Nature, CouleurBas = @CouleurBas, CouleurHaut = @CouleurHaut, CouleurNameBas = @CouleurNameBas, CouleurNameHaut = @CouleurNameHaut, ValeurLimiteBas = @ValeurLimiteBas, ValeurLimiteHaut = @ValeurLimiteHaut, ValeurVirage = @ValeurVirage, EspeceID = @EspeceID WHERE Idx = @idx";
 
             // prépare les paramètres
-            StringCollection sc = new StringCollection() { "@Idx", "@Titre", "@Nature", "@CouleurBas", "@CouleurHaut", "@CouleurNameBas", "@CouleurNameHaut", "@ValeurLimiteBas", "@ValeurLimiteHaut", "@ValeurVirage", "@EspeceID" };
+            StringCollection sc = new StringCollection() { "@idx", "@Titre", "@Nature", "@CouleurBas", "@CouleurHaut", "@CouleurNameBas", "@CouleurNameHaut", "@ValeurLimiteBas", "@ValeurLimiteHaut", "@ValeurVirage", "@EspeceID" };
 
             // prépare les paramètres
             List<Object> l = new List<object>() {
@@ -683,7 +683,7 @@ namespace ChimPackPro.DataBase
             // prépare la requète
             string request = "UPDATE TableThermoNASA SET Name = @Name, Info = @Info, Atomes = @Atomes, Hf298 = @Hf298, DeltaH0 = @DeltaH0, TMin_1 = @TMin_1, TMax_1 = @TMax_1, CP1_1 = @CP1_1, CP2_1 = @CP2_1, CP3_1 = @CP3_1, CP4_1 = @CP4_1, CP5_1 = @CP5_1, CP6_1 = @CP6_1, CP7_1 = @CP7_1, B1_1 = @B1_1, B2_1 = @B2_1, TMin_2 = @TMin_2, TMax_2 = @TMax_2, CP1_2 = @CP1_2, CP2_2 = @CP2_2, CP3_2 = @CP3_2, CP4_2 = @CP4_2, CP5_2 = @CP5_2, CP6_2 = @CP6_2, CP7_2 = @CP7_2, B1_2 = @B1_2, B2_2 = @B2_2, Masse = @Masse, VMolaire = @VMolaire, Etat = @Etat WHERE Idx = @idx";
             // prépare les paramètres
-            StringCollection sc = new StringCollection() { "@Idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@TMin_1", "@TMax_1", "@CP1_1", "@CP2_1", "@CP3_1", "@CP4_1", "@CP5_1", "@CP6_1", "@CP7_1", "@B1_1", "@B2_1", "@TMin_2", "@TMax_2", "@CP1_2", "@CP2_2", "@CP3_2", "@CP4_2", "@CP5_2", "@CP6_2", "@CP7_2", "@B1_2", "@B2_2", "@Masse", "@VMolaire", "@Etat" };
+            StringCollection sc = new StringCollection() { "@idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@TMin_1", "@TMax_1", "@CP1_1", "@CP2_1", "@CP3_1", "@CP4_1", "@CP5_1", "@CP6_1", "@CP7_1", "@B1_1", "@B2_1", "@TMin_2", "@TMax_2", "@CP1_2", "@CP2_2", "@CP3_2", "@CP4_2", "@CP5_2", "@CP6_2", "@CP7_2", "@B1_2", "@B2_2", "@Masse", "@VMolaire", "@Etat" };
 
             // prépare les paramètres
             List<Object> l = new List<object>() {

@@ -30,8 +30,6 @@ namespace ChimPackPro.DataBase
         /// </summary>
         static void modif(int idx, Spectrosopie.ExerciceSpectroEntryDB entry)
         {
-            // The SQL uses @idx while the parameter is added as "@Idx". The binding relies on
-            // System.Data.SQLite matching parameter names without regard to case.
             string cmdStr = "UPDATE TableExercicesSpectro SET " +
                 "Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, EnonceExercice = @EnonceExercice, InfoExercice = @InfoExercice, "+
                 "ReponseExercice = @ReponseExercice, Cache = @Cache, CASMol = @CASMol, SpectreIRName = @SpectreIRName, SpectreRMNSimuleName = @SpectreRMNSimuleName, " +
@@ -41,7 +39,7 @@ namespace ChimPackPro.DataBase
             // The parameter names and paramValue must stay in the same order and have the same
             // length. They are paired by index, and a shorter value list throws inside
             // executeNonQuery, which then returns -1.
-            StringCollection param = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info","@EnonceExercice", "@InfoExercice", "@ReponseExercice", "@Cache", "@CASMol", "@SpectreIRName", "@SpectreRMNSimuleName", "@SpectreRMNExpName", "@SpectreUVName" };
+            StringCollection param = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info","@EnonceExercice", "@InfoExercice", "@ReponseExercice", "@Cache", "@CASMol", "@SpectreIRName", "@SpectreRMNSimuleName", "@SpectreRMNExpName", "@SpectreUVName" };
             List<Object> paramValue = new List<object> { idx, entry.Titre, entry.Dossier, entry.Auteur,  entry.Version, entry.Info, entry.EnonceExercice, entry.InfoExercice, entry.ReponseExercice, entry.Cache, entry.CASMol, entry.SpectreIRName, entry.SpectreRMNSimuleName, entry.SpectreRMNExpName, entry.SpectreUVName };
             executeNonQuery(cmdStr, param, paramValue);
         }
@@ -183,7 +181,7 @@ namespace ChimPackPro.DataBase
                 "Masse = @Masse, Fusion = @Fusion, Ebullition = @Ebullition " +
                 "WHERE Idx = @idx";
 
-            StringCollection param = new StringCollection() { "@Idx", "@Version", "@Auteur", "@Dossier", "@Nom", "@IUPAC", "@Synonyme", "@CAS", "@Smiles", "@Inchy", "@Formule", "@Format", "@Geometrie", "@Info", "@Masse", "@Fusion", "@Ebullition" };
+            StringCollection param = new StringCollection() { "@idx", "@Version", "@Auteur", "@Dossier", "@Nom", "@IUPAC", "@Synonyme", "@CAS", "@Smiles", "@Inchy", "@Formule", "@Format", "@Geometrie", "@Info", "@Masse", "@Fusion", "@Ebullition" };
             List<Object> paramValue = new List<object> { idx, BigMol.Version, BigMol.Auteur, BigMol.Dossier, BigMol.Nom, BigMol.IUPAC, BigMol.Synonyme, BigMol.CAS, BigMol.Smiles, BigMol.Inchy, BigMol.Formule, BigMol.Format, BigMol.Geometrie, BigMol.Info, BigMol.Masse, BigMol.Fusion, BigMol.Ebullition };
             executeNonQuery(cmdStr, param, paramValue);
         }
@@ -259,10 +257,9 @@ namespace ChimPackPro.DataBase
                 Auteur = AuteurOrigine;
                 ConnectionString = connectionString;
                 DbError = DBERROR.AUCUNE;
-                Settings.Default.Initialized = false;
-                // The Initialized flag is forced to false just before it is tested, so the
-                // preparation branch always runs on every startup whatever the saved setting
-                // holds.
+                // The preparation runs once, on the database the start has just built: it
+                // empties and reseeds the libraries, so running it again would drop the entries
+                // saved since.
                 if (!Settings.Default.Initialized)
                 {
                     string dbPath = Path.Combine(JalteNex.Global.CheminDataSource, Settings.Default.DataBaseName);
@@ -275,6 +272,8 @@ namespace ChimPackPro.DataBase
                     if (!di.Exists)
                         di.Create();
                     prepareDB();
+                    Settings.Default.Initialized = true;
+                    Settings.Default.Save();
                 }
                 updateDB();
             }
@@ -303,9 +302,45 @@ namespace ChimPackPro.DataBase
             File.Copy(source, dest, true);
         }
 
+        /// <summary>
+        /// Fills the libraries whose entries the code holds (the seeders of RegenereDB that need
+        /// neither data files nor outside programs) on the database built from data/*.sql, then
+        /// keeps their first state in the _origine tables that Reinitialise copies back.
+        /// </summary>
         static void prepareDB()
         {
+            // dossiers lus par prepareDB_CIF et prepareDBBinaireFactSage
+            Directory.CreateDirectory(JalteNex.Global.CheminCristaux);
+            Directory.CreateDirectory(Path.Combine(JalteNex.Global.CheminDataSource, DossierBinaireFactSage));
 
+            prepareDBDosage();
+            prepareDBIndicateurs();
+            prepareDBRepartition();
+            prepareDBEpH();
+            prepareDBCinRedox();
+            prepareDBCinetique();
+            prepareDBMecanisme();
+            prepareDBEquilibre();
+            prepareDBEquilibres();
+            prepareDBEllingham();
+            prepareDBStability();
+            prepareDBBinaire();
+            prepareDBCristal();
+            prepareDBSpectresIR();
+            prepareDBSpectresRMN();
+            prepareDBSpectresUV();
+            prepareDBExercicesSpectro();
+            prepareDBEpotCR();
+            prepareDBCycle();
+            prepareDBOrbitalesFrontieres();
+
+            transfert(TableDosage, "TableDosage_origine");
+            transfert(TableCinetique, "TableCinetique_origine");
+            transfert(TableMol, "TableMol_origine");
+            transfert(TableBarriereRotation, "TableBarriereRotation_origine");
+            transfert(TableEpotCR, "TableEpotCR_origine");
+            transfert(TableDocuments, "TableDocuments_origine");
+            transfert(TableVibration, "TableVibration_origine");
         }
 
         #endregion
