@@ -136,14 +136,14 @@ namespace ChimPackPro
                 exo.CacheIntegration = CacheIntegration;
                 // Molécule
                 exo.CASMol =  ((ExerciceSpectroEntryDB)_reserve).CASMol;
-                 // Spectre IR
-                exo.SpectreIRName = SpectreIRName ;
+                 // Spectre IR ("Aucun" is stored empty, as the pages and the lists read it)
+                exo.SpectreIRName = SpectreIRName == "Aucun" ? "" : SpectreIRName ;
                  // Spectre RMN
-                exo.SpectreRMNSimuleName = SpectreRMNSimuleName ;
+                exo.SpectreRMNSimuleName = SpectreRMNSimuleName == "Aucun" ? "" : SpectreRMNSimuleName ;
                  // Spectre RMN
-                exo.SpectreRMNExpName =  SpectreRMNExpName ; 
+                exo.SpectreRMNExpName =  SpectreRMNExpName == "Aucun" ? "" : SpectreRMNExpName ; 
                // spectre UV
-                exo.SpectreUVName =  SpectreUVName ;
+                exo.SpectreUVName =  SpectreUVName == "Aucun" ? "" : SpectreUVName ;
 
                 return exo;
 
