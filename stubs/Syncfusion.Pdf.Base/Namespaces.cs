@@ -28,10 +28,3 @@ namespace Syncfusion.Pdf.Parsing
     {
     }
 }
-
-namespace Syncfusion.Pdf.Exporting
-{
-    internal static class Namespace
-    {
-    }
-}
