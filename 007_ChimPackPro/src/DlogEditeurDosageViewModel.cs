@@ -63,7 +63,7 @@ namespace ChimPackPro
                     // _reserve keeps the state as it was received, and restaure sends it back so
                     // that the window reloads the recipients from it.
                     _reserve= new Dosage(value);
-                    DoRedox = dosage.TypeDosage == TypeDosage.Redox ;
+                    DoRedox = dosage.TypeDosage == TypeDosage.REDOX ;
                     ImposePH = dosage.FlagImposePH;
                     PHImpose = dosage.PHImpose;
                     TitreGraphe = dosage.TitreGraphe;
@@ -142,7 +142,7 @@ namespace ChimPackPro
             dosage.VBurette = myvalue;
             dosage.BuretteListe.InitialiseWith(myvalue, mysc, myl, mylbool);
 
-            dosage.TypeDosage = DoRedox ? TypeDosage.Redox : TypeDosage.Redox;
+            dosage.TypeDosage = DoRedox ? TypeDosage.REDOX : TypeDosage.NOTREDOX;
             dosage.FlagImposePH = this.ImposePH;
             dosage.PHImpose = this.PHImpose;
 

@@ -8,7 +8,6 @@ using EvroZa;
 using JalteNex;
 using TelbeTra;
 using TelriTia;
-using ADDiagramDesigner;
 using ChimSol;
 
 namespace ChimPackPro

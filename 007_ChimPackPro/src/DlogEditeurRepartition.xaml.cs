@@ -162,7 +162,7 @@ namespace ChimPackPro
                 });
             }
 
-            List<Espece> aas = ChimSolDB.GetEspecesListeByNature(NATURE.ACIDE);
+            List<Espece> aas = ChimSolDB.GetEspecesListeByNature(NATURE.BASEBRONSTED);
             listeAcidesBases = new ObservableCollection<SelectionRepartition>();
             foreach (Espece espece in aas)
             {
@@ -354,20 +354,20 @@ namespace ChimPackPro
             // which reloads the grid for whatever ChoixType is current.
             switch (repartition.TypeRepartition)
             {   
-                case REPARTITION.ACIDES_BASES:
-                case REPARTITION.HYDROXYDE:
+                case REPARTITION.ACIDE:
+                case REPARTITION.PCPT_PH:
                     Tab = 0;
                     ChoixType = (int)repartition.TypeRepartition;
                     break;
 
-                case REPARTITION.COMPLEXES_METAUX:
-                case REPARTITION.PL:
+                case REPARTITION.CPLX_PL:
+                case REPARTITION.PCPT_PL:
                     Tab = 1;
                     SelectedChoixLM = repartition.AbscisseName;
                     break;
 
-                case REPARTITION.COMPLEXES_LIGANDS:
-                case REPARTITION.PM:
+                case REPARTITION.CPLX_PM:
+                case REPARTITION.PCPT_PM:
                     Tab = 2;
                     SelectedChoixLM = repartition.AbscisseName;
                     break;
@@ -470,12 +470,12 @@ namespace ChimPackPro
 
             // Prepare sends HYDROXYDE back to tab 0, PL to tab 1 and PM to tab 2, so a switched
             // type reopens on the same tab.
-            if (repartition.TypeRepartition == REPARTITION.ACIDES_BASES && cplx)
-                repartition.TypeRepartition = REPARTITION.HYDROXYDE;            
-            if (repartition.TypeRepartition == REPARTITION.COMPLEXES_METAUX && cplx)
-                repartition.TypeRepartition = REPARTITION.PL;
-            if (repartition.TypeRepartition == REPARTITION.COMPLEXES_LIGANDS && cplx)
-                repartition.TypeRepartition = REPARTITION.PM;
+            if (repartition.TypeRepartition == REPARTITION.ACIDE && cplx)
+                repartition.TypeRepartition = REPARTITION.PCPT_PH;            
+            if (repartition.TypeRepartition == REPARTITION.CPLX_PL && cplx)
+                repartition.TypeRepartition = REPARTITION.PCPT_PL;
+            if (repartition.TypeRepartition == REPARTITION.CPLX_PM && cplx)
+                repartition.TypeRepartition = REPARTITION.PCPT_PM;
                 
 
 
@@ -521,21 +521,21 @@ namespace ChimPackPro
 
             switch ((REPARTITION)ChoixType)
             { 
-                case REPARTITION.ACIDES_BASES:
+                case REPARTITION.ACIDE:
                     break;
-                case REPARTITION.COMPLEXES_METAUX:
-                case REPARTITION.PL:
+                case REPARTITION.CPLX_PL:
+                case REPARTITION.PCPT_PL:
                     foreach (string s in listeChoixPL)
                         listeChoixLM.Add(s);
                     break;
 
-                case REPARTITION.COMPLEXES_LIGANDS:
-                case REPARTITION.PM:
+                case REPARTITION.CPLX_PM:
+                case REPARTITION.PCPT_PM:
                     foreach (string s in listeChoixPM)
                         listeChoixLM.Add(s);
                     break;
 
-                case REPARTITION.HYDROXYDE:
+                case REPARTITION.PCPT_PH:
                     break;
             }
 
@@ -557,20 +557,20 @@ namespace ChimPackPro
             
             switch ((REPARTITION)ChoixType)
             {
-                case REPARTITION.ACIDES_BASES:
+                case REPARTITION.ACIDE:
                     updateNames(false);
                     foreach (SelectionRepartition sr in listeAcidesBases)
                         SelectionRepartitionListe.Add(sr);
                     break;
 
-                case REPARTITION.HYDROXYDE:
+                case REPARTITION.PCPT_PH:
                     updateNames(true);
                     foreach (SelectionRepartition sr in listeHydroxydes)
                         SelectionRepartitionListe.Add(sr);
                     break;
 
-                case REPARTITION.COMPLEXES_METAUX:
-                case REPARTITION.PL:
+                case REPARTITION.CPLX_PL:
+                case REPARTITION.PCPT_PL:
                     updateNames(true);
                     cplxs = ChimSolDB.GetCplxListeMWithL(SelectedChoixLM);
                     foreach (Cplx cplx in cplxs)
@@ -588,8 +588,8 @@ namespace ChimPackPro
                     }
                     break;
 
-                case REPARTITION.COMPLEXES_LIGANDS:
-                case REPARTITION.PM:
+                case REPARTITION.CPLX_PM:
+                case REPARTITION.PCPT_PM:
                     updateNames(true);
                     cplxs = ChimSolDB.GetCplxListeLWithM(SelectedChoixLM);
                     foreach (Cplx cplx in cplxs)

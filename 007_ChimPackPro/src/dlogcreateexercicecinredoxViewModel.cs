@@ -7,7 +7,6 @@ using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 
 using System.Collections.Specialized;
-using TelbeTraClass;
 
 namespace ChimPackPro
 {

@@ -59,29 +59,29 @@ namespace ChimPackPro.DataBase
 
 
             createAndAddC("Etude du système Ag+/Ag en présence de Br-", DossierCinRedoxIE,
-                ETUDE_CINREDOX.POTENTIEL_pH, -1.0, 2.0, -1.0, 1.0,
+                ETUDE_CINREDOX.I_E, -1.0, 2.0, -1.0, 1.0,
                 false, false,
-                "1.0#7#AgBr/Ag$1$1$1$0.1#Ag+/Ag$1$0.1$1$0", "", "",
+                "1#7#5$1$0,071$-3$0,5$0$0$0$0$2$0$0$3$1$1$0,1$1$1$1#4$1$0,8$-3$0,5$0$0$0$2$0$0$0$3$0,1$1$0$1$1$1", "", "",
                 0, "");
 
             // The last two arguments give the titration flag and its step list. Here 1 and seven
             // slash-separated values are used, whereas the non-titration samples pass 0 and "".
             createAndAddC("Dosage de Fe2+ par Ce4+", DossierCinRedoxDosage,
-                ETUDE_CINREDOX.POTENTIEL_pH, 0.5, 1.5, -1.0, 1.0,
+                ETUDE_CINREDOX.I_E, 0.5, 1.5, -1.0, 1.0,
                 false, false,
-                "1.0#7#Fe3+/Fe2+$1$0.1$0.1$0$x;1$1-x;0$0#Ce4+/Ce3+$1$0.1$0.1$0$0;x-1$x;1$1", "", "",
-                1, "0/0.25/0.5/0.75/1/1.5/2");
+                "1#7#1$1$0,77$-3$0,5$0$0$2$2$0$0$0$3$0,1$0,1$0$x;1$1-x;0$0#3$1$1,72$-3$0,5$0$0$2$2$0$0$0$3$0,1$0,1$0$0;x-1$x;1$1", "", "",
+                1, "0/0,25/0,5/0,75/1/1,5/2");
 
             createAndAddC("Pile Daniell", DossierCinRedoxIE,
-                ETUDE_CINREDOX.POTENTIEL_pH, -1.0, 1.0, -2.0, 2.0,
+                ETUDE_CINREDOX.I_E, -1.0, 1.0, -2.0, 2.0,
                 false, false,
-                "", "1.0#7#Cu2+/Cu$1$0.1$1$0", "1.0#7#Zn2+/Zn$1$0.1$1$0",
+                "", "1#7#6$1$0,34$-3$0,5$0,1$0,1$0$2$0$0$0$3$0,1$1$0$1$1$1", "1#7#7$1$-0,76$-3$0,5$0,1$0,1$0$2$0$0$0$3$0,1$1$0$1$1$1",
                 0, "");
 
             createAndAddC("Dosage de Hg2+ par Y4- en présence de Hg", DossierCinRedoxDosage,
-                ETUDE_CINREDOX.POTENTIEL_pH, -1.0, 2.0, -5.0, 5.0,
+                ETUDE_CINREDOX.I_E, -1.0, 2.0, -5.0, 5.0,
                 false, false,
-                "1.0#7#Hg2+/Hg$1$0.1$1$0#HgY2-/Hg$1$0.1$1$0.1", "", "",
+                "1#7#8$1$0,85$-3$0,5$0$0$0$2$0$0$0$3$0,1$1$0$1$1$1#9$1$0,21$-3$0,5$0$0$0$2$2$0$0$3$0,1$1$0,1$1$1$1", "", "",
                 0, "");
         }
 
@@ -396,30 +396,30 @@ namespace ChimPackPro.DataBase
             clearDBRepartition();
 
             createAndAddR("Acide éthanoïque", DossierRepartitionAcide,
-                REPARTITION.ABSCISSE_C0, GRANDEUR.PH, "H+", "CH3COO-#0.1");
+                REPARTITION.ACIDE, GRANDEUR.PCT, "H+", "CH3COO-#0.1");
 
             createAndAddR("Acide citrique", DossierRepartitionAcide,
-                REPARTITION.ABSCISSE_C0, GRANDEUR.PH, "H+", "Cit3-#0.1");
+                REPARTITION.ACIDE, GRANDEUR.PCT, "H+", "Cit3-#0.1");
 
             createAndAddR("Acide phosphorique", DossierRepartitionAcide,
-                REPARTITION.ABSCISSE_C0, GRANDEUR.PH, "H+", "(PO4)3-#0.1");
+                REPARTITION.ACIDE, GRANDEUR.PCT, "H+", "(PO4)3-#0.1");
 
             createAndAddR("EDTA", DossierRepartitionAcide,
-                REPARTITION.ABSCISSE_C0, GRANDEUR.PH, "H+", "Y4-#0.1");
+                REPARTITION.ACIDE, GRANDEUR.PCT, "H+", "Y4-#0.1");
 
             createAndAddR("Solubilité de l'aluminium en fonction du pH", DossierRepartitionCplx,
-                REPARTITION.ABSCISSE_C0_2, GRANDEUR.PH, "H+", "Al3+#0.01");
+                REPARTITION.PCPT_PH, GRANDEUR.PCT, "H+", "Al3+#0.01");
 
             createAndAddR("Complexes Ca2+ et Ba2+ par l'EDTA", DossierRepartitionCplx,
-                REPARTITION.SOLUBLE_PX, GRANDEUR.PH, "Y4-", "Ca2+#0.1$Ba2+#0.1");
+                REPARTITION.CPLX_PL, GRANDEUR.PCT, "Y4-", "Ca2+#0.1$Ba2+#0.1");
 
             createAndAddR("Complexes du cuivre et de l'ammoniac", DossierRepartitionCplx,
-                REPARTITION.SOLUBLE_PX, GRANDEUR.PH, "NH3", "Cu2+#0.1");
+                REPARTITION.CPLX_PL, GRANDEUR.PCT, "NH3", "Cu2+#0.1");
 
             createAndAddR("AgCN et complexe en fonction de pAg", DossierRepartitionCplx,
-                REPARTITION.PRECIPITE_pC0, GRANDEUR.PX, "Ag+", "CN-#0.01");
+                REPARTITION.PCPT_PM, GRANDEUR.PCT, "Ag+", "CN-#0.01");
             createAndAddR("AgCN et complexe en fonction de pCN", DossierRepartitionCplx,
-                REPARTITION.PRECIPITE_PX, GRANDEUR.PX, "CN-", "Ag+#0.01");
+                REPARTITION.PCPT_PL, GRANDEUR.PCT, "CN-", "Ag+#0.01");
         }
 
         /// <summary>

@@ -28,36 +28,36 @@ namespace ChimPackPro.DataBase
             clearDBDosage();
 
             // Dosages classiques
-            createAndAddD("Dosage d'un acide fort", DossierDosageAcide, TypeDosage.PH, "100#HCl#0,01", "20#NaOH#0,1");
-            createAndAddD("Dosage CH3COOH par NaOH", DossierDosageAcide, TypeDosage.PH, "100#CH3COOH#0,01", "20#NaOH#0,1");
-            createAndAddD("Dosage CH3COOH par OH-", DossierDosageAcide, TypeDosage.PH, "100#CH3COOH#0,01", "20#OH-#0,1");
-            createAndAddD("Dosage NH4Cl par NaOH", DossierDosageAcide, TypeDosage.PH, "100#NH4Cl#0,01", "20#NaOH#0,1");
-            createAndAddD("Dosage NH4+ par OH-", DossierDosageAcide, TypeDosage.PH, "100#(NH4)+#0,01", "20#OH-#0,1");
-            createAndAddD("Dosage H3PO4 par OH-", DossierDosageAcide, TypeDosage.PH, "100#H3PO4#0,01", "50#OH-#0,1");
+            createAndAddD("Dosage d'un acide fort", DossierDosageAcide, TypeDosage.NOTREDOX, "100#HCl#0,01", "20#NaOH#0,1");
+            createAndAddD("Dosage CH3COOH par NaOH", DossierDosageAcide, TypeDosage.NOTREDOX, "100#CH3COOH#0,01", "20#NaOH#0,1");
+            createAndAddD("Dosage CH3COOH par OH-", DossierDosageAcide, TypeDosage.NOTREDOX, "100#CH3COOH#0,01", "20#OH-#0,1");
+            createAndAddD("Dosage NH4Cl par NaOH", DossierDosageAcide, TypeDosage.NOTREDOX, "100#NH4Cl#0,01", "20#NaOH#0,1");
+            createAndAddD("Dosage NH4+ par OH-", DossierDosageAcide, TypeDosage.NOTREDOX, "100#(NH4)+#0,01", "20#OH-#0,1");
+            createAndAddD("Dosage H3PO4 par OH-", DossierDosageAcide, TypeDosage.NOTREDOX, "100#H3PO4#0,01", "50#OH-#0,1");
 
             // This beaker holds three species in 100 of volume.
-            createAndAddD("Dosage d'un mélange d'acide", DossierDosageAcide, TypeDosage.PH, "100#H+#0,015#CH3COOH#0,01#(NH4)+#0,025", "30#OH-#0,2");
-            createAndAddD("Dosage d'un mélange d'halogénure", DossierDosageCplx, TypeDosage.PH, "100#Cl-#0,0#I-#0,02", "25#Ag+#0,2");
-            createAndAddD("Dosage d'un mélange H+, Al3+", DossierDosageCplx, TypeDosage.PH, "100#H+#0,01#Al3+#0,01", "25#OH-#0,5");
+            createAndAddD("Dosage d'un mélange d'acide", DossierDosageAcide, TypeDosage.NOTREDOX, "100#H+#0,015#CH3COOH#0,01#(NH4)+#0,025", "30#OH-#0,2");
+            createAndAddD("Dosage d'un mélange d'halogénure", DossierDosageCplx, TypeDosage.NOTREDOX, "100#Cl-#0,0#I-#0,02", "25#Ag+#0,2");
+            createAndAddD("Dosage d'un mélange H+, Al3+", DossierDosageCplx, TypeDosage.NOTREDOX, "100#H+#0,01#Al3+#0,01", "25#OH-#0,5");
 
             // The last three arguments are the exercise statement, the answer and the Cache code.
             // A non-empty statement marks the row as an exercise.
-            createAndAddD("Dosage d'un mélange d'acide (exo)", DossierDosageAcide, TypeDosage.PH, "100#H+#0,015#CH3COOH#0,01#(NH4)+#0,025", "25#OH-#0,2", "C'est quoi la concentration ?", "H+ = 0,15 - CH3COOH : = 0.01 et (NH4)+ = 0,025", "CB");
-            createAndAddD("Dosage d'un mélange d'halogénure (exo)", DossierDosageCplx, TypeDosage.PH, "100#Cl-#0,0#I-#0,02", "25#Ag+#0,2", "C'est quoi la concentration ?", "je m'en fiche", "C");
-            createAndAddD("Dosage d'un mélange H+, Al3+ (exo)", DossierDosageCplx, TypeDosage.PH, "100#H+#0,01#Al3+#0,01", "25#OH-#0,5", "C'est quoi la concentration ?", "je m'en fiche", "CK");
-            createAndAddD("Dosage H3PO4 par OH- (exo)", DossierDosageAcide, TypeDosage.PH, "100#H3PO4#0,01", "50#OH-#0,1", "Que vaut C et les pKa ?", "0.01 et 2 ; 7 ; 10", "CK");
+            createAndAddD("Dosage d'un mélange d'acide (exo)", DossierDosageAcide, TypeDosage.NOTREDOX, "100#H+#0,015#CH3COOH#0,01#(NH4)+#0,025", "25#OH-#0,2", "C'est quoi la concentration ?", "H+ = 0,15 - CH3COOH : = 0.01 et (NH4)+ = 0,025", "CB");
+            createAndAddD("Dosage d'un mélange d'halogénure (exo)", DossierDosageCplx, TypeDosage.NOTREDOX, "100#Cl-#0,0#I-#0,02", "25#Ag+#0,2", "C'est quoi la concentration ?", "je m'en fiche", "C");
+            createAndAddD("Dosage d'un mélange H+, Al3+ (exo)", DossierDosageCplx, TypeDosage.NOTREDOX, "100#H+#0,01#Al3+#0,01", "25#OH-#0,5", "C'est quoi la concentration ?", "je m'en fiche", "CK");
+            createAndAddD("Dosage H3PO4 par OH- (exo)", DossierDosageAcide, TypeDosage.NOTREDOX, "100#H3PO4#0,01", "50#OH-#0,1", "Que vaut C et les pKa ?", "0.01 et 2 ; 7 ; 10", "CK");
 
-            createAndAddD("Test I2 thiosulfate", DossierDosageRedox, TypeDosage.Redox, "100#I2#0,01", "20#(S2O3)2-#0,2");
-            createAndAddD("Test I2 thiosulfate (bis)", DossierDosageRedox, TypeDosage.Redox, "100#I2#0,01", "20#(S2O3)2-#0,2");
-            createAndAddD("Test Fe2+ permanganate", DossierDosageRedox, TypeDosage.Redox, "100#Fe2+#0,01#H+#1", "20#(MnO4)-#0,2");
-            createAndAddD("Test Fe2+ permanganate (bis)", DossierDosageRedox, TypeDosage.Redox, "100#Fe2+#0,011#H+#1", "20#(MnO4)-#0,2");
-            createAndAddD("Test iodure iodate H+", DossierDosageRedox, TypeDosage.Redox, "100#I-#0,01#(IO3)-#0,01", "20#H+#0,1");
-            createAndAddD("Test iodure iodate H+ (bis)", DossierDosageRedox, TypeDosage.Redox, "100#I-#0,01#(IO3)-#0,01", "20#H+#0,1");
-            createAndAddD("Test Cu2+ Zn", DossierDosageRedox, TypeDosage.Redox, "100#Zn#0,001", "20#Cu2+#0,1");
-            createAndAddD("Test Cu2+ Zn (bis)", DossierDosageRedox, TypeDosage.Redox, "100#Zn#0,001", "20#Cu2+#0,1");
-            createAndAddD("Test électrode chlorure d'argent", DossierDosageRedox, TypeDosage.Redox, "100#Ag#1#Ag+#0,1", "20#Cl-#0,1");
-            createAndAddD("Test électrode chlorure d'argent (bis)", DossierDosageRedox, TypeDosage.Redox, "100#Ag#1#Ag+#0,1", "20#Cl-#0,1");
-            createAndAddD("Test iodure iodate H+ (ter)", DossierDosageRedox, TypeDosage.Redox, "100#I-#0,1#(IO3)-#0,01", "20#H+#1");
+            createAndAddD("Test I2 thiosulfate", DossierDosageRedox, TypeDosage.REDOX, "100#I2#0,01", "20#(S2O3)2-#0,2");
+            createAndAddD("Test I2 thiosulfate (bis)", DossierDosageRedox, TypeDosage.REDOX, "100#I2#0,01", "20#(S2O3)2-#0,2");
+            createAndAddD("Test Fe2+ permanganate", DossierDosageRedox, TypeDosage.REDOX, "100#Fe2+#0,01#H+#1", "20#(MnO4)-#0,2");
+            createAndAddD("Test Fe2+ permanganate (bis)", DossierDosageRedox, TypeDosage.REDOX, "100#Fe2+#0,011#H+#1", "20#(MnO4)-#0,2");
+            createAndAddD("Test iodure iodate H+", DossierDosageRedox, TypeDosage.REDOX, "100#I-#0,01#(IO3)-#0,01", "20#H+#0,1");
+            createAndAddD("Test iodure iodate H+ (bis)", DossierDosageRedox, TypeDosage.REDOX, "100#I-#0,01#(IO3)-#0,01", "20#H+#0,1");
+            createAndAddD("Test Cu2+ Zn", DossierDosageRedox, TypeDosage.REDOX, "100#Zn#0,001", "20#Cu2+#0,1");
+            createAndAddD("Test Cu2+ Zn (bis)", DossierDosageRedox, TypeDosage.REDOX, "100#Zn#0,001", "20#Cu2+#0,1");
+            createAndAddD("Test électrode chlorure d'argent", DossierDosageRedox, TypeDosage.REDOX, "100#Ag#1#Ag+#0,1", "20#Cl-#0,1");
+            createAndAddD("Test électrode chlorure d'argent (bis)", DossierDosageRedox, TypeDosage.REDOX, "100#Ag#1#Ag+#0,1", "20#Cl-#0,1");
+            createAndAddD("Test iodure iodate H+ (ter)", DossierDosageRedox, TypeDosage.REDOX, "100#I-#0,1#(IO3)-#0,01", "20#H+#1");
         }
 
         private static void createAndAddD(string titre, string dossier, TypeDosage typeDosage, string becher, string burette, string enonce = "", string reponse = "", string cache = "")

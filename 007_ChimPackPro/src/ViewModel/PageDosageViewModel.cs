@@ -60,7 +60,7 @@ namespace ChimPackPro.ViewModel
             GrapheIdentifier = "DosageGraphe";
             SimulationGraphe = new Dosage();
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Courbe de dosage", "V (mL)", new EchelleParam(0, 10),
-                                               "pH", new EchelleParam(0, 14), GRANDEUR_AXE_YY.AUCUN_AXE, "", null);
+                                               "pH", new EchelleParam(0, 14), GRANDEUR_AXE_YY.NONTRACE, "", null);
             flagPcpt = false;
         }
 
@@ -229,7 +229,7 @@ namespace ChimPackPro.ViewModel
                     SimulationGraphe = ChimPackDB.DosageByTitre((string)value);
                     foreach (Selection item in ((Dosage)SimulationGraphe).BecherListe)
                     {
-                        item.Cache = (((Dosage)SimulationGraphe).CacheConcentration && Settings.Default.Mode == MODE.ENSEIGNANT);
+                        item.Cache = (((Dosage)SimulationGraphe).CacheConcentration && Settings.Default.Mode == MODE.PROF);
                     }
                     UpdateSimulation();
                 }
@@ -259,7 +259,7 @@ namespace ChimPackPro.ViewModel
             flagPcpt = false;
             if (Simuler(true).Item1)
             {
-                ((Dosage)SimulationGraphe).GetListes(ref especesListe, ref groupeEspecesListe, ref especesPcptListe);
+                ((Dosage)SimulationGraphe).GetListes(out especesListe, out groupeEspecesListe, out especesPcptListe);
                 // flagPcpt is read by updateChoix and GoodSelectionEspecesListe to decide whether
                 // the precipitate check list is used.
                 flagPcpt = (especesPcptListe.Count > 0);
@@ -439,7 +439,7 @@ namespace ChimPackPro.ViewModel
         {
             get
             {
-                return IsDlogYYOpen ? FLAG_AXE.AXE_YY : FLAG_AXE.AXE_Y;
+                return IsDlogYYOpen ? FLAG_AXE.YY : FLAG_AXE.Y;
             }
         }
 
@@ -497,20 +497,20 @@ namespace ChimPackPro.ViewModel
                     // cleared.
                     if (selectedItemChoixYY == listeChoixYY[0])
                     {
-                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.AUCUN_AXE;
+                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.NONTRACE;
                         choixAxe = -1;
                         updateChoix(choixAxe, true);
                     }
                     else if (selectedItemChoixYY == listeChoixYY[1])
                     {
-                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.ECHO_AXE;
+                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.ECHO;
                         choixAxe = -1;
                         updateChoix(choixAxe, true);
                     }
                     else
                     {
                         // ChoixAxe is left to the ShowPage setters below for real quantities.
-                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.AXE_1;
+                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.TRACE;
                     }
                     ShowPagePH = (selectedItemChoixYY == "pH");
                     ShowPageE = (selectedItemChoixYY == "E");
@@ -655,25 +655,25 @@ namespace ChimPackPro.ViewModel
             switch (ChoixAxe)
             {
                 case -1:
-                    grandeur = GRANDEUR.NONE;
+                    grandeur = GRANDEUR.RIEN;
                     break;
                 case 0:
                     grandeur = GRANDEUR.PH;
                     break;
                 case 1:
-                    traitement = TRAITEMENT.DERIVEE;
+                    traitement = TRAITEMENT.DERIVE;
                     break;
                 case 2:
-                    grandeur = GRANDEUR.G;
+                    grandeur = GRANDEUR.CONDUCTIVITE;
                     break;
                 case 3:
-                    grandeur = GRANDEUR.R;
+                    grandeur = GRANDEUR.CONDUCTIVITE_CORRIGEE;
                     break;
                 case 4:
-                    grandeur = GRANDEUR.PctC;
+                    grandeur = GRANDEUR.PCT;
                     break;
                 case 5:
-                    grandeur = GRANDEUR.QteC;
+                    grandeur = GRANDEUR.N;
                     if ((flagPcpt))
                     {
                         // Going from an ion or precipitate view (6-8) to code 5 copies the ticks
@@ -689,7 +689,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 6:
-                    grandeur = GRANDEUR.QtePcp;
+                    grandeur = GRANDEUR.N;
                     if ((flagPcpt))
                     {
                         // The reverse copy happens when leaving code 5, so both lists show the
@@ -704,7 +704,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 7:
-                    grandeur = GRANDEUR.QteIon;
+                    grandeur = GRANDEUR.C;
                     if ((flagPcpt))
                     {
                         if (oldChoix == 5)
@@ -717,7 +717,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 8:
-                    grandeur = GRANDEUR.PctPcp;
+                    grandeur = GRANDEUR.PCT;
                     if ((flagPcpt))
                     {
                         if (oldChoix == 5)
@@ -730,17 +730,17 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 9:
-                    grandeur = GRANDEUR.IC;
+                    grandeur = GRANDEUR.COLORIMETRIE;
                     break;
                 case 10:
-                    grandeur = GRANDEUR.FCT;
+                    grandeur = GRANDEUR.PERSO;
                     break;
                 case 20:
                     grandeur = GRANDEUR.E;
                     break;
                 case 21:
                     grandeur = GRANDEUR.E;
-                    traitement = TRAITEMENT.DERIVEE;
+                    traitement = TRAITEMENT.DERIVE;
                     break;
             }
             // GoodSelectionEspecesListe depends on ChoixAxe, so its notification goes out with the
@@ -756,7 +756,7 @@ namespace ChimPackPro.ViewModel
             }
             // The axis being edited is taken from whether the secondary-axis dialog is open, and
             // the code is stored for that axis so reopening its dialog restores it.
-            if (Axe == FLAG_AXE.AXE_YY)
+            if (Axe == FLAG_AXE.YY)
             {
                 oldChoixYY = ChoixAxe;
             }
@@ -764,11 +764,11 @@ namespace ChimPackPro.ViewModel
             {
                 oldChoixY = ChoixAxe;
             }
-            // GRANDEUR.NONE clears the curves of the current axis instead of running a simulation.
-            if (grandeur == GRANDEUR.NONE)
+            // GRANDEUR.RIEN clears the curves of the current axis instead of running a simulation.
+            if (grandeur == GRANDEUR.RIEN)
             {
                 SimulationGraphe.Resultats.Effacer(Axe);
-                Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false, false);
+                Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false);
             }
             else
             {
@@ -800,9 +800,9 @@ namespace ChimPackPro.ViewModel
                     Traitement(TRAITEMENT.AUCUN, Axe, "", "", null);
                 }
             }
-            else if ((((Axe == FLAG_AXE.AXE_Y) && ((SimulationGraphe.Resultats.GrandeurY.Item1 != grandeur)
+            else if ((((Axe == FLAG_AXE.Y) && ((SimulationGraphe.Resultats.GrandeurY.Item1 != grandeur)
                 || (SimulationGraphe.Resultats.TraitementY != traitement))) ||
-                ((Axe == FLAG_AXE.AXE_YY) && ((SimulationGraphe.Resultats.GrandeurYY.Item1 != grandeur)
+                ((Axe == FLAG_AXE.YY) && ((SimulationGraphe.Resultats.GrandeurYY.Item1 != grandeur)
                 || (SimulationGraphe.Resultats.TraitementYY != traitement)))) || (force && (GoodSelectionEspecesListe != null)))
             {
                 ((Dosage)SimulationGraphe).Simuler(grandeur, showPagePct ? SelectionGroupeEspecesListe : GoodSelectionEspecesListe, Axe);

@@ -8,7 +8,6 @@ namespace ChimPackPro.ViewModel
     using GalaSoft.MvvmLight.Messaging;
     using JalteNex;
     using Orbitales;
-    using ADExtendedGrid;
     using System.Windows;
     using System.Windows.Controls;
     using ChimSol;
@@ -35,7 +34,7 @@ namespace ChimPackPro.ViewModel
             bloc = true;
             
             GrapheIdentifier = "RepartitionGraphe";
-            Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Courbes de répartition", "pH", new EchelleParam(0, 14), "%", new EchelleParam(0, 100), EvroZa.GRANDEUR_AXE_YY.INDETERMINEE);
+            Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Courbes de répartition", "pH", new EchelleParam(0, 14), "%", new EchelleParam(0, 100), EvroZa.GRANDEUR_AXE_YY.NONTRACE);
             
 
             SimulationGraphe = new Repartition();
@@ -220,37 +219,37 @@ namespace ChimPackPro.ViewModel
         {
 
             // Each ChoixAxe value from 0 to 7 picks one quantity for the axis, and 8 picks a
-            // user-typed function. Any other value falls back to pH.
-            GRANDEUR g = GRANDEUR.pH;
-            TRAITEMENT t = TRAITEMENT.INDETERMINEE;
+            // user-typed function. Any other value falls back to the percentages of code 0.
+            GRANDEUR g = GRANDEUR.PCT;
+            TRAITEMENT t = TRAITEMENT.AUCUN;
             switch (ChoixAxe)
             {
                 case 0:
-                    g = GRANDEUR.pH;
+                    g = GRANDEUR.PCT;
                     break;
                 case 1:
-                    g = GRANDEUR.pHb;
+                    g = GRANDEUR.CONCENTRATION;
                     break;
                 case 2:
-                    g = GRANDEUR.Log_C1_par_S;
+                    g = GRANDEUR.LOGS;
                     break;
                 case 3:
-                    g = GRANDEUR.C1_par_S;
+                    g = GRANDEUR.S;
                     break;
                 case 4:
-                    g = GRANDEUR.Log_C_par_T;
+                    g = GRANDEUR.LOGC;
                     break;
                 case 5:
-                    g = GRANDEUR.C_par_T;
+                    g = GRANDEUR.C;
                     break;
                 case 6:
-                    g = GRANDEUR.Log_S;
+                    g = GRANDEUR.PS;
                     break;
                 case 7:
                     g = GRANDEUR.S;
                     break;
                 case 8:
-                    g = GRANDEUR.Fonction;
+                    g = GRANDEUR.PERSO;
                     break;
             }
 
@@ -285,8 +284,8 @@ namespace ChimPackPro.ViewModel
                     string[] s = Fonction.Split('=');
                     v = s[0];
                     f = s[1];
-                    ((Repartition)SimulationGraphe).Simuler(grandeur, f, v);
-                    Traitement(TRAITEMENT.INDETERMINEE, FLAG_AXE.INDETERMINEE, "", "");
+                    ((Repartition)SimulationGraphe).Simuler(grandeur, f, v, null, FLAG_AXE.Y);
+                    Traitement(TRAITEMENT.AUCUN, FLAG_AXE.Y, "", "");
                     return;
                 }
             }
@@ -297,7 +296,7 @@ namespace ChimPackPro.ViewModel
                 if (SimulationGraphe.Resultats.GrandeurY.Item1 != grandeur)
                 {
                     ((Repartition)SimulationGraphe).Simuler(grandeur);
-                    Traitement(traitement, FLAG_AXE.INDETERMINEE, "", "");
+                    Traitement(traitement, FLAG_AXE.Y, "", "");
                 }
             }
 
