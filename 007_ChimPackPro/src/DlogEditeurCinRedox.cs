@@ -472,7 +472,7 @@ namespace ChimPackPro
             // Graphe
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier,
                                                "Diagramme intensite-potentiel", "E (V)", new EchelleParam(-1, 2),
-                                               "I (mA)", new EchelleParam(-5, 5), GRANDEUR_AXE_YY.AUTO_AUTO, "", null);
+                                               "I (mA)", new EchelleParam(-5, 5), GRANDEUR_AXE_YY.TRACE, "", null);
 
             ListeHelper = new ListeHelper();
             ListeHelper.ListeCinRedoxIE = ChimPackDB.ListeCinRedoxIE;
@@ -669,12 +669,12 @@ namespace ChimPackPro
             switch (Tab)
             {
                 case 0:
-                    EtudeCinRedox.OrigineSimulation = ORIGINE_SIMULATION.NORMALE;
+                    EtudeCinRedox.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
                     // An empty title falls back to the default study title.
                     EtudeCinRedox.Titre = string.IsNullOrEmpty(Titre) ? "Etude d'une cinétique rédox" : Titre;
                     // The titration text is only passed when titration is on; otherwise an empty
                     // string and 0 are saved.
-                    EtudeCinRedox.FromCollection(ETUDE_CINREDOX.STANDARD, XMin, XMax, YMin, YMax, FlagSomme, FlagEau, compile(0, SystemeListeGenerale),
+                    EtudeCinRedox.FromCollection(ETUDE_CINREDOX.I_E, XMin, XMax, YMin, YMax, FlagSomme, FlagEau, compile(0, SystemeListeGenerale),
                                                                                                                   compile(1, SystemeListeElectrode1),
                                                                                                                   compile(2, SystemeListeElectrode2), FlagDosage ? 1 : 0, FlagDosage ? InfoDosage : "");
                     break;
@@ -689,13 +689,13 @@ namespace ChimPackPro
 
                     // Tools still in progress are validated first so that the compiled
                     // constructions include them.
-                    Graphe2DVM.ExecuteValidationOutils(EvroZa.MESSAGE_CONSTRUCTION.AUTO);
+                    Graphe2DVM.ExecuteValidationOutils(EvroZa.MESSAGE_CONSTRUCTION.aucun);
                     EtudeCinRedox.CompileConstruction = Graphe2DVM.HardConstructions.Compile();
                     EtudeCinRedox.CompileConstruction.Add(x_echel);
                     EtudeCinRedox.CompileConstruction.Add(y_echel);
                     break;
                 case 2:
-                    EtudeCinRedox.OrigineSimulation = ORIGINE_SIMULATION.TABLEAU;
+                    EtudeCinRedox.OrigineSimulation = ORIGINE_SIMULATION.IMAGE;
                     break;
             }
         }
@@ -944,11 +944,11 @@ namespace ChimPackPro
 
     public class ItemCinRedox
     {
-        public string IDx { get; set; }
+        public int IDx { get; set; }
         public string Systeme { get; set; }
         public string Info { get; set; }
 
-        public ItemCinRedox(string name, string id, string info = "")
+        public ItemCinRedox(string name, int id, string info = "")
         {
             Systeme = name;
             IDx = id;

@@ -37,10 +37,10 @@ namespace ChimPackPro
             this.YLabel = "E";
 
             this.Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Diagramme potentiel-pH", this.XLabel,
-                new EvroZa.EchelleParam() { Echelle = ECHELLE.LINEAIRE, Min = this.XMin, Max = this.XMax },
+                new EvroZa.EchelleParam() { Echelle = ECHELLE.IMPOSE, Min = this.XMin, Max = this.XMax },
                 this.YLabel,
                 new EvroZa.EchelleParam(this.YMin, this.YMax),
-                GRANDEUR_AXE_YY.VIDE,
+                GRANDEUR_AXE_YY.NONTRACE,
                 "",
                 null);
 
@@ -443,7 +443,7 @@ namespace ChimPackPro
             this.Titre = this.Simulation.Titre;
             switch (((Simulation.Simulation)DiagrammeEpH).OrigineSimulation)
             {
-                case ORIGINE_SIMULATION.PARAMETERED:
+                case ORIGINE_SIMULATION.SIMULATION:
                     this.Tab = 0;
                     this.CheckH2O = this.DiagrammeEpH.FlagEau;
                     this.IsEPH = this.DiagrammeEpH.IsEPH;
@@ -489,7 +489,7 @@ namespace ChimPackPro
                         this.SystemeListe.Add(ir);
                     }
                     break;
-                case ORIGINE_SIMULATION.EXECUTED:
+                case ORIGINE_SIMULATION.CONSTRUCTION:
                     this.Tab = 1;
                     // Each drawing command is dispatched by the keyword it contains; the axis
                     // checks come first, so a command naming both an axis and a later keyword is
@@ -525,7 +525,7 @@ namespace ChimPackPro
                         }
                     }
                     break;
-                case ORIGINE_SIMULATION.CAPTURED:
+                case ORIGINE_SIMULATION.IMAGE:
                     this.Tab = 2;
                     // GetPicture returns a success flag with the image; the current image is kept
                     // when the flag is false.
@@ -547,7 +547,7 @@ namespace ChimPackPro
             switch (this.Tab)
             {
                 case 0:
-                    ((Simulation.Simulation)DiagrammeEpH).OrigineSimulation = ORIGINE_SIMULATION.PARAMETERED;
+                    ((Simulation.Simulation)DiagrammeEpH).OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
                     ((Simulation.Simulation)DiagrammeEpH).Titre = this.Titre;
                     this.DiagrammeEpH.FlagEau = this.CheckH2O;
                     // Info holds the bare species, which is the form Prepare expects when it
@@ -571,20 +571,20 @@ namespace ChimPackPro
                     break;
 
                 case 1:
-                    ((Simulation.Simulation)DiagrammeEpH).OrigineSimulation = ORIGINE_SIMULATION.EXECUTED;
+                    ((Simulation.Simulation)DiagrammeEpH).OrigineSimulation = ORIGINE_SIMULATION.CONSTRUCTION;
                     ((Simulation.Simulation)DiagrammeEpH).Titre = this.Titre;
                     string s1 = "AXE_X#" + this.XMin.ToString() + "#" + this.XMax.ToString() + "#" + this.XLabel;
                     string s2 = "AXE_Y#" + this.YMin.ToString() + "#" + this.YMax.ToString() + "#" + this.YLabel;
                     // Pending tool input is validated before compiling, so the latest drawing is
                     // part of the saved commands.
-                    this.Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.LISTE);
+                    this.Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.aucun);
                     ((Simulation.Simulation)DiagrammeEpH).CompileConstruction = this.Graphe2DVM.HardConstructions.Compile();
                     ((Simulation.Simulation)DiagrammeEpH).CompileConstruction.Add(s1);
                     ((Simulation.Simulation)DiagrammeEpH).CompileConstruction.Add(s2);
                     break;
 
                 case 2:
-                    ((Simulation.Simulation)DiagrammeEpH).OrigineSimulation = ORIGINE_SIMULATION.CAPTURED;
+                    ((Simulation.Simulation)DiagrammeEpH).OrigineSimulation = ORIGINE_SIMULATION.IMAGE;
                     break;
             }
         }
@@ -737,11 +737,11 @@ namespace ChimPackPro
                     string[] s = JalteNex.StringUtil.DecompileString(ss1[j],":");
                     // Only field 1 (the E0) is read; field 0, the Idx written by
                     // ExecuteValiderModif, is ignored here.
-                    this.DemiCoupleListe.Add(new ItemDemiCouple(ChimSolUtil.CalculRedoxID(v.FormuleRed, v.FormuleOx), v.FormuleOx, v.FormuleRed, v.EquationRedoxString, double.Parse(s[1])));
+                    this.DemiCoupleListe.Add(new ItemDemiCouple(ChimSolUtil.CalculRedoxID(v.FormuleRed, v.FormuleOx), v.FormuleOx, v.FormuleRed, v.DemiEquation, double.Parse(s[1])));
                 }
                 else
                 {
-                    this.DemiCoupleListe.Add(new ItemDemiCouple(ChimSolUtil.CalculRedoxID(v.FormuleRed, v.FormuleOx), v.FormuleOx, v.FormuleRed, v.EquationRedoxString, v.E0));
+                    this.DemiCoupleListe.Add(new ItemDemiCouple(ChimSolUtil.CalculRedoxID(v.FormuleRed, v.FormuleOx), v.FormuleOx, v.FormuleRed, v.DemiEquation, v.E0));
                 }
                 j++;
             }

@@ -163,6 +163,22 @@ namespace ChimPackPro.DataBase
            return dt.Rows.Count > 0 && int.TryParse(dt.Rows[0]["Ligne"].ToString(), out ligne) ? ligne : -1;
        }
 
+       /// <summary>
+       /// The compounds of a placard as (formula, row, column), for the keypads of the dosage
+       /// editor; nbLignes is the number of rows they take.
+       /// </summary>
+       public static List<System.Tuple<string, int, int>> ComposesInPlacard(PLACARD placard, out int nbLignes)
+       {
+           int p = ChimSolUtil.PlacardToInt(placard);
+           List<System.Tuple<string, int, int>> liste = new List<System.Tuple<string, int, int>>();
+           DataTable dt = executeQuery("SELECT Formule, Ligne, Colonne FROM TableSaucesComposes WHERE Placard = @Placard ORDER BY Ligne, Colonne", new StringCollection { "@Placard" }, new List<object> { p });
+           if (dt != null)
+               foreach (DataRow r in dt.Rows)
+                   liste.Add(new System.Tuple<string, int, int>(r["Formule"].ToString(), int.Parse(r["Ligne"].ToString()), int.Parse(r["Colonne"].ToString())));
+           nbLignes = maxRowInPlacard(p) + 1;
+           return liste;
+       }
+
        private static void updateDBSauces()
        {
            updateDBComposes();
@@ -185,174 +201,174 @@ namespace ChimPackPro.DataBase
       /// </summary>
       private static void prepareDBComposes()
       {
-        createAndSave("H+", PLACARD.PLACARD_INORGANIQUE, 0, 0, 1, "H+", "", "", "", 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, ETAT.LIQUIDE);
-        createAndSave("OH-", PLACARD.PLACARD_INORGANIQUE, 1, 0, 1, "OH-", "", "", "", 0, 0, 0, 0, 1, 0, 0, 0, 0, 17, ETAT.LIQUIDE);
-        createAndSave("HCl", PLACARD.PLACARD_INORGANIQUE, 0, 2, 2, "H+", "Cl-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 36.5, ETAT.LIQUIDE);
-        createAndSave("NaOH", PLACARD.PLACARD_INORGANIQUE, 1, 2, 2, "OH-", "Na+", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 40, ETAT.LIQUIDE);
+        createAndSave("H+", PLACARD.GENE1, 0, 0, 1, "H+", "", "", "", 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, ETAT.LIQUIDE);
+        createAndSave("OH-", PLACARD.GENE1, 1, 0, 1, "OH-", "", "", "", 0, 0, 0, 0, 1, 0, 0, 0, 0, 17, ETAT.LIQUIDE);
+        createAndSave("HCl", PLACARD.GENE1, 0, 2, 2, "H+", "Cl-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 36.5, ETAT.LIQUIDE);
+        createAndSave("NaOH", PLACARD.GENE1, 1, 2, 2, "OH-", "Na+", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 40, ETAT.LIQUIDE);
         // For mixtures, the index arguments pick a form within a component. Here H2SO4 uses index
         // 1 for sulfate, and the coefficients give the stoichiometry of each component.
-        createAndSave("H2SO4", PLACARD.PLACARD_INORGANIQUE, 2, 2, 2, "H+", "(SO4)2-", "", "", 0, 1, 0, 0, 1, 1, 0, 0, 0, 98, ETAT.LIQUIDE);
-        createAndSave("NH4Cl", PLACARD.PLACARD_INORGANIQUE, 4, 3, 2, "H+", "NH3", "Cl-", "", 0, 0, 0, 0, 1, 1, 1, 0, 0, 53.5, ETAT.LIQUIDE);
-        createAndSave("CH3COONa", PLACARD.PLACARD_TAMPONS, 0, 3, 2, "CH3COO-", "Na+", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 53.5, ETAT.LIQUIDE);
-        createAndSave("HNO3", PLACARD.PLACARD_INORGANIQUE, 7, 1, 2, "H+", "(NO3)-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 63, ETAT.LIQUIDE);
+        createAndSave("H2SO4", PLACARD.GENE1, 2, 2, 2, "H+", "(SO4)2-", "", "", 0, 1, 0, 0, 1, 1, 0, 0, 0, 98, ETAT.LIQUIDE);
+        createAndSave("NH4Cl", PLACARD.GENE1, 4, 3, 2, "H+", "NH3", "Cl-", "", 0, 0, 0, 0, 1, 1, 1, 0, 0, 53.5, ETAT.LIQUIDE);
+        createAndSave("CH3COONa", PLACARD.ORGA, 0, 3, 2, "CH3COO-", "Na+", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 53.5, ETAT.LIQUIDE);
+        createAndSave("HNO3", PLACARD.GENE1, 7, 1, 2, "H+", "(NO3)-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 63, ETAT.LIQUIDE);
 
-        createAndSave("NaF", PLACARD.PLACARD_MILIEU_NEUTRE, 0, 4, 2, "Na+", "F-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 42, ETAT.LIQUIDE);
-        createAndSave("NaCl", PLACARD.PLACARD_MILIEU_NEUTRE, 1, 4, 2, "Na+", "Cl-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 58.4, ETAT.LIQUIDE);
-        createAndSave("NaBr", PLACARD.PLACARD_MILIEU_NEUTRE, 2, 4, 2, "Na+", "Br-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 102.9, ETAT.LIQUIDE);
-        createAndSave("NaI", PLACARD.PLACARD_MILIEU_NEUTRE, 3, 4, 2, "Na+", "I-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 149.9, ETAT.LIQUIDE);
-        createAndSave("AgNO3", PLACARD.PLACARD_OX_RED, 0, 4, 2, "Ag+", "(NO3)-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 169.9, ETAT.LIQUIDE);
-        createAndSave("AlCl3", PLACARD.PLACARD_OX_RED, 1, 3, 2, "Al3+", "Cl-", "", "", 0, 0, 0, 0, 1, 3, 0, 0, 0, 133.3, ETAT.LIQUIDE);
+        createAndSave("NaF", PLACARD.GENE2, 0, 4, 2, "Na+", "F-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 42, ETAT.LIQUIDE);
+        createAndSave("NaCl", PLACARD.GENE2, 1, 4, 2, "Na+", "Cl-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 58.4, ETAT.LIQUIDE);
+        createAndSave("NaBr", PLACARD.GENE2, 2, 4, 2, "Na+", "Br-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 102.9, ETAT.LIQUIDE);
+        createAndSave("NaI", PLACARD.GENE2, 3, 4, 2, "Na+", "I-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 149.9, ETAT.LIQUIDE);
+        createAndSave("AgNO3", PLACARD.CATION, 0, 4, 2, "Ag+", "(NO3)-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 169.9, ETAT.LIQUIDE);
+        createAndSave("AlCl3", PLACARD.CATION, 1, 3, 2, "Al3+", "Cl-", "", "", 0, 0, 0, 0, 1, 3, 0, 0, 0, 133.3, ETAT.LIQUIDE);
         // The coefficients 2 and 3 give two Al3+ for three sulfate. The compound mass is the whole
         // formula unit.
-        createAndSave("Al2(SO4)3", PLACARD.PLACARD_OX_RED, 1, 4, 2, "Al3+", "(SO4)2-", "", "", 0, 0, 0, 0, 2, 3, 0, 0, 0, 342.2, ETAT.LIQUIDE);
-        createAndSave("BaCl2", PLACARD.PLACARD_OX_RED, 4, 4, 2, "Ba2+", "Cl-", "", "", 0, 0, 0, 0, 1, 2, 0, 0, 0, 208.2, ETAT.LIQUIDE);
-        createAndSave("Na2SO4", PLACARD.PLACARD_INORGANIQUE, 2, 4, 2, "Na+", "(SO4)2-", "", "", 0, 0, 0, 0, 2, 1, 0, 0, 0, 142, ETAT.LIQUIDE);
+        createAndSave("Al2(SO4)3", PLACARD.CATION, 1, 4, 2, "Al3+", "(SO4)2-", "", "", 0, 0, 0, 0, 2, 3, 0, 0, 0, 342.2, ETAT.LIQUIDE);
+        createAndSave("BaCl2", PLACARD.CATION, 4, 4, 2, "Ba2+", "Cl-", "", "", 0, 0, 0, 0, 1, 2, 0, 0, 0, 208.2, ETAT.LIQUIDE);
+        createAndSave("Na2SO4", PLACARD.GENE1, 2, 4, 2, "Na+", "(SO4)2-", "", "", 0, 0, 0, 0, 2, 1, 0, 0, 0, 142, ETAT.LIQUIDE);
         // Espèces oxydants/reducteurs
-        createFromEspeceAndSave("(AsO4)3-", PLACARD.PLACARD_OX_RED, 2, 1);
-        createFromEspeceAndSave("(Cr2O7)2-", PLACARD.PLACARD_OX_RED, 11, 4);
-        createFromEspeceAndSave("(CrO4)2-", PLACARD.PLACARD_OX_RED, 10, 3);
-        createFromEspeceAndSave("(HAsO3)2-", PLACARD.PLACARD_OX_RED, 2, 2);
-        createFromEspeceAndSave("(Hg2)2+", PLACARD.PLACARD_OX_RED, 13, 1);
-        createFromEspeceAndSave("(MnO4)-", PLACARD.PLACARD_OX_RED, 15, 2);
-        createFromEspeceAndSave("(MnO4)2-", PLACARD.PLACARD_OX_RED, 15, 3);
-        createFromEspeceAndSave("(VO2)+", PLACARD.PLACARD_OX_RED, 24, 4);
-        createFromEspeceAndSave("Ag", PLACARD.PLACARD_OX_RED, 0, 0);
-        createFromEspeceAndSave("Ag+", PLACARD.PLACARD_OX_RED, 0, 1);
-        createFromEspeceAndSave("Al", PLACARD.PLACARD_OX_RED, 1, 0);
-        createFromEspeceAndSave("Al3+", PLACARD.PLACARD_OX_RED, 1, 1);
-        createFromEspeceAndSave("As", PLACARD.PLACARD_OX_RED, 2, 0);
-        createFromEspeceAndSave("Au", PLACARD.PLACARD_OX_RED, 3, 0);
-        createFromEspeceAndSave("Au+", PLACARD.PLACARD_OX_RED, 3, 1);
-        createFromEspeceAndSave("Au3+", PLACARD.PLACARD_OX_RED, 3, 2);
-        createFromEspeceAndSave("Ba", PLACARD.PLACARD_OX_RED, 4, 0);
-        createFromEspeceAndSave("Ba2+", PLACARD.PLACARD_OX_RED, 4, 1);
-            createFromEspeceAndSave("Bi", PLACARD.PLACARD_OX_RED, 5, 0);
+        createFromEspeceAndSave("(AsO4)3-", PLACARD.CATION, 2, 1);
+        createFromEspeceAndSave("(Cr2O7)2-", PLACARD.CATION, 11, 4);
+        createFromEspeceAndSave("(CrO4)2-", PLACARD.CATION, 10, 3);
+        createFromEspeceAndSave("(HAsO3)2-", PLACARD.CATION, 2, 2);
+        createFromEspeceAndSave("(Hg2)2+", PLACARD.CATION, 13, 1);
+        createFromEspeceAndSave("(MnO4)-", PLACARD.CATION, 15, 2);
+        createFromEspeceAndSave("(MnO4)2-", PLACARD.CATION, 15, 3);
+        createFromEspeceAndSave("(VO2)+", PLACARD.CATION, 24, 4);
+        createFromEspeceAndSave("Ag", PLACARD.CATION, 0, 0);
+        createFromEspeceAndSave("Ag+", PLACARD.CATION, 0, 1);
+        createFromEspeceAndSave("Al", PLACARD.CATION, 1, 0);
+        createFromEspeceAndSave("Al3+", PLACARD.CATION, 1, 1);
+        createFromEspeceAndSave("As", PLACARD.CATION, 2, 0);
+        createFromEspeceAndSave("Au", PLACARD.CATION, 3, 0);
+        createFromEspeceAndSave("Au+", PLACARD.CATION, 3, 1);
+        createFromEspeceAndSave("Au3+", PLACARD.CATION, 3, 2);
+        createFromEspeceAndSave("Ba", PLACARD.CATION, 4, 0);
+        createFromEspeceAndSave("Ba2+", PLACARD.CATION, 4, 1);
+            createFromEspeceAndSave("Bi", PLACARD.CATION, 5, 0);
 
-          createFromEspeceAndSave("Ca2+", PLACARD.PLACARD_OX_RED, 6, 1);
-          createFromEspeceAndSave("Cd", PLACARD.PLACARD_OX_RED, 7, 0);
-          createFromEspeceAndSave("Cd2+", PLACARD.PLACARD_OX_RED, 7, 1);
-          createFromEspeceAndSave("Ce", PLACARD.PLACARD_OX_RED, 8, 0);
-          createFromEspeceAndSave("Ce3+", PLACARD.PLACARD_OX_RED, 8, 1);
-          createFromEspeceAndSave("Ce4+", PLACARD.PLACARD_OX_RED, 8, 2);
-          createFromEspeceAndSave("Co", PLACARD.PLACARD_OX_RED, 9, 0);
-          createFromEspeceAndSave("Co2+", PLACARD.PLACARD_OX_RED, 9, 1);
-          createFromEspeceAndSave("Co3+", PLACARD.PLACARD_OX_RED, 9, 2);
-          createFromEspeceAndSave("Cr", PLACARD.PLACARD_OX_RED, 10, 0);
-          createFromEspeceAndSave("Cr2+", PLACARD.PLACARD_OX_RED, 10, 1);
-          createFromEspeceAndSave("Cr3+", PLACARD.PLACARD_OX_RED, 10, 2);
-          createFromEspeceAndSave("Cu", PLACARD.PLACARD_OX_RED, 11, 0);
-          createFromEspeceAndSave("Cu+", PLACARD.PLACARD_OX_RED, 11, 1);
-          createFromEspeceAndSave("Cu2+", PLACARD.PLACARD_OX_RED, 11, 2);
-          createFromEspeceAndSave("Fe", PLACARD.PLACARD_OX_RED, 12, 0);
-          createFromEspeceAndSave("Fe2+", PLACARD.PLACARD_OX_RED, 12, 1);
-          createFromEspeceAndSave("Fe3+", PLACARD.PLACARD_OX_RED, 12, 2);
-          createFromEspeceAndSave("Hg", PLACARD.PLACARD_OX_RED, 13, 0);
-          createFromEspeceAndSave("Hg2+", PLACARD.PLACARD_OX_RED, 13, 2);
+          createFromEspeceAndSave("Ca2+", PLACARD.CATION, 6, 1);
+          createFromEspeceAndSave("Cd", PLACARD.CATION, 7, 0);
+          createFromEspeceAndSave("Cd2+", PLACARD.CATION, 7, 1);
+          createFromEspeceAndSave("Ce", PLACARD.CATION, 8, 0);
+          createFromEspeceAndSave("Ce3+", PLACARD.CATION, 8, 1);
+          createFromEspeceAndSave("Ce4+", PLACARD.CATION, 8, 2);
+          createFromEspeceAndSave("Co", PLACARD.CATION, 9, 0);
+          createFromEspeceAndSave("Co2+", PLACARD.CATION, 9, 1);
+          createFromEspeceAndSave("Co3+", PLACARD.CATION, 9, 2);
+          createFromEspeceAndSave("Cr", PLACARD.CATION, 10, 0);
+          createFromEspeceAndSave("Cr2+", PLACARD.CATION, 10, 1);
+          createFromEspeceAndSave("Cr3+", PLACARD.CATION, 10, 2);
+          createFromEspeceAndSave("Cu", PLACARD.CATION, 11, 0);
+          createFromEspeceAndSave("Cu+", PLACARD.CATION, 11, 1);
+          createFromEspeceAndSave("Cu2+", PLACARD.CATION, 11, 2);
+          createFromEspeceAndSave("Fe", PLACARD.CATION, 12, 0);
+          createFromEspeceAndSave("Fe2+", PLACARD.CATION, 12, 1);
+          createFromEspeceAndSave("Fe3+", PLACARD.CATION, 12, 2);
+          createFromEspeceAndSave("Hg", PLACARD.CATION, 13, 0);
+          createFromEspeceAndSave("Hg2+", PLACARD.CATION, 13, 2);
           // Each metal takes one row, with its oxidation states in increasing columns starting
           // from the element at column 0.
-          createFromEspeceAndSave("Mg", PLACARD.PLACARD_OX_RED, 14, 0);
-          createFromEspeceAndSave("Mg2+", PLACARD.PLACARD_OX_RED, 14, 1);
-          createFromEspeceAndSave("Mn", PLACARD.PLACARD_OX_RED, 15, 0);
-          createFromEspeceAndSave("Mn2+", PLACARD.PLACARD_OX_RED, 15, 1);
-          createFromEspeceAndSave("MnO2", PLACARD.PLACARD_OX_RED, 15, 4);
-          createFromEspeceAndSave("Na", PLACARD.PLACARD_OX_RED, 16, 0);
-          createFromEspeceAndSave("Na+", PLACARD.PLACARD_OX_RED, 16, 1);
-          createFromEspeceAndSave("Ni", PLACARD.PLACARD_OX_RED, 17, 0);
-          createFromEspeceAndSave("Ni2+", PLACARD.PLACARD_OX_RED, 17, 1);
-          createFromEspeceAndSave("NiO2", PLACARD.PLACARD_OX_RED, 17, 2);
-          createFromEspeceAndSave("Os", PLACARD.PLACARD_OX_RED, 18, 0);
-          createFromEspeceAndSave("Os2+", PLACARD.PLACARD_OX_RED, 18, 1);
-          createFromEspeceAndSave("Pb", PLACARD.PLACARD_OX_RED, 19, 0);
-          createFromEspeceAndSave("Pb2+", PLACARD.PLACARD_OX_RED, 19, 1);
-          createFromEspeceAndSave("PbO2", PLACARD.PLACARD_OX_RED, 19, 2);
-          createFromEspeceAndSave("Sn", PLACARD.PLACARD_OX_RED, 20, 0);
-          createFromEspeceAndSave("Sn2+", PLACARD.PLACARD_OX_RED, 20, 1);
-          createFromEspeceAndSave("Sr2+", PLACARD.PLACARD_OX_RED, 21, 1);
-          createFromEspeceAndSave("Sr3+", PLACARD.PLACARD_OX_RED, 22, 2);
-          createFromEspeceAndSave("Ti", PLACARD.PLACARD_OX_RED, 23, 0);
-          createFromEspeceAndSave("Ti2+", PLACARD.PLACARD_OX_RED, 23, 1);
-          createFromEspeceAndSave("Ti3+", PLACARD.PLACARD_OX_RED, 23, 2);
-          createFromEspeceAndSave("TiO2", PLACARD.PLACARD_OX_RED, 23, 3);
-          createFromEspeceAndSave("V", PLACARD.PLACARD_OX_RED, 24, 0);
-          createFromEspeceAndSave("V2+", PLACARD.PLACARD_OX_RED, 24, 1);
-          createFromEspeceAndSave("V3+", PLACARD.PLACARD_OX_RED, 24, 2);
-          createFromEspeceAndSave("VO2+", PLACARD.PLACARD_OX_RED, 24, 3);
-          createFromEspeceAndSave("Zn", PLACARD.PLACARD_OX_RED, 25, 0);
-          createFromEspeceAndSave("Zn2+", PLACARD.PLACARD_OX_RED, 25, 1);
-          createFromEspeceAndSave("Zr", PLACARD.PLACARD_OX_RED, 26, 0);
-          createFromEspeceAndSave("ZrO2", PLACARD.PLACARD_OX_RED, 26, 1);
+          createFromEspeceAndSave("Mg", PLACARD.CATION, 14, 0);
+          createFromEspeceAndSave("Mg2+", PLACARD.CATION, 14, 1);
+          createFromEspeceAndSave("Mn", PLACARD.CATION, 15, 0);
+          createFromEspeceAndSave("Mn2+", PLACARD.CATION, 15, 1);
+          createFromEspeceAndSave("MnO2", PLACARD.CATION, 15, 4);
+          createFromEspeceAndSave("Na", PLACARD.CATION, 16, 0);
+          createFromEspeceAndSave("Na+", PLACARD.CATION, 16, 1);
+          createFromEspeceAndSave("Ni", PLACARD.CATION, 17, 0);
+          createFromEspeceAndSave("Ni2+", PLACARD.CATION, 17, 1);
+          createFromEspeceAndSave("NiO2", PLACARD.CATION, 17, 2);
+          createFromEspeceAndSave("Os", PLACARD.CATION, 18, 0);
+          createFromEspeceAndSave("Os2+", PLACARD.CATION, 18, 1);
+          createFromEspeceAndSave("Pb", PLACARD.CATION, 19, 0);
+          createFromEspeceAndSave("Pb2+", PLACARD.CATION, 19, 1);
+          createFromEspeceAndSave("PbO2", PLACARD.CATION, 19, 2);
+          createFromEspeceAndSave("Sn", PLACARD.CATION, 20, 0);
+          createFromEspeceAndSave("Sn2+", PLACARD.CATION, 20, 1);
+          createFromEspeceAndSave("Sr2+", PLACARD.CATION, 21, 1);
+          createFromEspeceAndSave("Sr3+", PLACARD.CATION, 22, 2);
+          createFromEspeceAndSave("Ti", PLACARD.CATION, 23, 0);
+          createFromEspeceAndSave("Ti2+", PLACARD.CATION, 23, 1);
+          createFromEspeceAndSave("Ti3+", PLACARD.CATION, 23, 2);
+          createFromEspeceAndSave("TiO2", PLACARD.CATION, 23, 3);
+          createFromEspeceAndSave("V", PLACARD.CATION, 24, 0);
+          createFromEspeceAndSave("V2+", PLACARD.CATION, 24, 1);
+          createFromEspeceAndSave("V3+", PLACARD.CATION, 24, 2);
+          createFromEspeceAndSave("VO2+", PLACARD.CATION, 24, 3);
+          createFromEspeceAndSave("Zn", PLACARD.CATION, 25, 0);
+          createFromEspeceAndSave("Zn2+", PLACARD.CATION, 25, 1);
+          createFromEspeceAndSave("Zr", PLACARD.CATION, 26, 0);
+          createFromEspeceAndSave("ZrO2", PLACARD.CATION, 26, 1);
 
-        createFromEspeceAndSave("(CO3)2-", PLACARD.PLACARD_INORGANIQUE, 5, 0);
-        createFromEspeceAndSave("(HO2)-", PLACARD.PLACARD_INORGANIQUE, 9, 0);
-        createFromEspeceAndSave("(NO2)-", PLACARD.PLACARD_INORGANIQUE, 6, 0);
-        createFromEspeceAndSave("(NO3)-", PLACARD.PLACARD_INORGANIQUE, 7, 0);
-        createFromEspeceAndSave("(PO4)3-", PLACARD.PLACARD_INORGANIQUE, 3, 0);
-        createFromEspeceAndSave("(SO3)2-", PLACARD.PLACARD_INORGANIQUE, 11, 0);
-        createFromEspeceAndSave("(SO4)2-", PLACARD.PLACARD_INORGANIQUE, 2, 0);
+        createFromEspeceAndSave("(CO3)2-", PLACARD.GENE1, 5, 0);
+        createFromEspeceAndSave("(HO2)-", PLACARD.GENE1, 9, 0);
+        createFromEspeceAndSave("(NO2)-", PLACARD.GENE1, 6, 0);
+        createFromEspeceAndSave("(NO3)-", PLACARD.GENE1, 7, 0);
+        createFromEspeceAndSave("(PO4)3-", PLACARD.GENE1, 3, 0);
+        createFromEspeceAndSave("(SO3)2-", PLACARD.GENE1, 11, 0);
+        createFromEspeceAndSave("(SO4)2-", PLACARD.GENE1, 2, 0);
       
-        createFromEspeceAndSave("ClO-", PLACARD.PLACARD_INORGANIQUE, 12, 0);
-        createFromEspeceAndSave("CN-", PLACARD.PLACARD_INORGANIQUE, 8, 0);
-        createFromEspeceAndSave("NH3", PLACARD.PLACARD_INORGANIQUE, 4, 0);
-        createFromEspeceAndSave("S2-", PLACARD.PLACARD_INORGANIQUE, 10, 0);
-        createFromEspeceAndSave("(BrO3)-", PLACARD.PLACARD_MILIEU_NEUTRE, 2, 2);
-        createFromEspeceAndSave("(IO3)-", PLACARD.PLACARD_MILIEU_NEUTRE, 3, 2);
-        createFromEspeceAndSave("(S2O3)2-", PLACARD.PLACARD_MILIEU_NEUTRE, 5, 2);
-        createFromEspeceAndSave("(S2O6)2-", PLACARD.PLACARD_MILIEU_NEUTRE, 5, 3);
+        createFromEspeceAndSave("ClO-", PLACARD.GENE1, 12, 0);
+        createFromEspeceAndSave("CN-", PLACARD.GENE1, 8, 0);
+        createFromEspeceAndSave("NH3", PLACARD.GENE1, 4, 0);
+        createFromEspeceAndSave("S2-", PLACARD.GENE1, 10, 0);
+        createFromEspeceAndSave("(BrO3)-", PLACARD.GENE2, 2, 2);
+        createFromEspeceAndSave("(IO3)-", PLACARD.GENE2, 3, 2);
+        createFromEspeceAndSave("(S2O3)2-", PLACARD.GENE2, 5, 2);
+        createFromEspeceAndSave("(S2O6)2-", PLACARD.GENE2, 5, 3);
         // Columns within a row need not follow call order. Here column 0 is filled after columns 2
         // and 3.
-        createFromEspeceAndSave("(S2O8)2-", PLACARD.PLACARD_MILIEU_NEUTRE, 5, 0);
-        createFromEspeceAndSave("(S4O6)2-", PLACARD.PLACARD_MILIEU_NEUTRE, 5, 1);
-        createFromEspeceAndSave("Br-", PLACARD.PLACARD_MILIEU_NEUTRE, 2, 1);
-        createFromEspeceAndSave("Br2", PLACARD.PLACARD_MILIEU_NEUTRE, 2, 0);
-        createFromEspeceAndSave("Cl-", PLACARD.PLACARD_MILIEU_NEUTRE, 1, 1);
+        createFromEspeceAndSave("(S2O8)2-", PLACARD.GENE2, 5, 0);
+        createFromEspeceAndSave("(S4O6)2-", PLACARD.GENE2, 5, 1);
+        createFromEspeceAndSave("Br-", PLACARD.GENE2, 2, 1);
+        createFromEspeceAndSave("Br2", PLACARD.GENE2, 2, 0);
+        createFromEspeceAndSave("Cl-", PLACARD.GENE2, 1, 1);
         // This species is looked up by the value of DossierEllinghamCl2 rather than by a literal
         // formula. It must match a stored Formule to produce a compound.
-        createFromEspeceAndSave(DossierEllinghamCl2, PLACARD.PLACARD_MILIEU_NEUTRE, 1, 0);
-        createFromEspeceAndSave("F-", PLACARD.PLACARD_MILIEU_NEUTRE, 0, 1);
-        createFromEspeceAndSave("F2", PLACARD.PLACARD_MILIEU_NEUTRE, 0, 0);
-        createFromEspeceAndSave("H3PO2", PLACARD.PLACARD_MILIEU_NEUTRE, 7, 1);
-        createFromEspeceAndSave("H3PO3", PLACARD.PLACARD_MILIEU_NEUTRE, 7, 0);
-        createFromEspeceAndSave("I-", PLACARD.PLACARD_MILIEU_NEUTRE, 3, 1);
-        createFromEspeceAndSave("I2", PLACARD.PLACARD_MILIEU_NEUTRE, 3, 0);
-        createFromEspeceAndSave("NH2OH", PLACARD.PLACARD_MILIEU_NEUTRE, 6, 0);
-        createFromEspeceAndSave("NO", PLACARD.PLACARD_MILIEU_NEUTRE, 6, 1);
-        createFromEspeceAndSave("S", PLACARD.PLACARD_MILIEU_NEUTRE, 4, 0);
-        createFromEspeceAndSave("SCN-", PLACARD.PLACARD_MILIEU_NEUTRE, 4, 1);
+        createFromEspeceAndSave(DossierEllinghamCl2, PLACARD.GENE2, 1, 0);
+        createFromEspeceAndSave("F-", PLACARD.GENE2, 0, 1);
+        createFromEspeceAndSave("F2", PLACARD.GENE2, 0, 0);
+        createFromEspeceAndSave("H3PO2", PLACARD.GENE2, 7, 1);
+        createFromEspeceAndSave("H3PO3", PLACARD.GENE2, 7, 0);
+        createFromEspeceAndSave("I-", PLACARD.GENE2, 3, 1);
+        createFromEspeceAndSave("I2", PLACARD.GENE2, 3, 0);
+        createFromEspeceAndSave("NH2OH", PLACARD.GENE2, 6, 0);
+        createFromEspeceAndSave("NO", PLACARD.GENE2, 6, 1);
+        createFromEspeceAndSave("S", PLACARD.GENE2, 4, 0);
+        createFromEspeceAndSave("SCN-", PLACARD.GENE2, 4, 1);
 
         // Generic teaching species use symbolic formulas. They are still looked up by that exact
         // string in the species table.
-        createFromEspeceAndSave("A-", PLACARD.PLACARD_SIMPLES, 0, 0);
-        createFromEspeceAndSave("A2-", PLACARD.PLACARD_SIMPLES, 1, 0);
-        createFromEspeceAndSave("A3-", PLACARD.PLACARD_SIMPLES, 2, 0);
-        createFromEspeceAndSave("B", PLACARD.PLACARD_SIMPLES, 3, 0);
-        createFromEspeceAndSave("L", PLACARD.PLACARD_SIMPLES, 5, 0);
-        createFromEspeceAndSave("L'", PLACARD.PLACARD_SIMPLES, 5, 1);
-        createFromEspeceAndSave("M", PLACARD.PLACARD_SIMPLES, 4, 0);
-        createFromEspeceAndSave("M'", PLACARD.PLACARD_SIMPLES, 4, 1);
-        createFromEspeceAndSave("M+", PLACARD.PLACARD_SIMPLES, 4, 2);
-        createFromEspeceAndSave("Ox1", PLACARD.PLACARD_SIMPLES, 7, 0);
-        createFromEspeceAndSave("Ox2", PLACARD.PLACARD_SIMPLES, 8, 0);
-        createFromEspeceAndSave("Red1", PLACARD.PLACARD_SIMPLES, 7, 1);
-        createFromEspeceAndSave("Red2", PLACARD.PLACARD_SIMPLES, 8, 1);
-        createFromEspeceAndSave("X-", PLACARD.PLACARD_SIMPLES, 6, 0);
-        createFromEspeceAndSave("CCl3COO-", PLACARD.PLACARD_TAMPONS, 3, 0);
-        createFromEspeceAndSave("CH2ClCOO-", PLACARD.PLACARD_TAMPONS, 1, 0);
-        createFromEspeceAndSave("CH3COO-", PLACARD.PLACARD_TAMPONS, 0, 0);
-        createFromEspeceAndSave("CHCl2COO-", PLACARD.PLACARD_TAMPONS, 2, 0);
-        createFromEspeceAndSave("Cit3-", PLACARD.PLACARD_TAMPONS, 7, 0);
-        createFromEspeceAndSave("En", PLACARD.PLACARD_TAMPONS, 13, 0);
-        createFromEspeceAndSave("Gly-", PLACARD.PLACARD_TAMPONS, 12, 0);
-        createFromEspeceAndSave("HCOO-", PLACARD.PLACARD_TAMPONS, 4, 0);
-        createFromEspeceAndSave("Ox2-", PLACARD.PLACARD_TAMPONS, 6, 0);
-        createFromEspeceAndSave("PhNH2", PLACARD.PLACARD_TAMPONS, 10, 0);
-        createFromEspeceAndSave("PhO-", PLACARD.PLACARD_TAMPONS, 11, 0);
-        createFromEspeceAndSave("Sal-", PLACARD.PLACARD_TAMPONS, 9, 0);
-        createFromEspeceAndSave("Tart2-", PLACARD.PLACARD_TAMPONS, 8, 0);
-        createFromEspeceAndSave("Y4-", PLACARD.PLACARD_TAMPONS, 5, 0);
-        createFromEspeceAndSave("CH3CH2OH", PLACARD.PLACARD_TAMPONS, 15, 0);
-        createFromEspeceAndSave("NTA3-", PLACARD.PLACARD_TAMPONS, 16, 0);
-        createFromEspeceAndSave("(BO2-)", PLACARD.PLACARD_MILIEU_NEUTRE, 8, 0);
-        createFromEspeceAndSave("Succ2-", PLACARD.PLACARD_TAMPONS, 14, 0);
+        createFromEspeceAndSave("A-", PLACARD.GENERIQUE, 0, 0);
+        createFromEspeceAndSave("A2-", PLACARD.GENERIQUE, 1, 0);
+        createFromEspeceAndSave("A3-", PLACARD.GENERIQUE, 2, 0);
+        createFromEspeceAndSave("B", PLACARD.GENERIQUE, 3, 0);
+        createFromEspeceAndSave("L", PLACARD.GENERIQUE, 5, 0);
+        createFromEspeceAndSave("L'", PLACARD.GENERIQUE, 5, 1);
+        createFromEspeceAndSave("M", PLACARD.GENERIQUE, 4, 0);
+        createFromEspeceAndSave("M'", PLACARD.GENERIQUE, 4, 1);
+        createFromEspeceAndSave("M+", PLACARD.GENERIQUE, 4, 2);
+        createFromEspeceAndSave("Ox1", PLACARD.GENERIQUE, 7, 0);
+        createFromEspeceAndSave("Ox2", PLACARD.GENERIQUE, 8, 0);
+        createFromEspeceAndSave("Red1", PLACARD.GENERIQUE, 7, 1);
+        createFromEspeceAndSave("Red2", PLACARD.GENERIQUE, 8, 1);
+        createFromEspeceAndSave("X-", PLACARD.GENERIQUE, 6, 0);
+        createFromEspeceAndSave("CCl3COO-", PLACARD.ORGA, 3, 0);
+        createFromEspeceAndSave("CH2ClCOO-", PLACARD.ORGA, 1, 0);
+        createFromEspeceAndSave("CH3COO-", PLACARD.ORGA, 0, 0);
+        createFromEspeceAndSave("CHCl2COO-", PLACARD.ORGA, 2, 0);
+        createFromEspeceAndSave("Cit3-", PLACARD.ORGA, 7, 0);
+        createFromEspeceAndSave("En", PLACARD.ORGA, 13, 0);
+        createFromEspeceAndSave("Gly-", PLACARD.ORGA, 12, 0);
+        createFromEspeceAndSave("HCOO-", PLACARD.ORGA, 4, 0);
+        createFromEspeceAndSave("Ox2-", PLACARD.ORGA, 6, 0);
+        createFromEspeceAndSave("PhNH2", PLACARD.ORGA, 10, 0);
+        createFromEspeceAndSave("PhO-", PLACARD.ORGA, 11, 0);
+        createFromEspeceAndSave("Sal-", PLACARD.ORGA, 9, 0);
+        createFromEspeceAndSave("Tart2-", PLACARD.ORGA, 8, 0);
+        createFromEspeceAndSave("Y4-", PLACARD.ORGA, 5, 0);
+        createFromEspeceAndSave("CH3CH2OH", PLACARD.ORGA, 15, 0);
+        createFromEspeceAndSave("NTA3-", PLACARD.ORGA, 16, 0);
+        createFromEspeceAndSave("(BO2-)", PLACARD.GENE2, 8, 0);
+        createFromEspeceAndSave("Succ2-", PLACARD.ORGA, 14, 0);
       }
       /// <summary>
       /// This builds one compound from up to four component species. nbEsp says how many of the ID,
@@ -372,7 +388,7 @@ namespace ChimPackPro.DataBase
         if (espece == null) return;
         // Only acid-base species expand into a family of protonated forms. Every other nature
         // gives hMax 0, so it yields a single compound whatever its NbH_max holds.
-        int hMax = espece.Nature == NATURE.NATURE_ACIDEBASE ? espece.NbH_max : 0;
+        int hMax = espece.Nature == NATURE.BASEBRONSTED ? espece.NbH_max : 0;
 
         if (hMax == 0)
         {
@@ -413,6 +429,17 @@ namespace ChimPackPro.DataBase
       }
         return DbError == DBERROR.AUCUNE;
 
+    }
+    /// <summary>
+    /// Rewrites the compound row whose IDx is given (the row Add found by formula), with the same
+    /// columns as insert.
+    /// </summary>
+    private static void modif(int idx, Compose compose)
+    {
+      string req = "UPDATE TableSaucesComposes SET Formule = @Formule, Placard = @Placard, Ligne = @Ligne, Colonne = @Colonne, NbEsp = @NbEsp, EspeceID0 = @EspeceID0, EspeceID1 = @EspeceID1, EspeceID2 = @EspeceID2, EspeceID3 = @EspeceID3, EspeceIndice0 = @EspeceIndice0, EspeceIndice1 = @EspeceIndice1, EspeceIndice2 = @EspeceIndice2, EspeceIndice3 = @EspeceIndice3, EspeceCoeff0 = @EspeceCoeff0, EspeceCoeff1 = @EspeceCoeff1, EspeceCoeff2 = @EspeceCoeff2, EspeceCoeff3 = @EspeceCoeff3, CoeffH2O = @CoeffH2O, MasseMolaire = @MasseMolaire, Etat = @Etat, Cache = @Cache WHERE IDx = @IDx";
+      StringCollection param = new StringCollection { "@IDx", "@Formule", "@Placard", "@Ligne", "@Colonne", "@NbEsp", "@EspeceID0", "@EspeceID1", "@EspeceID2", "@EspeceID3", "@EspeceIndice0", "@EspeceIndice1", "@EspeceIndice2", "@EspeceIndice3", "@EspeceCoeff0", "@EspeceCoeff1", "@EspeceCoeff2", "@EspeceCoeff3", "@CoeffH2O", "@MasseMolaire", "@Etat", "@Cache" };
+      List<object> vals = new List<object> { idx, compose.Formule, ChimSolUtil.PlacardToInt( compose.Placard), compose.Ligne, compose.Colonne,  compose.NbEsp, compose.EspeceID0, compose.EspeceID1, compose.EspeceID2, compose.EspeceID3, compose.EspeceIndice0, compose.EspeceIndice1, compose.EspeceIndice2, compose.EspeceIndice3, compose.EspeceCoeff0, compose.EspeceCoeff1, compose.EspeceCoeff2, compose.EspeceCoeff3, compose.CoeffH2O, compose.MasseMolaire, ChimSolUtil.EtatToInt( compose.Etat), compose.Cache };
+      executeNonQuery(req, param, vals);
     }
     /// <summary>
     /// The column, parameter and value lists must stay aligned in order and length, as in the

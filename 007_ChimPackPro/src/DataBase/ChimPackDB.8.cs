@@ -40,6 +40,19 @@ namespace ChimPackPro.DataBase
             return ChimSolDB.RecupereEquationRedox(dataTable.Rows[0]);
         }
 
+        /// <summary>
+        /// The redox system whose formula is given (the label of the editors' system lists); an
+        /// empty system when none has it, as ChimSolDB.SystemeRedoxBySymbole gives.
+        /// </summary>
+        public static SystemeRedox SystemeRedoxByFormule(string formule)
+        {
+            DataTable dataTable = executeQuery(ChimPackDB.TableSaucesSystemesRedox, "Formule", formule);
+            if (dataTable == null || dataTable.Rows.Count == 0 || dataTable.Rows[0].HasErrors)
+                return new SystemeRedox();
+            DataRow r = dataTable.Rows[0];
+            return new SystemeRedox(r["Formule"].ToString(), r["Symbole"].ToString(), r["EspeceRefID"].ToString());
+        }
+
         #endregion Sauces Redox
 
         #region CinRedox
@@ -298,7 +311,7 @@ namespace ChimPackPro.DataBase
         {
             ChimPackDB.insert(new DiagrammeEpH(titre, dossier, type, contenu)
             {
-                FlagEau = flagEau, OrigineSimulation = ORIGINE_SIMULATION.FORMULE
+                FlagEau = flagEau, OrigineSimulation = ORIGINE_SIMULATION.SIMULATION
             });
         }
 

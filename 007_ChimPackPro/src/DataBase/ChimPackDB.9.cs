@@ -181,7 +181,7 @@ namespace ChimPackPro.DataBase
         private static void createAndAddI(INDICATEUR type, string titre, string couleurMin, string couleurMax, string nomMin, string nommax, double valeurLimiteMin, double valeurLimiteMax, double valeurVirage, int especeID = -1)
         {
             // The Idx is passed as 0. A new row takes its key from the table on insert.
-            insert(new Indicateur(0, type, titre, couleurMin.ColorFromString(), couleurMax.ColorFromString(), nomMin, nommax, valeurLimiteMin, valeurLimiteMax, valeurVirage, especeID));
+            insert(new Indicateur(0, type, titre, JalteNex.Util.ColorFromString(couleurMin), JalteNex.Util.ColorFromString(couleurMax), nomMin, nommax, valeurLimiteMin, valeurLimiteMax, valeurVirage, especeID));
         }
 
         // Mise à jour
@@ -230,7 +230,7 @@ namespace ChimPackPro.DataBase
             StringCollection sc = new StringCollection() { "@Titre", "@Nature", "@CouleurBas", "@CouleurHaut", "@CouleurNameBas", "@CouleurNameHaut", "@ValeurLimiteBas", "@ValeurLimiteHaut", "@ValeurVirage", "@EspeceID" };
 
             // prépare les paramètres
-            List<Object> l = new List<object>() { entry.Nom, (int)entry.Nature, entry.CouleurBas.ColorToString(), entry.CouleurHaut.ColorToString(), entry.CouleurNameBas, entry.CouleurNameHaut, entry.ValeurLimiteBas, entry.ValeurLimiteHaut, entry.ValeurVirage, entry.EspeceID };
+            List<Object> l = new List<object>() { entry.Nom, (int)entry.Nature, JalteNex.Util.ColorToString(entry.CouleurBas), JalteNex.Util.ColorToString(entry.CouleurHaut), entry.CouleurNameBas, entry.CouleurNameHaut, entry.ValeurLimiteBas, entry.ValeurLimiteHaut, entry.ValeurVirage, entry.EspeceID };
 
             return (executeNonQuery(request, sc, l));
         }
@@ -246,7 +246,7 @@ namespace ChimPackPro.DataBase
 
             // prépare les paramètres
             List<Object> l = new List<object>() {
-                        idx, entry.Nom, (int)entry.Nature, entry.CouleurBas.ColorToString(), entry.CouleurHaut.ColorToString(), entry.CouleurNameBas, entry.CouleurNameHaut, entry.ValeurLimiteBas, entry.ValeurLimiteHaut, entry.ValeurVirage, entry.EspeceID };
+                        idx, entry.Nom, (int)entry.Nature, JalteNex.Util.ColorToString(entry.CouleurBas), JalteNex.Util.ColorToString(entry.CouleurHaut), entry.CouleurNameBas, entry.CouleurNameHaut, entry.ValeurLimiteBas, entry.ValeurLimiteHaut, entry.ValeurVirage, entry.EspeceID };
 
             executeNonQuery(request, sc, l);
         }

@@ -219,7 +219,7 @@ namespace ChimPackPro.ViewModel
                 valeurDosage = value;
                 // Every change rewrites InfoDosage as text and reruns the simulation, whatever the
                 // current study mode.
-                SimulationGraphe.InfoDosage = valeurDosage.ToString();
+                ((EtudeCinRedox)SimulationGraphe).InfoDosage = valeurDosage.ToString();
                 Simuler(true);
             }
         }
@@ -232,7 +232,7 @@ namespace ChimPackPro.ViewModel
             bloc = true;
             // A positive dosage flag in the study turns the option on; zero or negative turns it
             // off.
-            FlagDosage = SimulationGraphe.FlagDosage > 0;
+            FlagDosage = ((EtudeCinRedox)SimulationGraphe).FlagDosage > 0;
             bloc = false;
             Simuler(true);
         }
@@ -251,17 +251,17 @@ namespace ChimPackPro.ViewModel
             switch (ChoixDosage)
             {
                 case 0:
-                    SimulationGraphe.Etude = ETUDE_CINREDOX.IE;
+                    ((EtudeCinRedox)SimulationGraphe).Etude = ETUDE_CINREDOX.I_E;
                     break;
 
                 case 1:
-                    SimulationGraphe.Etude = ETUDE_CINREDOX.EX;
-                    SimulationGraphe.InfoDosage = ValeurDosage.ToString();
+                    ((EtudeCinRedox)SimulationGraphe).Etude = ETUDE_CINREDOX.E_X;
+                    ((EtudeCinRedox)SimulationGraphe).InfoDosage = ValeurDosage.ToString();
                     break;
 
                 case 2:
-                    SimulationGraphe.Etude = ETUDE_CINREDOX.IX;
-                    SimulationGraphe.InfoDosage = ValeurDosage.ToString();
+                    ((EtudeCinRedox)SimulationGraphe).Etude = ETUDE_CINREDOX.I_X;
+                    ((EtudeCinRedox)SimulationGraphe).InfoDosage = ValeurDosage.ToString();
                     break;
             }
             Simuler(true);

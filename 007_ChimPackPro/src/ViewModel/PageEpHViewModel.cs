@@ -200,7 +200,7 @@ namespace ChimPackPro.ViewModel
                 flagH2O = value;
                 // The water option is stored in the study itself, while the construction and final
                 // trace options only change what the graph draws.
-                SimulationGraphe.FlagEau = value;
+                ((DiagrammeEpH)SimulationGraphe).FlagEau = value;
                 if (!bloc)
                     Simuler(false);
                 RaisePropertyChanged("FlagH2O");
@@ -233,16 +233,16 @@ namespace ChimPackPro.ViewModel
             // bloc stops the flag setters below from each calling Simuler; a single simulation
             // runs at the end.
             bloc = true;
-            FlagH2O = SimulationGraphe.FlagEau;
+            FlagH2O = ((DiagrammeEpH)SimulationGraphe).FlagEau;
             // The final trace and the construction lines are set as opposites from CacheDefinitif.
-            FlagDefinitif = !SimulationGraphe.CacheDefinitif;
-            FlagConstruction = SimulationGraphe.CacheDefinitif;
-            CanTraceDefinitif = !SimulationGraphe.CacheDefinitif;
-            FlagEpH = SimulationGraphe.IsEPH;
+            FlagDefinitif = !((DiagrammeEpH)SimulationGraphe).CacheDefinitif;
+            FlagConstruction = ((DiagrammeEpH)SimulationGraphe).CacheDefinitif;
+            CanTraceDefinitif = !((DiagrammeEpH)SimulationGraphe).CacheDefinitif;
+            FlagEpH = ((DiagrammeEpH)SimulationGraphe).IsEPH;
             // The graph flags are written again here because the setters above may have changed
             // them, for example when FlagDefinitif forces itself back on.
-            Graphe2DVM.TraceDefinitif = !SimulationGraphe.CacheDefinitif;
-            Graphe2DVM.TraceConstruction = SimulationGraphe.CacheDefinitif;
+            Graphe2DVM.TraceDefinitif = !((DiagrammeEpH)SimulationGraphe).CacheDefinitif;
+            Graphe2DVM.TraceConstruction = ((DiagrammeEpH)SimulationGraphe).CacheDefinitif;
             // Studies from the favourites can be neither edited nor changed with the tools.
             CanEdit = SimulationGraphe.OrigineSimulation != ORIGINE_SIMULATION.FAVORIS;
             UseTool = SimulationGraphe.OrigineSimulation != ORIGINE_SIMULATION.FAVORIS;
@@ -252,19 +252,19 @@ namespace ChimPackPro.ViewModel
             // all curves share one scale.
             if (Memoire != null && Memoire.Count>0)
             {
-                SimulationGraphe.IndexColor += Memoire.Count;
-                SimulationGraphe.AutoX = false;
-                SimulationGraphe.AutoY = false;
+                ((DiagrammeEpH)SimulationGraphe).IndexColor += Memoire.Count;
+                ((DiagrammeEpH)SimulationGraphe).AutoX = false;
+                ((DiagrammeEpH)SimulationGraphe).AutoY = false;
                 // MinMaxX and MinMaxY hold the minimum in X and the maximum in Y.
-                SimulationGraphe.MinX = Memoire[0].MinMaxX.X;
-                SimulationGraphe.MaxX = Memoire[0].MinMaxX.Y;
-                SimulationGraphe.MinY = Memoire[0].MinMaxY.X;
-                SimulationGraphe.MaxY = Memoire[0].MinMaxY.Y;
+                ((DiagrammeEpH)SimulationGraphe).MinX = Memoire[0].MinMaxX.X;
+                ((DiagrammeEpH)SimulationGraphe).MaxX = Memoire[0].MinMaxX.Y;
+                ((DiagrammeEpH)SimulationGraphe).MinY = Memoire[0].MinMaxY.X;
+                ((DiagrammeEpH)SimulationGraphe).MaxY = Memoire[0].MinMaxY.Y;
             }
             else
             {
-                SimulationGraphe.AutoX = true;
-                SimulationGraphe.AutoY = true;
+                ((DiagrammeEpH)SimulationGraphe).AutoX = true;
+                ((DiagrammeEpH)SimulationGraphe).AutoY = true;
             }
             Simuler(true);
         }
