@@ -645,8 +645,9 @@ namespace ChimPackPro.ViewModel
         #region Méthodes privées
         /// <summary>
         /// Maps the ChoixAxe code to the plotted quantity and processing: -1 none, 0 pH, 1
-        /// derivative, 2 G, 3 R, 4 percentage, 5 to 8 amounts and precipitate, 9 indicators, 10
-        /// custom function, 20 E, 21 derivative of E.
+        /// derivative, 2 G, 3 R, 4 percentage, 5 to 8 the quantity page (n with the precipitates,
+        /// then C, pC and log C of the dissolved species), 9 indicators, 10 custom function, 20 E,
+        /// 21 derivative of E.
         /// </summary>
         protected override void updateChoix(int oldChoix, bool force)
         {
@@ -689,7 +690,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 6:
-                    grandeur = GRANDEUR.N;
+                    grandeur = GRANDEUR.C;
                     if ((flagPcpt))
                     {
                         // The reverse copy happens when leaving code 5, so both lists show the
@@ -704,7 +705,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 7:
-                    grandeur = GRANDEUR.C;
+                    grandeur = GRANDEUR.PC;
                     if ((flagPcpt))
                     {
                         if (oldChoix == 5)
@@ -717,7 +718,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 8:
-                    grandeur = GRANDEUR.PCT;
+                    grandeur = GRANDEUR.LOGC;
                     if ((flagPcpt))
                     {
                         if (oldChoix == 5)
