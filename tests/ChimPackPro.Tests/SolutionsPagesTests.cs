@@ -1,0 +1,84 @@
+// The solution-chemistry pages (Dosage, Répartition, E-pH, CinRedox) and their dialogs hold WPF
+// types and their entries (Dosage, Repartition, DiagrammeEpH, EtudeCinRedox) derive from
+// Simulation: none loads under Mono, so their jobs are followed through the code. What loads on
+// their paths is the database side the dialogs read, in ChimPackDB: these tests wait with the
+// other ChimPackDB tests until ChimPackDB compiles.
+#if CHIMPACKDB
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using ChimPackPro.DataBase;
+using ChimSol;
+using DataBase;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    public class SolutionsPagesTests : IDisposable
+    {
+        readonly string fichier = Path.Combine(Path.GetTempPath(), "solutions_" + Guid.NewGuid().ToString("N") + ".db");
+
+        public SolutionsPagesTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            string conn = "Data Source=" + fichier;
+            foreach (string sql in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+                BaseDB.Execute(conn, File.ReadAllText(sql));
+            ChimPackDB.ConnectionString = conn;
+            ChimSolDB.ConnectionString = conn;
+        }
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            File.Delete(fichier);
+        }
+
+        [Fact]
+        public void LesClaviersDeLEditeurDeDosageRangentLesComposesDeLeurPlacard()
+        {
+            // DlogEditeurDosage.populateGrid: one button per compound at (row, column), nbLignes rows.
+            int nbLignes;
+            var general = ChimPackDB.ComposesInPlacard(PLACARD.GENE1, out nbLignes);
+            Assert.Equal(Tuple.Create("HCl", 0, 0), general[0]);
+            Assert.Contains(Tuple.Create("NaOH", 0, 1), general);
+            Assert.Contains(Tuple.Create("CH3COOH", 0, 2), general);
+            Assert.Equal(general.Max(c => c.Item2) + 1, nbLignes);
+            Assert.Contains(Tuple.Create("AgNO3", 0, 0), ChimPackDB.ComposesInPlacard(PLACARD.CATION, out nbLignes));
+
+            Assert.Empty(ChimPackDB.ComposesInPlacard(PLACARD.TRAVAIL, out nbLignes));
+            Assert.Equal(0, nbLignes);
+        }
+
+        [Fact]
+        public void RegenererLesSaucesMetLesFamillesAcidoBasiquesSurLeursClaviers()
+        {
+            // RegenereDB's prepareDBSauces: the species seeds, then the compounds, an acid-base
+            // species taking one cell per protonated form.
+            typeof(ChimPackDB).GetMethod("prepareDBSauces", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+
+            Assert.Equal(NATURE.BASEBRONSTED, ChimPackDB.EspeceByID("CH3COO-").Nature);
+            int nbLignes;
+            var organique = ChimPackDB.ComposesInPlacard(PLACARD.ORGA, out nbLignes);
+            Assert.Contains(Tuple.Create("CH3COO-", 0, 0), organique);
+            Assert.Contains(Tuple.Create("CH3COOH", 0, 1), organique);
+            Assert.Contains(Tuple.Create("H+", 0, 0), ChimPackDB.ComposesInPlacard(PLACARD.GENE1, out nbLignes));
+            Assert.Contains(Tuple.Create("Fe3+", 12, 2), ChimPackDB.ComposesInPlacard(PLACARD.CATION, out nbLignes));
+        }
+
+        [Fact]
+        public void LEditeurEpHEcritLeSymboleQueLeDiagrammeRelit()
+        {
+            // DlogEditeurEpHViewModel.Finalise writes the system's symbol into Contenu;
+            // DiagrammeEpH.FromCollection reads the couple back by that symbol.
+            SystemeRedox fer = ChimPackDB.SystemeRedoxByFormule("Fe");
+            Assert.Equal("Fe", fer.Symbole);
+            Assert.Equal("Fe", ChimSolDB.GetRefRedoxIDBySymbole(fer.Symbole));
+
+            Assert.True(string.IsNullOrEmpty(ChimPackDB.SystemeRedoxByFormule("Xx").Symbole));
+        }
+    }
+}
+#endif
