@@ -12,6 +12,8 @@ namespace ChimPackPro.View
             // Ties the chart to the view model's graph so that messages aimed at it reach this
             // view.
             grapheView.GrapheIdentifier = (Vm as PageDosageViewModel).GrapheIdentifier;
+            // The graph draws the view model's Graphe2DVM (the page itself is its DataContext).
+            grapheView.DataContext = Vm.Graphe2DVM;
         }
     }
 }

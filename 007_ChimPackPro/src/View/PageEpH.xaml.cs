@@ -16,6 +16,8 @@ namespace ChimPackPro.View
             // Safe to dereference, since PossedeGraphe is true and construct() has created
             // grapheView.
             grapheView.GrapheIdentifier = (Vm as PageEpHViewModel).GrapheIdentifier;
+            // The graph draws the view model's Graphe2DVM (the page itself is its DataContext).
+            grapheView.DataContext = Vm.Graphe2DVM;
         }
     }
 }

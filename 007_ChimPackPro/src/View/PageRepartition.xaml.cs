@@ -15,6 +15,8 @@ namespace ChimPackPro.View
         {
             // grapheView is built in the base constructor, so it is already present here.
             grapheView.GrapheIdentifier = (Vm as PageRepartitionViewModel).GrapheIdentifier;
+            // The graph draws the view model's Graphe2DVM (the page itself is its DataContext).
+            grapheView.DataContext = Vm.Graphe2DVM;
         }
     }
 }
