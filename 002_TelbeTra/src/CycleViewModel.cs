@@ -10,7 +10,6 @@ using System.IO;
 using EvroZa;
 using GalaSoft.MvvmLight;
 using Composants;
-using GalaSoft.MvvmLight.Input;
 using GalaSoft.MvvmLight.Messaging;
 using JalteNex;
 

@@ -39,20 +39,45 @@ using System;namespace TelbeTra.Geometrie
         , MODE_STEREOCHIMIE//4
         , MODE_NEWMAN //5
         , MODE_OM //6
+        // Noms donnés par les pages et les dialogues aux mêmes modes
+        , NORMAL = MODE_LIBRE, CLASSIQUE = MODE_LIBRE, Molecule = MODE_LIBRE
+        , SELECTION = MODE_BUILDER, MOLECULE = MODE_BUILDER, DESSIN = MODE_BUILDER
+        , RMN = MODE_RMN
+        , ROTATION_SELECTION = MODE_BARRIERE
+        , STEREOCHIMIE = MODE_STEREOCHIMIE
+        , OM = MODE_OM, OrbitaleMoleculaire = MODE_OM, MM_RENDER_DECORATED_3D = MODE_OM
+        // Spectre RMN prédit : les H se choisissent comme en MODE_RMN
+        , RMN_PREDIT = 7
+        // Fragments : vue des liaisons
+        , Liaison = 8
     };
 
     /// <summary>
     /// none is 0, so default(MOUSEACTION) means no pending action.
     /// </summary>
-    public enum MOUSEACTION { none, enter_atom, enter_bond, leave_atom, leave_bond, click_atom, click_bond, rightclick_atom, rightclick_bond }
+    public enum MOUSEACTION { none, enter_atom, enter_bond, leave_atom, leave_bond, click_atom, click_bond, rightclick_atom, rightclick_bond
+        // Noms donnés par les pages et les dialogues aux actions qu'envoie Geometrie
+        , NONE = none
+        , ENTER = enter_atom, MA_ENTER = enter_atom, MOVE_OVER_ATOM = enter_atom, DOWNATOM = enter_atom
+        , MOVE_OVER_BOND = enter_bond, DOWNBOND = enter_bond
+        , LEAVE = leave_atom, MA_LEAVE = leave_atom, MOVE_OUT_ATOM = leave_atom
+        , MOVE_OUT_BOND = leave_bond
+        , LEFTCLICK = click_atom, LEFT_CLICK_ATOM = click_atom, MOUSE_DOWN = click_atom, MOUSELEFTDOWN = click_atom, MA_OVERATOM = click_atom, DOWNATOMRADICAL = click_atom
+        , LEFT_CLICK_BOND = click_bond, MOUSELEFTDOWNBOND = click_bond
+        , RIGHT_CLICK_ATOM = rightclick_atom, MOUSERIGHTDOWN = rightclick_atom, RIGHTDOWNATOM = rightclick_atom
+        , MOUSERIGHTDOWNBOND = rightclick_bond, RIGHTDOWNBOND = rightclick_bond
+        // Actions lues par les pages et qu'aucune vue n'envoie
+        , MOVE = 9, MOUSELEFTDOWNLABEL = 10, MOUSELEFTDOWNLABELBOND = 11 }
 
     /// <summary>
     /// methode d'optimisation utilisée
     /// </summary>
-    public enum OPTIMISATION { AUTO, BLOC, BABEL, TINKER, TINKER_OPT, TINKER_MIN, FICHIER, MOPAC, ECHEC, NON , D2}
+    public enum OPTIMISATION { AUTO, BLOC, BABEL, TINKER, TINKER_OPT, TINKER_MIN, FICHIER, MOPAC, ECHEC, NON , D2, GFN2_XTB}
     /// <summary>
     /// STANDARD is 0 and is the default representation.
     /// </summary>
-    public enum REPRESENTATION { STANDARD, STICK, RAYON_VDW, RAYON_ATOMIQUE, COMPLEXE, COMPLEXE_METAL}; //valable pour HMol,VMol,
+    public enum REPRESENTATION { STANDARD, STICK, RAYON_VDW, RAYON_ATOMIQUE, COMPLEXE, COMPLEXE_METAL, //valable pour HMol,VMol,
+        // Noms donnés par les pages (RAYON_ATOMIQUE trace le rayon de liaison, covalent)
+        Ponctuel = STANDARD, BATON = STICK, VAN_DER_WAALS = RAYON_VDW, COVALENT = RAYON_ATOMIQUE};
     public enum SYMETRIE{AUCUNE,SYMETRIQUE,ANTISYMETRIQUE}
 }

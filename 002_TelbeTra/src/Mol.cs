@@ -15,7 +15,6 @@ using TelbeTra.Geometrie;
 using EvroZa;
 using TelriTia;
 using JalteNex;
-using Calculs;
 namespace TelbeTra
 {
 	/// <summary>
@@ -523,7 +522,7 @@ namespace TelbeTra
 			return res;
 		}
 
-		public Tuple<bool, String> OMMopac(ref string fileStr, bool optimiseGeometrie)
+		public Tuple<bool, String> OMMopac(ref string fileStr, bool optimiseGeometrie = false)
 		{
 			// This follows the same pattern as OMHuckel: MOPAC runs on a copy, and the result
 			// replaces Geometries[0] only on success.
@@ -725,7 +724,7 @@ namespace TelbeTra
 				// Any parse exception, including an index past the end of an array, ends here.
 				// Earlier steps, such as moved atom positions, are not undone.
 				res = false;
-				if (Global.Phase == PROCESSUS.STANDARD)
+				if (Global.Phase == PROCESSUS.NORMALE)
 					MessageBox.Show("Impossible d'interpréter le fichier résultat !");
 			}
 			return res;
@@ -882,7 +881,7 @@ namespace TelbeTra
 							catch
 							{
 								res = false;
-								if (Global.Phase == PROCESSUS.STANDARD)
+								if (Global.Phase == PROCESSUS.NORMALE)
 									MessageBox.Show("Impossible d'interpréter le fichier résultat !");
 							}
 						}

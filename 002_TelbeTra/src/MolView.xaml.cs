@@ -76,14 +76,14 @@ namespace TelbeTra
         private void MolView_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             // The identifier tells listeners which of several views was clicked.
-            Messenger.Default.Send(new GenericMessage<ViewMessage>(new ViewMessage(VIEW_MESSAGE.mouse_right_down, MolIdentifier)));
+            Messenger.Default.Send(new GenericMessage<ViewMessage>(new ViewMessage(VIEW_MESSAGE.right_click_mol, MolIdentifier)));
         }
 
         private void MolView_Loaded(object sender, RoutedEventArgs e)
         {
             // The mark is shown only under the free licence, and ForceCacheCopyright can hide it
             // even then.
-            copyright.Visibility = Global.Licence == LICENCE.free && !forceCacheCopyright ? Visibility.Visible : Visibility.Collapsed;
+            copyright.Visibility = Global.Licence == LICENCE.DEMO && !forceCacheCopyright ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public HelixViewport3D View

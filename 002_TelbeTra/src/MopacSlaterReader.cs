@@ -118,13 +118,13 @@ namespace TelbeTra
                                4, 4, 4, 4, 4, 4, 4, 5, 5, 5, 5, 5, 5, 6, 5, 5, 5, 5, 5, 5, 5,
                                5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5, 6, 6, 6, 6, 6, 6, 7};
 
-    static int getNPQ(int atomicNumber)
+    internal static int getNPQ(int atomicNumber)
     {
       // The table covers atomic numbers 0..86. Anything above returns 0.
       return (atomicNumber >= principalQuantumNumber.Count() ? 0 : principalQuantumNumber[atomicNumber]);
     }
 
-    static int getNPQs(int atomicNumber)
+    internal static int getNPQs(int atomicNumber)
     {
       int nPQ = getNPQ(atomicNumber);
 
@@ -142,7 +142,7 @@ namespace TelbeTra
       }
     }
 
-    static int getNPQp(int atomicNumber)
+    internal static int getNPQp(int atomicNumber)
     {
       int nPQ = getNPQ(atomicNumber);
 
@@ -156,7 +156,7 @@ namespace TelbeTra
       }
     }
 
-    static int getNPQd(int atomicNumber)
+    internal static int getNPQd(int atomicNumber)
     {
       // Atomic numbers past the end of npqd return 0.
       return atomicNumber >= npqd.Count() ? 0 : npqd[atomicNumber];
@@ -270,5 +270,81 @@ namespace TelbeTra
       return specs;
     }
 
+  }
+
+  /// <summary>
+  /// Fonction de Slater cartésienne coef·x^a·y^b·z^c·r^d·exp(-zeta·r) de l'atome iAtom : l'OA des orbitales
+  /// (mêmes exposants, même Psi), avec l'atome en plus.
+  /// </summary>
+  public class SlaterData : Orbitales.OA
+  {
+    public int iAtom;
+    public new int x { get { return base.x; } }
+    public new int y { get { return base.y; } }
+    public new int z { get { return base.z; } }
+    public new int r { get { return base.r; } }
+    public new double zeta { get { return base.zeta; } }
+    public double coef { get { return coeff; } }
+
+    public SlaterData(int iAtom, int a, int b, int c, int d, double zeta, double coef) : base(a, b, c, d, zeta, coef)
+    {
+      this.iAtom = iAtom;
+    }
+  }
+
+  /// <summary>
+  /// Exposants des fonctions de Slater de valence d'un élément : puissance de r (nombre quantique principal
+  /// de MOPAC moins l + 1, comme dans MopacSlaterReader.createSphericalSlaterByType) et exposant zeta donné
+  /// par les règles de Slater.
+  /// </summary>
+  public static class SlaterUtil
+  {
+    public static int NPQS(int z) { return MopacSlaterReader.getNPQs(z) - 1; }
+    public static int NPQP(int z) { return MopacSlaterReader.getNPQp(z) - 2; }
+    public static int NPQD(int z) { return MopacSlaterReader.getNPQd(z) - 3; }
+
+    public static double Zeta_S(int z) { return zeta(z, MopacSlaterReader.getNPQs(z), 0); }
+    public static double Zeta_P(int z) { return zeta(z, MopacSlaterReader.getNPQp(z), 1); }
+    public static double Zeta_D(int z) { return zeta(z, MopacSlaterReader.getNPQd(z), 2); }
+
+    // ordre de remplissage (Klechkowski) des sous-couches (n, l)
+    static readonly int[,] sousCouches = { { 1, 0 }, { 2, 0 }, { 2, 1 }, { 3, 0 }, { 3, 1 }, { 4, 0 }, { 3, 2 }, { 4, 1 }, { 5, 0 }, { 4, 2 }, { 5, 1 },
+                                           { 6, 0 }, { 4, 3 }, { 5, 2 }, { 6, 1 }, { 7, 0 }, { 5, 3 }, { 6, 2 }, { 7, 1 } };
+    static readonly double[] nEffectif = { 0, 1, 2, 3, 3.7, 4.0, 4.2, 4.2 };
+
+    /// <summary>
+    /// zeta = (Z - écran) / n* d'un électron (n, l) : l'atome à l'état fondamental perd un électron de sa
+    /// dernière sous-couche, qui est placé en (n, l) ; écran par les règles de Slater.
+    /// </summary>
+    static double zeta(int z, int n, int l)
+    {
+      if (z < 1 || n < 1) return 0;
+      var occupation = new int[sousCouches.GetLength(0)];
+      int reste = z, derniere = 0;
+      for (int i = 0; i < occupation.Length && reste > 0; i++)
+      {
+        occupation[i] = Math.Min(reste, 2 * (2 * sousCouches[i, 1] + 1));
+        reste -= occupation[i];
+        derniere = i;
+      }
+      occupation[derniere]--;
+      double ecran = 0;
+      for (int i = 0; i < occupation.Length; i++)
+      {
+        int ni = sousCouches[i, 0], li = sousCouches[i, 1];
+        if (occupation[i] == 0) continue;
+        // groupes de Slater : (1s) (2s 2p) (3s 3p) (3d) (4s 4p) (4d) (4f) …
+        bool memeGroupe = l <= 1 ? (ni == n && li <= 1) : (ni == n && li == l);
+        if (memeGroupe) ecran += occupation[i] * (n == 1 ? 0.30 : 0.35);
+        else if (l <= 1)
+        {
+          if (ni == n - 1) ecran += occupation[i] * 0.85;
+          else if (ni < n - 1) ecran += occupation[i];
+          else if (ni == n && li > 1) ecran += 0;
+        }
+        else if (ni < n || (ni == n && li < l)) ecran += occupation[i];
+      }
+      return (z - ecran) / nEffectif[Math.Min(n, 7)];
+    }
   }
 }

@@ -3,7 +3,6 @@ namespace TelbeTra
     using EvroZa;
     using TelbeTra.Geometrie;
     using JalteNex;
-    using global::RMNSimulator;
     using Orbitales;
     using System;
     using System.Collections.Generic;
@@ -366,7 +365,7 @@ namespace TelbeTra
             return flag;
         }
 
-        public static string EnteteMopac(MOPAC_CALCUL calcul, MOPAC_METHODE methode, MOPAC_COORDONNEES coordonnes, int charge, MOPAC_MULTIPLICITE multiplicite, bool optimiseGeometrie)
+        public static string EnteteMopac(MOPAC_CALCUL calcul, MOPAC_METHODE methode = MOPAC_METHODE.DEFAUT, MOPAC_COORDONNEES coordonnes = MOPAC_COORDONNEES.CARTESIENNE, int charge = 0, MOPAC_MULTIPLICITE multiplicite = MOPAC_MULTIPLICITE.AUTO, bool optimiseGeometrie = false)
         {
             StringBuilder result = new StringBuilder();
             using (StringWriter sw = new StringWriter(result))
@@ -1544,6 +1543,7 @@ namespace TelbeTra
         {
             CARTESIENNE = 0,
             INTERNE = 1,
+            CARTESIEN = CARTESIENNE,
         }
 
         public enum MOPAC_METHODE
@@ -1568,6 +1568,10 @@ namespace TelbeTra
             OM_DIATOMIQUE = 5,
             OM_DIATOMIQUE_DE_R = 6,
             VIBRATION = 7,
+            // noms de l'éditeur de calcul : énergie en un point (1SCF), OM avec ou sans optimisation, optimisation
+            SPE = ENERGIE_CONFORMATION,
+            SPEOPTIF = OM,
+            OPTIF = OPTIMISATION_GEOMETRIE,
         }
 
         public enum MOPAC_MULTIPLICITE

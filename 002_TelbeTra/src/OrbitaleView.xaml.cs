@@ -29,7 +29,7 @@ namespace TelbeTra
         {
             // The licence is checked at load time rather than in the constructor, so
             // ForceCacheCopyright set from XAML or code before loading is taken into account.
-            this.copyright.Visibility = (JalteNex.Global.Licence == JalteNex.LICENCE.CACHE_SEU && !this.ForceCacheCopyright) ? Visibility.Visible : Visibility.Collapsed;
+            this.copyright.Visibility = (JalteNex.Global.Licence == JalteNex.LICENCE.DEMO && !this.ForceCacheCopyright) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public HelixViewport3D View

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using EvroZa;
 using Simulation;
-using OBDotNet;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
  

@@ -5,12 +5,10 @@ using System.Windows.Media.Effects;
 using TelbeTra;
 using EvroZa;
 
-using ADMoleculeDLL;
 
 namespace TelriTia
 {
     public enum SEL_ENCOURS { NULL = 0, ATOM = 1, BOND = 2, MOL = 3, FLECHE = 4, ARROW = 5 };
-    public enum T { SELECT = 0, ERASE = 1, BOND = 2, HETEROATOM = 3, CYCLE = 4, CHAINE = 5};
 
     /// <summary>
     /// NULL is zero, so a default value means no tool is chosen.

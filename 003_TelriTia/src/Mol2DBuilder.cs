@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using EvroZa;
 using JalteNex;
-using ADComposants;
 using System.Windows.Media;
 using System.Globalization;
 

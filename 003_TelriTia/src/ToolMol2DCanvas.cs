@@ -4,7 +4,6 @@ using System.Windows.Controls;
 
 using TelbeTra;
 using EvroZa;
-using ADMoleculeDLL;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace TelriTia

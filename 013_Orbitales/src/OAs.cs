@@ -79,6 +79,15 @@ namespace Orbitales
         {
             PX = PY = PZ = 0.0;
         }
+        /// <summary>
+        /// nPQP becomes the power of r; px, py and pz are the weights of the three p functions.
+        /// </summary>
+        public OrbitaleP(int nPQP, double zeta, double px, double py, double pz) : base(0, 0, 0, nPQP, zeta, 1.0)
+        {
+            PX = px;
+            PY = py;
+            PZ = pz;
+        }
         public OrbitaleP(OrbitaleP other)
         {
             PX = other.PX;

@@ -22,7 +22,7 @@ namespace Orbitales
         public REPRESENTATION_OA RepresentationOA { get; set; }
         public OrbitaleAtomique() : base()
         {
-            this.ChoixOA = CHOIX_OA.OA_1S;
+            this.ChoixOA = CHOIX_OA.S1;
             this.RepresentationOA = REPRESENTATION_OA.PSI;
         }
 
@@ -221,10 +221,10 @@ namespace Orbitales
             // Replacing Resultats discards whatever the previous run plotted.
             Resultats = new ADResultats();
             // The x axis is always r in units of a0, for every orbital and representation.
-            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.r, "unité a0");
+            Resultats.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.R, "unité a0");
             switch (ChoixOA)
             {
-                case CHOIX_OA.OA_1S:
+                case CHOIX_OA.S1:
                     Resultats.Titre = "Fonction d'onde 1s - partie radiale";
                     switch (RepresentationOA)
                     {
@@ -244,7 +244,7 @@ namespace Orbitales
                             break;
                     }
                     break;
-                case CHOIX_OA.OA_2S:
+                case CHOIX_OA.S2:
                     Resultats.Titre = "Fonction d'onde 2s - partie radiale";
                     switch (RepresentationOA)
                     {
@@ -264,7 +264,7 @@ namespace Orbitales
                             break;
                     }
                     break;
-                case CHOIX_OA.OA_3S:
+                case CHOIX_OA.S3:
                     Resultats.Titre = "Fonction d'onde 3s - partie radiale";
                     switch (RepresentationOA)
                     {
@@ -284,7 +284,7 @@ namespace Orbitales
                             break;
                     }
                     break;
-                case CHOIX_OA.OA_2P:
+                case CHOIX_OA.P:
                     Resultats.Titre = "Fonction d'onde 2p - partie radiale";
                     switch (RepresentationOA)
                     {
@@ -304,7 +304,7 @@ namespace Orbitales
                             break;
                     }
                     break;
-                case CHOIX_OA.OA_3P:
+                case CHOIX_OA.P3:
                     Resultats.Titre = "Fonction d'onde 3p - partie radiale";
                     switch (RepresentationOA)
                     {
@@ -326,7 +326,7 @@ namespace Orbitales
                     break;
                 // Combined case: the three s series are added in the order 1s, 2s, 3s, all on the
                 // same r grid and with the same y quantity.
-                case CHOIX_OA.OA_1S2S3S:
+                case CHOIX_OA.S1S2S3:
                     {
                         Resultats.Titre = "Fonctions d'onde 1s, 2s, 3s";
                         switch (RepresentationOA)

@@ -145,6 +145,20 @@ namespace Orbitales
                                     this.Dossier = reader.Value;
                             }
                             break;
+                        case "Auteur":
+                            if (reader.Read())
+                            {
+                                if (reader.NodeType == XmlNodeType.Text)
+                                    this.Auteur = reader.Value;
+                            }
+                            break;
+                        case "FlagFragment":
+                            if (reader.Read())
+                            {
+                                if (reader.NodeType == XmlNodeType.Text)
+                                    this.FlagFragment = bool.Parse(reader.Value);
+                            }
+                            break;
                         case "Version":
                             if (reader.Read())
                             {

@@ -5,6 +5,19 @@ using System.Windows.Media;
 
 namespace Orbitales
 {
+    /// <summary>
+    /// Valeur d'une fonction (orbitale numat) au point crd ; grad, s'il n'est pas null, reçoit son gradient.
+    /// </summary>
+    public delegate double ValueFunction(int numat, double[] crd, double[] grad);
+    /// <summary>
+    /// Couleur (r, g, b, a) d'un sommet de la surface pour la valeur value.
+    /// </summary>
+    public delegate void ColorFunction(double value, double[] color);
+    /// <summary>
+    /// Coordonnées crd du point (i, j, k) de la grille décrite par param.
+    /// </summary>
+    public delegate void GetCRDFunction(cs_param param, int i, int j, int k, double[] crd);
+
     public class obj_loc_data
     {
 	/// <summary>
@@ -129,6 +142,7 @@ namespace Orbitales
         public int maxc;
         public double expansion;
         public SolidColorBrush color;
+        public cs_param next;
         public cs_param()
         {
             this.data = new obj_loc_data();

@@ -1,15 +1,10 @@
 using System.Data.OleDb;
 
-using TelbeTra.Maths;
-using TelbeTra.Datas;
-using TelbeTra.Chimie;
 using System.Windows;
 using Microsoft.Win32;
 using TelbeTra;
 using TelbeTra.Cristal;
 using System.Windows.Threading;
-using TelbeTra.Maths.Exprimental;
-using TelbeTra.Cristal.Files;
 
 namespace TelbeTra.Cristal {
     /// <summary>

@@ -172,6 +172,7 @@ namespace TelbeTra.Cristal
         /// rayon de van der waals
         /// </summary>
         VDW
+        , VAN_DER_WAALS = VDW
 
     }//fin enumeration
 

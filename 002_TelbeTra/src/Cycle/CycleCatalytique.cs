@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TelbeTra;
 using TelbeTra.Geometrie;
-using TelbeTra.Gabarit;
-using TelbeTra.Algorithms;
 using System.Windows.Media.Media3D;
 using TelbeTra.Cycle;
 

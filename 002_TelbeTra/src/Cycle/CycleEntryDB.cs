@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TelbeTra.Simulation;
-using TelbeTra.MoleculeCore;
-using TelbeTra.Chimie;
+using Simulation;
 
 namespace TelbeTra.Cycle
 {

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using TelbeTra;
 using TelbeTra.Geometrie;
-using TelbeTra.Gabarit;
-using TelbeTra.Algorithms;
 using System.Collections.Specialized;
 using System.Windows.Media.Media3D;
-using TelbeTra.Chimie;
 
 namespace TelbeTra.Cycle
 {

@@ -1,4 +1,3 @@
-using TelbeTra.Datas;
 using System.Windows.Media;
 namespace TelbeTra.Geometrie
 {
@@ -1269,6 +1268,14 @@ namespace TelbeTra.Geometrie
         {
             parse(Z, out double _, out double _, out double RVdW, out int _, out double _, out double _, out double _, out double _);
             return RVdW / 10.0;
+        }
+        /// <summary>
+        /// Masse molaire de l'élément Z (g/mol), 0 hors table.
+        /// </summary>
+        public static double MasseByZ(int Z)
+        {
+            parse(Z, out double _, out double _, out double _, out int _, out double masse, out double _, out double _, out double _);
+            return masse;
         }
     }
 }

@@ -281,7 +281,7 @@ namespace TelbeTra.Geometrie
         /// </summary>
         /// <param name="atomID"></param>
         /// <param name="decremente">faut-il decrementer les idx>atomID</param>
-        public void removeAtom(int atomID, bool decremente)
+        public void removeAtom(int atomID, bool decremente = true)
         {
             // atomID is used both as the list position to remove and as the Idx threshold, so the
             // two must agree. Bond ends are not changed here; Bonds.decrementeAtomIdsSuperieurA

@@ -1,4 +1,3 @@
-using TelbeTra.Datas;
 using System;
 namespace TelbeTra.Geometrie
 {

@@ -195,7 +195,7 @@ namespace TelbeTra.Geometrie
         /// </summary>
         /// <param name="bondID"></param>
         /// <param name="decremente">faut il decrementer les indices des liaisons</param>
-        public void removeBond(int bondID, bool decremente)
+        public void removeBond(int bondID, bool decremente = true)
         {
             // on remove la liaison
             this.RemoveAt(bondID);

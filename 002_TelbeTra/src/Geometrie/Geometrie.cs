@@ -549,7 +549,7 @@ namespace TelbeTra.Geometrie
             {
                 case GEOMETRIE_COMPLEXE.AX2:
                     AddAtom(l1, distanceMetalLigand, 0, 0);
-                    AddAtom(l3, -distanceMetalLigand, 0, 0);
+                    AddAtom(l2, -distanceMetalLigand, 0, 0);
                     break;
                 case GEOMETRIE_COMPLEXE.AX3:
                     AddAtom(l1, distanceMetalLigand, 0, 0);
@@ -1446,6 +1446,9 @@ namespace TelbeTra.Geometrie
                 int cpt = 0;
                 foreach (int i in this.DiagrammeOM.AtomHuckelListe)
                 {
+                    // FonctionOnde reads Slaters: the same pz goes there, one function per orbital.
+                    this.Atoms[i].Slaters.Add(new SlaterData(6, 0, 0, 1, SlaterUtil.NPQP(6), SlaterUtil.Zeta_P(6), om.Coeffs[cpt]));
+                    this.Atoms[i].NbOASlater = 1;
                     this.Atoms[i].OrbitalesP.Add(new OrbitaleP(SlaterUtil.NPQP(6), SlaterUtil.Zeta_P(6), 0, 0, om.Coeffs[cpt++]));
                 }
             }
@@ -1570,7 +1573,7 @@ namespace TelbeTra.Geometrie
         {
             if (indiceAtom >= 0 && indiceAtom < this.Atoms.Count)
             {
-                if (this.Mode == MODE_MOL.MODE_RMN)
+                if (this.Mode == MODE_MOL.MODE_RMN || this.Mode == MODE_MOL.RMN_PREDIT)
                 {
                     if (this.Atoms[indiceAtom].isHydrogene())
                     {
