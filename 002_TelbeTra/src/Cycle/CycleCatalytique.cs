@@ -44,8 +44,8 @@ namespace TelbeTra.Cycle
 		{
 			var st = new StepCycle (geometrie, metal, charge, L1, L2, L3, L4, L5, L6);
 			// The step is built before the list is cleared. With a null precedent, Build copies
-			// Entre, ModifGeometrie, ModifCharge and Modif1..6 into the step's state. This
-			// constructor leaves Entre empty, so Metal becomes empty after this call.
+			// Entre, ModifGeometrie, ModifCharge and Modif1..6 into the step's state; this
+			// constructor fills them with the metal, geometry, charge and ligands.
 			st.Build (null);
 			Steps.Clear ();
             Steps.Add(st);

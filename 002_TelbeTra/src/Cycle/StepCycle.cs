@@ -202,8 +202,8 @@ namespace TelbeTra.Cycle
         }
 
         /// <summary>
-        /// Builds a starting step. The Modif fields are also filled so that Build(null) gives the
-        /// same state. Metal stays empty here and is overwritten by Build(null) with Entre.
+        /// Builds a starting step. Entre (the metal of a starting step), ModifCharge and the Modif
+        /// fields are also filled so that Build(null) gives the same state.
         /// </summary>
         public StepCycle ( GEOMETRIE_COMPLEXE geometrie, string metal, int charge,
                             string L1, string L2, string L3 = "H", string L4 = "H", string L5 = "H", string L6 = "H")
@@ -211,9 +211,9 @@ namespace TelbeTra.Cycle
             effacer();
 
 			GeometrieComplexe = ModifGeometrie = geometrie;
-			Metal = metal;
+			Entre = Metal = metal;
 			Charge = charge;
-			ModifCharge = 0;
+			ModifCharge = charge;
 			Substituant1 = Modif1  = L1;
 			Substituant2 = Modif2  = L2;
 			Substituant3 = Modif3  = L3;

@@ -1095,7 +1095,7 @@ namespace TelbeTra.Geometrie
                 if (b.Idx2 == indiceAtome) voisins.Add(b.Idx1);
             }
             // NormaleHuckel is updated only when the atom has exactly three bonds, using the plane
-            // of its first two neighbours. The return value is false in every case.
+            // of its first two neighbours; the return value says whether it was.
             if (voisins.Count == 3)
             {
                 var v1 = vector3DEntre(this.Atoms[indiceAtome], this.Atoms[voisins[0]]);
@@ -1103,6 +1103,7 @@ namespace TelbeTra.Geometrie
                 var normale = Vector3D.CrossProduct(v1, v2);
                 normale.Normalize();
                 this.NormaleHuckel = normale;
+                bool_retour = true;
             }
             return bool_retour;
         }
