@@ -237,7 +237,7 @@ namespace Thermo
                         if (!this.ElementsNames.Contains(elt))
                         { this.ElementsNames.Add(elt); }
                     }
-                    if (q.Etat == JalteNex.ETAT.Gaz)
+                    if (q.Etat == JalteNex.ETAT.GAZ)
                     {
                         this.nbGaz++;
                         use.Add(0);
@@ -313,13 +313,13 @@ namespace Thermo
                     if (data != null)
                     {
                         dataThermoListe.Add(data);
-                        List<string> symbols = data.GetSymbols();
+                        StringCollection symbols = data.GetSymbols();
                         foreach (string elt in symbols)
                         {
                             if (!this.ElementsNames.Contains(elt))
                             { this.ElementsNames.Add(elt); }
                         }
-                        if (data.GetEtat() == JalteNex.ETAT.Gaz)
+                        if (data.GetEtat() == JalteNex.ETAT.GAZ)
                         {
                             this.nbGaz++;
                             use.Add(0);

@@ -6,7 +6,6 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows;
-using System.Windows.Forms;
 namespace ChimPackPro.DataBase
 {
     public static partial class ChimPackDB
@@ -142,6 +141,33 @@ namespace ChimPackPro.DataBase
        /// <summary>
        /// This deletes every row of the compound table, not just the seeded ones.
        /// </summary>
+       /// <summary>
+       /// The compounds are built from the species read back (createFromEspeceAndSave), so the
+       /// species are seeded first.
+       /// </summary>
+       private static void prepareDBSauces()
+       {
+           delete(TableSaucesEspeces);
+           prepareDBEspeces();
+           clearDBComposes();
+           prepareDBComposes();
+       }
+
+       /// <summary>
+       /// Last row used in the placard, -1 when it holds no compound yet.
+       /// </summary>
+       private static int maxRowInPlacard(int placard)
+       {
+           DataTable dt = executeQuery("SELECT MAX(Ligne) AS Ligne FROM TableSaucesComposes WHERE Placard = @Placard", new StringCollection { "@Placard" }, new List<object> { placard });
+           int ligne;
+           return dt.Rows.Count > 0 && int.TryParse(dt.Rows[0]["Ligne"].ToString(), out ligne) ? ligne : -1;
+       }
+
+       private static void updateDBSauces()
+       {
+           updateDBComposes();
+       }
+
        private static void clearDBComposes()
        {
            delete(TableSaucesComposes, true);
