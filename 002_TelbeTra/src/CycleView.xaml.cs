@@ -95,7 +95,7 @@ namespace TelbeTra
             switch (parametre.Content.Cible)
             {
                 case GRAPHE_CIBLE.HIGHLIGHT: updateView(); break;
-                case GRAPHE_CIBLE.PRINCIPAL:
+                case GRAPHE_CIBLE.simulationChanged:
                     {
                         toolCalque.InvalidateMeasure();
                          Invalidate();
@@ -105,7 +105,7 @@ namespace TelbeTra
                 case GRAPHE_CIBLE.TEMP: toolCalque.InvalidateMeasure(); InvalidateTmp(); invalide = true; break;
                 // Ending the zoom state before Reset lets the PanZoomChanged handler that Reset
                 // may raise set zoomEnCours again.
-                case GRAPHE_CIBLE.ZOOM: zoomEnCours = false; panZoomCalculator.Reset(); updateView(); invalide = true; break;
+                case GRAPHE_CIBLE.resetPanZoom: zoomEnCours = false; panZoomCalculator.Reset(); updateView(); invalide = true; break;
             }
             // PRINCIPAL, TEMP and ZOOM all end up here. ZOOM therefore calls updateView twice;
             // HIGHLIGHT calls it only once, inside the switch.
@@ -427,7 +427,7 @@ namespace TelbeTra
         public virtual bool TraiteContextMenu(ContextMenuTag tag)
         {
             bool retour = true;
-            if (tag.command == CONTEXT_MENU_COMMAND.COPIER)
+            if (tag.command == CONTEXT_MENU_COMMAND.copier_graphe)
                 CopierGraphe();
             else retour = false;
             return retour;

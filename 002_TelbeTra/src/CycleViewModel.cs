@@ -67,7 +67,7 @@ namespace TelbeTra
             hardConstructions = new Constructions();
             // Must come after constructions is created, because resetGrapheAction calls
             // constructions.setAction.
-            resetGrapheAction(ACTION.NONE);
+            resetGrapheAction(ACTION.aucune);
 
        
             // The view model registers as a separate recipient from the view. Its handler accepts
@@ -113,7 +113,7 @@ namespace TelbeTra
         /// </summary>
         public  void Invalidate()
         {
-            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.PRINCIPAL }));
+            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.simulationChanged }));
         }
         /// <summary>
         /// Invalide une partie du graphe
@@ -124,7 +124,7 @@ namespace TelbeTra
         {
             // Sends the same full PRINCIPAL invalidation as Invalidate(); r and pourquoi are not
             // used.
-            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.PRINCIPAL } ));
+            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.simulationChanged } ));
         }
 
 
@@ -366,24 +366,24 @@ namespace TelbeTra
         /// Execute les messages qui proviennent d'outils pour modifier l'action courante
         /// </summary>
         /// <param name="msg"></param>
-        public void ExecuteModificationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.NONE)
+        public void ExecuteModificationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.aucun)
         {
             // The order matters: pending hard constructions are merged into Constructions and run
             // before HardConstructions is cleared.
             Constructions.Add(HardConstructions); // on rajoute le constructions en cours au destructions en cours
-            Constructions.setAction(ACTION.NONE);
+            Constructions.setAction(ACTION.aucune);
             Constructions.execute(msg, null);
             HardConstructions.effacer(); // purge les constructions en cours
         }
         /// <summary>
         /// Valide les modifications en cours en modifiant les destructions en cours
         /// </summary>
-        public void ExecuteValidationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.NONE)
+        public void ExecuteValidationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.aucun)
         {
             // Mirror of ExecuteModificationOutils: Constructions is merged into HardConstructions
             // and then cleared.
             HardConstructions.Add(Constructions); // on rajoute le constructions en cours au hardconstructions que l'on a mis en constructions en cours
-            HardConstructions.setAction(ACTION.NONE);
+            HardConstructions.setAction(ACTION.aucune);
             HardConstructions.execute(msg, null);
             Constructions.effacer();
         }
@@ -418,7 +418,7 @@ namespace TelbeTra
         /// An indice of -1 marks that no element is selected; PrepareContextMenu checks for an
         /// indice of 0 or more.
         /// </summary>
-        protected void resetGrapheAction(EvroZa.ACTION act = EvroZa.ACTION.NONE)
+        protected void resetGrapheAction(EvroZa.ACTION act = EvroZa.ACTION.aucune)
         {
             grapheAction.action = act;
             grapheAction.indice = -1;

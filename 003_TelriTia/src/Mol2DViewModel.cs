@@ -198,7 +198,7 @@ namespace TelriTia
 
         public void Invalidate()
         {
-            GrapheMessage message1 = new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.REDESSIN };
+            GrapheMessage message1 = new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.simulationChanged };
             var message = new GenericMessage<GrapheMessage>(message1);
             Messenger.Default.Send(message);
         }
@@ -208,7 +208,7 @@ namespace TelriTia
         /// </summary>
         public void Invalidate(Rect r, bool pourquoi = true)
         {
-            GrapheMessage message1 = new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.REDESSIN };
+            GrapheMessage message1 = new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.simulationChanged };
             var message = new GenericMessage<GrapheMessage>(message1);
             Messenger.Default.Send(message);
         }
@@ -265,7 +265,7 @@ namespace TelriTia
         protected virtual void traiteGrapheMessage(GenericMessage<GrapheMessage> parametre)
         {
             if (parametre.Content.Identifier != GrapheIdentifier) return;
-            if (parametre.Content.Cible == GRAPHE_CIBLE.TOOL)
+            if (parametre.Content.Cible == GRAPHE_CIBLE.tool)
             {
 
                 // Setting Tool only stores the value and raises the change. It does not call
@@ -505,10 +505,10 @@ namespace TelriTia
         //
         // *****************************************
 
-        public void ExecuteModificationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.NONE)
+        public void ExecuteModificationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.aucun)
         {
             Constructions.Add(HardConstructions);
-            Constructions.setAction(ACTION.RIEN);
+            Constructions.setAction(ACTION.aucune);
             Constructions.execute(msg);
             HardConstructions.effacer();
 
@@ -517,10 +517,10 @@ namespace TelriTia
         /// The reverse step: editable items are copied into the validated set, which is executed,
         /// and then the editable set is emptied.
         /// </summary>
-        public void ExecuteValidationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.NONE)
+        public void ExecuteValidationOutils(MESSAGE_CONSTRUCTION msg = MESSAGE_CONSTRUCTION.aucun)
         {
             HardConstructions.Add(Constructions);
-            HardConstructions.setAction(ACTION.RIEN);
+            HardConstructions.setAction(ACTION.aucune);
             HardConstructions.execute(msg);
             Constructions.effacer();
         }
@@ -541,7 +541,7 @@ namespace TelriTia
         /// indice = -1 means nothing is selected. PrepareContextMenu then shows only the group-wide
         /// items.
         /// </summary>
-        protected void resetGrapheAction(ACTION act = ACTION.RIEN)
+        protected void resetGrapheAction(ACTION act = ACTION.aucune)
         {
             grapheAction.action = act;
             grapheAction.indice = -1;
@@ -620,93 +620,93 @@ namespace TelriTia
             {
                 switch (grapheAction.action)
                 {
-                    case ACTION.MODIF_LABEL:
-                    case ACTION.MOVE_LABEL:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Modifier le texte", CONTEXT_MENU_COMMAND.MODIF_LABEL, this, grapheAction.indice));
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte", CONTEXT_MENU_COMMAND.DELETE_LABEL, this, grapheAction.indice));
+                    case ACTION.label:
+                    case ACTION.label_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Modifier le texte", CONTEXT_MENU_COMMAND.modifier_label, this, grapheAction.indice));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte", CONTEXT_MENU_COMMAND.supprimer_label, this, grapheAction.indice));
                         dejaLuStandardLabel = true;
                         break;
-                    case ACTION.MOVE_RAPPEL_DROIT:
-                    case ACTION.ROTATE_RAPPEL_DROIT:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.DELETE_RAPPEL, this, grapheAction.indice));
+                    case ACTION.rappel_modif:
+                    case ACTION.rappel:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.supprimer_rappel, this, grapheAction.indice));
                         dejaLuStandard = true;
                         break;
-                    case ACTION.MOVE_RAPPEL_V:
-                    case ACTION.MOVE_RAPPEL_H:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.DELETE_RAPPEL_VERTICAL, this, grapheAction.indice));
+                    case ACTION.rappelVert:
+                    case ACTION.rappelVert_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.supprimer_rappelVert, this, grapheAction.indice));
                         dejaLuStandardVertical = true;
                         break;
-                    case ACTION.MOVE_RAPPEL_I:
-                    case ACTION.RESULT:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.DELETE_RAPPEL_HORIZONTAL, this, grapheAction.indice));
+                    case ACTION.rappelHoriz:
+                    case ACTION.rappelHoriz_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.supprimer_rappelHoriz, this, grapheAction.indice));
                         dejaLuStandard = true;
                         break;
-                    case ACTION.MODIF_MOVE_VECTEUR:
-                    case ACTION.MODIF_VECTEUR:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.DELETE_DROITE, this, grapheAction.indice));
+                    case ACTION.droite_modif:
+                    case ACTION.droite:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droite, this, grapheAction.indice));
                         dejaLuDroite = true;
                         break;
-                    case ACTION.MODIF_MOVE_VECTEUR_A:
-                    case ACTION.MODIF_VECTEUR_A:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite", CONTEXT_MENU_COMMAND.DELETE_EQUATIONDROITE, this, grapheAction.indice));
+                    case ACTION.equationDroite_modif:
+                    case ACTION.equationDroite:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite", CONTEXT_MENU_COMMAND.supprimer_equationDroite, this, grapheAction.indice));
                         dejaLuEquation = true;
                         break;
-                    case ACTION.MODIF_MOVE_PENTE:
-                    case ACTION.MODIF_PENTE:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la tangente", CONTEXT_MENU_COMMAND.DELETE_TANGENTE, this, grapheAction.indice));
+                    case ACTION.pente_modif:
+                    case ACTION.pente:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la tangente", CONTEXT_MENU_COMMAND.supprimer_pente, this, grapheAction.indice));
                         dejaLuTangente = true;
                         break;
-                    case ACTION.MODIF_REGLE:
-                    case ACTION.MODIF_MOVE_REGLE:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle", CONTEXT_MENU_COMMAND.DELETE_REGLE, this, grapheAction.indice));
+                    case ACTION.regle:
+                    case ACTION.regle_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle", CONTEXT_MENU_COMMAND.supprimer_regle, this, grapheAction.indice));
                         dejaLuDroite = true;
                         break;
-                    case ACTION.CREATE_LONG_DUPONT:
-                    case ACTION.MOVE_LONG_DUPONT:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer ces tangentes", CONTEXT_MENU_COMMAND.DELETE_DUPONT, this, grapheAction.indice));
+                    case ACTION.tangentes:
+                    case ACTION.tangentes_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer ces tangentes", CONTEXT_MENU_COMMAND.supprimer_tangente, this, grapheAction.indice));
                         dejaLuDroite = true;
                         break;
 
-                    case ACTION.MODIF_DROITE_H:
-                    case ACTION.MODIF_MOVE_DROITE_H:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.DELETE_H_DROITE, this, grapheAction.indice));
+                    case ACTION.droiteHoriz:
+                    case ACTION.droiteHoriz_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droiteHoriz, this, grapheAction.indice));
                         dejaLuDroiteHoriz = true;
                         break;
-                    case ACTION.MODIF_DROITE_V:
-                    case ACTION.MODIF_MOVE_DROITE_V:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.DELETE_V_DROITE, this, grapheAction.indice));
+                    case ACTION.droiteVert:
+                    case ACTION.droiteVert_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droiteVert, this, grapheAction.indice));
                         dejaLuDroiteVert = true;
                         break;
-                    case ACTION.MODIF_MOMENT:
-                    case ACTION.MOVE_MOMENT:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique", CONTEXT_MENU_COMMAND.DELETE_MOMENT, this, grapheAction.indice));
+                    case ACTION.moments:
+                    case ACTION.moments_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique", CONTEXT_MENU_COMMAND.supprimer_moment, this, grapheAction.indice));
                         dejaLuMoment = true; ;
                         break;
-                    case ACTION.MODIF_ANALYSE_THERMIQUE:
-                    case ACTION.MOVE_ANALYSE_THERMIQUE:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'analyse thermique", CONTEXT_MENU_COMMAND.DELETE_ANALYSE_THERMIQUE, this, grapheAction.indice));
+                    case ACTION.analyseThermique:
+                    case ACTION.analyseThermique_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'analyse thermique", CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, grapheAction.indice));
                         dejaLuAnalyseThermique = true;
                         break;
-                    case ACTION.CREATE_RECTANGLE:
-                    case ACTION.MODIF_RECTANGLE:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Modifier le massif", CONTEXT_MENU_COMMAND.MODIF_MASSIF, this, grapheAction.indice));
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif", CONTEXT_MENU_COMMAND.DELETE_MASSIF, this, grapheAction.indice));
+                    case ACTION.massif_vide:
+                    case ACTION.massif_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Modifier le massif", CONTEXT_MENU_COMMAND.modifier_massif, this, grapheAction.indice));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif", CONTEXT_MENU_COMMAND.supprimer_massif, this, grapheAction.indice));
                         dejaLuMassif = true;
                         break;
-                    case ACTION.MODIF_CURVE:
+                    case ACTION.curve_modif:
                         // For curves and broken lines, the Tuple carries the element index and the
                         // control-point index. TraiteContextMenu casts the parameter back to that
                         // tuple type.
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le point", CONTEXT_MENU_COMMAND.DELETE_POINT_CURVE, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Insérer un point", CONTEXT_MENU_COMMAND.INSERT_POINT_CURVE, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe", CONTEXT_MENU_COMMAND.DELETE_CURVE, this, grapheAction.indice));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le point", CONTEXT_MENU_COMMAND.supprimer_point_courbe, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Insérer un point", CONTEXT_MENU_COMMAND.ajouter_point_courbe, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe", CONTEXT_MENU_COMMAND.supprimer_courbe, this, grapheAction.indice));
                         dejaLuCurve = true;
                         break;
 
-                    case ACTION.MODIF_SEGMENT:
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le point", CONTEXT_MENU_COMMAND.DELETE_POINT_SEGMENTS, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Insérer un point", CONTEXT_MENU_COMMAND.INSERT_POINT_SEGMENTS, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
-                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne", CONTEXT_MENU_COMMAND.DELETE_SEGMENTS, this, grapheAction.indice));
+                    case ACTION.segments_modif:
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le point", CONTEXT_MENU_COMMAND.supprimer_point_segments, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Insérer un point", CONTEXT_MENU_COMMAND.ajouter_point_segments, this, new Tuple<int, int>(grapheAction.indice, grapheAction.indiceControle)));
+                        contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne", CONTEXT_MENU_COMMAND.supprimer_segments, this, grapheAction.indice));
                         dejaLuSegment = true;
                         break;
                     default:
@@ -717,154 +717,154 @@ namespace TelriTia
             // above already covers it. With more than one, the plural entry is always added.
             if ((Constructions.Labels.Count == 1) && (!dejaLuStandardLabel))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte", CONTEXT_MENU_COMMAND.DELETE_ALL_LABELS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte", CONTEXT_MENU_COMMAND.supprimer_labels, this));
             }
             else if (Constructions.Labels.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les textes", CONTEXT_MENU_COMMAND.DELETE_ALL_LABELS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les textes", CONTEXT_MENU_COMMAND.supprimer_labels, this));
             }
             if ((Constructions.Rappels.Count == 1) && (!dejaLuStandard))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.supprimer_rappels, this));
             }
             else if (Constructions.Rappels.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel", CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel", CONTEXT_MENU_COMMAND.supprimer_rappels, this));
             }
             if ((Constructions.RappelsVert.Count == 1) && (!dejaLuStandardVertical))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel vertical", CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS_VERTICAL, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel vertical", CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this));
 
             }
             else if (Constructions.RappelsVert.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel vertical", CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS_VERTICAL, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel vertical", CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this));
             }
             if ((Constructions.RappelsHoriz.Count == 1) && (!dejaLuStandardHorizontal))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel horizontal", CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS_HORIZONTAL, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel horizontal", CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this));
             }
             else if (Constructions.RappelsHoriz.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel horizontaux", CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS_HORIZONTAL, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel horizontaux", CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this));
 
             }
             if ((Constructions.Droites.Count == 1) && (!dejaLuDroite))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.DELETE_ALL_DROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droites, this));
 
             }
             else if (Constructions.Droites.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.DELETE_ALL_DROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droites, this));
             }
             if ((Constructions.EquationDroites.Count == 1) && (!dejaLuEquation))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation droite", CONTEXT_MENU_COMMAND.DELETE_ALL_EQUATIONDROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation droite", CONTEXT_MENU_COMMAND.supprimer_equationDroites, this));
 
             }
             else if (Constructions.EquationDroites.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.DELETE_ALL_EQUATIONDROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.supprimer_equationDroites, this));
             }
             if ((Constructions.Pentes.Count == 1) && (!dejaLuTangente))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite", CONTEXT_MENU_COMMAND.DELETE_ALL_TANGENTES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite", CONTEXT_MENU_COMMAND.supprimer_pentes, this));
 
             }
             else if (Constructions.Pentes.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.DELETE_ALL_TANGENTES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.supprimer_pentes, this));
 
             }
             if ((Constructions.Tangentes.Count == 1) && (!dejaLuStandardResult))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.DELETE_ALL_DUPONTS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.supprimer_tangentes, this));
 
             }
             else if (Constructions.Tangentes.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.DELETE_ALL_DUPONTS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.supprimer_tangentes, this));
 
             }
             if ((Constructions.Regles.Count == 1) && (!dejaLuRegle))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle", CONTEXT_MENU_COMMAND.DELETE_REGLES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle", CONTEXT_MENU_COMMAND.supprimer_regles, this));
 
             }
             else if (Constructions.Regles.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les règles", CONTEXT_MENU_COMMAND.DELETE_REGLES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les règles", CONTEXT_MENU_COMMAND.supprimer_regles, this));
 
             }
             else if ((Constructions.DroitesHoriz.Count == 1) && (!dejaLuDroiteHoriz))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.DELETE_H_DROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this));
 
             }
             else if ((Constructions.DroitesVert.Count == 1) && (!dejaLuDroiteVert))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.DELETE_V_DROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droitesVert, this));
 
             }
             else if (Constructions.DroitesHoriz.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.DELETE_H_DROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this));
 
             }
             else if (Constructions.DroitesVert.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.DELETE_V_DROITES, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droitesVert, this));
 
             }
             else if ((Constructions.OutilMassifs.Count == 1) && (!dejaLuMassif))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif", CONTEXT_MENU_COMMAND.DELETE_MASSIFS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif", CONTEXT_MENU_COMMAND.supprimer_massifs, this));
 
             }
             else if (Constructions.OutilMassifs.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les massifs", CONTEXT_MENU_COMMAND.DELETE_MASSIFS, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les massifs", CONTEXT_MENU_COMMAND.supprimer_massifs, this));
 
             }
             else if ((constructions.Curves.Count == 1) && (!dejaLuCurve))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe", CONTEXT_MENU_COMMAND.DELETE_CURVE, this,grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe", CONTEXT_MENU_COMMAND.supprimer_courbe, this,grapheAction.indice));
 
             }
             else if (constructions.Curves.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les courbes", CONTEXT_MENU_COMMAND.DELETE_CURVES, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les courbes", CONTEXT_MENU_COMMAND.supprimer_courbes, this, grapheAction.indice));
 
             }
             else if ((constructions.Segmentss.Count == 1) && (!dejaLuSegment))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne brisée", CONTEXT_MENU_COMMAND.DELETE_SEGMENTS, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne brisée", CONTEXT_MENU_COMMAND.supprimer_segments, this, grapheAction.indice));
 
             }
             else if (constructions.Segmentss.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les lignes brisées", CONTEXT_MENU_COMMAND.DELETE_ALL_SEGMENTS, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les lignes brisées", CONTEXT_MENU_COMMAND.supprimer_segmentss, this, grapheAction.indice));
 
             }
             else if ((constructions.Moments.Count == 1) && (!dejaLuMoment))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique", CONTEXT_MENU_COMMAND.DELETE_MOMENT, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique", CONTEXT_MENU_COMMAND.supprimer_moment, this, grapheAction.indice));
 
             }
             else if (constructions.Moments.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les moments chimiques", CONTEXT_MENU_COMMAND.DELETE_ALL_MOMENT, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les moments chimiques", CONTEXT_MENU_COMMAND.supprimer_moments, this, grapheAction.indice));
 
             }
             else if ((constructions.AnalysesThermiques.Count == 1) && (!dejaLuAnalyseThermique))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe d'analyse thermique", CONTEXT_MENU_COMMAND.DELETE_ANALYSE_THERMIQUE, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe d'analyse thermique", CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, grapheAction.indice));
 
             }
             else if (constructions.AnalysesThermiques.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les courbes d'analyse thermique", CONTEXT_MENU_COMMAND.DELETE_ALL_ANALYSE_THERMIQUE, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les courbes d'analyse thermique", CONTEXT_MENU_COMMAND.supprimer_analysesThermiques, this, grapheAction.indice));
 
             }
         }
@@ -878,138 +878,138 @@ namespace TelriTia
             bool traite = true;
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.MODIF_LABEL:
+                case CONTEXT_MENU_COMMAND.modifier_label:
                     // The message is read from the label before resetGrapheAction, then sent to
                     // whoever edits the text.
                     LabelInfo li = new LabelInfo() { Indice = (int)tag.param, Message = Constructions.Labels[(int)tag.param].Message };
-                    resetGrapheAction(ACTION.MODIF_LABEL);
+                    resetGrapheAction(ACTION.label);
                     Messenger.Default.Send<GenericMessage<LabelInfo>>(new GenericMessage<LabelInfo>(this, li));
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_LABEL:
+                case CONTEXT_MENU_COMMAND.supprimer_label:
 
                     // prepareDelete runs on each label before it leaves the list, both here and in
                     // the clear-all case.
                     Constructions.Labels[(int)tag.param].prepareDelete();
                     Constructions.Labels.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_LABELS:
+                case CONTEXT_MENU_COMMAND.supprimer_labels:
                     foreach (EvroZa.Label l in Constructions.Labels)
                         l.prepareDelete();
                     Constructions.Labels.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_RAPPEL:
+                case CONTEXT_MENU_COMMAND.supprimer_rappel:
                     Constructions.Rappels.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS:
+                case CONTEXT_MENU_COMMAND.supprimer_rappels:
                     Constructions.Rappels.Clear();
                     break;
 
-                case CONTEXT_MENU_COMMAND.DELETE_RAPPEL_VERTICAL:
+                case CONTEXT_MENU_COMMAND.supprimer_rappelVert:
                     Constructions.RappelsVert.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS_VERTICAL:
+                case CONTEXT_MENU_COMMAND.supprimer_rappelsVert:
                     Constructions.RappelsVert.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_RAPPEL_HORIZONTAL:
+                case CONTEXT_MENU_COMMAND.supprimer_rappelHoriz:
                     Constructions.RappelsHoriz.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_RAPPELS_HORIZONTAL:
+                case CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz:
                     Constructions.RappelsHoriz.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_DROITE:
+                case CONTEXT_MENU_COMMAND.supprimer_droite:
                     Constructions.Droites.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_DROITES:
+                case CONTEXT_MENU_COMMAND.supprimer_droites:
                     Constructions.Droites.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_EQUATIONDROITE:
+                case CONTEXT_MENU_COMMAND.supprimer_equationDroite:
                     Constructions.EquationDroites.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_EQUATIONDROITES:
+                case CONTEXT_MENU_COMMAND.supprimer_equationDroites:
                     Constructions.EquationDroites.Clear();
                     break;
 
-                case CONTEXT_MENU_COMMAND.DELETE_TANGENTE:
+                case CONTEXT_MENU_COMMAND.supprimer_pente:
                     Constructions.Pentes.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_TANGENTES:
+                case CONTEXT_MENU_COMMAND.supprimer_pentes:
                     Constructions.Pentes.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_DUPONT:
+                case CONTEXT_MENU_COMMAND.supprimer_tangente:
                     Constructions.Tangentes.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_DUPONTS:
+                case CONTEXT_MENU_COMMAND.supprimer_tangentes:
                     Constructions.Tangentes.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_REGLE:
+                case CONTEXT_MENU_COMMAND.supprimer_regle:
                     Constructions.Regles.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_REGLES:
+                case CONTEXT_MENU_COMMAND.supprimer_regles:
                     Constructions.Regles.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_H_DROITE:
+                case CONTEXT_MENU_COMMAND.supprimer_droiteHoriz:
                     Constructions.DroitesHoriz.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_H_DROITES:
+                case CONTEXT_MENU_COMMAND.supprimer_droitesHoriz:
                     Constructions.DroitesHoriz.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_V_DROITE:
+                case CONTEXT_MENU_COMMAND.supprimer_droiteVert:
                     Constructions.DroitesVert.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_V_DROITES:
+                case CONTEXT_MENU_COMMAND.supprimer_droitesVert:
                     Constructions.DroitesVert.Clear();
                     break;
 
-                case CONTEXT_MENU_COMMAND.DELETE_MOMENT:
+                case CONTEXT_MENU_COMMAND.supprimer_moment:
                     Constructions.Moments.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_MOMENT:
+                case CONTEXT_MENU_COMMAND.supprimer_moments:
                     Constructions.Moments.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ANALYSE_THERMIQUE:
+                case CONTEXT_MENU_COMMAND.supprimer_analyseThermique:
                     Constructions.AnalysesThermiques.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_ANALYSE_THERMIQUE:
+                case CONTEXT_MENU_COMMAND.supprimer_analysesThermiques:
                     Constructions.AnalysesThermiques.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_MASSIF:
+                case CONTEXT_MENU_COMMAND.supprimer_massif:
                     Constructions.OutilMassifs.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_MASSIFS:
+                case CONTEXT_MENU_COMMAND.supprimer_massifs:
                     Constructions.OutilMassifs.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.MODIF_MASSIF:
+                case CONTEXT_MENU_COMMAND.modifier_massif:
                     // The massif index and the massif itself are sent with the "modif" token. The
                     // action then switches to MODIF_RECTANGLE.
                     Messenger.Default.Send<GenericMessage<OutilMassifInfo>>(new GenericMessage<OutilMassifInfo>(this, "modif", new OutilMassifInfo((int)tag.param, Constructions.OutilMassifs[(int)tag.param])));
-                    resetGrapheAction(ACTION.MODIF_RECTANGLE);
+                    resetGrapheAction(ACTION.massif_modif);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_CURVE:
+                case CONTEXT_MENU_COMMAND.supprimer_courbe:
                     constructions.Curves.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_CURVES:
+                case CONTEXT_MENU_COMMAND.supprimer_courbes:
                     constructions.Curves.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_POINT_CURVE:
+                case CONTEXT_MENU_COMMAND.supprimer_point_courbe:
                     Tuple<int, int> t = (Tuple<int, int>)(tag.param);
                     constructions.SupprimerPointCourbe(t.Item1, t.Item2);
                     break;
-                case CONTEXT_MENU_COMMAND.INSERT_POINT_CURVE:
+                case CONTEXT_MENU_COMMAND.ajouter_point_courbe:
                     t = (Tuple<int, int>)(tag.param);
                     constructions.AjouterPointCourbe(t.Item1, t.Item2);
                     break;
                 //gestion des segementss
-                case CONTEXT_MENU_COMMAND.DELETE_SEGMENTS:
+                case CONTEXT_MENU_COMMAND.supprimer_segments:
                     constructions.Segmentss.RemoveAt((int)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_ALL_SEGMENTS:
+                case CONTEXT_MENU_COMMAND.supprimer_segmentss:
                     constructions.Segmentss.Clear();
                     break;
-                case CONTEXT_MENU_COMMAND.DELETE_POINT_SEGMENTS:
+                case CONTEXT_MENU_COMMAND.supprimer_point_segments:
                     Tuple<int, int> s = (Tuple<int, int>)(tag.param);
                     constructions.SupprimerPointSegments(s.Item1, s.Item2);
                     break;
-                case CONTEXT_MENU_COMMAND.INSERT_POINT_SEGMENTS:
+                case CONTEXT_MENU_COMMAND.ajouter_point_segments:
                     s = (Tuple<int, int>)(tag.param);
                     constructions.AjouterPointSegments(s.Item1, s.Item2);
                     break;
