@@ -72,7 +72,11 @@ using System;namespace TelbeTra.Geometrie
     /// <summary>
     /// methode d'optimisation utilisée
     /// </summary>
-    public enum OPTIMISATION { AUTO, BLOC, BABEL, TINKER, TINKER_OPT, TINKER_MIN, FICHIER, MOPAC, ECHEC, NON , D2, GFN2_XTB}
+    // OPENBABEL, CHIMPACK and MIXTE are the names the menus pass to Geometrie.Optimise: Optimise
+    // reads OPENBABEL as BABEL and CHIMPACK/MIXTE as AUTO (Tinker, then Open Babel, then MOPAC),
+    // so OptimisationMethode never holds them. They are separate values, not aliases, so that
+    // ToString stays unambiguous for the "Optimisation" element Geometrie.WriteXml writes.
+    public enum OPTIMISATION { AUTO, BLOC, BABEL, TINKER, TINKER_OPT, TINKER_MIN, FICHIER, MOPAC, ECHEC, NON , D2, GFN2_XTB, OPENBABEL, CHIMPACK, MIXTE}
     /// <summary>
     /// STANDARD is 0 and is the default representation.
     /// </summary>

@@ -249,8 +249,11 @@ namespace TelbeTra.Geometrie
 
         #region Optimisation
         public OPTIMISATION OptimisationMethode { get; set; }
-        public System.Tuple<bool, OPTIMISATION, string> Optimise(OPTIMISATION methode)
+        public System.Tuple<bool, OPTIMISATION, string> Optimise(OPTIMISATION methode = OPTIMISATION.AUTO)
         {
+            // The menu names: OPENBABEL is BABEL, CHIMPACK and MIXTE are the AUTO chain.
+            if (methode == OPTIMISATION.OPENBABEL) methode = OPTIMISATION.BABEL;
+            if (methode == OPTIMISATION.CHIMPACK || methode == OPTIMISATION.MIXTE) methode = OPTIMISATION.AUTO;
             // A frozen geometry is returned untouched, and its OptimisationMethode stays BLOC.
             if (this.OptimisationMethode == OPTIMISATION.BLOC) return new System.Tuple<bool, OPTIMISATION, string>(false, OPTIMISATION.BLOC, "Géométrie figée (non optimisable)");
             var retour = true;
@@ -479,35 +482,35 @@ namespace TelbeTra.Geometrie
         #endregion
 
         #region Constructions GEOMETRIE_COMPLEXE de base
-        public void BuildComplexeAX2(string m, string l1, string l2, int charge, bool vraiMol)
+        public void BuildComplexeAX2(string m, string l1, string l2, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX2, m, l1, l2, "", "", "", "", charge, vraiMol);
         }
-        public void BuildComplexeAX3(string m, string l1, string l2, string l3, int charge, bool vraiMol)
+        public void BuildComplexeAX3(string m, string l1, string l2, string l3, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX3, m, l1, l2, l3, "", "", "", charge, vraiMol);
         }
-        public void BuildComplexeTShape(string m, string l1, string l2, string l3, int charge, bool vraiMol)
+        public void BuildComplexeTShape(string m, string l1, string l2, string l3, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX3TShape, m, l1, l2, l3, "", "", "", charge, vraiMol);
         }
-        public void BuildComplexeTetra(string m, string l1, string l2, string l3, string l4, int charge, bool vraiMol)
+        public void BuildComplexeTetra(string m, string l1, string l2, string l3, string l4, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX4Tetra, m, l1, l2, l3, l4, "", "", charge, vraiMol);
         }
-        public void BuildComplexePlanCarre(string m, string l1, string l2, string l3, string l4, int charge, bool vraiMol)
+        public void BuildComplexePlanCarre(string m, string l1, string l2, string l3, string l4, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX4Plan, m, l1, l2, l3, l4, "", "", charge, vraiMol);
         }
-        public void BuildComplexeBiPyramide(string m, string l1, string l2, string l3, string l4, string l5, int charge, bool vraiMol)
+        public void BuildComplexeBiPyramide(string m, string l1, string l2, string l3, string l4, string l5, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX5BiPyramide, m, l1, l2, l3, l4, l5, "", charge, vraiMol);
         }
-        public void BuildComplexePyramideBaseCarre(string m, string l1, string l2, string l3, string l4, string l5, int charge, bool vraiMol)
+        public void BuildComplexePyramideBaseCarre(string m, string l1, string l2, string l3, string l4, string l5, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX5PyramideBaseCarre, m, l1, l2, l3, l4, l5, "", charge, vraiMol);
         }
-        public void BuildComplexeOcta(string m, string l1, string l2, string l3, string l4, string l5, string l6, int charge, bool vraiMol)
+        public void BuildComplexeOcta(string m, string l1, string l2, string l3, string l4, string l5, string l6, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX6, m, l1, l2, l3, l4, l5, l6, charge, vraiMol);
         }
@@ -1789,7 +1792,7 @@ namespace TelbeTra.Geometrie
             if (retour.Item1) this.copy(copieGeo);
             return retour.Item1;
         }
-        public bool OptimisationMopac(out double deltaFH0)
+        public bool OptimisationMopac(ref double deltaFH0)
         {
             bool bret = optimisationMopac();
             deltaFH0 = bret ? this.DeltaFH0 : 0;
@@ -2319,6 +2322,7 @@ namespace TelbeTra.Geometrie
                         case "MOPAC": this.OptimisationMethode = OPTIMISATION.MOPAC; break;
                         case "ECHEC": this.OptimisationMethode = OPTIMISATION.ECHEC; break;
                         case "D2": this.OptimisationMethode = OPTIMISATION.D2; break;
+                        case "GFN2_XTB": this.OptimisationMethode = OPTIMISATION.GFN2_XTB; break;
                         // Unrecognised method names read as NON.
                         default: this.OptimisationMethode = OPTIMISATION.NON; break;
                     }
