@@ -300,7 +300,9 @@ namespace TelbeTra
             Brush saveBackground = View.Background;
             View.Background = Brushes.White;
 
-            JalteNex.StreamUtil.Export(fileName, gridBase);
+            // JalteNex has no StreamUtil: the grid (viewport and its overlay) is written as PNG by
+            // ChartUtilities, at its displayed size.
+            JalteNex.ChartUtilities.CopyFramewordElementToFile(gridBase, gridBase.ActualWidth, gridBase.ActualHeight, fileName, null);
             View.Background = saveBackground;
         }
         #region INotifyPropertyChanged Membres

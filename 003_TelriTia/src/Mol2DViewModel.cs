@@ -717,114 +717,114 @@ namespace TelriTia
             // above already covers it. With more than one, the plural entry is always added.
             if ((Constructions.Labels.Count == 1) && (!dejaLuStandardLabel))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte", CONTEXT_MENU_COMMAND.supprimer_labels, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le texte", CONTEXT_MENU_COMMAND.supprimer_labels, this, null));
             }
             else if (Constructions.Labels.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les textes", CONTEXT_MENU_COMMAND.supprimer_labels, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les textes", CONTEXT_MENU_COMMAND.supprimer_labels, this, null));
             }
             if ((Constructions.Rappels.Count == 1) && (!dejaLuStandard))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.supprimer_rappels, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel", CONTEXT_MENU_COMMAND.supprimer_rappels, this, null));
             }
             else if (Constructions.Rappels.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel", CONTEXT_MENU_COMMAND.supprimer_rappels, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel", CONTEXT_MENU_COMMAND.supprimer_rappels, this, null));
             }
             if ((Constructions.RappelsVert.Count == 1) && (!dejaLuStandardVertical))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel vertical", CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel vertical", CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this, null));
 
             }
             else if (Constructions.RappelsVert.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel vertical", CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel vertical", CONTEXT_MENU_COMMAND.supprimer_rappelsVert, this, null));
             }
             if ((Constructions.RappelsHoriz.Count == 1) && (!dejaLuStandardHorizontal))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel horizontal", CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le trait de rappel horizontal", CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this, null));
             }
             else if (Constructions.RappelsHoriz.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel horizontaux", CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les traits de rappel horizontaux", CONTEXT_MENU_COMMAND.supprimer_rappelsHoriz, this, null));
 
             }
             if ((Constructions.Droites.Count == 1) && (!dejaLuDroite))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droites, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droites, this, null));
 
             }
             else if (Constructions.Droites.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droites, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droites, this, null));
             }
             if ((Constructions.EquationDroites.Count == 1) && (!dejaLuEquation))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation droite", CONTEXT_MENU_COMMAND.supprimer_equationDroites, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation droite", CONTEXT_MENU_COMMAND.supprimer_equationDroites, this, null));
 
             }
             else if (Constructions.EquationDroites.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.supprimer_equationDroites, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.supprimer_equationDroites, this, null));
             }
             if ((Constructions.Pentes.Count == 1) && (!dejaLuTangente))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite", CONTEXT_MENU_COMMAND.supprimer_pentes, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer l'équation de droite", CONTEXT_MENU_COMMAND.supprimer_pentes, this, null));
 
             }
             else if (Constructions.Pentes.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.supprimer_pentes, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les équations de droite", CONTEXT_MENU_COMMAND.supprimer_pentes, this, null));
 
             }
             if ((Constructions.Tangentes.Count == 1) && (!dejaLuStandardResult))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.supprimer_tangentes, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.supprimer_tangentes, this, null));
 
             }
             else if (Constructions.Tangentes.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.supprimer_tangentes, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les tangentes", CONTEXT_MENU_COMMAND.supprimer_tangentes, this, null));
 
             }
             if ((Constructions.Regles.Count == 1) && (!dejaLuRegle))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle", CONTEXT_MENU_COMMAND.supprimer_regles, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la règle", CONTEXT_MENU_COMMAND.supprimer_regles, this, null));
 
             }
             else if (Constructions.Regles.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les règles", CONTEXT_MENU_COMMAND.supprimer_regles, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les règles", CONTEXT_MENU_COMMAND.supprimer_regles, this, null));
 
             }
             else if ((Constructions.DroitesHoriz.Count == 1) && (!dejaLuDroiteHoriz))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this, null));
 
             }
             else if ((Constructions.DroitesVert.Count == 1) && (!dejaLuDroiteVert))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droitesVert, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la droite", CONTEXT_MENU_COMMAND.supprimer_droitesVert, this, null));
 
             }
             else if (Constructions.DroitesHoriz.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droitesHoriz, this, null));
 
             }
             else if (Constructions.DroitesVert.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droitesVert, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les droites", CONTEXT_MENU_COMMAND.supprimer_droitesVert, this, null));
 
             }
             else if ((Constructions.OutilMassifs.Count == 1) && (!dejaLuMassif))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif", CONTEXT_MENU_COMMAND.supprimer_massifs, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le massif", CONTEXT_MENU_COMMAND.supprimer_massifs, this, null));
 
             }
             else if (Constructions.OutilMassifs.Count > 1)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les massifs", CONTEXT_MENU_COMMAND.supprimer_massifs, this));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les massifs", CONTEXT_MENU_COMMAND.supprimer_massifs, this, null));
 
             }
             else if ((constructions.Curves.Count == 1) && (!dejaLuCurve))
