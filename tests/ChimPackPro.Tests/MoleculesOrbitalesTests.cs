@@ -16,10 +16,10 @@ namespace ChimPackPro.Tests
     /// 002_TelbeTra / 003_TelriTia / 013_Orbitales: Hückel (PrepareHuckel writes calcul.huck, ExecuteHuckel runs
     /// the program at Global.CheminHuckel, which writes res.huck), hydrogen-like wave functions, MOPAC Slater
     /// lines, Slater exponents, the marching cubes of the orbital surfaces, crystal cell volumes, the valences of
-    /// the 2D editor and the molecule tables of data/002_TelbeTra.sql. Geometrie, Atom and Mol hold Point3D or
-    /// Vector3D, and DiagrammeOM, Cristal, StepCycle, CycleCatalytique, OrbitalesFrontieres and EpotCREntryDB
-    /// derive from Simulation (PresentationCore fields): RecupereHuckel, the OM diagram, the crystal trace and the
-    /// cycles are followed through the code, not loaded here.
+    /// the 2D editor, the steps (and what they hide) and layout of a catalytic cycle, and the molecule tables of data/002_TelbeTra.sql. Geometrie, Atom and Mol hold Point3D or
+    /// Vector3D, and DiagrammeOM, Cristal, CycleCatalytique, OrbitalesFrontieres and EpotCREntryDB derive
+    /// from Simulation (its ADResultats holds an image): RecupereHuckel, the OM diagram, the crystal trace and the
+    /// cycles' molecules are followed through the code, not loaded here.
     /// </summary>
     public class MoleculesOrbitalesTests
     {
@@ -186,6 +186,56 @@ namespace ChimPackPro.Tests
             var mg = new SystemeCristallin();
             mg.SetHexagonal(321, 521);
             Assert.Equal(321.0 * 321 * 521 * Math.Sin(Math.PI / 3), mg.Volume, 3);
+        }
+
+        [Fact]
+        public void Cycle_etape_de_depart_et_changements()
+        {
+            // Étape de départ : le métal est aussi l'entrant (Build(null) le relit dans Entre), la charge aussi ModifCharge.
+            var depart = new TelbeTra.Cycle.StepCycle(TelbeTra.GEOMETRIE_COMPLEXE.AX4Plan, "Rh", 1, "Cl", "PH3", "PH3", "PH3");
+            Assert.Equal("Rh", depart.Metal);
+            Assert.Equal("Rh", depart.Entre);
+            Assert.Equal(1, depart.Charge);
+            Assert.Equal(1, depart.ModifCharge);
+            Assert.Equal("Cl", depart.Substituant1);
+            Assert.Equal("PH3", depart.Modif4);
+            Assert.Equal("H", depart.Substituant5);
+            var copie = new TelbeTra.Cycle.StepCycle(depart);
+            Assert.Equal("Rh", copie.Metal);
+            Assert.Equal(TelbeTra.GEOMETRIE_COMPLEXE.AX4Plan, copie.GeometrieComplexe);
+
+            // Deuxième étape du cycle de Wilkinson (addition oxydante de H2), avec ce qu'elle cache.
+            var etape = new TelbeTra.Cycle.StepCycle("H2", "", "", "", "H", "", "H", "PH3", "", 0, TelbeTra.GEOMETRIE_COMPLEXE.AUCUNE, "Addition oxydante", "F/A#I/Nom de l'étape");
+            Assert.True(etape.CacheQuelquechose);
+            Assert.True(etape.CacheFin);
+            Assert.Equal("A", etape.MessageFin);
+            Assert.True(etape.CacheInfo);
+            Assert.Equal("Nom de l'étape", etape.MessageInfo);
+            Assert.False(etape.CacheEntre);
+            Assert.False(etape.CacheDebut);
+            Assert.Equal("", etape.MessageEntre);
+
+            var ligand = new TelbeTra.Cycle.StepCycle("C=C", "PH3", "", "", "", "", "", "C=C", "", 0, TelbeTra.GEOMETRIE_COMPLEXE.AUCUNE, "", "E/B#S/C");
+            Assert.True(ligand.CacheEntre);
+            Assert.True(ligand.CacheSort);
+            Assert.Equal("B", ligand.MessageEntre);
+            Assert.Equal("C", ligand.MessageSort);
+            Assert.False(ligand.CacheFin);
+            Assert.False(new TelbeTra.Cycle.StepCycle().CacheQuelquechose);
+        }
+
+        [Fact]
+        public void Cycle_Wilkinson_disposition()
+        {
+            // Cinq complexes (x, y, largeur, hauteur, géométrie, métal, ligands), trois étiquettes, cinq liaisons dont 4 → 1 qui ferme le cycle.
+            var complexes = TelbeTra.Cycle.CycleData.Wilkinson_3D().Split('_');
+            Assert.Equal(5, complexes.Length);
+            Assert.Equal(new[] { 10, 10, 12, 12, 12 }, complexes.Select(c => c.Split('#').Length));
+            Assert.All(complexes, c => Assert.Equal("Rh", c.Split('#')[5]));
+            Assert.Equal(3, TelbeTra.Cycle.CycleData.Wilkinson_Label().Split('_').Length);
+            var liaisons = TelbeTra.Cycle.CycleData.Wilkinson_Connection().Split('_');
+            Assert.Equal(5, liaisons.Length);
+            Assert.Equal(new[] { "4", "1" }, liaisons[4].Split('#').Take(2));
         }
 
         [Fact]
