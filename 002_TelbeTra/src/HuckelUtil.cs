@@ -10,6 +10,16 @@ using Orbitales;
 namespace TelbeTra
 {
     /// <summary>
+    /// Valeurs de Methode des pages d'orbitales : HMO (Hückel) est 0, comme Orbitales.METHODE_CALCUL.W1. Dans
+    /// TelbeTra, que la page des fragments importe (elle n'importe pas Orbitales).
+    /// </summary>
+    public static class MethodesCalculs
+    {
+        public const int HMO = 0;
+        public const int MOPAC = 1;
+    }
+
+    /// <summary>
     /// Manages HUCKEL calculations.
     /// </summary>
     public class HuckelUtil

@@ -30,12 +30,6 @@ namespace TelriTia
         ARROW
     };
 
-    public enum MODE
-    {
-        SEL = 0, ERASE, BOND, BOND_DOUBLE, BOND_TRIPLE,
-        BOND_UP, BOND_DOWN, ATOME, CYCLE, CHAINE, FLECHE, ARROW
-    };
-
     public enum ATOM_ALIGN { DEFAUT = 0, CENTER, LEFT_HORIZ, RIGHT_HORIZ, LEFT_ALIGN, RIGHT_ALIGN }
     public enum BOND_POS { PLAN = 0, UP, DOWN }
 

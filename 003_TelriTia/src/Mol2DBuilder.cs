@@ -9,6 +9,16 @@ namespace TelriTia
 {
     public class Mol2DBuilder
     {
+        /// <summary>
+        /// Outil courant du dessin 2D. Imbriqué ici (et non dans l'espace TelriTia) pour ne pas masquer
+        /// JalteNex.MODE (ADMIN, PROF, ELEVE) là où les deux espaces de noms sont importés.
+        /// </summary>
+        public enum MODE
+        {
+            SEL = 0, ERASE, BOND, BOND_DOUBLE, BOND_TRIPLE,
+            BOND_UP, BOND_DOWN, ATOME, CYCLE, CHAINE, FLECHE, ARROW
+        };
+
         const int rAncre = 6;
         private ADMoleditwininfo mInfo;
         CYCLE defautCycle;

@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Media.Media3D;
 
 namespace Orbitales
@@ -24,14 +25,17 @@ namespace Orbitales
 
     /// <summary>
     /// Surface d'isodensité (rendue par MarchingCubes) ; Tag repère l'orbitale ou la vue qui l'a demandée.
+    /// Un UIElement3D : les pages l'ajoutent par MolViewModel.AddUIElement3D.
     /// </summary>
-    public class Surface3D : ModelVisual3D
+    public class Surface3D : UIElement3D
     {
         public int Tag { get; set; }
 
         public Surface3D(GeometryModel3D mesh)
         {
-            this.Content = mesh;
+            this.Visual3DModel = mesh;
         }
+
+        public GeometryModel3D Mesh { get { return this.Visual3DModel as GeometryModel3D; } }
     }
 }

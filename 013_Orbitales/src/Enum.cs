@@ -16,15 +16,6 @@ namespace Orbitales
     /// (fonction d'onde évaluée en chaque point de la grille, Methode 1).
     /// </summary>
     public enum METHODE_CALCUL { W1 = 0, VALEUR_POINT = 1 }
-
-    /// <summary>
-    /// Valeurs de Methode des pages d'orbitales : HMO (Hückel) est 0, comme METHODE_CALCUL.W1.
-    /// </summary>
-    public static class MethodesCalculs
-    {
-        public const int HMO = 0;
-        public const int MOPAC = 1;
-    }
 }
 
 namespace Orbitales
