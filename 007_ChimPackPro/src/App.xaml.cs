@@ -1,4 +1,14 @@
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows;
+using System.Windows.Markup;
+using JalteNex;
+using ChimPackPro.DataBase;
+using ChimPackPro.Properties;
+using ChimPackPro.ViewModel;
+using Spectrosopie;
 
 namespace ChimPackPro
 {
@@ -7,5 +17,81 @@ namespace ChimPackPro
     /// </summary>
     public partial class App : Application
     {
+        /// <summary>
+        /// Molecule handed from one module to another (set by PageMolViewModel, read and cleared by
+        /// the target page).
+        /// </summary>
+        public Transfert Transfert { get; set; }
+
+        /// <summary>
+        /// The spectroscopy exercise in progress (PageSpectreViewModel, PageRMNViewModel, MainWindow).
+        /// </summary>
+        public ExerciceSpectroEntryDB ExerciceSpectro { get; set; }
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            // Les nombres sont lus après Replace(".", ",") : le programme est écrit pour fr-FR.
+            var fr = new CultureInfo("fr-FR");
+            Thread.CurrentThread.CurrentCulture = fr;
+            Thread.CurrentThread.CurrentUICulture = fr;
+            CultureInfo.DefaultThreadCurrentCulture = fr;
+            CultureInfo.DefaultThreadCurrentUICulture = fr;
+            FrameworkElement.LanguageProperty.OverrideMetadata(typeof(FrameworkElement), new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(fr.IetfLanguageTag)));
+
+            // Réglages de l'utilisateur
+            Global.Mode = Settings.Default.Mode;
+            Global.Phase = PROCESSUS.NORMALE;
+            Global.Moteur = Settings.Default.Moteur;
+            Global.CheminMopac2012 = Settings.Default.CheminMopac;
+            Global.MethodeMopacDefaut = Settings.Default.MethodeMopacDefaut;
+            Global.OffsetMopacDefaut = Settings.Default.OffsetMopacDefaut;
+            Global.ForceFieldDefaut = Settings.Default.ForceFieldDefaut;
+
+            // Bases de données : toutes les tables sont dans un seul fichier
+            string connectionString = OuvrirBase();
+            ChimPackDB.OnStartup(connectionString);
+            global::DataBase.BaseDataBase.ConnectionString = connectionString;
+            ChimSol.ChimSolDB.ConnectionString = connectionString;
+            ChimSol.HBDB.ConnectionString = connectionString;
+            Thermo.ThermoDB.ConnectionString = connectionString;
+            Thermo.ThermoDataDB.ConnectionString = connectionString;
+            Thermo.ThermoNASADB.ConnectionString = connectionString;
+            Thermo.BigThermoDB.ConnectionString = connectionString;
+            Thermo.CorpsPurDB.ConnectionString = connectionString;
+            Thermo.AzeotropeDB.ConnectionString = connectionString;
+            Thermo.UnifacDB.ConnectionString = connectionString;
+            TelbeTra.VibrationDB.ConnectionString = connectionString;
+            MolecularCrossReference.ConnectionString = connectionString;
+            SpectreUVDB.ConnectionString = connectionString;
+            SpectreRMNDB.ConnectionString = connectionString;
+            SpectreIRDB.ConnectionString = connectionString;
+            ExerciceSpectroDB.ConnectionString = connectionString;
+            Classification.ClassificationDB.ConnectionString = connectionString;
+
+            base.OnStartup(e);
+        }
+
+        /// <summary>
+        /// The database file is Settings.DataBaseName in Global.CheminDataSource; when it does not
+        /// exist yet, it is built from the SQL text of data/*.sql (copied beside the program).
+        /// </summary>
+        static string OuvrirBase()
+        {
+            string fichier = Path.Combine(Global.CheminDataSource, Settings.Default.DataBaseName);
+            string connectionString = "Data Source=" + fichier + ";Version=3;";
+            if (!File.Exists(fichier))
+            {
+                Directory.CreateDirectory(Global.CheminDataSource);
+                foreach (string sql in Directory.GetFiles(Path.Combine(Global.CheminApp, "data"), "*.sql").OrderBy(f => f))
+                    global::DataBase.BaseDB.Execute(connectionString, File.ReadAllText(sql));
+            }
+            return connectionString;
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            ChimPackDB.Close();
+            base.OnExit(e);
+        }
     }
 }

@@ -125,12 +125,12 @@ namespace ChimPackPro
     }
     protected override void ExecuteAjouterBibliotheque()
     {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.OPEN_EDITEUR_IR_BIBLIO));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterIRBibliotheque));
     }
 
     protected override void ExecuteAjouterFichier()
     {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.OPEN_EDITEUR_IR_FILE_SAVE));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterIRFichier));
     }
 
     public bool FlagMol

@@ -348,12 +348,12 @@ namespace ChimPackPro
         protected override void ExecuteAjouterBibliotheque()
         {
             GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<JalteNex.DlogMessage>>
-               (new GalaSoft.MvvmLight.Messaging.GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.LOAD_MOL_LIST));
+               (new GalaSoft.MvvmLight.Messaging.GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogAjouterRMNBibliotheque));
         }
         protected override void ExecuteAjouterFichier()
         {
             GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<JalteNex.DlogMessage>>
-                (new GalaSoft.MvvmLight.Messaging.GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.LOAD_MOL));
+                (new GalaSoft.MvvmLight.Messaging.GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogAjouterRMNFichier));
         }
         #endregion
 

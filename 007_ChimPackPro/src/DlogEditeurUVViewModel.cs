@@ -136,7 +136,7 @@ namespace ChimPackPro
         /// </summary>
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogCreateBibliothequeSpectreUV));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterUVBibliotheque));
 
         }
         #endregion
@@ -145,7 +145,7 @@ namespace ChimPackPro
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogCreateExerciceSpectreUV));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterUVFichier));
         }
         #endregion
 

@@ -199,7 +199,7 @@ namespace ChimPackPro
                     {
                         new DlogPreferences { Owner = this }.ShowDialog();
                         // pour forcer le rafraichissement/bug binding en anglais 
-                        Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.rafraichissement));
+                        Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.ModeChange));
                         // The view model is released only after the refresh message has been sent,
                         // so receivers of that message still see the preference values that were
                         // just edited.
@@ -1406,8 +1406,8 @@ namespace ChimPackPro
             else if (parametre.Sender is PageUVViewModel) source = "UV";
             else switch (((SpectreRMNEntryDB)(parametre.Sender as PageRMNViewModel).SimulationGraphe).OrigineSpectre)
                 {
-                    case ORIGINE_SPECTRE.simule: source = "RMNSimule"; break;
-                    case ORIGINE_SPECTRE.experimental: source = "RMNExp"; break;
+                    case ORIGINE_SPECTRE.SIMULATION: source = "RMNSimule"; break;
+                    case ORIGINE_SPECTRE.NUMERISE: source = "RMNExp"; break;
                     default: source = "RMN"; break;
                 }
             var d = new DlogCreateExerciceSpectro(true, true, source);
@@ -1741,9 +1741,9 @@ namespace ChimPackPro
         // Mot de passe administrateur
         private bool dlogAskMotPasse()
         {
-            // The password prompt appears only in Recherche mode with UseMotPasse switched on. In
+            // The password prompt appears only in student mode with UseMotPasse switched on. In
             // every other combination this returns true and the preferences dialog opens directly.
-            if (Properties.Settings.Default.Mode != JalteNex.MODE.Recherche || !Properties.Settings.Default.UseMotPasse) return true;
+            if (Properties.Settings.Default.Mode != JalteNex.MODE.ELEVE || !Properties.Settings.Default.UseMotPasse) return true;
             var d = new DlogAskMotPasse { Owner = this };
             d.ShowDialog();
             // Closing the prompt without confirming leaves DialogResult null or false, so only an

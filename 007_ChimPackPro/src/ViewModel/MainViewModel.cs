@@ -129,14 +129,15 @@ namespace ChimPackPro.ViewModel
             doSaveAsImpl = new RelayCommand(ExecuteDoSaveAs);
             doOpenDlogDataBaseImpl = new RelayCommand(ExecuteOpenDlogDataBase);
             doAProposImpl = new RelayCommand(ExecuteAPropos);
+            doPreferencesImpl = new RelayCommand(ExecutePreferences);
             // S'abonner aux demandes de transfert vers un module
             Messenger.Default.Register<GenericMessage<Transfert>>(this, (parametre) => onTransfert(parametre));
             // Initialiser la barre de statut
             initStatusBar();
         }
         /// <summary>
-        /// Only these targets open a page; any other Cible is ignored here. RMNSimuler shares the
-        /// RMN page, so both values land on the same module.
+        /// Only these targets open a page; any other Cible is ignored here. The experimental and
+        /// simulated NMR transfers (RMNExp, RMNSim) share the RMN page.
         /// </summary>
         private void onTransfert(GenericMessage<Transfert> parametre)
         {
@@ -154,8 +155,8 @@ namespace ChimPackPro.ViewModel
                 case MODULE.UV:
                     ExecuteShowPageUV();
                     break;
-                case MODULE.RMN:
-                case MODULE.RMNSimuler:
+                case MODULE.RMNExp:
+                case MODULE.RMNSim:
                     ExecuteShowPageRMN();
                     break;
             }
@@ -1459,13 +1460,25 @@ namespace ChimPackPro.ViewModel
         }
 
         /// <summary>
-        /// As with the database dialog, display is left to the receiver of the APropos message.
+        /// As with the database dialog, display is left to the receiver of the dlogAbout message (MainWindow.parseDlog).
         /// </summary>
         private void ExecuteAPropos()
         {
             // Affiche la boîte de dialogue a propos
-            GenericMessage<DlogMessage> monMessage = new GenericMessage<DlogMessage>(this, DlogMessage.APropos);
+            GenericMessage<DlogMessage> monMessage = new GenericMessage<DlogMessage>(this, DlogMessage.dlogAbout);
             Messenger.Default.Send<GenericMessage<DlogMessage>>(monMessage);
+        }
+        private RelayCommand doPreferencesImpl;
+        public System.Windows.Input.ICommand DoPreferences
+        {
+            get { return doPreferencesImpl; }
+        }
+        /// <summary>
+        /// The preferences open in MainWindow.parseDlog, behind the password check.
+        /// </summary>
+        private void ExecutePreferences()
+        {
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogPreferences));
         }
         #endregion
 

@@ -241,7 +241,7 @@ namespace ChimPackPro.ViewModel
 
         private void executeEnregistrer()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.EnregistrerGraphe));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogArduinoSaveData));
         }
 
         #endregion

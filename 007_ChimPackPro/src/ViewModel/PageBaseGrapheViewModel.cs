@@ -94,7 +94,7 @@ namespace ChimPackPro.ViewModel
         protected virtual void ExecuteOpenDlogGrapheOptions()
         {
             // The dialog request carries this page and its current graph settings.
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, GrapheInfo, DlogMessage.DLOG_GRAPHE_OPTION));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, GrapheInfo, DlogMessage.dlogGrapheOptions));
         }
 
         #endregion

@@ -745,10 +745,10 @@ namespace ChimPackPro.ViewModel
 
         protected virtual void ExecuteOuvrirFichier()
         {
-            // Opening a file is delegated to whoever listens for DlogMessage.Ouvrir. The opening
+            // Opening a file is delegated to whoever listens for DlogMessage.dlogLoadFichier. The opening
             // of an exercise file sends the same message, so the receiver cannot tell the two
             // requests apart.
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ouvrir));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
         }
 
         public virtual void Load(string fileName)
@@ -787,7 +787,7 @@ namespace ChimPackPro.ViewModel
 
         protected virtual void ExecuteOuvrirExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ouvrir));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
         }
 
         protected virtual void ExecuteShowDlogAutomate()

@@ -104,30 +104,30 @@ namespace ChimPackPro.ViewModel
 
         private void executeOpenDlogUnifac()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.PROPRIETES_INTERACTION_BINAIRE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogUnifac));
         }
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.EDITEUR_BINAIRE_EQUILIBRE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurBinaire));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_DIAGRAMME_BINAIRE_BIBLIOTHEQUE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterBinaireBibliotheque));
         }
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_DIAGRAMME_BINAIRE_FICHIER));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterBinaireFichier));
 
         }
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_EXERCICE_BINAIRE_BIBLIOTHEQUE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceBinaireBibliotheque));
         }
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_EXERCICE_BINAIRE_FICHIER));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceBinaireFichier));
         }
 
         public override void UpdateBibliothequeExercice(string dossier)
@@ -311,7 +311,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowDlogActivite()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.ACTIVITE_UNIFAC));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogCarre));
         }
         
         #region Binding

@@ -41,27 +41,27 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.ShowEditorCinRedoxIE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurCinRedox));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterCinRedoxIEBibliotheque));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterCinRedoxBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterCinRedoxIEFichier));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterCinRedoxFichier));
         }
 
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterExerciceCinRedoxIEBibliotheque));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceCinRedoxBibliotheque));
         }
 
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterExerciceCinRedoxIEFichier));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceCinRedoxFichier));
         }
 
         public override void UpdateBibliothequeExercice(string dossier)

@@ -99,27 +99,27 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.SHOW_EDITEUR));
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurCinetique));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.SAVE_CINETIQUE_DB));
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterCinetiqueBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.SAVE_CINETIQUE));
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterCinetiqueFichier));
         }
 
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.SAVE_EXERCICE_CINETIQUE_DB));
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceCinetiqueBibliotheque));
         }
 
         protected override void ExecuteAjouterExerciceFichier()
         {
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.SAVE_EXERCICE_CINETIQUE));
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>>(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceCinetiqueFichier));
         }
 
         public override void UpdateBibliothequeExercice(string dossier)

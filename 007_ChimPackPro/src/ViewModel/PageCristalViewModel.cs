@@ -159,24 +159,24 @@ namespace ChimPackPro.ViewModel
         #region Commandband
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.CRISTAL_EDITEUR));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurCristal));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_BIBLIOTHEQUE_CRISTAL));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterCristalBibliotheque));
         }
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_FICHIER_CRISTAL));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterCristalFichier));
         }
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_EXERCICE_BIBLIOTHEQUE_CRISTAL));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceCristalBibliotheque));
         }
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_EXERCICE_FICHIER_CRISTAL));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceCristalFichier));
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteOuvrirFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.OUVRIR_FICHIER_CRISTAL));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogOpenCristal));
         }
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.SHOWMOLDLOG));
+            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogEditeurCycle));
         }
 
         protected override void ExecuteShowDlogActivite()

@@ -152,24 +152,24 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Editeur_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurDosage));
         }
         protected override void ExecuteShowResultats()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Resultats_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogResultatsDosage));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Bibliotheque_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterDosageBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Fichier_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterDosageFichier));
         }
-        protected override void ExecuteAjouterExerciceBibliotheque() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjoutExerciceBibliotheque_Dosage)); }
-        protected override void ExecuteAjouterExerciceFichier() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjoutExerciceFichier_Dosage)); }
+        protected override void ExecuteAjouterExerciceBibliotheque() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceDosageBibliotheque)); }
+        protected override void ExecuteAjouterExerciceFichier() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceDosageFichier)); }
         public override void UpdateBibliotheque(string dossier, string name)
         {
             base.UpdateBibliotheque(dossier, name);

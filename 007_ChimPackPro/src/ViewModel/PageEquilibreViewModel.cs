@@ -190,7 +190,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.REFRESH_EQUILIBRE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurEquilibre));
         }
 
         /// <summary>
@@ -201,9 +201,9 @@ namespace ChimPackPro.ViewModel
         {
             SimulationGraphe.PrepareToSave();
             if (UseEquilibre)
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_EQUILIBRE));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterEquilibreBibliotheque));
             else
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_EQUILIBRES));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterEquilibresBibliotheque));
 
         }
 
@@ -217,12 +217,12 @@ namespace ChimPackPro.ViewModel
             if (UseEquilibre)
             {
                 FileExtension = ".cpeq";
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_FILE_EQUILIBRE));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterEquilibreFichier));
             }
             else
             {
                 FileExtension = ".cpeqs";
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_FILE_EQUILIBRES));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterEquilibresFichier));
             }
 
         }
@@ -231,18 +231,18 @@ namespace ChimPackPro.ViewModel
         {
             SimulationGraphe.PrepareToSave();
             if (UseEquilibre)
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_EXERCICE_EQUILIBRE));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceEquilibreBibliotheque));
             else
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_EXERCICE_EQUILIBRES));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceEquilibresBibliotheque));
         }
 
         protected override void ExecuteAjouterExerciceFichier()
         {
             SimulationGraphe.PrepareToSave();
             if (UseEquilibre)
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_FILE_EXERCICE_EQUILIBRE));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceEquilibreFichier));
             else
-                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SAVE_FILE_EXERCICE_EQUILIBRES));
+                Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceEquilibresFichier));
         }
 
         public override void UpdateBibliothequeExercice(string dossier)

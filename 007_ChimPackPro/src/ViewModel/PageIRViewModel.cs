@@ -67,27 +67,27 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SHOW_EDITEURIR));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurIR));
         }
 
         protected override void ExecuteShowDlogActivite()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SHOW_ACTIVITEIR));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogOpenDlogVibration));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SHOW_AJOUTERSPECTREIR));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterIRBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SHOW_AJOUTERFICHIERIR));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterIRFichier));
         }
 
         protected override void ExecuteOuvrirFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SHOW_OPENFILESPECIR));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
         }
 
 

@@ -218,27 +218,27 @@ namespace ChimPackPro.ViewModel
         #region Boutons de bases
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogDemandeEditeur));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurMol));
         }
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogDemandeAjouterBibliotheque));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterMolBibliotheque));
         }
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogDemandeAjouterFichier));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterMolFichier));
         }
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogDemandeAjouterExerciceBibliotheque));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceMolBibliotheque));
         }
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogDemandeAjouterExerciceFichier));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceMolFichier));
         }
         protected override void ExecuteOuvrirFichier()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DlogDemandeOuvrirFichier));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogOpenMol));
         }
         #endregion
         #region Simulation

@@ -415,7 +415,7 @@ namespace ChimPackPro.ViewModel
     /// </summary>
     protected override void ExecuteShowEditeur()
       {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DLOG_EDITEUR_OF));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurOrbitalesFrontieres));
       }
 
     /// <summary>
@@ -448,7 +448,7 @@ namespace ChimPackPro.ViewModel
     /// </summary>
     protected override void ExecuteAjouterBibliotheque()
       {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DLOG_AJOUTER_BIBLIOTHEQUE_FO));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterOrbitalesFrontieresBibliotheque));
       }
 
     /// <summary>
@@ -456,7 +456,7 @@ namespace ChimPackPro.ViewModel
     /// </summary>
     protected override void ExecuteAjouterFichier()
       {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DLOG_AJOUTER_FICHIER_FO));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterOrbitalesFrontieresFichier));
       }
 
     /// <summary>
@@ -464,7 +464,7 @@ namespace ChimPackPro.ViewModel
     /// </summary>
     protected override void ExecuteAjouterExerciceBibliotheque()
       {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DLOG_AJOUTER_BIBLIOTHEQUE_EXERCICE_OF));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceOrbitalesFrontieresBibliotheque));
       }
 
     /// <summary>
@@ -472,7 +472,7 @@ namespace ChimPackPro.ViewModel
     /// </summary>
     protected override void ExecuteAjouterExerciceFichier()
       {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DLOG_AJOUTER_FICHIER_EXERCICE_OF));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceOrbitalesFrontieresFichier));
       }
 
     /// <summary>
@@ -515,7 +515,7 @@ namespace ChimPackPro.ViewModel
     /// </summary>
     protected override void ExecuteOuvrirFichier()
       {
-      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DLOG_OPEN));
+      Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
       }
 
 

@@ -186,12 +186,12 @@ namespace ChimPackPro.ViewModel
 
         private void ExecuteOpenDlogEditeurCalculOM()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.EDITEURCALCULOM));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurCalculOM));
         }
 
         protected override void ExecuteShowResultats()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.TABLEAUOM));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogResultatsCalculOM));
         }
 
         /// <summary>

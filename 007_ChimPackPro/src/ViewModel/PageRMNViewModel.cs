@@ -145,7 +145,7 @@ namespace ChimPackPro.ViewModel
       void OpenDlogEditeurSpectreRMN()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.SpectreRMN_edit));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurSpectreRMN));
 
       }
 
@@ -153,38 +153,38 @@ namespace ChimPackPro.ViewModel
       void ExecuteShowEditeurMol()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Editeur_mol));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurMol));
 
       }
       protected override void ExecuteShowEditeur()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Editeur_SpectreRMN));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurRMN));
       }
 
       protected override void ExecuteShowDlogActivite()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DlogActivite_RMN));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogConstanteCouplageInfo));
       }
 
       protected override void ExecuteAjouterBibliotheque()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ajouter_Spectre_RMN_manip));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterRMNBibliotheque));
 
       }
       protected override void ExecuteAjouterFichier()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ajouter_Fichier_RMN));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterRMNFichier));
 
       }
 
       protected override void ExecuteOuvrirFichier()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ouvrir_Fichier_RMN));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
 
       }
 
@@ -192,20 +192,20 @@ namespace ChimPackPro.ViewModel
       protected void ExecuteAjouterBibliothequeExperimental()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ajouter_Spectre_RMN_exp));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterRMNBibliothequeExperimental));
 
       }
       protected void ExecuteAjouterFichierExperimental()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ajouter_Fichier_RMN_exp));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterRMNFichierExeperimental));
 
       }
 
       protected void ExecuteOuvrirFichierExperimental()
       {
 
-         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Ouvrir_Fichier_RMN_exp));
+         Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogOuvrirRMNFichierExperimental));
 
       }
 

@@ -317,24 +317,24 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.OPEN_MESSAGE_REACTEUR));
+            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurReacteur));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.ADD_MESSAGE_REACTEUR));
+            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterReacteurBibliotheque));
         }
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.ADD_FILE_REACTEUR));
+            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterReacteurFichier));
         }
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.ADD_EXERCICE_REACTEUR));
+            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceReacteurBibliotheque));
         }
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.ADD_EXERCICE_FILE_REACTEUR));
+            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceReacteurFichier));
         }
 
         public override void UpdateBibliothequeExercice(string dossier)
@@ -355,7 +355,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowDlogActivite()
         {
-            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.DOACTIVITE_REACTEUR));
+            Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, DlogMessage.dlogAutomate));
         }
     }
 }

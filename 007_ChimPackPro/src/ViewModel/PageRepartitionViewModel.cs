@@ -74,7 +74,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.DIALOG_REPARTITION));
+            Messenger.Default.Send<GenericMessage<DlogMessage>>(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurRepartition));
         }
 
         public void Initialise(Repartition newRepartition)
@@ -85,22 +85,22 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DIALOG_AJOUT_REPARTITION_BIBLIOTHEQUE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterRepartitionBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DIALOG_AJOUT_REPARTITION));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterRepartitionFichier));
         }
 
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DIALOG_AJOUTER_EXERCICEREPARTITION));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceRepartitionBibliotheque));
         }
 
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.DIALOG_AJOUT_EXERCICEREPARTITION));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceRepartitionFichier));
         }
 
         public override void UpdateBibliotheque(string dossier,string name)

@@ -91,17 +91,17 @@ namespace ChimPackPro.ViewModel
 
         protected void ExecuteAjouterExerciceSpectreBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_EXERCICE_SPECTRO_BIB));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceSpectreBibliotheque));
         }
 
         protected void ExecuteAjouterExerciceSpectreFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AJOUTER_EXERCICE_SPECTRO_FICHIER));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceSpectreFichier));
         }
 
         protected void ExecuteOuvrirExerciceSpectreFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.OUVRIR_EXERCICE_SPECTRO_FICHIER));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogOuvrirExerciceSpectreFichier));
         }
 
         /// <summary>

@@ -60,27 +60,27 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.SHOWSTABILITYDLOG));
+            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogEditeurStability));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.ADDSTABIBLIOTHEQUE));
+            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogAjouterStabilityBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.ADDSTAFICHIER));
+            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogAjouterStabilityFichier));
         }
 
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.ADDEXERCICESTABIBLIOTHEQUE));
+            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogAjouterExerciceStabilityBibliotheque));
         }
 
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.ADDEXERCICESTAFICHIER));
+            Messenger.Default.Send(new GenericMessage<JalteNex.DlogMessage>(this, JalteNex.DlogMessage.dlogAjouterExerciceStabilityFichier));
         }
 
         public override void UpdateBibliothequeExercice(String dossier)

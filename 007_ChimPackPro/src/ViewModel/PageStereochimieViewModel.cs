@@ -88,12 +88,12 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowDlogActivite()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AFFICHE_ACTIVITE_BIOLOGIQUE));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogBarriereRotation));
         }
 
         protected override void ExecuteShowDlogInfo()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AFFICHE_MOL_INFO));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogInfoMol));
         }
 
         /// <summary>

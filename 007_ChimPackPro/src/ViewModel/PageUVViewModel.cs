@@ -118,7 +118,7 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteOuvrirFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, (DlogMessage)98));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
         }
 
         public override void UpdateBibliotheque(string dossier, string name)
