@@ -15,8 +15,11 @@ namespace ChimPackPro
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // Setting DialogResult closes the window and requires it to be shown with ShowDialog.
-            this.DialogResult=true;
+            // The view model checks the typed password against MotPasse and SuperMotPasse; only a
+            // good one closes the window with true. Setting DialogResult requires ShowDialog.
+            var vm = (DlogAskMotPasseViewModel)DataContext;
+            vm.MotPasse = passwordBox1.Password;
+            this.DialogResult = vm.GoodMotPasse;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using ChimPackPro.ViewModels;
 
 namespace ChimPackPro
 {

@@ -15,7 +15,6 @@ using EvroZa;
 using Simulation;
 using TelbeTra;
 using Composants;
-using ADDiagramDesigner;
 using System.Data;
 using ChimPackPro.DataBase;
 using System.Windows.Media;

@@ -816,8 +816,6 @@ namespace ChimPackPro
                         break;
                 }
             }
-            // This view model is released here and again in dlogEditeurStability, which also
-            // cleans up dlogEditeurEquilibreViewModel.
             DlogModelLocator.dlogEditeurEquilibreViewModel.Cleanup(); DlogModelLocator.dlogEditeurEquilibreViewModel = null;
         }
         private void dlogAjouterEquilibreBibliotheque(GenericMessage<DlogMessage> parametre)
@@ -895,9 +893,7 @@ namespace ChimPackPro
             {
                 (parametre.Sender as PageStabilityViewModel).Initialise(new StabilityDiagram(d.Stability));
             }
-            // The Stability editor releases the equilibrium editor's view model, not a Stability
-            // one.
-            DlogModelLocator.dlogEditeurEquilibreViewModel.Cleanup(); DlogModelLocator.dlogEditeurEquilibreViewModel = null;
+            DlogModelLocator.dlogEditeurStabilityViewModel.Cleanup(); DlogModelLocator.dlogEditeurStabilityViewModel = null;
         }
         private void dlogAjouterStabilityBibliotheque(GenericMessage<DlogMessage> parametre)
         {

@@ -3,12 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Controls.Ribbon;
 using TelriTia;
-using ADNonUi;
-using ADOrbitales;
-using ADSimul;
-using ADThermo;
-using ADCine;
-using Binaire;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace ChimPackPro.Ribbon

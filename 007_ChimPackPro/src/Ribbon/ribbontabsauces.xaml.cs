@@ -4,10 +4,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Controls.Ribbon;
 using GalaSoft.MvvmLight.Messaging;
 
-using ADCine;                     
-using ADSimul;                        
-using ADNonUi;                        
-using ADOrbitales;           
 using TelriTia;
 
 namespace ChimPackPro.Ribbon

@@ -20,10 +20,10 @@ namespace ChimPackPro.View
 
         public string HelpKeyWord { get; private set; }
 
-        public PageBase(string hkW, bool possedeMol, bool possedeGraphe)
+        public PageBase(string hkW, bool flag_afficheMol, bool flag_afficheGraphe)
         {
-            this.PossedeGraphe = possedeGraphe;
-            this.PossedeMol = possedeMol;
+            this.PossedeGraphe = flag_afficheGraphe;
+            this.PossedeMol = flag_afficheMol;
             this.MouseRightButtonDown += PageBase_MouseRightButtonDown;
             // An empty or null keyword falls back to the general help topic.
             this.HelpKeyWord = string.IsNullOrEmpty(hkW) ? "ChimPack" : hkW;

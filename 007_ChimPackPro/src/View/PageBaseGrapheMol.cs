@@ -10,7 +10,6 @@ using ChimPackPro.Dialogue;
 using ChimPackPro.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
 using HelixToolkit.Wpf;
-using Syncfusion.Pdf.Graphics;
 using Microsoft.Win32;
 
 namespace ChimPackPro.View
@@ -36,10 +35,10 @@ namespace ChimPackPro.View
         public PageBaseGrapheViewModel Vm { get { return (PageBaseGrapheViewModel)DataContext; } }
 
         /// <summary>
-        /// possedeMol and possedeGraphe decide which views construct() creates, so fields for the
-        /// absent views stay null.
+        /// flag_afficheMol and flag_afficheGraphe decide which views construct() creates, so fields
+        /// for the absent views stay null; a page that names neither has a graph and no molecule.
         /// </summary>
-        public PageBaseGrapheMol(PageBaseGrapheViewModel vm, string hkW, bool possedeMol, bool possedeGraphe): base(hkW, possedeMol, possedeGraphe)
+        public PageBaseGrapheMol(PageBaseGrapheViewModel vm, string hkW, bool flag_afficheMol = false, bool flag_afficheGraphe = true): base(hkW, flag_afficheMol, flag_afficheGraphe)
         {
             // DataContext must be set before construct() and before Vm is read, because the
             // handlers below cast it.

@@ -1,27 +1,11 @@
 using System.Windows;
-using ADCristal;
-using ADFonctionMathematique;
 using EvroZa;
 using TelbeTra;
-using ADPropriete;
 using JalteNex;
-using ChimPackPro.Model;
 using ChimPackPro.View;
-using CompositionDB;
-using DiagramDesigner;
-using DiagramDesigner.Diagrams.EquilibreElectrochimique;
-using DiagramDesigner.Diagrams.EquilibreGazeux;
-using DiagramDesigner.Diagrams.EquilibreRedox;
-using Elements;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
-using Gas;
-using GeometricObjects;
-using Grapheur;
-using Lumino;
-using Macroscope;
-using Macroscope.Diagrams;
 using Spectrosopie;
 
 namespace ChimPackPro.ViewModel
