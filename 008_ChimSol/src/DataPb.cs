@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 
 using JalteNex;
 using CalcEngine;
-using DotNumerics.Optimization;
 using Simulation;
 using DataBase;
 using Classification;
@@ -298,7 +297,7 @@ namespace ChimSol
                 InitialiseMelangePourRedox(aBuretteListe, lesConstantes, V0);
             }
 
-            SetGrandeurDefaut(GRANDEUR.REDOX, "E (V)", 0, "");
+            SetGrandeurDefaut(GRANDEUR.E, "E (V)", 0, "");
 
         }
 
@@ -532,11 +531,11 @@ namespace ChimSol
                         IndexResultat++;
                         CplxPbListe.Add(unCplxPb);
                         FlagOHCplxListe.Add((ligandID == "OH-") || (ligandID == "HO-"));
-                        ss += " / "; ss += unCplx.GetFormuleCplx(j);
-                        sss += " / "; sss += unCplx.GetFormuleCplx(j);
+                        ss += " / "; ss += unCplx.GetFormuleCplx(j + 1);
+                        sss += " / "; sss += unCplx.GetFormuleCplx(j + 1);
                         ssss += " / "; ssss += coeffCation.ToString();
                         sssss += " / "; sssss += coeffLigand.ToString();
-                        CplxStrArray.Add(unCplx.GetFormuleCplx(j));
+                        CplxStrArray.Add(unCplx.GetFormuleCplx(j + 1));
                         ConductiviteCplxListe.Add(unCplxPb.Gamma0);
                     }
                 }
@@ -572,7 +571,7 @@ namespace ChimSol
                 }
             }
 
-            if (GrandeurDefaut == GRANDEUR.UNDEFINED)
+            if (GrandeurDefaut == GRANDEUR.RIEN)
                 GrandeurDefaut = GRANDEUR.PH;
 
             foreach (String s in CplxStrArray)
@@ -585,7 +584,7 @@ namespace ChimSol
 
             // The default is reset here, so the fallback to PH set above always gets overwritten
             // by the following choice.
-            GrandeurDefaut = GRANDEUR.UNDEFINED;
+            GrandeurDefaut = GRANDEUR.RIEN;
             foreach (Selection unSelect in aBuretteListe)
             {
                 Compose aCompose = ChimSolDB.ComposeByID(unSelect.IDx);
@@ -670,9 +669,9 @@ namespace ChimSol
             // used instead.
             int index = EspecePbListe.VerifieExiste(ssError);
             if (!String.IsNullOrEmpty(ssError) && (index >= 0))
-                SetGrandeurDefaut(GRANDEUR.CONCENTRATIONLIBRE, EspecePbListe.GetFormuleRef(index), index, ssError);
+                SetGrandeurDefaut(GRANDEUR.PC, EspecePbListe.GetFormuleRef(index), index, ssError);
             else
-                SetGrandeurDefaut(GRANDEUR.CONCENTRATIONTOTALE, "sigma", 0, "");
+                SetGrandeurDefaut(GRANDEUR.C, "sigma", 0, "");
         }
 
 
@@ -778,7 +777,7 @@ namespace ChimSol
                                 }
                             }
                         }
-                        SetGrandeurDefaut(GRANDEUR.REDOX, "E (V)", 0, "");
+                        SetGrandeurDefaut(GRANDEUR.E, "E (V)", 0, "");
                     }
                     else
                     {
@@ -958,7 +957,7 @@ namespace ChimSol
                                 break;                                                     
                         }
                         if ((aRecipient == RECIPIENT.BURETTE) && (iMelange == 0))
-                            SetGrandeurDefaut(GRANDEUR.CONCENTRATIONLIBRE, unEspece.FormuleRef, arrayPosition, unEspece.Formule);
+                            SetGrandeurDefaut(GRANDEUR.PC, unEspece.FormuleRef, arrayPosition, unEspece.Formule);
                     }
                 }
 
@@ -1039,7 +1038,7 @@ namespace ChimSol
 
                                     RedoxEntry redoxEntry = new RedoxEntry { FormuleOx = formuleOx,
                                         FormuleRed = especeRed.Formule,
-                                        Pcpt = ((especeRed.Etat == ETAT.PCPT) || (especeRed.Etat == ETAT.GAZ))
+                                        Pcpt = ((especeRed.Etat == ETAT.SOLIDE) || (especeRed.Etat == ETAT.GAZ))
                                     };
 
                                     // Only couples whose oxidant is the chosen most oxidised form
@@ -1328,7 +1327,7 @@ namespace ChimSol
             iConst += CplxPbListe.Count;
             for (int i = 0; i < NbEspecePcptTotal; i++)
             {
-                aResultat.SetEtatPhysique(i + iConst, ETAT.PCPT);
+                aResultat.SetEtatPhysique(i + iConst, ETAT.SOLIDE);
                 aResultat.SetBadPoint(i + iConst, true);
             }
             //première entrée H+

@@ -849,7 +849,7 @@ namespace ChimSol
                             {
                                 e = new EspeceEpH
                                 {
-                                    Etat = ETAT.PRIS_EN_COMPTE,
+                                    Etat = ETAT.SOLUTION,
                                     Formule = "(Cr2O7)2-",
                                     NbU = 2,
                                     NbX = -2,
@@ -858,7 +858,7 @@ namespace ChimSol
                                 dd.Add(e);
                                 e = new EspeceEpH
                                 {
-                                    Etat = ETAT.PRIS_EN_COMPTE,
+                                    Etat = ETAT.SOLUTION,
                                     Formule = "(CrO4)2-",
                                     NbU = 1,
                                     NbX = 0,
@@ -883,7 +883,7 @@ namespace ChimSol
                                 {
                                     e = new EspeceEpH
                                     {
-                                        Etat = ETAT.PRIS_EN_COMPTE,
+                                        Etat = ETAT.SOLUTION,
                                         Formule = espece.GetFormule(j),
                                         ID = (int)(10 * espece.Degre + j),
                                         NbU = ClassificationUtil.GetNbSymboleInFormule(symbole, espece.GetFormule(j)),
@@ -946,7 +946,7 @@ namespace ChimSol
                                             {
                                                 e = new EspeceEpH
                                                 {
-                                                    Etat = ETAT.STOECHIOMETRIE,
+                                                    Etat = ETAT.SOLIDE,
                                                     Formule = agrega.GetFormulePcpt(),
                                                     ID = (int)(10 * espece.Degre + 9),
                                                     NbU = agrega.CoeffCationPcpt,
@@ -962,7 +962,7 @@ namespace ChimSol
                                         {
                                             e = new EspeceEpH
                                             {
-                                                Etat = ETAT.PRIS_EN_COMPTE,
+                                                Etat = ETAT.SOLUTION,
                                                 Formule = agrega.GetFormuleCplx(j),
                                                 ID = (int)(10 * espece.Degre + j),
                                                 NbU = 1,
@@ -1002,7 +1002,7 @@ namespace ChimSol
                                         {
                                             e = new EspeceEpH
                                             {
-                                                Etat =ETAT.STOECHIOMETRIE,
+                                                Etat =ETAT.SOLIDE,
                                                 Formule = agrega.GetFormulePcpt(),
                                                 ID = (int)(10 * espece.Degre + 9),
                                                 NbU = agrega.CoeffCationPcpt,
@@ -1016,7 +1016,7 @@ namespace ChimSol
                                     {
                                         e = new EspeceEpH
                                         {
-                                            Etat = ETAT.PRIS_EN_COMPTE,
+                                            Etat = ETAT.SOLUTION,
                                             Formule = agrega.GetFormuleCplx(j),
                                             ID = (int)(10 * espece.Degre + j),
                                             NbU = 1,
@@ -1101,21 +1101,21 @@ namespace ChimSol
                     {
                         EspeceEpH em = dd[j];
                         EspeceEpH ep = dd[j + 1];
-                        if (em.Etat == (ETAT.PRIS_EN_COMPTE) && ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        if (em.Etat == (ETAT.SOLUTION) && ep.Etat == (ETAT.SOLUTION))
                         {
                             // Boundary abscissa between two dissolved neighbours is (log Km − log
                             // Kp) / (NbXm − NbXp). Example: Km = 1 with NbX 0 and Kp = 1E8 with
                             // NbX 2 give (0 − 8) / (0 − 2) = 4.
                             limitSup = (Math.Log10(em.K) - Math.Log10(ep.K)) / (em.NbX - ep.NbX);
                         }
-                        else if (em.Etat == (ETAT.PRIS_EN_COMPTE) & ep.Etat == (ETAT.STOECHIOMETRIE))
+                        else if (em.Etat == (ETAT.SOLUTION) & ep.Etat == (ETAT.SOLIDE))
                         {
                             // When the upper neighbour is a precipitate, the total concentration
                             // enters the boundary. With C0 = 0.1, −log C0 adds +1 to the
                             // numerator.
                             limitSup = (Math.Log10(em.K) - Math.Log10(ep.K) - Math.Log10(C0)) / (em.NbX - ep.NbX);
                         }
-                        else if (em.Etat == (ETAT.STOECHIOMETRIE) & ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (em.Etat == (ETAT.SOLIDE) & ep.Etat == (ETAT.SOLUTION))
                         {
                             // Mirror case with the precipitate below. Here +log C0 enters, so C0 =
                             // 0.1 subtracts 1 from the numerator.
@@ -1188,15 +1188,15 @@ namespace ChimSol
                                 EspeceEpH em = dd[j - 1];
                                 EspeceEpH ep = dd[j + 1];
                                 limitSup = 0.0;
-                                if (em.Etat == (ETAT.PRIS_EN_COMPTE) & ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                                if (em.Etat == (ETAT.SOLUTION) & ep.Etat == (ETAT.SOLUTION))
                                 {
                                     limitSup = (Math.Log10(em.K) - Math.Log10(ep.K)) / (em.NbX - ep.NbX);
                                 }
-                                else if (em.Etat == (ETAT.PRIS_EN_COMPTE) & ep.Etat == (ETAT.STOECHIOMETRIE))
+                                else if (em.Etat == (ETAT.SOLUTION) & ep.Etat == (ETAT.SOLIDE))
                                 {
                                     limitSup = (Math.Log10(em.K) - Math.Log10(ep.K) - Math.Log10(C0)) / (em.NbX - ep.NbX);
                                 }
-                                else if (em.Etat == (ETAT.STOECHIOMETRIE) & ep.Etat == (ETAT.PRIS_EN_COMPTE))
+                                else if (em.Etat == (ETAT.SOLIDE) & ep.Etat == (ETAT.SOLUTION))
                                 {
                                     limitSup = (Math.Log10(em.K) - Math.Log10(ep.K) + Math.Log10(C0)) / (em.NbX - ep.NbX);
                                 }
@@ -1251,12 +1251,12 @@ namespace ChimSol
                     if (limitE0 + 0.2 > maxY) maxY = limitE0 + 0.5;
                 }
                 // num gathers the concentration terms of the Nernst law under the selected
-                // convention. Only dissolved species (PRIS_EN_COMPTE) contribute, since a
+                // convention. Only dissolved species (SOLUTION) contribute, since a
                 // precipitate has unit activity.
                 switch (Convention)
                 {
                     case CONVENTION_EPH.CONCENTRATION_ATOMIQUE:
-                        if (eep.Etat == (ETAT.PRIS_EN_COMPTE) & eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        if (eep.Etat == (ETAT.SOLUTION) & eem.Etat == (ETAT.SOLUTION))
                         {
                             // Atomic convention with both sides dissolved: each side's
                             // concentration is C0 / (2·NbU). With C0 = 0.1, NbU 2 for the oxidant,
@@ -1265,26 +1265,26 @@ namespace ChimSol
                             num *= Math.Pow(C0 / (2 * eep.NbU), (double)equationRedox.CoeffOx);
                             num /= Math.Pow(C0 / (2 * eem.NbU), (double)equationRedox.CoeffRed);
                         }
-                        else if (eep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eep.Etat == (ETAT.SOLUTION))
                         {
                             num *= Math.Pow(C0 / eep.NbU, (double)equationRedox.CoeffOx);
                         }
-                        else if (eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eem.Etat == (ETAT.SOLUTION))
                         {
                             num /= Math.Pow(C0 / eem.NbU, (double)equationRedox.CoeffRed);
                         }
                         break;
                     case CONVENTION_EPH.CONCENTRATION_MOLAIRE:
-                        if (eep.Etat == (ETAT.PRIS_EN_COMPTE) & eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        if (eep.Etat == (ETAT.SOLUTION) & eem.Etat == (ETAT.SOLUTION))
                         {
                             num *= Math.Pow(C0 / 2, (double)equationRedox.CoeffOx);
                             num /= Math.Pow(C0 / 2, (double)equationRedox.CoeffRed);
                         }
-                        else if (eep.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eep.Etat == (ETAT.SOLUTION))
                         {
                             num *= Math.Pow(C0, (double)equationRedox.CoeffOx);
                         }
-                        else if (eem.Etat == (ETAT.PRIS_EN_COMPTE))
+                        else if (eem.Etat == (ETAT.SOLUTION))
                         {
                             num /= Math.Pow(C0, (double)equationRedox.CoeffRed);
                         }
@@ -1313,7 +1313,7 @@ namespace ChimSol
                     if (flagPremier)
                     {
                         flagPremier = false;
-                        strEquation = equationRedox.EquationRedoxString;
+                        strEquation = equationRedox.DemiEquation;
                         // Slope of E against the X axis is RTsurF·CoeffH/n. It is set from the
                         // reference equation only for the first segment. Later segments take
                         // theirs from AnalyseDemiCoupleRedox.
@@ -1325,12 +1325,12 @@ namespace ChimSol
                     }
                     else if (XID == "OH-" || XID == "HO-")
                     {
-                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), (ddp).DOx, (ddm).DOx, ref ordonneeOri, ref pente, ref nNern, ref coeffH, ref autre1, ref autre2, ref autre3, ref strEquation);
+                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), (ddp).DOx, (ddm).DOx, out ordonneeOri, out pente, out nNern, out coeffH, out autre1, out autre2, out autre3, out strEquation);
                         c = RTsurF * coeffH / nNern;
                     }
                     else
                     {
-                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), ChimSolDB.EspeceByID(XID).FormuleRef, (ddp).DOx, (ddm).DOx, ref ordonneeOri, ref pente, ref nNern, ref coeffX, ref strEquation);
+                        ClassificationUtil.AnalyseDemiCoupleRedox(eipp.Formule, eimpp.Formule, ChimSolDB.GetSymboleOfRefRedoxID(RefRedoxID), ChimSolDB.EspeceByID(XID).FormuleRef, (ddp).DOx, (ddm).DOx, out ordonneeOri, out pente, out nNern, out coeffX, out strEquation);
                         c = RTsurF * coeffX / nNern;
                     }
                     Frontiere f = new Frontiere
@@ -1956,7 +1956,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitInf) < f2.GetE(limitInf) & f1.GetE(limitSup) > f2.GetE(limitSup))
                                 {//la frontiere du haut du degres precédents est en dessous de celle du bas du bas du degré en cours au début du segment
                                     traite = 1;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = x;
                                     traiteDismu_finx = limitSup;
                                     traiteDismu_debe = y;
@@ -1965,7 +1965,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitInf) > f2.GetE(limitInf) & f1.GetE(limitSup) < f2.GetE(limitSup))
                                 {//les deux frontieres se croisent
                                     traite = 2;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = limitInf;
                                     traiteDismu_finx = x;
                                     traiteDismu_debe = (nNern1 * nech1 * debEph1y + nNern2 * nech2 * deby) / (nNern1 * nech1 + nNern2 * nech2);
@@ -1983,7 +1983,7 @@ namespace ChimSol
                                     PXFin = traiteDismu_finx,
                                     EspeceHaut =eph3.Formule, EspeceBas=eph1.Formule
                                 };
-                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, ref ordonneeDC, ref penteDC, ref nNernDC, ref coeffDC1, ref coeffDC2, ref coeffDC3, ref coeffDC4, ref eq);
+                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, out ordonneeDC, out penteDC, out nNernDC, out coeffDC1, out coeffDC2, out coeffDC3, out coeffDC4, out eq);
                                 f.DemiCouple = eq;
                                 eph1.FrontiereListeHautDismutation.Add(new Frontiere( f));
                                 eph3.FrontiereListeBasDismutation.Add(new Frontiere(f));
@@ -2026,7 +2026,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitSup) < f2.GetE(limitSup) & f1.GetE(limitInf) > f2.GetE(limitInf))
                                 {//la frontiere du haut du degres precédents est en dessous de celle du bas du bas du degré en cours au début du segment
                                     traite = 1;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = limitInf;
                                     traiteDismu_finx = x;
                                     traiteDismu_debe = (nNern1 * nech1 * finEph1y + nNern2 * nech2 * finy) / (nNern1 * nech1 + nNern2 * nech2);
@@ -2035,7 +2035,7 @@ namespace ChimSol
                                 else if (f1.GetE(limitSup) > f2.GetE(limitSup) & f1.GetE(limitInf) < f2.GetE(limitInf))
                                 {//les deux frontieres se croisent
                                     traite = 2;
-                                    MathUtil.Intersection(a2, b2, a3, b3, ref x, ref y);
+                                    MathUtil.Intersection(a2, b2, a3, b3, out x, out y);
                                     traiteDismu_debx = x;
                                     traiteDismu_finx = limitSup;
                                     traiteDismu_debe = y;
@@ -2055,7 +2055,7 @@ namespace ChimSol
                                     PXDebut = traiteDismu_finx,
                                     EspeceHaut = eph3.Formule, EspeceBas = eph1.Formule
                                 };
-                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, ref ordonneeDC, ref penteDC, ref nNernDC, ref coeffDC1, ref coeffDC2, ref coeffDC3, ref coeffDC4, ref eq);
+                                ClassificationUtil.AnalyseDemiCoupleRedox(eph3.Formule, eph1.Formule, symbole, dd3.DOx, dd1.DOx, out ordonneeDC, out penteDC, out nNernDC, out coeffDC1, out coeffDC2, out coeffDC3, out coeffDC4, out eq);
                                 f.DemiCouple = eq;
                                 eph1.FrontiereListeHautDismutation.Add(new Frontiere(f));
                                 eph3.FrontiereListeBasDismutation.Add(new Frontiere(f));
