@@ -93,6 +93,7 @@ namespace ChimPackPro
         {
             Properties.Settings.Default.Mode = ModeProf ? MODE.PROF : MODE.ELEVE;
             Properties.Settings.Default.Save();
+            Global.Mode = Properties.Settings.Default.Mode;
             ChimPackDB.Auteur = (ModeProf) ? "PROF" : "ELEVE";
         }
 
