@@ -792,7 +792,7 @@ namespace ChimPackPro
                 forceFieldDefaut = value;
                 Properties.Settings.Default.ForceFieldDefaut = forceFieldDefaut;
                 Properties.Settings.Default.Save();
-                Global.ForceFieldAlternatif = Properties.Settings.Default.ForceFieldDefaut;
+                Global.ForceFieldDefaut = Properties.Settings.Default.ForceFieldDefaut;
                 RaisePropertyChanged("ForceFieldDefaut");
             }
         }
