@@ -84,6 +84,8 @@ namespace ChimPackPro
                 Directory.CreateDirectory(Global.CheminDataSource);
                 foreach (string sql in Directory.GetFiles(Path.Combine(Global.CheminApp, "data"), "*.sql").OrderBy(f => f))
                     global::DataBase.BaseDB.Execute(connectionString, File.ReadAllText(sql));
+                // a new file has not been through ChimPackDB's preparation yet
+                Settings.Default.Initialized = false;
             }
             return connectionString;
         }
