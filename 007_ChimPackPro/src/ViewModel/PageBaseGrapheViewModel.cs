@@ -107,7 +107,7 @@ namespace ChimPackPro.ViewModel
         public override Tuple<bool, string> Simuler(bool andUpdateDefaut)
         {
             Tuple<bool, string> tuple = SimulationGraphe.Simuler();
-            SimulationGraphe.Resultats.CheckTraitement(FLAG_AXE.TRAITEMENT_XY);
+            SimulationGraphe.Resultats.CheckTraitement(FLAG_AXE.Y);
 
             if (tuple.Item1)
             {
@@ -145,7 +145,7 @@ namespace ChimPackPro.ViewModel
         /// The current results are processed first. The stored runs are processed the same way only
         /// if that succeeds, and their own outcomes are ignored.
         /// </summary>
-        public virtual void Traitement(TRAITEMENT traitement, FLAG_AXE axe = FLAG_AXE.TRAITEMENT_XY, string formuleOrigine = "", string formule = "", SupprimeListe supprimeListe = null)
+        public virtual void Traitement(TRAITEMENT traitement, FLAG_AXE axe = FLAG_AXE.Y, string formuleOrigine = "", string formule = "", SupprimeListe supprimeListe = null)
         {
             Tuple<bool, string> result = SimulationGraphe.Resultats.Traitement(traitement, axe, formuleOrigine, formule, supprimeListe);
 

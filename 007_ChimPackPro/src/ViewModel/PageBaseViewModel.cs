@@ -119,7 +119,7 @@ namespace ChimPackPro.ViewModel
             get { return "Format ChimPack (" + FileExtension + ")|*" + FileExtension; }
         }
 
-        public ListeExerciceHelper ListeExerciceHelper
+        public ListeHelper ListeExerciceHelper
         {
             get;
             set;
