@@ -1,7 +1,6 @@
 using System;
 using TelbeTra;
 using Orbitales;
-using TelbeTra.Datas;
 
 namespace ChimPackPro.ViewModel
 {
