@@ -199,7 +199,7 @@ namespace ChimPackPro
                     {
                         new DlogPreferences { Owner = this }.ShowDialog();
                         // pour forcer le rafraichissement/bug binding en anglais 
-                        Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.rafraichissement));
+                        Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.ModeChange));
                         // The view model is released only after the refresh message has been sent,
                         // so receivers of that message still see the preference values that were
                         // just edited.
@@ -816,8 +816,6 @@ namespace ChimPackPro
                         break;
                 }
             }
-            // This view model is released here and again in dlogEditeurStability, which also
-            // cleans up dlogEditeurEquilibreViewModel.
             DlogModelLocator.dlogEditeurEquilibreViewModel.Cleanup(); DlogModelLocator.dlogEditeurEquilibreViewModel = null;
         }
         private void dlogAjouterEquilibreBibliotheque(GenericMessage<DlogMessage> parametre)
@@ -895,9 +893,7 @@ namespace ChimPackPro
             {
                 (parametre.Sender as PageStabilityViewModel).Initialise(new StabilityDiagram(d.Stability));
             }
-            // The Stability editor releases the equilibrium editor's view model, not a Stability
-            // one.
-            DlogModelLocator.dlogEditeurEquilibreViewModel.Cleanup(); DlogModelLocator.dlogEditeurEquilibreViewModel = null;
+            DlogModelLocator.dlogEditeurStabilityViewModel.Cleanup(); DlogModelLocator.dlogEditeurStabilityViewModel = null;
         }
         private void dlogAjouterStabilityBibliotheque(GenericMessage<DlogMessage> parametre)
         {
@@ -1742,9 +1738,9 @@ namespace ChimPackPro
         // Mot de passe administrateur
         private bool dlogAskMotPasse()
         {
-            // The password prompt appears only in Recherche mode with UseMotPasse switched on. In
+            // The password prompt appears only in student mode with UseMotPasse switched on. In
             // every other combination this returns true and the preferences dialog opens directly.
-            if (Properties.Settings.Default.Mode != JalteNex.MODE.Recherche || !Properties.Settings.Default.UseMotPasse) return true;
+            if (Properties.Settings.Default.Mode != JalteNex.MODE.ELEVE || !Properties.Settings.Default.UseMotPasse) return true;
             var d = new DlogAskMotPasse { Owner = this };
             d.ShowDialog();
             // Closing the prompt without confirming leaves DialogResult null or false, so only an
