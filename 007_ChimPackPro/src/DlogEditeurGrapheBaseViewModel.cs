@@ -13,13 +13,10 @@ using EvroZa;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Media.Imaging;
 using Composants;
-using ChimPackPro.ViewCommand;
-using ChimPackPro.MVVM;
 using ChimPackPro.Utility;
 using ChimPackPro.ViewModel;
 using System.Windows.Controls;
 using ChimPackPro.View;
-using ADCanvas;
 
 namespace ChimPackPro
 {
@@ -100,8 +97,8 @@ namespace ChimPackPro
         /// </summary>
         protected virtual void ExecuteModificationOutils()
         {
-            Graphe2DVM.ExecuteModificationOutils(MESSAGE_CONSTRUCTION.ModifAjout);
-            Graphe2DVM.ExecuteModificationOutils(MESSAGE_CONSTRUCTION.ModifAffinement);
+            Graphe2DVM.ExecuteModificationOutils(MESSAGE_CONSTRUCTION.aucun);
+            Graphe2DVM.ExecuteModificationOutils(MESSAGE_CONSTRUCTION.aucun);
         }
         /// <summary>
         /// Saves a copy of the current hard constructions on the cm stack before validation, so it
@@ -111,8 +108,8 @@ namespace ChimPackPro
         protected virtual void ExecuteValidationOutils()
         {
             cm.Push(new Constructions(Graphe2DVM.HardConstructions));
-            Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.Ajout);
-            Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.Affinement);
+            Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.aucun);
+            Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.aucun);
         }
 
         /// <summary>
@@ -192,7 +189,7 @@ namespace ChimPackPro
             Graphe2DVM.LabelY = YLabel;
             Graphe2DVM.Titre = Titre;
             // Asks the view that shows GrapheIdentifier to redraw with the new scale and labels.
-            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.ViewReset, Identifier = GrapheIdentifier }));
+            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.resetPanZoom, Identifier = GrapheIdentifier }));
         }
         private double xMin;
         /// <summary>
@@ -343,7 +340,7 @@ namespace ChimPackPro
         {
         }
 
-        private TOOL tool = TOOL.NONE;
+        private TOOL tool = TOOL.AUCUN;
         /// <summary>
         /// Module changes always drop the active tool.
         /// </summary>
@@ -363,22 +360,22 @@ namespace ChimPackPro
             {
                 case TOOL.ZOOM: ShowToolZoom = false;break;
                 case TOOL.LABEL: ShowToolLabel = false;break;
-                case TOOL.RAPPEL_VERT : ShowToolRappelVertical = false;break;
-                case TOOL.RAPPEL_HORIZ: ShowToolRappelHorizontal = false;break;
-                case TOOL.RAPPELS: ShowToolRappels = false; break;
+                case TOOL.RAPPELVERTICAL : ShowToolRappelVertical = false;break;
+                case TOOL.RAPPELHORIZONTAL: ShowToolRappelHorizontal = false;break;
+                case TOOL.RAPPEL: ShowToolRappels = false; break;
                 case TOOL.DROITE: ShowToolDroite = false; break;
-                case TOOL.EQUATION_DROITE: ShowToolEquationDroite = false; break;
+                case TOOL.EQUATIONDROITE: ShowToolEquationDroite = false; break;
                 case TOOL.PENTE: ShowToolPente = false; break;
                 case TOOL.TANGENTES: ShowToolTangentes = false; break;
                 case TOOL.REGLE: ShowToolRegle = false; break;
-                case TOOL.PICSRMN: ShowToolMassif = false; break;
-                case TOOL.DROITE_HORIZ: ShowToolDroiteHoriz = false; break;
-                case TOOL.DROITE_VERT : ShowToolDroiteVert = false; break;
-                case TOOL.COURBE : ShowToolCourbe = false; break;
+                case TOOL.MASSIF: ShowToolMassif = false; break;
+                case TOOL.DROITEHORIZ: ShowToolDroiteHoriz = false; break;
+                case TOOL.DROITEVERT : ShowToolDroiteVert = false; break;
+                case TOOL.CURVE : ShowToolCourbe = false; break;
                 case TOOL.SEGMENTS: ShowToolSegments = false; break;
             }
-            tool = TOOL.NONE;
-            message("", HelpIdentifier.Graphe, 0);
+            tool = TOOL.AUCUN;
+            message("", HelpIdentifier.BaseGraphe, 0);
         }
         /// <summary>
         /// Turning a tool on deactivates the previous tool through resetTool before the new one is
@@ -387,12 +384,12 @@ namespace ChimPackPro
         /// </summary>
         private void traiteTool(TOOL toolRef, bool newValue)
         {
-            // Unchecking the active tool returns to TOOL.NONE and tells the graph view, keyed by
+            // Unchecking the active tool returns to TOOL.AUCUN and tells the graph view, keyed by
             // GrapheIdentifier, that no tool is selected.
             if (tool == toolRef && newValue == false)
             {
-                tool = TOOL.NONE;
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.Tool, Message = tool.ToString(), Info = tool, Identifier = GrapheIdentifier }));
+                tool = TOOL.AUCUN;
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.tool, Message = tool.ToString(), Info = tool, Identifier = GrapheIdentifier }));
     
             }
             else if (tool != toolRef)
@@ -402,11 +399,11 @@ namespace ChimPackPro
                 // must be assigned only after this call.
                 resetTool();
                 tool = toolRef;
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.Tool, Message = tool.ToString(), Info = tool, Identifier = GrapheIdentifier }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.tool, Message = tool.ToString(), Info = tool, Identifier = GrapheIdentifier }));
             }
             // Runs on every call, including when nothing changed, so an override of toolEnCours
             // must tolerate repeated calls with the same value.
-            toolEnCours(tool != TOOL.NONE);
+            toolEnCours(tool != TOOL.AUCUN);
         }
         protected virtual void toolEnCours(bool enCours)
         {
@@ -421,14 +418,14 @@ namespace ChimPackPro
         {
             get
             {
-                return tool == TOOL.DROITE_HORIZ;
+                return tool == TOOL.DROITEHORIZ;
             }
             set
             {
-                traiteTool(TOOL.DROITE_HORIZ, value);
+                traiteTool(TOOL.DROITEHORIZ, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolDroiteHoriz");
             }
@@ -437,14 +434,14 @@ namespace ChimPackPro
         {
             get
             {
-                return tool == TOOL.DROITE_VERT;
+                return tool == TOOL.DROITEVERT;
             }
             set
             {
-                traiteTool(TOOL.DROITE_VERT, value);
+                traiteTool(TOOL.DROITEVERT, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolDroiteVert");
             }
@@ -453,14 +450,14 @@ namespace ChimPackPro
         {
             get
             {
-                return tool == TOOL.PICSRMN;
+                return tool == TOOL.MASSIF;
             }
             set
             {
-                traiteTool(TOOL.PICSRMN, value);
+                traiteTool(TOOL.MASSIF, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_picsrmn, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_picsrmn, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolMassif");
             }
@@ -476,7 +473,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.REGLE, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_regle, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_regle, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolRegle");
             }
@@ -492,7 +489,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.ZOOM, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_zoom, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_zoom, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolZoom");
             }
@@ -508,7 +505,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.LABEL, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_texte, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_texte, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolLabel");
             }
@@ -517,14 +514,14 @@ namespace ChimPackPro
         {
             get
             {
-                return this.tool == TOOL.RAPPEL_VERT;
+                return this.tool == TOOL.RAPPELVERTICAL;
             }
             set
             {
-                traiteTool(TOOL.RAPPEL_VERT, value);
+                traiteTool(TOOL.RAPPELVERTICAL, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolRappelVertical");
             }
@@ -534,14 +531,14 @@ namespace ChimPackPro
         {
             get
             {
-                return this.tool == TOOL.RAPPEL_HORIZ;
+                return this.tool == TOOL.RAPPELHORIZONTAL;
             }
             set
             {
-                traiteTool(TOOL.RAPPEL_HORIZ, value);
+                traiteTool(TOOL.RAPPELHORIZONTAL, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.BaseGraphe, 10);
                 }
 
                 RaisePropertyChanged("ShowToolRappelHorizontal");
@@ -551,14 +548,14 @@ namespace ChimPackPro
         {
             get
             {
-                return this.tool == TOOL.RAPPELS;
+                return this.tool == TOOL.RAPPEL;
             }
             set
             {
-                traiteTool(TOOL.RAPPELS, value);
+                traiteTool(TOOL.RAPPEL, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_rappels, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_rappels, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolRappels");
             }
@@ -574,7 +571,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.DROITE, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolDroite");
             }
@@ -583,14 +580,14 @@ namespace ChimPackPro
         {
             get
             {
-                return this.tool == TOOL.EQUATION_DROITE;
+                return this.tool == TOOL.EQUATIONDROITE;
             }
             set
             {
-                traiteTool(TOOL.EQUATION_DROITE, value);
+                traiteTool(TOOL.EQUATIONDROITE, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolEquationDroite");
             }
@@ -607,7 +604,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.PENTE, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_pente, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_pente, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolPente");
             }
@@ -623,7 +620,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.TANGENTES, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_tangente, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_tangente, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolTangentes");
             }
@@ -632,14 +629,14 @@ namespace ChimPackPro
         {
             get
             {
-                return this.tool == TOOL.COURBE;
+                return this.tool == TOOL.CURVE;
             }
             set
             {
-                traiteTool(TOOL.COURBE, value);
+                traiteTool(TOOL.CURVE, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_courbe, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_courbe, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolCourbe");
             }
@@ -655,7 +652,7 @@ namespace ChimPackPro
                 traiteTool(TOOL.SEGMENTS, value);
                 if (value == true)
                 {
-                    message(GlobalHelpMessage.Message_outil_segments, HelpIdentifier.Graphe, 10);
+                    message(GlobalHelpMessage.Message_outil_segments, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolSegments");
             }
