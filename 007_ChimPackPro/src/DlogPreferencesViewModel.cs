@@ -15,7 +15,6 @@ using EvroZa;
 using Simulation;
 using TelbeTra;
 using Composants;
-using ADDiagramDesigner;
 using System.Data;
 using ChimPackPro.DataBase;
 using System.Windows.Media;
@@ -94,6 +93,7 @@ namespace ChimPackPro
         {
             Properties.Settings.Default.Mode = ModeProf ? MODE.PROF : MODE.ELEVE;
             Properties.Settings.Default.Save();
+            Global.Mode = Properties.Settings.Default.Mode;
             ChimPackDB.Auteur = (ModeProf) ? "PROF" : "ELEVE";
         }
 
@@ -792,7 +792,7 @@ namespace ChimPackPro
                 forceFieldDefaut = value;
                 Properties.Settings.Default.ForceFieldDefaut = forceFieldDefaut;
                 Properties.Settings.Default.Save();
-                Global.ForceFieldAlternatif = Properties.Settings.Default.ForceFieldDefaut;
+                Global.ForceFieldDefaut = Properties.Settings.Default.ForceFieldDefaut;
                 RaisePropertyChanged("ForceFieldDefaut");
             }
         }
