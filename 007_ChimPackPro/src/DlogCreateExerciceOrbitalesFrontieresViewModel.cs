@@ -3,7 +3,6 @@ using ChimSol;
 using Simulation;
 using System.Collections.Specialized;
 using ChimPackPro.DataBase;
-using IOChim;
 using Microsoft.Win32;
 
 namespace ChimPackPro

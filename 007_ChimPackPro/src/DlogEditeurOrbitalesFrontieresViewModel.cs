@@ -13,7 +13,6 @@ using TelbeTra;
 using HelixToolkit.Wpf;
 
 using Orbitales;
-using ADDiagramDesigner;
 using ChimPackPro.Ribbon;
 using ChimPackPro.DataBase;
 

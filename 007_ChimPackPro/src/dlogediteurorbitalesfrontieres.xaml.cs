@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Controls.Ribbon;
 using GalaSoft.MvvmLight.Command;
-using IOChim;
 using ChimPackPro.Ribbon;
 
 namespace ChimPackPro

@@ -86,18 +86,16 @@ namespace ChimPackPro
 		}
 		public void SetDefault(Mol ml)
 		{
-            // The argument is cleared here, so the else branch below never runs and the dialog
-            // always starts in library-only mode.
-            ml = null;
+            // Without a molecule the dialog offers the library examples only.
 			if (ml == null)
 			{
 				AvecMol = false;
-				message("Choisissez un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.OutilVibration, 0);
+				message("Choisissez un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.DlogVibration, 0);
 			}
 			else
 			{
 				AvecMol = true;
-				message("Choisissez : \r - une des fréquences de vibration de la molécule étudiée ou \r - un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.OutilVibration, 0);
+				message("Choisissez : \r - une des fréquences de vibration de la molécule étudiée ou \r - un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.DlogVibration, 0);
                 DefaultMol = new Mol(ml);
 				NameMol = ml.Geometrie.Name;
                 // The frequency list is filled only when the call reports success in Item1;
@@ -211,11 +209,11 @@ namespace ChimPackPro
 			{
                 if (avecMol)
                 {
-                    message("Choisissez : \r - une des fréquences de vibration de la molécule étudiée ou \r- un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.OutilVibration, 0);
+                    message("Choisissez : \r - une des fréquences de vibration de la molécule étudiée ou \r- un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.DlogVibration, 0);
                 }
                 else
                 {
-                    message("Choisissez un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.OutilVibration, 0);
+                    message("Choisissez un des exemples de mode de vibration dans la bibliothèque.", HelpIdentifier.DlogVibration, 0);
                 }
 			}
 		}
@@ -232,7 +230,7 @@ namespace ChimPackPro
 			}
 			catch (System.OutOfMemoryException)
 			{
-				message("Processus arrêté...", HelpIdentifier.OutilVibration, 2);
+				message("Processus arrêté...", HelpIdentifier.DlogVibration, 2);
 				if (worker.IsBusy)
 				{
 					worker.CancelAsync();
@@ -240,7 +238,7 @@ namespace ChimPackPro
 			}
 			catch
 			{
-				message("Problème d'interprétation de géométrie...", HelpIdentifier.OutilVibration, 2);
+				message("Problème d'interprétation de géométrie...", HelpIdentifier.DlogVibration, 2);
 				if (worker.IsBusy)
 				{
 					worker.CancelAsync();
@@ -314,7 +312,7 @@ namespace ChimPackPro
                 {
                     worker.RunWorkerAsync();
                 }
-                message("", HelpIdentifier.OutilVibration, 0);
+                message("", HelpIdentifier.DlogVibration, 0);
             }
 		}
         /// <summary>
@@ -328,7 +326,7 @@ namespace ChimPackPro
                 VibrationEntryDB v = ChimPackDB.VibrationByTitre(ModesVibration[indiceModeVibration]);
                 if (v != null)
                 {
-                    message("", HelpIdentifier.OutilVibration, 0);
+                    message("", HelpIdentifier.DlogVibration, 0);
                     mol = Mol.DeSerialise(v.MolDef);
                     vibration = Vibration.DeSerialise(v.VibrationDef);
                     go();

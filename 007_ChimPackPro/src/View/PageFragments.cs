@@ -100,7 +100,7 @@ namespace ChimPackPro.View
 				Margin = new Thickness (2),
 				MinWidth = 240 ,
 				HorizontalAlignment = HorizontalAlignment.Stretch ,
-				Identifier = OMIdentifier.Gauche
+				Identifier = OMIdentifier.OM1
 			};
 
 			grapheView = new Graphe2DView () {
@@ -157,7 +157,7 @@ namespace ChimPackPro.View
 				Margin = new Thickness (2) ,
 				MinWidth = 240 ,
 				HorizontalAlignment = HorizontalAlignment.Stretch ,
-				Identifier = OMIdentifier.Droite
+				Identifier = OMIdentifier.OM2
 			};
 			
 			// positions dans UserGrid

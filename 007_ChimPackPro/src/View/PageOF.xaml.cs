@@ -1,6 +1,5 @@
 using EvroZa;
 using TelbeTra;
-using TelbeTra.Representables;
 using TelriTia;
 using System;
 using System.Windows.Controls;
@@ -12,13 +11,10 @@ using System.Windows.Media;
 using Thermo;
 using Classification;
 using HelixToolkit.Wpf;
-using Orbitales.Representables;
 using Simulation;
 using System.Windows.Media.Effects;
-using Orbitales.Classes;
-using Orbitales.Views;
 using Microsoft.Win32;
-using ICSharpCode.AvalonEdit;
+using Label = System.Windows.Controls.Label;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Media3D;
 

@@ -1,4 +1,3 @@
-using ADDiagramDesigner;
 using EvroZa;
 using TelbeTra;
 using Composants;
@@ -130,7 +129,7 @@ namespace ChimPackPro.View
             UserGrid.RowDefinitions.Add(new RowDefinition() { Height = GridLength.Auto });
             UserGrid.RowDefinitions.Add(new RowDefinition());
 
-            omInfoBox1 = new OMInfoBox() { Name = "omInfoBox1", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.Mol1 };
+            omInfoBox1 = new OMInfoBox() { Name = "omInfoBox1", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.OM };
             grapheView = new Graphe2DView()
             {
                 Name = "graphe2DView",
@@ -181,7 +180,7 @@ namespace ChimPackPro.View
                 MinWidth = 240,
                 HorizontalAlignment = HorizontalAlignment.Stretch
             };
-            omInfoBox2 = new OMInfoBox() { Name = "omInfoBox2", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.Mol2 };
+            omInfoBox2 = new OMInfoBox() { Name = "omInfoBox2", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.OM2 };
 
             Grid.SetColumn(omInfoBox1, 0);
             Grid.SetRow(omInfoBox1, 0);

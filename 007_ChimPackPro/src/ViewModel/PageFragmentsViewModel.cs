@@ -11,13 +11,13 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Scripting.Hosting;
 using ChimPackPro.DataBase;
-using opsin;
 using RMNSimulator;
 using Simulation;
 using ChimPackPro.Ribbon;
 using System;
 using System.Linq;
 using Classification;
+using Orbitales;
 using ChimPackPro;
 
 
@@ -73,10 +73,10 @@ namespace ChimPackPro.ViewModel
         
         protected override void onMouseAction(GenericMessage<MolMouseAction> parametre)
         {
-            if (parametre.Content.Identificateur == "MolOF")
+            if (parametre.Content.Identificateur == MolIdentifier)
             {
             }
-            if (parametre.Content.Identificateur == "MolOF_2")
+            if (parametre.Content.Identificateur == MolIdentifier2)
             {
             }
         }
@@ -98,7 +98,7 @@ namespace ChimPackPro.ViewModel
         {
             // Only messages aimed at this page are handled. The casts assume Info holds a boxed
             // int.
-            if (parametre.Content.Cible == OMInfoMessageCible.ToPageOF)            
+            if (parametre.Content.Cible == OMInfoMessageCible.SELECT_INDICE)            
                 switch (parametre.Content.Identifier)
                 {
                     case OMIdentifier.OM1:
@@ -240,15 +240,15 @@ namespace ChimPackPro.ViewModel
                                     }
                                     Mol.Geometrie.Render(MolVM);
 
-                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToPageOM, Message = Mol.Titre }));
-                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.UseHOMO, Info = !Mol.Geometrie.DiagrammeOM.UseHOBV }));
+                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.TITRE, Message = Mol.Titre }));
+                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.AFFICHAGE_MINI, Info = !Mol.Geometrie.DiagrammeOM.UseHOBV }));
                                     // Both the lowest and the highest orbital indices are sent,
                                     // and only when there are at least two orbitals, so OMs[0] and
                                     // the last entry are distinct.
                                     if (Mol.Geometrie.DiagrammeOM.OMs.Count() >= 2)
                                     {
-                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToPageOM_OFmin, Info = Mol.Geometrie.DiagrammeOM.OMs[0].Indice }));
-                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToPageOM_OFmax, Info = Mol.Geometrie.DiagrammeOM.OMs[Mol.Geometrie.DiagrammeOM.OMs.Count() - 1].Indice }));
+                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_MIN, Info = Mol.Geometrie.DiagrammeOM.OMs[0].Indice - 1 }));
+                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_MAX, Info = Mol.Geometrie.DiagrammeOM.OMs[Mol.Geometrie.DiagrammeOM.OMs.Count() - 1].Indice - 1 }));
                                     }
 
                                     // Selecting orbital 1 goes through the IndiceOM setter, which
@@ -257,7 +257,7 @@ namespace ChimPackPro.ViewModel
                                 }
                                 break;
                             case 2:
-                                mol2 = ChimPackDB.MolByName(MolIdentifier, MolEntry);
+                                mol2 = ChimPackDB.MolByName(MolIdentifier2, MolEntry);
                                 if (mol2.Dossier == "Fragments")
                                     result = mol2.OMOrbimol();
                                 else
@@ -282,12 +282,12 @@ namespace ChimPackPro.ViewModel
                                     }
                                     mol2.Geometrie.Render(MolVM2);
 
-                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToPageOM, Message = mol2.Titre }));
-                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.UseHOMO, Info = !mol2.Geometrie.DiagrammeOM.UseHOBV }));
+                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.TITRE, Message = mol2.Titre }));
+                                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.AFFICHAGE_MINI, Info = !mol2.Geometrie.DiagrammeOM.UseHOBV }));
                                     if (mol2.Geometrie.DiagrammeOM.OMs.Count() >= 2)
                                     {
-                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToPageOM_OFmin, Info = mol2.Geometrie.DiagrammeOM.OMs[0].Indice }));
-                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToPageOM_OFmax, Info = mol2.Geometrie.DiagrammeOM.OMs[mol2.Geometrie.DiagrammeOM.OMs.Count() - 1].Indice }));
+                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_MIN, Info = mol2.Geometrie.DiagrammeOM.OMs[0].Indice - 1 }));
+                                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_MAX, Info = mol2.Geometrie.DiagrammeOM.OMs[mol2.Geometrie.DiagrammeOM.OMs.Count() - 1].Indice - 1 }));
                                     }
 
 
@@ -425,15 +425,15 @@ namespace ChimPackPro.ViewModel
                     SelectOM = indiceOM;
                     drawOM(MolVM, Mol, dataOrbitale, SelectOM, 1);
                     fusion();
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToFusionI, Info = this.IndiceOM }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM }));
                     // Under HMO the sign of the energy is flipped before it is sent to the OM
                     // page, so that page gets the same sign convention from both methods.
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToPageOM_E, Info = Methode == MethodesCalculs.HMO ? -Mol.Geometrie.DiagrammeOM.Energie(SelectOM) : Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -Mol.Geometrie.DiagrammeOM.Energie(SelectOM) : Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
                     // The graph works in drawn-column positions, so the absolute index is shifted
                     // back by IndiceFirstOMDrawn; this is the reverse of the conversion in
                     // traiteGrapheMessage.
-                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.CenterOnVerticale, Message = (SelectOM - Mol.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
-                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.Refresh }));
+                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.selectLevel, Message = (SelectOM - Mol.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
+                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.invalidateTool }));
                 }
                 RaisePropertyChanged("IndiceOM");
             }
@@ -457,12 +457,12 @@ namespace ChimPackPro.ViewModel
                     // first viewer, so the separate viewer is left unchanged.
                     if (!fusion())
                         drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToFusionI, Info = this.IndiceOM2 }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
                     // Same HMO sign flip as for the first fragment. The graph-click path in
                     // traiteGrapheMessage sends the energy without this flip.
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToPageOM_E, Info = Methode == MethodesCalculs.HMO ? -mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) : mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
-                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = this.GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.CenterOnVerticale, Message = (SelectOM2 - mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
-                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.Refresh }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) : mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
+                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = this.GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.selectLevel, Message = (SelectOM2 - mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
+                    Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.invalidateTool }));
                 }        
                 
                 RaisePropertyChanged("IndiceOM2");
@@ -584,7 +584,7 @@ namespace ChimPackPro.ViewModel
             if (!parametre.Content.Identifier.Contains(GrapheIdentifier))
                 return;
 
-            if (parametre.Content.Target == GRAPHE_TARGET.SelectVerticale)
+            if (parametre.Content.Target == GRAPHE_TARGET.selectOM)
                 if (parametre.Content.Identifier.Contains("_2"))
                 {
                     // The graph reports the clicked column relative to the first drawn orbital;
@@ -600,8 +600,8 @@ namespace ChimPackPro.ViewModel
                     bloc = false;
                     drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
 
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToFusionI, Info = this.IndiceOM2 }));
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ToPageOM_E, Info = mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
                 }
                 else
                 {
@@ -615,8 +615,8 @@ namespace ChimPackPro.ViewModel
                     bloc = false;
                     drawOM(MolVM, Mol, dataOrbitale, SelectOM, 1);
 
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToFusionI, Info = this.IndiceOM }));
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ToPageOM_E, Info = Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
                 }
         }
 

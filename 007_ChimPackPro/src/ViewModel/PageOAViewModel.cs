@@ -98,8 +98,13 @@ namespace ChimPackPro.ViewModel
             get { return executeChoixImpl; }
         }
 
+        /// <summary>
+        /// Trace les nuages de points complets (2 000 000 tirages) des panneaux qui en montrent un ; le choix d'une
+        /// représentation n'en trace que la sphère d'attente.
+        /// </summary>
         public void ExecuteChoixOA()
         {
+            miseAJour(this, null);
         }
 
 
@@ -627,6 +632,7 @@ namespace ChimPackPro.ViewModel
 
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.S1, 4.0, "xz");
                     
 
                     break;
@@ -636,6 +642,7 @@ namespace ChimPackPro.ViewModel
                     aff = View.AFFICHAGE_OA.GRAPHE;
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.S2, 12.0, "xz");
 
 
                     break;
@@ -645,6 +652,7 @@ namespace ChimPackPro.ViewModel
                     aff = View.AFFICHAGE_OA.GRAPHE;
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.P, 10.0, "xz");
 
 
                     break;
@@ -654,6 +662,7 @@ namespace ChimPackPro.ViewModel
                     aff = View.AFFICHAGE_OA.GRAPHE;
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.DXY, 20.0, "xy");
 
 
                     break;
@@ -663,6 +672,7 @@ namespace ChimPackPro.ViewModel
                     aff = View.AFFICHAGE_OA.GRAPHE;
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.DXZ, 20.0, "xz");
 
 
                     break;
@@ -671,6 +681,7 @@ namespace ChimPackPro.ViewModel
                     aff = View.AFFICHAGE_OA.GRAPHE;
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.DYZ, 20.0, "yz");
 
 
                     break;
@@ -680,6 +691,7 @@ namespace ChimPackPro.ViewModel
 
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.DX2Y2, 20.0, "xy");
                     
 
                     break;
@@ -689,6 +701,7 @@ namespace ChimPackPro.ViewModel
                     aff = View.AFFICHAGE_OA.GRAPHE;
                     grVM.Effacer();
                     molVM.Clear();
+                    isoOA(grVM, CHOIX_OA.DZ2, 20.0, "xz");
 
                     break;
 
@@ -911,6 +924,60 @@ namespace ChimPackPro.ViewModel
             mv.AddUIElement3D(s);
             mv.AddUIElement3D(s2);
 
+        }
+
+
+        /// <summary>
+        /// Courbes d'isovaleur de l'orbitale dans le plan xz, xy ou yz (carré [-dimension, dimension], unité a0),
+        /// tracées sur le graphe du panneau : la fonction d'onde, rapportée à son maximum sur la grille, est coupée
+        /// aux niveaux ±0,1 ±0,3 ±0,5 ±0,7 ±0,9 (carrés marchants), en rouge où elle est positive, en bleu où elle
+        /// est négative.
+        /// </summary>
+        private void isoOA(Graphe2DViewModel grVM, CHOIX_OA choixOA, double dimension, string plan, int pts = 81)
+        {
+            double pas = 2 * dimension / (pts - 1);
+            double[,] values = new double[pts, pts];
+            double maximum = 0;
+            for (int i = 0; i < pts; i++)
+            {
+                for (int j = 0; j < pts; j++)
+                {
+                    double u = -dimension + i * pas, v = -dimension + j * pas;
+                    values[i, j] = plan == "xy" ? OAUtil.FonctionOnde(choixOA, u, v, 0) : plan == "yz" ? OAUtil.FonctionOnde(choixOA, 0, u, v) : OAUtil.FonctionOnde(choixOA, u, 0, v);
+                    maximum = Math.Max(maximum, Math.Abs(values[i, j]));
+                }
+            }
+            ADResultats res = new ADResultats() { Titre = "Isovaleurs de la fonction d'onde (plan " + plan + ")", ImposeX = true, ImposeY = true,
+                MinMaxX = new System.Windows.Point(-dimension, dimension), MinMaxY = new System.Windows.Point(-dimension, dimension) };
+            res.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.R, "unité a0");
+            res.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.R, "unité a0");
+            int[,] coin = { { 0, 0 }, { 1, 0 }, { 1, 1 }, { 0, 1 } };
+            foreach (double niveau in new double[] { 0.9, 0.7, 0.5, 0.3, 0.1, -0.1, -0.3, -0.5, -0.7, -0.9 })
+            {
+                ADSegments courbe = new ADSegments() { Name = niveau.ToString("0.0"), Couleur = niveau > 0 ? Colors.Red : Colors.Blue };
+                double seuil = niveau * maximum;
+                for (int i = 0; i < pts - 1; i++)
+                {
+                    for (int j = 0; j < pts - 1; j++)
+                    {
+                        // points où le niveau coupe les quatre côtés de la maille, joints deux à deux
+                        System.Collections.Generic.List<System.Windows.Point> coupe = new System.Collections.Generic.List<System.Windows.Point>();
+                        for (int k = 0; k < 4; k++)
+                        {
+                            int l = (k + 1) % 4;
+                            double a = values[i + coin[k, 0], j + coin[k, 1]], b = values[i + coin[l, 0], j + coin[l, 1]];
+                            if ((a < seuil) == (b < seuil)) continue;
+                            double t = (seuil - a) / (b - a);
+                            coupe.Add(new System.Windows.Point(-dimension + pas * (i + coin[k, 0] + t * (coin[l, 0] - coin[k, 0])), -dimension + pas * (j + coin[k, 1] + t * (coin[l, 1] - coin[k, 1]))));
+                        }
+                        for (int k = 0; k + 1 < coupe.Count; k += 2)
+                            courbe.Add(new ADSegment(coupe[k].X, coupe[k].Y, coupe[k + 1].X, coupe[k + 1].Y));
+                    }
+                }
+                if (courbe.Count > 0) res.Segments.Add(courbe);
+            }
+            grVM.TraceDefinitif = true;
+            grVM.MiseAJour(res, null, true);
         }
 
 

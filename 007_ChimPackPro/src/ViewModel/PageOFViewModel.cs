@@ -1634,8 +1634,8 @@ namespace ChimPackPro.ViewModel
             NrjHO1 = (CanOF1 ? "Energie HO = " + Mol.Geometrie.DiagrammeOM.EnergieHO().ToString("0.00") + " eV" : "");
             // The index range comes from the first and last orbitals of the list, so OMs is
             // assumed to be non-empty and ordered by index.
-            Min1 = Mol.Geometrie.DiagrammeOM.OMs[0].Indice;
-            Max1 = Mol.Geometrie.DiagrammeOM.OMs[Mol.Geometrie.DiagrammeOM.OMs.Count()-1].Indice;
+            Min1 = Mol.Geometrie.DiagrammeOM.OMs[0].Indice - 1;
+            Max1 = Mol.Geometrie.DiagrammeOM.OMs[Mol.Geometrie.DiagrammeOM.OMs.Count()-1].Indice - 1;
             Mol.MiseAJour();
             PossedeMol = true;
 
@@ -1646,15 +1646,15 @@ namespace ChimPackPro.ViewModel
             break;
 
           case 2:
-            SimulationMol2 = new Mol(MolIdentifier + "_2", ml);
+            ei = new Mol(MolIdentifier + "_2", ml);
             t = Mol2.OMMopac(ref message);
             Afficher2 = true;
             CanOF2 = t.Item1;
             Name2 = (string.IsNullOrEmpty(Mol2.Titre) || Mol2.Titre == "Inconnu" ? "Espèce 2" : Mol2.Titre);
             NrjBV2 = (CanOF2 ? "Energie BV = " + Mol2.Geometrie.DiagrammeOM.EnergieBV().ToString("0.00") + " eV" : "Erreur de calcul");
             NrjHO2 = (CanOF2 ? "Energie HO = " + Mol2.Geometrie.DiagrammeOM.EnergieHO().ToString("0.00") + " eV" : "");
-            Min2 = Mol2.Geometrie.DiagrammeOM.OMs[0].Indice;
-            Max2 = Mol2.Geometrie.DiagrammeOM.OMs[Mol2.Geometrie.DiagrammeOM.OMs.Count()-1].Indice;
+            Min2 = Mol2.Geometrie.DiagrammeOM.OMs[0].Indice - 1;
+            Max2 = Mol2.Geometrie.DiagrammeOM.OMs[Mol2.Geometrie.DiagrammeOM.OMs.Count()-1].Indice - 1;
             Mol2.MiseAJour();
             PossedeMol = true;
 
@@ -1667,15 +1667,15 @@ namespace ChimPackPro.ViewModel
             break;
 
           case 3:
-            SimulationMol3 = new Mol(MolIdentifier + "_3", ml);
+            ej = new Mol(MolIdentifier + "_3", ml);
             Afficher3 = true;
             t = Mol3.OMMopac(ref message);
             CanOF3 = t.Item1;
             Name3 = (string.IsNullOrEmpty(Mol3.Titre) || Mol3.Titre == "Inconnu" ? "Espèce 3" : Mol3.Titre);
             NrjBV3 = (CanOF3 ? "Energie BV = " + Mol3.Geometrie.DiagrammeOM.EnergieBV().ToString("0.00") + " eV" : "Erreur de calcul");
             NrjHO3 = (CanOF3 ? "Energie HO = " + Mol3.Geometrie.DiagrammeOM.EnergieHO().ToString("0.00") + " eV" : "");
-            Min3 = Mol3.Geometrie.DiagrammeOM.OMs[0].Indice;
-            Max3 = Mol3.Geometrie.DiagrammeOM.OMs[Mol3.Geometrie.DiagrammeOM.OMs.Count()-1].Indice;
+            Min3 = Mol3.Geometrie.DiagrammeOM.OMs[0].Indice - 1;
+            Max3 = Mol3.Geometrie.DiagrammeOM.OMs[Mol3.Geometrie.DiagrammeOM.OMs.Count()-1].Indice - 1;
             Mol3.MiseAJour();
             PossedeMol = true;
 
@@ -1685,15 +1685,15 @@ namespace ChimPackPro.ViewModel
             break;
 
           case 4:
-            SimulationMol4 = new Mol(MolIdentifier + "_4", ml);
+            ek = new Mol(MolIdentifier + "_4", ml);
             Afficher4 = true;
             t = Mol4.OMMopac(ref message);
             CanOF4 = t.Item1;
             Name4 = (string.IsNullOrEmpty(Mol4.Titre) || Mol4.Titre == "Inconnu" ? "Espèce 4" : Mol4.Titre);
             NrjBV4 = (CanOF4 ? "Energie BV = " + Mol4.Geometrie.DiagrammeOM.EnergieBV().ToString("0.00") + " eV" : "Erreur de calcul");
             NrjHO4 = (CanOF4 ? "Energie HO = " + Mol4.Geometrie.DiagrammeOM.EnergieHO().ToString("0.00") + " eV" : "");
-            Min4 = Mol4.Geometrie.DiagrammeOM.OMs[0].Indice;
-            Max4 = Mol4.Geometrie.DiagrammeOM.OMs[Mol4.Geometrie.DiagrammeOM.OMs.Count()-1].Indice;
+            Min4 = Mol4.Geometrie.DiagrammeOM.OMs[0].Indice - 1;
+            Max4 = Mol4.Geometrie.DiagrammeOM.OMs[Mol4.Geometrie.DiagrammeOM.OMs.Count()-1].Indice - 1;
             Mol4.MiseAJour();
             PossedeMol = true;
 
@@ -1801,9 +1801,9 @@ namespace ChimPackPro.ViewModel
         // The molecules are set to null before the views are cleared, so no later redraw uses an
         // old molecule.
         SimulationMol = null;
-        SimulationMol2 = null;
-        SimulationMol3 = null;
-        SimulationMol4 = null;
+        ei = null;
+        ej = null;
+        ek = null;
         MolVM.Clear();
         MolVM1.Clear();
         MolVM2.Clear();
@@ -1811,8 +1811,7 @@ namespace ChimPackPro.ViewModel
         MolVM4.Clear();
         Name1 = Name2 = Name3 = Name4 = "";
 
-        // Because of the "||", a null argument still reaches of.FlagFragment.
-        if (of != null || of.FlagFragment)
+        if (of != null)
           {
           if (!string.IsNullOrEmpty(of.Molecule1))
             {
@@ -2245,7 +2244,7 @@ namespace ChimPackPro.ViewModel
           Graphe2DVM.HardConstructions.Levels[2 * indiceDiagramme + indiceOM].SuperSelect = true;
         Messenger.Default.Send<GenericMessage<GrapheMessage>>(new GenericMessage<GrapheMessage>(new GrapheMessage
           {
-          Cible = GRAPHE_CIBLE.GC_TEXTTANDBOUNDSANDHARDREFRESH,
+          Cible = GRAPHE_CIBLE.invalidateTool,
           Identifier = GrapheIdentifier
           }));
         }

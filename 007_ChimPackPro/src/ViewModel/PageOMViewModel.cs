@@ -8,20 +8,16 @@ using System.Windows;
 using TelbeTra;
 using TelbeTra.Geometrie;
 using Orbitales;
-using TelbeTra.Surface;
 using JalteNex;
 using Composants;
 using HelixToolkit.Wpf;
 using System.Media;
 using System.Windows.Threading;
-using EvroZa.Spectre;
 using Simulation;
 using uk.ac.cam.ch.wwmm.opsin;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using TelbeTra.Vibration;
 using System.Resources;
-using ADCanvas;
 using ChemSpiderClient;
 using ChimPackPro.Ribbon;
 
@@ -365,13 +361,13 @@ namespace ChimPackPro.ViewModel
                 case OMIdentifier.OM:
                     switch (parametre.Content.Cible)
                     {
-                        case OMInfoMessageCible.INDICE:
+                        case OMInfoMessageCible.SELECT_INDICE:
                             IndiceOM = (int)parametre.Content.Info;
                             break;
-                        case OMInfoMessageCible.CHOIXHO:
+                        case OMInfoMessageCible.SELECT_HO:
                             ExecuteChoixHO(1);
                             break;
-                        case OMInfoMessageCible.CHOIXBV:
+                        case OMInfoMessageCible.SELECT_BV:
                             ExecuteChoixBV(1);
                             break;
                     }
@@ -379,13 +375,13 @@ namespace ChimPackPro.ViewModel
                 case OMIdentifier.OM2:
                     switch (parametre.Content.Cible)
                     {
-                        case OMInfoMessageCible.INDICE:
+                        case OMInfoMessageCible.SELECT_INDICE:
                             IndiceOM2 = (int)parametre.Content.Info;
                             break;
-                        case OMInfoMessageCible.CHOIXHO:
+                        case OMInfoMessageCible.SELECT_HO:
                             ExecuteChoixHO(2);
                             break;
-                        case OMInfoMessageCible.CHOIXBV:
+                        case OMInfoMessageCible.SELECT_BV:
                             ExecuteChoixBV(2);
                             break;
                     }
@@ -693,8 +689,8 @@ namespace ChimPackPro.ViewModel
                 // The graph counts bars from IndiceFirstOMDrawn, so the orbital index is shifted
                 // into graph coordinates. For example, orbital 12 with the first drawn at 10
                 // highlights bar 2. traiteGrapheMessage adds the offset back.
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.INDEXREPLEY, Message = (indiceOM - Mol.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.UPDATE }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.selectLevel, Message = (indiceOM - Mol.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.invalidateTool }));
                 string message = "";
                 // BV is tested before HO, so if both indices were equal the label would read "BV".
                 if (IndiceOM == Mol.Geometrie.DiagrammeOM.IndiceBV)
@@ -705,10 +701,10 @@ namespace ChimPackPro.ViewModel
                 {
                     message = "HO";
                 }
-                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM, Cible = OMInfoMessageCible.INDICEMESSAGE, Info = IndiceOM, Message = message }));
+                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM, Cible = OMInfoMessageCible.INDICE_OM, Info = IndiceOM, Message = message }));
                 // Hückel energies are sent negated to match the negated graph axis. Other methods
                 // send the value unchanged.
-                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM, Cible = OMInfoMessageCible.ENERGIE, Info = Methode == 0 ? -Mol.Geometrie.DiagrammeOM.Energie(indiceOM) : Mol.Geometrie.DiagrammeOM.Energie(indiceOM) }));
+                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == 0 ? -Mol.Geometrie.DiagrammeOM.Energie(indiceOM) : Mol.Geometrie.DiagrammeOM.Energie(indiceOM) }));
                 drawOM(MolVM, Mol, dataOrbitale, indiceOM, 1);
                 RaisePropertyChanged("IndiceOM");
             }
@@ -728,8 +724,8 @@ namespace ChimPackPro.ViewModel
                 }
                 indiceOM2 = value;
                 Messenger.Default.Send(new GenericMessage<OverlayMolMessage>(new OverlayMolMessage() { OverlayTarget = OVERLAY_TARGET.LABELBOND, ViewIdentifier = Mol2.Identificateur, Identifier = 1000 }));
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier2, Cible = GRAPHE_CIBLE.INDEXREPLEY, Message = (indiceOM2 - Mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier2, Cible = GRAPHE_CIBLE.UPDATE }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier2, Cible = GRAPHE_CIBLE.selectLevel, Message = (indiceOM2 - Mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier2, Cible = GRAPHE_CIBLE.invalidateTool }));
                 string message = "";
                 if (IndiceOM2 == Mol2.Geometrie.DiagrammeOM.IndiceBV)
                 {
@@ -739,8 +735,8 @@ namespace ChimPackPro.ViewModel
                 {
                     message = "HO";
                 }
-                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICEMESSAGE, Info = IndiceOM2, Message = message }));
-                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE, Info = Methode == 0 ? -Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) : Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) }));
+                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = IndiceOM2, Message = message }));
+                Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == 0 ? -Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) : Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) }));
                 // Passes 1 as the last argument, while the other redraws of the second molecule
                 // pass 2.
                 drawOM(MolVM2, Mol2, dataOrbitale2, indiceOM2, 1);
@@ -1024,10 +1020,10 @@ namespace ChimPackPro.ViewModel
                     // Simuler must run before gVM.MiseAJour, because the graph is fed from
                     // DiagrammeOM.Resultats.
                     ml.Geometrie.DiagrammeOM.Simuler();
-                    gVM.MiseAJour(ml.Geometrie.DiagrammeOM.Resultats, Memoire, true, false);
+                    gVM.MiseAJour(ml.Geometrie.DiagrammeOM.Resultats, Memoire, true);
                     ml.Geometrie.Render(mlVM);
                     ml.Mode = MODE_MOL.OM;
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.MOLTITRE, Message = ml.Titre }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.TITRE, Message = ml.Titre }));
                     if (Methode == 0)
                     {
                         Tuple<int, double> huckel = ml.Geometrie.DiagrammeOM.EnergieHuckel;
@@ -1041,42 +1037,41 @@ namespace ChimPackPro.ViewModel
                         eComment += huckel.Item2.ToString("0.00");
                         eComment += " ";
                         eComment += RichTextUtil.Grec("b");
-                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIEMO, Info = eComment }));
+                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIE_HUCKEL, Info = eComment }));
                     }
                     else
                     {
-                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIETOTALE, Info = ml.Geometrie.DeltaFH0 }));
+                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.DELTAFH0, Info = ml.Geometrie.DeltaFH0 }));
                     }
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENABLED, Info = !ml.Geometrie.DiagrammeOM.UseHOBV }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.AFFICHAGE_MINI, Info = !ml.Geometrie.DiagrammeOM.UseHOBV }));
                     if (ml.Geometrie.DiagrammeOM.UseHOBV)
                     {
-                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIEHO, Info = Methode == 0 ? -ml.Geometrie.DiagrammeOM.EnergieHO() : ml.Geometrie.DiagrammeOM.EnergieHO() }));
-                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIEBV, Info = Methode == 0 ? -ml.Geometrie.DiagrammeOM.EnergieBV() : ml.Geometrie.DiagrammeOM.EnergieBV() }));
+                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIE_HO, Info = Methode == 0 ? -ml.Geometrie.DiagrammeOM.EnergieHO() : ml.Geometrie.DiagrammeOM.EnergieHO() }));
+                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.ENERGIE_BV, Info = Methode == 0 ? -ml.Geometrie.DiagrammeOM.EnergieBV() : ml.Geometrie.DiagrammeOM.EnergieBV() }));
                     }
                     // The first and last orbital indices are only sent when there are at least two
                     // orbitals.
                     if (ml.Geometrie.DiagrammeOM.OMs.Count() >= 2)
                     {
-                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.INDICEPREMIER, Info = ml.Geometrie.DiagrammeOM.OMs[0].Indice }));
-                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.INDICELAST, Info = ml.Geometrie.DiagrammeOM.OMs[ml.Geometrie.DiagrammeOM.OMs.Count() - 1].Indice }));
+                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.INDICE_MIN, Info = ml.Geometrie.DiagrammeOM.OMs[0].Indice - 1 }));
+                        Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = omIdentifier, Cible = OMInfoMessageCible.INDICE_MAX, Info = ml.Geometrie.DiagrammeOM.OMs[ml.Geometrie.DiagrammeOM.OMs.Count() - 1].Indice - 1 }));
                     }
-                    // The test is > 0, not >= 0, so an orbital at index 0 is never picked here
-                    // even when it is the HO. iOM is a by-value parameter, so this choice is never
-                    // seen outside the method and IndiceOM is left unchanged.
-                    if (ml.Geometrie.DiagrammeOM.IndiceHO > 0)
+                    // The HO is shown first (the BV when no orbital is occupied).
+                    if (ml.Geometrie.DiagrammeOM.IndiceHO >= 0)
                     {
                         iOM = ml.Geometrie.DiagrammeOM.IndiceHO;
                     }
-                    else if (ml.Geometrie.DiagrammeOM.IndiceBV > 0)
+                    else if (ml.Geometrie.DiagrammeOM.IndiceBV >= 0)
                     {
                         iOM = ml.Geometrie.DiagrammeOM.IndiceBV;
                     }
                     else
                     {
-                        // Neither a HO nor a BV index above zero exists, so the larger of the
-                        // first tabulated and first drawn indices is used as the fallback.
+                        // Neither a HO nor a BV exists, so the larger of the first tabulated and
+                        // first drawn indices is used as the fallback.
                         iOM = Math.Max(ml.Geometrie.DiagrammeOM.IndiceFirstOMTabulated, ml.Geometrie.DiagrammeOM.IndiceFirstOMDrawn);
                     }
+                    if (omIdentifier == OMIdentifier.OM) IndiceOM = iOM; else IndiceOM2 = iOM;
                 }
                 else
                 {
@@ -1089,7 +1084,7 @@ namespace ChimPackPro.ViewModel
             switch (parametre.Content.Identifier)
             {
                 case "OMGraphe":
-                    if (parametre.Content.Target == GRAPHE_TARGET.REPLEY)
+                    if (parametre.Content.Target == GRAPHE_TARGET.selectOM)
                     {
                         // This is the inverse of the offset in the IndiceOM setter: a bar index
                         // from the graph plus IndiceFirstOMDrawn gives back the orbital index.
@@ -1097,7 +1092,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case "OMGraphe_2":
-                    if (parametre.Content.Target == GRAPHE_TARGET.REPLEY)
+                    if (parametre.Content.Target == GRAPHE_TARGET.selectOM)
                     {
                         IndiceOM2 = (int)parametre.Content.Info + Mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn;
                     }

@@ -166,9 +166,7 @@ namespace ChimPackPro.ViewModel
             MarchingCubes mc = new MarchingCubes(values);  // instansiate marching cubes algorithm
             mc.InitValues = new float[] { xmind, ymind, zmind }; // set lower volume datas
             mc.Increments = new float[] { dx, dy, dz }; // set increments between sample points
-            // The threshold comes from the dataOrbitale field and not from the data argument, so
-            // the two must agree for the cut-off to match the grid.
-            mc.CalcIsoSurface((float)dataOrbitale.CutOff); // compute isosurface for specific density threshold
+            mc.CalcIsoSurface((float)data.CutOff); // compute isosurface for specific density threshold
 
             SolidColorBrush positiveBrush = null;
             SolidColorBrush negativeBrush = null;
@@ -207,7 +205,7 @@ namespace ChimPackPro.ViewModel
             MarchingCubes mc1 = new MarchingCubes(values);  // instansiate marching cubes algorithm
             mc1.InitValues = new float[] { xmind, ymind, zmind }; // set lower volume datas
             mc1.Increments = new float[] { dx, dy, dz }; // set increments between sample points
-            mc1.CalcIsoSurface(-(float)dataOrbitale.CutOff); // compute isosurface for specific density threshold
+            mc1.CalcIsoSurface(-(float)data.CutOff); // compute isosurface for specific density threshold
 
 
             Surface3D surf2 = mc1.Render(negativeBrush, 0.6); 
@@ -273,7 +271,7 @@ namespace ChimPackPro.ViewModel
             // Indice dans la liste des OM
             int i = selectOM;
             // Dessiner si indice est superieur ou egal a 0
-            if (i >= 0 && dataOrbitale.Localise)
+            if (i >= 0 && data.Localise)
             {
                 if (Methode == (int)METHODE_CALCUL.W1)
                 {
