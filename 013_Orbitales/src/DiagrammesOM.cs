@@ -11,7 +11,7 @@ namespace Orbitales
     /// diagramme ajouté, dans l'ordre d'ajout. Avec OFUniquement, seules la HO puis la BV de chaque diagramme
     /// sont tracées, de sorte que le diagramme d occupe les niveaux 2d (HO) et 2d + 1 (BV) du graphe.
     /// </summary>
-    public class DiagrammesOM : Simulation.Simulation
+    public class DiagrammesOM : ExerciceSimulation
     {
         public List<DiagrammeOM> Diagrammes { get; set; }
         public bool OFUniquement { get; set; }

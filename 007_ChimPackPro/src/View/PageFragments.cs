@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using EvroZa;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using TelbeTra;
 
 namespace ChimPackPro.View

@@ -5,6 +5,7 @@ using System;
 using System.Windows.Controls;
 using System.Windows;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Media;

@@ -2,6 +2,7 @@ using EvroZa;
 using TelbeTra;
 using Composants;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
