@@ -17,7 +17,6 @@ using ChimPackPro.Ribbon;
 using System;
 using System.Linq;
 using Classification;
-using Orbitales;
 using ChimPackPro;
 
 
