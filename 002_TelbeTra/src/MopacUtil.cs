@@ -1150,6 +1150,37 @@ namespace TelbeTra
                         index--;
                     }
 
+                    // MOPAC 2016 and later (Debian's mopac) print the bond orders as a list: one
+                    // line per atom, "i  X  (valence)  j  Y  order  k  Z  order ...", long lists
+                    // continuing on lines of "j  Y  order" pairs. Decimal points are commas here.
+                    if (ligne.Contains("(VALENCIES)") && ligne.Contains("BOND ORDERS"))
+                    {
+                        message = "(VALENCIES)   BOND ORDERS";
+                        var ligneAtome = new System.Text.RegularExpressions.Regex(@"^\s*(\d+)\s+[A-Z][a-z]?\s+\(\s*[-\d,]+\)(.*)$");
+                        var suite = new System.Text.RegularExpressions.Regex(@"^(\s*\d+\s+[A-Z][a-z]?\s+-?\d+,\d+)+\s*$");
+                        var paire = new System.Text.RegularExpressions.Regex(@"(\d+)\s+[A-Z][a-z]?\s+(-?\d+,\d+)");
+                        int indLig = 0;
+                        index++;
+                        while (index < tableau.Length)
+                        {
+                            ligne = tableau[index];
+                            string paires;
+                            var m = ligneAtome.Match(ligne);
+                            if (m.Success)
+                            {
+                                indLig = int.Parse(m.Groups[1].Value);
+                                paires = m.Groups[2].Value;
+                            }
+                            else if (indLig > 0 && suite.IsMatch(ligne)) paires = ligne;
+                            else if (ligne.Trim().Length == 0) { index++; continue; }
+                            else break;
+                            foreach (System.Text.RegularExpressions.Match p in paire.Matches(paires))
+                                geometrie.Bonds.SetMopacBondOrder(indLig - 1, int.Parse(p.Groups[1].Value) - 1, double.Parse(p.Groups[2].Value));
+                            index++;
+                        }
+                        index--;
+                    }
+
                 }
                 resultat = true;
             }
