@@ -1,8 +1,8 @@
-using ADDiagramDesigner;
 using EvroZa;
 using TelbeTra;
 using Composants;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -130,7 +130,7 @@ namespace ChimPackPro.View
             UserGrid.RowDefinitions.Add(new RowDefinition() { Height = GridLength.Auto });
             UserGrid.RowDefinitions.Add(new RowDefinition());
 
-            omInfoBox1 = new OMInfoBox() { Name = "omInfoBox1", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.Mol1 };
+            omInfoBox1 = new OMInfoBox() { Name = "omInfoBox1", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.OM };
             grapheView = new Graphe2DView()
             {
                 Name = "graphe2DView",
@@ -181,7 +181,7 @@ namespace ChimPackPro.View
                 MinWidth = 240,
                 HorizontalAlignment = HorizontalAlignment.Stretch
             };
-            omInfoBox2 = new OMInfoBox() { Name = "omInfoBox2", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.Mol2 };
+            omInfoBox2 = new OMInfoBox() { Name = "omInfoBox2", Margin = new Thickness(2), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, Identifier = OMIdentifier.OM2 };
 
             Grid.SetColumn(omInfoBox1, 0);
             Grid.SetRow(omInfoBox1, 0);
