@@ -280,7 +280,8 @@ namespace ChimPackPro
             }
         void doAddCollection ()
             {
-
+            // The collection entry is filed under the molecule's title.
+            AddToCollection(Mol.Titre);
             }
         public void AddToCollection(string param)
             {

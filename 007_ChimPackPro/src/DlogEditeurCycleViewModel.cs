@@ -5,7 +5,6 @@ using TelbeTra.Geometrie;
 using TelriTia;
 using JalteNex;
 using Composants;
-using DiagramDesigner;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Windows;
-using ADGeneral;
 using TelbeTra;
 using TelbeTra.Geometrie;
 using Composants;
@@ -107,7 +106,8 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Returns the structure of the active tab. Any value other than 1 gives the molecule.
+        /// Returns the structure of the active tab. Any value other than 1 gives the molecule, taken
+        /// from the 2D sketch on tab 2.
         /// </summary>
         public Mol Finalise()
         {
@@ -115,6 +115,7 @@ namespace ChimPackPro
             {
                 return Cplx;
             }
+            if (Tab == 2) TabChanged(2, 0);
             return Mol;
         }
 
@@ -318,20 +319,20 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Keeps the 2D sketcher and the 3D molecule in step when switching tabs. Leaving tab 1
-        /// rebuilds the 3D Mol from the first 2D molecule. Entering tab 1 recomputes 2D coordinates
-        /// from Mol.
+        /// Keeps the 2D sketcher (tab 2; tab 1 is the complex) and the 3D molecule in step when
+        /// switching tabs. Leaving tab 2 rebuilds the 3D Mol from the first 2D molecule. Entering
+        /// tab 2 recomputes 2D coordinates from Mol.
         /// </summary>
         protected override void TabChanged(int oldTab, int newTab)
         {
-            if (oldTab == 1 && newTab == 0)
+            if (oldTab == 2 && newTab == 0)
             {
                 // This assumes the 2D builder holds at least one molecule.
                 Mol.Update3DFrom(Mol2DVM.Mol2DBuilder._mInfo._mol_list[0]);
                 Mol.Geometrie.Render(MolVM);
                 return;
             }
-            if (oldTab == 0 && newTab == 1)
+            if (oldTab == 0 && newTab == 2)
             {
                 Mol.Update2D();
                 Mol2DVM.Mol2DBuilder.Update2DFrom(Mol.ExctractMol2D());

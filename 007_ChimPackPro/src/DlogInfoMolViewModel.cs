@@ -136,7 +136,7 @@ namespace ChimPackPro
                 return;
             }
             bool success = ChimPackDB.createAndSaveMolFromChemSpider(Dossier, Name,
-                chemSpiderInfo.SMILES, chemSpiderInfo.CSID.ToString(), chemSpiderInfo.MolfileString);
+                chemSpiderInfo.SMILES, chemSpiderInfo.CAS, chemSpiderInfo.MolfileString);
 
             if (success)
             {

@@ -1124,7 +1124,7 @@ namespace ChimPackPro
                 // single-argument Add.
                 ChimPackDB.Add(d1, false);
                 (parametre.Sender as PageMolViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
-                (parametre.Sender as PageMolViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageMolViewModel).SimulationMol = d1;
                 (parametre.Sender as PageMolViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateBibliothequeMolViewModel.Cleanup(); DlogModelLocator.dlogCreateBibliothequeMolViewModel = null;

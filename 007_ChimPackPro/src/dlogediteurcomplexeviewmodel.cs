@@ -75,12 +75,15 @@ namespace ChimPackPro
         #endregion
         #region fonctions et methodes
         /// <summary>
-        /// Only the template receives the copy; the result complex keeps its default until a
-        /// geometry command runs, and no view is redrawn here.
+        /// The template and the result both start from a copy of the given complex, so OK without
+        /// a geometry command gives the complex back.
         /// </summary>
         public void Prepare(TelbeTra.Complexe cplx)
         {
             complexe = new TelbeTra.Complexe(cplx);
+            complexeRes = new TelbeTra.Complexe(cplx);
+            updateMol();
+            updateMolRes();
         }
         /// <summary>
         /// Returns the live result object, not a copy, so later edits in this view model would show

@@ -66,7 +66,7 @@ namespace ChimPackPro
                 btn[z].Margin = new Thickness(2);
                 btn[z].VerticalAlignment = VerticalAlignment.Stretch;
                 btn[z].HorizontalAlignment = HorizontalAlignment.Stretch;
-                Classification.ClassificationUtil.position(z + 1, ref ligne, ref colonne, ref bloc);
+                Classification.ClassificationUtil.position(z + 1, out ligne, out colonne, out bloc);
                 btn[z].Ligne = ligne;
                 btn[z].Colonne = colonne;
                 btn[z].Bloc = bloc;

@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Controls;
 using System.Windows.Controls.Ribbon;
 
-using ADOrbitales;
 using TelriTia;
 
 namespace ChimPackPro.Ribbon

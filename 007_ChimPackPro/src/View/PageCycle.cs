@@ -1,5 +1,3 @@
-using ADDiagramDesigner;
-using EvroZa;
 using TelbeTra;
 using Composants;
 using ChimPackPro.ViewModel;
@@ -46,7 +44,7 @@ namespace ChimPackPro.View
             switch (e.PropertyName)
             {
                 case "InfoStep":
-                    infoLabel.Content = ((PageCycleViewModel)DataContext).Info;
+                    infoLabel.Content = ((PageCycleViewModel)DataContext).InfoStep;
                     break;
 
                 case "InputListe":

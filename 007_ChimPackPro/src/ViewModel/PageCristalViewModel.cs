@@ -208,14 +208,14 @@ namespace ChimPackPro.ViewModel
         }
 
         /// <summary>
-        /// Crystal lists are refreshed only if SimulationGraphe.PrepareToSave() returns true, and
+        /// Crystal lists are refreshed only if SimulationMol.PrepareToSave() returns true, and
         /// only for the five folders listed.
         /// </summary>
         public override void UpdateBibliotheque(string dossier, string name)
         {
             // Update de la liste des cristaux
             base.UpdateBibliotheque(dossier, name);
-            if (SimulationGraphe.PrepareToSave())
+            if (SimulationMol.PrepareToSave())
             {
                 switch (dossier)
                 {
@@ -828,7 +828,7 @@ namespace ChimPackPro.ViewModel
                     break;
 
                 case 2:
-                    switch (Cristal.RepresentationRayon)
+                    switch (Cristal2.RepresentationRayon)
                     {
                         case REPRESENTATION_RAYON.ATOMIQUE:
                             TypeRayon2 = "Atomique";

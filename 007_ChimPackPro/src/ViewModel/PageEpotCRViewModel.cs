@@ -7,24 +7,16 @@ using Simulation;
 using GalaSoft.MvvmLight;
 using JalteNex;
 using Microsoft.Win32;
-using DiagramDesigner;
 using ADCanvas;
-using ADCompoundTree;
-using ADComponent;
 
-using EvroZaControl;
 using TelriTia;
 using ADDiagramDesigner;
-using EvroZaControl.Chimie3D;
 
-using TelbeTra.EPIGeneration;
-using ADChem;
 using System.Windows;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Threading;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Controls;
-using UserCtrl.Spectre;
 using ChimPackPro.DataBase;
 
 namespace ChimPackPro.ViewModel
