@@ -68,7 +68,9 @@ namespace EvroZa
     public enum GRAPHE_TARGET
     {
         selectOM, selectedMoment, selectedAnalyseThermique,
-        suppressionAnalyseThermique, suppressionAnalysesThermiques
+        suppressionAnalyseThermique, suppressionAnalysesThermiques,
+        // vue d'un cristal : survol ou clic d'un atome, texte d'aide
+        MOUSEMOVE, HELP
     }
 
     /// <summary>

@@ -42,10 +42,10 @@ namespace ChimPackPro
         void GrapheView_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             ContextMenu contextMenu = new ContextMenu();
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.COPIER_GRAPHE, this, null));
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.IMAGE_GRAPHE, this, null));
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.IMPRIMER_GRAPHE, this, null));
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.OPTIONS_GRAPHE, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.copier_graphe, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.enregistrer_graphe, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.imprimer_graphe, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.dlog_graphe, this, null));
             foreach (var item in contextMenu.Items)
             {
                 var menuItem = item as MenuItem;
@@ -77,15 +77,15 @@ namespace ChimPackPro
             }
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.COPIER_GRAPHE:
+                case CONTEXT_MENU_COMMAND.copier_graphe:
                     grapheView.CopierGraphe(null);
                     break;
-                case CONTEXT_MENU_COMMAND.IMAGE_GRAPHE:
+                case CONTEXT_MENU_COMMAND.enregistrer_graphe:
                     // Export and print are delegated through the messenger with this window as
                     // sender and target.
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.CHIM_GRAPHE_EXPORT));
                     break;
-                case CONTEXT_MENU_COMMAND.IMPRIMER_GRAPHE:
+                case CONTEXT_MENU_COMMAND.imprimer_graphe:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.CHIM_GRAPHE_PRINT));
                     break;
                 // Unknown commands, including the options item when the view model does not handle

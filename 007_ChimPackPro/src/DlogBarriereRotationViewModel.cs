@@ -108,8 +108,9 @@ namespace ChimPackPro
         private void prepare()
             { 
             GrapheVM = new GrapheBarriereViewModel("BarriereRotation");
-            GrapheVM.Tool = TOOL.SELECTTOOL;
-            GrapheVM.Constructions.Show(ACTION.GRILLE, true);
+            GrapheVM.Tool = TOOL.HOTPOINT;
+            // The grid lines are drawn with the axes: no construction to show for them.
+            GrapheVM.Constructions.Show(ACTION.aucune, true);
 
             MolVM = new MolViewModel("BarriereRotation");
 
@@ -132,7 +133,7 @@ namespace ChimPackPro
             doAddCollectionImpl = new RelayCommand(doAddCollection,() => tmpBarriere != null);
             doEffacerSelectionImpl = new RelayCommand(doEffacerSelection);
 
-            message(liveHelpMessage_0, HelpIdentifier.FENETRECALCUL);
+            message(liveHelpMessage_0, HelpIdentifier.DlogBarriereMol);
             MessageBtn = "Calculer";
             // A saved value other than 1, 2, 5 or 10 leaves PrecisionString unset but still keeps
             // DeltaTheta as loaded.
@@ -417,7 +418,7 @@ namespace ChimPackPro
             set
                 {
                 selectedItem = value;
-                message(selectedItem,HelpIdentifier.FENETRECALCUL);
+                message(selectedItem,HelpIdentifier.DlogBarriereMol);
                 if (!string.IsNullOrEmpty(selectedItem))
                     {
                     // An empty string clears the selection without loading anything.
@@ -445,7 +446,7 @@ namespace ChimPackPro
                             { 
                             Mol = (Mol)_reserve;
                             GrapheVM.Effacer();
-                            message(liveHelpMessage_0, HelpIdentifier.FENETRECALCUL);
+                            message(liveHelpMessage_0, HelpIdentifier.DlogBarriereMol);
                             }
                         else
                             {
@@ -464,7 +465,7 @@ namespace ChimPackPro
                         }
                     case 1:
                         {
-                        message("Choisissez un exemple dans la bibliothèque", HelpIdentifier.FENETRECALCUL);
+                        message("Choisissez un exemple dans la bibliothèque", HelpIdentifier.DlogBarriereMol);
                         if (!string.IsNullOrEmpty(selectedItem))
                             {
                             // The selected library title is passed to doOpen, which ignores its
@@ -553,7 +554,7 @@ namespace ChimPackPro
                         if (!angleFromGraphe)
                             {
                             GrapheVM.HotPoint(angle);
-                            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Identifier = GrapheVM.GrapheIdentifier, Cible = EvroZa.GRAPHE_CIBLE.HOTPOINT }));
+                            Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Identifier = GrapheVM.GrapheIdentifier, Cible = EvroZa.GRAPHE_CIBLE.invalidateTool }));
                             }
                         }
                     }
@@ -645,7 +646,7 @@ namespace ChimPackPro
                 updateMol();
 				if (selectedTab == 0)
 					{
-					message(liveHelpMessage_0, HelpIdentifier.FENETRECALCUL);
+					message(liveHelpMessage_0, HelpIdentifier.DlogBarriereMol);
 					}
                 }
             }
@@ -659,25 +660,25 @@ namespace ChimPackPro
                 {
                 case 0:
                     {
-                    message(liveHelpMessage_0, HelpIdentifier.FENETRECALCUL);
+                    message(liveHelpMessage_0, HelpIdentifier.DlogBarriereMol);
                     tmpBarriere = null;
                     break;
                     }
                 case 1:
                     {
-                    message(liveHelpMessage_1, HelpIdentifier.FENETRECALCUL, 5);
+                    message(liveHelpMessage_1, HelpIdentifier.DlogBarriereMol, 5);
                     tmpBarriere = null;
                     break;
                     }
                 case 2:
                     {
-                    message(liveHelpMessage_2, HelpIdentifier.FENETRECALCUL, 5);
+                    message(liveHelpMessage_2, HelpIdentifier.DlogBarriereMol, 5);
                     tmpBarriere = null;
                     break;
                     }
                 case 3:
                     {
-                    message(liveHelpMessage_3, HelpIdentifier.FENETRECALCUL, 5);
+                    message(liveHelpMessage_3, HelpIdentifier.DlogBarriereMol, 5);
                     tmpBarriere = null;
                     break;
                     }
@@ -687,13 +688,13 @@ namespace ChimPackPro
                     {
                     if (Mol.Geometrie.CanDoProjectionNewman())
                         {
-                        message(liveHelpMessage_4,HelpIdentifier.FENETRECALCUL);
+                        message(liveHelpMessage_4,HelpIdentifier.DlogBarriereMol);
                         CanDo = true;
                         MessageBtn = "Calculer";
                         }
                     else
                         {
-                        message("Attention, les 4 atomes sélectionnés ne sont pas adjacents",HelpIdentifier.FENETRECALCUL);
+                        message("Attention, les 4 atomes sélectionnés ne sont pas adjacents",HelpIdentifier.DlogBarriereMol);
                         CanDo = false;
                         }
                     break;
@@ -774,9 +775,9 @@ namespace ChimPackPro
             ADResultats r = new ADResultats();
             r.Series.Add(ser);
             r.Titre = "Barrière de rotation";
-			r.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.ROTATION, "");
+			r.GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.ANGLE, "");
 			r.GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.ENERGIE, "");
-            GrapheVM.MiseAJour(r, null);
+            GrapheVM.MiseAJour(r, null, true);
             canSave = true;
             // Snapshots the current selection, which must hold four atoms. Library results shown
             // on tab 1 are not kept as tmpBarriere.

@@ -12,6 +12,11 @@ using System.Windows.Input;
 
 namespace ChimPackPro
 {
+    /// <summary>
+    /// Vues (onglets) de l'éditeur de cycle.
+    /// </summary>
+    public enum DlogViewType { Mol }
+
     public class DlogEditeurCycleViewModel : DlogEditeurGrapheBaseViewModel
     {
         private Mol mol;
@@ -47,7 +52,7 @@ namespace ChimPackPro
                 // updateMol sets Modif back to true whenever the molecule has atoms, so Modif
                 // stays false only for an empty molecule.
                 updateMol();
-                message("", HelpIdentifier.SaisieMol, 0);
+                message("", HelpIdentifier.DlogEditeur, 0);
             }
         }
 

@@ -66,7 +66,7 @@ namespace ChimPackPro
             ContextMenu = contextMenuDefaut;
 
             indiceAtomDebutCycle = -1;
-            message(messageDefaut, HelpIdentifier.Molecule, 0);
+            message(messageDefaut, HelpIdentifier.DlogEditeur, 0);
 
             Mol2DVM = new TelriTia.Mol2DViewModel("Editeur2D");
             Mol2DVM.SelectAtom("O", 8);
@@ -344,11 +344,11 @@ namespace ChimPackPro
             bool ret = Mol.SaveMoleculeChimPack(Mol, fileName);
             if (ret)
             {
-                message("Structure de la molécule sauvegardée", HelpIdentifier.Information, 2);
+                message("Structure de la molécule sauvegardée", HelpIdentifier.DlogEditeur, 2);
             }
             else
             {
-                message("Erreur dans la sauvegarde de la structure de la molécule", HelpIdentifier.Information, 2);
+                message("Erreur dans la sauvegarde de la structure de la molécule", HelpIdentifier.DlogEditeur, 2);
             }
             return;
         }
@@ -392,11 +392,11 @@ namespace ChimPackPro
 
             if (ok)
             {
-                message("Nouvelle molécule affichée : " + fileName, HelpIdentifier.Information, 2);
+                message("Nouvelle molécule affichée : " + fileName, HelpIdentifier.DlogEditeur, 2);
             }
             else
             {
-                message("Erreur dans la lecture du fichier de structure : " + fileName, HelpIdentifier.Information, 2);
+                message("Erreur dans la lecture du fichier de structure : " + fileName, HelpIdentifier.DlogEditeur, 2);
             }
             return;
         }
@@ -438,7 +438,7 @@ namespace ChimPackPro
                 this._reserve = new TelbeTra.Mol (mol);
                 this.Modif = false;
                 updateMol();
-                message("", HelpIdentifier.Molecule, 0);
+                message("", HelpIdentifier.DlogEditeur, 0);
             }
         }
 
@@ -468,7 +468,7 @@ namespace ChimPackPro
                 this._reserve = new Mol(cplx);
                 this.Modif = false;
                 updateCplx();
-                message("", HelpIdentifier.Molecule, 0);
+                message("", HelpIdentifier.DlogEditeur, 0);
             }
         }
 
@@ -639,15 +639,15 @@ namespace ChimPackPro
             switch (parametre.Content.Action)
             {
                 case MOUSEACTION.MOVE_OVER_ATOM:
-                    message("Un click droit sur l'atome permet de modifier (si possible) la structure", HelpIdentifier.Molecule, 0);
+                    message("Un click droit sur l'atome permet de modifier (si possible) la structure", HelpIdentifier.DlogEditeur, 0);
                     break;
                 case MOUSEACTION.MOVE_OVER_BOND:
-                    message("Un click droit sur une liaison permet de modifier (si possible) la structure", HelpIdentifier.Molecule, 0);
+                    message("Un click droit sur une liaison permet de modifier (si possible) la structure", HelpIdentifier.DlogEditeur, 0);
                     break;
                 case MOUSEACTION.MOVE_OUT_ATOM:
                 case MOUSEACTION.MOVE_OUT_BOND:
                     ContextMenu = contextMenuDefaut;
-                    message(this.messageDefaut, HelpIdentifier.Molecule, 0);
+                    message(this.messageDefaut, HelpIdentifier.DlogEditeur, 0);
                     break;
                 // On tab 1 a click on the metal opens the ligand menu. Any other atom gets the
                 // ordinary atom menu.
@@ -686,7 +686,7 @@ namespace ChimPackPro
                     // the pending start atom is cleared either way.
                     if (indiceAtomDebutCycle >= 0)
                     {
-                        message("Cyclisation", HelpIdentifier.Molecule, 0);
+                        message("Cyclisation", HelpIdentifier.DlogEditeur, 0);
                         Mol mol = new Mol(Mol);
                         bool ok = false;
                         try
@@ -696,7 +696,7 @@ namespace ChimPackPro
                         }
                         catch
                         {
-                            message("Erreur dans la cyclisation", HelpIdentifier.Molecule, 2);
+                            message("Erreur dans la cyclisation", HelpIdentifier.DlogEditeur, 2);
                         }
                         if (ok)
                         {
@@ -707,7 +707,7 @@ namespace ChimPackPro
                             Smile = "";
                             Mol.SmileString = "";
                             updateMol();
-                            message("OK", HelpIdentifier.Molecule, 2);
+                            message("OK", HelpIdentifier.DlogEditeur, 2);
                         }
                         indiceAtomDebutCycle = -1;
                     }
@@ -1062,14 +1062,14 @@ namespace ChimPackPro
                         if (!mol.Geometrie.Epimerise(indiceAtome))
                         {
                             ok = false;
-                            message("Modification de structure impossible, sur les composés cycliques en particulier", HelpIdentifier.Molecule, 2);
+                            message("Modification de structure impossible, sur les composés cycliques en particulier", HelpIdentifier.DlogEditeur, 2);
                         }
                         break;
                     case ContextMenuAtomCommand.Cycle:
                         // The cyclisation command only arms the two-click closure. ok is false, so
                         // nothing is committed until the second atom is right-clicked.
                         indiceAtomDebutCycle = this.indiceAtome;
-                        message("Cliquez sur un autre atome pour fermer le cycle", HelpIdentifier.Molecule, 0);
+                        message("Cliquez sur un autre atome pour fermer le cycle", HelpIdentifier.DlogEditeur, 0);
                         ok = false;
                         break;
 
@@ -1092,7 +1092,7 @@ namespace ChimPackPro
                     bool nouvelleMol = true;
                     if (Tab == 0)
                     {
-                        message("Optimisation", HelpIdentifier.Molecule, 0);
+                        message("Optimisation", HelpIdentifier.DlogEditeur, 0);
                         try
                         {
                             Tuple<bool, OPTIMISATION, string> retour = mol.Geometrie.Optimise(OPTIMISATION.OPENBABEL);
@@ -1103,12 +1103,12 @@ namespace ChimPackPro
                             else
                             {
                                 nouvelleMol = false;
-                                message(retour.Item3, HelpIdentifier.Molecule, 2);
+                                message(retour.Item3, HelpIdentifier.DlogEditeur, 2);
                             }
                         }
                         catch
                         {
-                            message("Erreur dans l'optimisation", HelpIdentifier.Molecule, 2);
+                            message("Erreur dans l'optimisation", HelpIdentifier.DlogEditeur, 2);
                         }
                     }
                     if (nouvelleMol)
@@ -1127,7 +1127,7 @@ namespace ChimPackPro
                                 cm.Push(new Mol(Cplx));
                                 Cplx = new Mol(mol);
                                 updateMol();
-                                message("OK", HelpIdentifier.Molecule, 2);
+                                message("OK", HelpIdentifier.DlogEditeur, 2);
                                 break;
                         }
                     }
@@ -1135,7 +1135,7 @@ namespace ChimPackPro
             }
             catch
             {
-                message("Erreur dans le traitement", HelpIdentifier.Molecule, 2);
+                message("Erreur dans le traitement", HelpIdentifier.DlogEditeur, 2);
             }
             // The atom index and the menu are reset after every command, whether it succeeded or
             // failed.
@@ -1223,12 +1223,12 @@ namespace ChimPackPro
                     cm.Push(new Mol(Cplx));
                     Cplx = new Mol(mol);
                     updateCplx();
-                    message("OK", HelpIdentifier.Molecule, 2);
+                    message("OK", HelpIdentifier.DlogEditeur, 2);
                 }
             }
             catch
             {
-                message("Erreur dans le traitement", HelpIdentifier.Molecule, 2);
+                message("Erreur dans le traitement", HelpIdentifier.DlogEditeur, 2);
             }
             indiceAtome = -1;
             ContextMenu = contextMenuDefaut;
@@ -1267,13 +1267,13 @@ namespace ChimPackPro
                         if (mol.Geometrie.Isomerise(indiceBond))
                         {
                             ok = false;
-                            message("Modification de structure impossible, sur les composés cycliques en particulier", HelpIdentifier.Molecule, 2);
+                            message("Modification de structure impossible, sur les composés cycliques en particulier", HelpIdentifier.DlogEditeur, 2);
                         }
                         break;
                 }
                 if (ok)
                 {
-                    message("Optimisation", HelpIdentifier.Molecule, 0);
+                    message("Optimisation", HelpIdentifier.DlogEditeur, 0);
                     bool nouvelleMol = false;
                     try
                     {
@@ -1284,12 +1284,12 @@ namespace ChimPackPro
                         }
                         else
                         {
-                            message(retour.Item3, HelpIdentifier.Molecule, 2);
+                            message(retour.Item3, HelpIdentifier.DlogEditeur, 2);
                         }
                     }
                     catch
                     {
-                        message("Erreur dans l'optimisation", HelpIdentifier.Molecule, 2);
+                        message("Erreur dans l'optimisation", HelpIdentifier.DlogEditeur, 2);
                     }
 
                     if (nouvelleMol)
@@ -1310,7 +1310,7 @@ namespace ChimPackPro
                                 updateMol();
                                 break;
                         }
-                        message("OK", HelpIdentifier.Molecule, 2);
+                        message("OK", HelpIdentifier.DlogEditeur, 2);
                     }
                 }
                 // This reset is skipped when an exception is thrown, so indiceBond keeps its value
@@ -1319,7 +1319,7 @@ namespace ChimPackPro
             }
             catch
             {
-                message("Erreur dans le traitement", HelpIdentifier.Molecule, 2);
+                message("Erreur dans le traitement", HelpIdentifier.DlogEditeur, 2);
             }
             ContextMenu = contextMenuDefaut;
         }
@@ -1353,11 +1353,11 @@ namespace ChimPackPro
                                 updateCplx();
                                 break;
                         }
-                        message("OK", HelpIdentifier.Molecule, 2);
+                        message("OK", HelpIdentifier.DlogEditeur, 2);
                         break;
 
                     case ContextMenuDefautCommand.Optimise1:
-                        message("Optimisation en cours", HelpIdentifier.Molecule, 0);
+                        message("Optimisation en cours", HelpIdentifier.DlogEditeur, 0);
                         // On failure Item3 carries the message that is shown. Item1 reports
                         // success.
                         Tuple<bool, OPTIMISATION, string> retour1 = mol.Geometrie.Optimise(OPTIMISATION.MIXTE);
@@ -1377,16 +1377,16 @@ namespace ChimPackPro
                                     updateCplx();
                                     break;
                             }
-                            message("Optimisation terminée", HelpIdentifier.Molecule, 2);
+                            message("Optimisation terminée", HelpIdentifier.DlogEditeur, 2);
                         }
                         else
                         {
-                            message(retour1.Item3, HelpIdentifier.Molecule, 2);                            
+                            message(retour1.Item3, HelpIdentifier.DlogEditeur, 2);                            
                         }
                         break;
 
                     case ContextMenuDefautCommand.Optimise2:
-                        message("Optimisation en cours", HelpIdentifier.Molecule, 0);
+                        message("Optimisation en cours", HelpIdentifier.DlogEditeur, 0);
                         Tuple<bool, OPTIMISATION, string> retour2 = mol.Geometrie.Optimise(OPTIMISATION.TINKER);
                         if (retour2.Item1)
                         {
@@ -1404,16 +1404,16 @@ namespace ChimPackPro
                                     updateCplx();
                                     break;
                             }
-                            message("Optimisation terminée", HelpIdentifier.Molecule, 2);
+                            message("Optimisation terminée", HelpIdentifier.DlogEditeur, 2);
                         }
                         else
                         {
-                            message(retour2.Item3, HelpIdentifier.Molecule, 2);
+                            message(retour2.Item3, HelpIdentifier.DlogEditeur, 2);
                         }
                         break;
 
                     case ContextMenuDefautCommand.Optimise3:
-                        message("Optimisation en cours", HelpIdentifier.Molecule, 0);
+                        message("Optimisation en cours", HelpIdentifier.DlogEditeur, 0);
                         Tuple<bool, OPTIMISATION, string> retour3 = mol.Geometrie.Optimise(OPTIMISATION.MIXTE);
                         if (retour3.Item1)
                         {
@@ -1431,18 +1431,18 @@ namespace ChimPackPro
                                     updateCplx();
                                     break;
                             }
-                            message("Optimisation terminée", HelpIdentifier.Molecule, 2);
+                            message("Optimisation terminée", HelpIdentifier.DlogEditeur, 2);
                         }
                         else
                         {
-                            message(retour3.Item3, HelpIdentifier.Molecule, 2);
+                            message(retour3.Item3, HelpIdentifier.DlogEditeur, 2);
                         }
                         break;
                 }
             }
             catch
             {
-                message("Erreur dans le traitement", HelpIdentifier.Molecule, 2);
+                message("Erreur dans le traitement", HelpIdentifier.DlogEditeur, 2);
             }
         }
 

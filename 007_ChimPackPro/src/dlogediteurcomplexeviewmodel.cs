@@ -206,7 +206,7 @@ namespace ChimPackPro
                 _reserve = new TelbeTra.Mol(mol);
                 Modif = false;
                 updateMol();
-                message("");
+                message("", Composants.HelpIdentifier.DlogEditeur);
             }
 
         }
@@ -229,7 +229,7 @@ namespace ChimPackPro
                     molRes.Geometrie.Mode = TelbeTra.Geometrie.MODE_MOL.DESSIN;
                 }
                 updateMolRes();
-                message("");
+                message("", Composants.HelpIdentifier.DlogEditeur);
             }
 
         }

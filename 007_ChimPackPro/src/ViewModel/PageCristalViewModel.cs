@@ -312,7 +312,7 @@ namespace ChimPackPro.ViewModel
                             break;
                         case GRAPHE_TARGET.HELP:
                             // pour l'aide contextuelle
-                            Messenger.Default.Send(new GenericMessage<HelpMessage>(new HelpMessage(parametre.Content.Message, HelpIdentifier.GENERAL)));
+                            Messenger.Default.Send(new GenericMessage<HelpMessage>(new HelpMessage(parametre.Content.Message, HelpIdentifier.Global)));
                             break;
                         default:
                             break;
@@ -344,7 +344,7 @@ namespace ChimPackPro.ViewModel
                             break;
                         case GRAPHE_TARGET.HELP:
                             // pour l'aide contextuelle
-                            Messenger.Default.Send(new GenericMessage<HelpMessage>(new HelpMessage(parametre.Content.Message, HelpIdentifier.GENERAL)));
+                            Messenger.Default.Send(new GenericMessage<HelpMessage>(new HelpMessage(parametre.Content.Message, HelpIdentifier.Global)));
                             break;
                         default:
                             break;
@@ -887,20 +887,20 @@ namespace ChimPackPro.ViewModel
                 // =====  atome : debut
                 // on continue comme on clique droit sur une molecule
                 MenuItem menuColor = new MenuItem() { Header = "Colorier l'atome en : " };
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Rouge", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_RED, this, null));
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Vert", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_GREEN, this, null));
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Bleu", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_BLUE, this, null));
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Gris", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_GRAY, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Rouge", CONTEXT_MENU_COMMAND.colorier_atome_rouge, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Vert", CONTEXT_MENU_COMMAND.colorier_atome_vert, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Bleu", CONTEXT_MENU_COMMAND.colorier_atome_bleu, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Gris", CONTEXT_MENU_COMMAND.colorier_atome_gris, this, null));
                 if (couleurPrecedente != Colors.Transparent)
                 {
-                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_PALETTE, this, null));
+                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.colorier_atome_last, this, null));
                 }
                 // Tag "#A" tells cp_SelectedColorChanged to colour the atom, not a plane.
                 ColorPicker cp = new ColorPicker() { Tag =  iCrist.ToString() + "#A" };
                 cp.SelectedColorChanged += new RoutedPropertyChangedEventHandler<Color?>(cp_SelectedColorChanged);
                 menuColor.Items.Add(cp);
                 contextMenu.Items.Add(menuColor);
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer l'atome", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_CLEAR_SELECTION, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer l'atome", CONTEXT_MENU_COMMAND.effacer_atome, this, null));
                 contextMenu.Items.Add(new Separator());
             }
             else
@@ -908,20 +908,20 @@ namespace ChimPackPro.ViewModel
                 if (crist.NbSelection >= 0)
                 {
                     MenuItem menuColor = new MenuItem() { Header = "Colorier les atomes sélectionnés en : " };
-                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Rouge", CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_RED, this, null));
-                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Vert", CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_GREEN, this, null));
-                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Bleu", CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_BLUE, this, null));
-                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Gris", CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_GRAY, this, null));
+                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Rouge", CONTEXT_MENU_COMMAND.colorier_selection_rouge, this, null));
+                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Vert", CONTEXT_MENU_COMMAND.colorier_selection_vert, this, null));
+                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Bleu", CONTEXT_MENU_COMMAND.colorier_selection_bleu, this, null));
+                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Gris", CONTEXT_MENU_COMMAND.colorier_selection_gris, this, null));
                     if (couleurPrecedente != Colors.Transparent)
                     {
-                        menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_PALETTE, this, null));
+                        menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.colorier_selection_last, this, null));
                     }
                     ColorPicker cp = new ColorPicker() { Tag = iCrist.ToString() + "#P" };
                     cp.SelectedColorChanged += new RoutedPropertyChangedEventHandler<Color?>(cp_SelectedColorChanged);
                     menuColor.Items.Add(cp);
 
                     contextMenu.Items.Add(menuColor);
-                    contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer les atomes sélectionnés", CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_CLEAR_SELECTION, this, null));
+                    contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer les atomes sélectionnés", CONTEXT_MENU_COMMAND.effacer_selection, this, null));
                     contextMenu.Items.Add(new Separator());
                 }
             }
@@ -929,35 +929,35 @@ namespace ChimPackPro.ViewModel
             if ((crist.NbSelection == 3) && (crist.IndiceOver < 0) || (crist.NbSelection == 2) && (crist.IndiceOver >= 0))
             {
                 MenuItem menuColor = new MenuItem() { Header = "Colorier les atomes du plan sélectionné en : " };
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Rouge", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_RED, this, null));
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Vert", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_GREEN, this, null));
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Bleu", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_BLUE, this, null));
-                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Gris", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_GRAY, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Rouge", CONTEXT_MENU_COMMAND.colorier_plan_rouge, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Vert", CONTEXT_MENU_COMMAND.colorier_plan_vert, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Bleu", CONTEXT_MENU_COMMAND.colorier_plan_bleu, this, null));
+                menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Gris", CONTEXT_MENU_COMMAND.colorier_plan_gris, this, null));
                 if (couleurPrecedente != Colors.Transparent)
                 {
-                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_PALETTE, this, null));
+                    menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.colorier_plan_last, this, null));
                 }
                 ColorPicker cp = new ColorPicker() { Tag = iCrist.ToString() + "#P" };
                 cp.SelectedColorChanged += new RoutedPropertyChangedEventHandler<Color?>(cp_SelectedColorChanged);
                 menuColor.Items.Add(cp);
 
                 contextMenu.Items.Add(menuColor);
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer le plan sélectionné", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_CLEAR_SELECTION, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Isoler le plan sélectionné", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_ISOLATE_SELECTION, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Scalper le plan sélectionné", CONTEXT_MENU_COMMAND.CRISTAL_PLAN_SCALP_SELECTION, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer le plan sélectionné", CONTEXT_MENU_COMMAND.effacer_plan, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Isoler le plan sélectionné", CONTEXT_MENU_COMMAND.isoler_plan, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Scalper le plan sélectionné", CONTEXT_MENU_COMMAND.scalper_plan, this, null));
                 contextMenu.Items.Add(new Separator());
             }
             // juste supprimer
             if (crist.NbSelection > 0 && crist.IndiceOver < 0)
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les sélections des atomes", CONTEXT_MENU_COMMAND.CRISTAL_ATOME_DEL, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer les sélections des atomes", CONTEXT_MENU_COMMAND.supprimer_selections, this, null));
             }
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Affichage initial", CONTEXT_MENU_COMMAND.CRISTAL_RESET_VIEW, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Affichage initial", CONTEXT_MENU_COMMAND.reset, this, null));
             contextMenu.Items.Add(new Separator());
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le cristal", CONTEXT_MENU_COMMAND.EDIT_COPY, this, null));
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du cristal...", CONTEXT_MENU_COMMAND.EDIT_IMAGE, this, null));
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le cristal", CONTEXT_MENU_COMMAND.EDIT_PRINT, this, null));
-            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image du cristal au porte documents...", CONTEXT_MENU_COMMAND.EDIT_ADDTODOCUMENT, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le cristal", CONTEXT_MENU_COMMAND.copier_mol, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image du cristal...", CONTEXT_MENU_COMMAND.enregistrer_mol, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le cristal", CONTEXT_MENU_COMMAND.imprimer_mol, this, null));
+            contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image du cristal au porte documents...", CONTEXT_MENU_COMMAND.ajouterDoc_molecule, this, null));
         }
 
         /// <summary>
@@ -989,76 +989,76 @@ namespace ChimPackPro.ViewModel
             bool handled = true;
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.CRISTAL_RESET_VIEW:
+                case CONTEXT_MENU_COMMAND.reset:
                     crist.Reset();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_RED:
+                case CONTEXT_MENU_COMMAND.colorier_atome_rouge:
                     couleurPrecedente = crist.ColorierAtome(Colors.Red);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_BLUE:
+                case CONTEXT_MENU_COMMAND.colorier_atome_bleu:
                     couleurPrecedente = crist.ColorierAtome(Colors.Blue);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_GREEN:
+                case CONTEXT_MENU_COMMAND.colorier_atome_vert:
                     couleurPrecedente = crist.ColorierAtome(Colors.Green);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_GRAY:
+                case CONTEXT_MENU_COMMAND.colorier_atome_gris:
                     couleurPrecedente = crist.ColorierAtome(Colors.Gray);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_COLOR_PALETTE:
+                case CONTEXT_MENU_COMMAND.colorier_atome_last:
                     couleurPrecedente = crist.ColorierAtome(couleurPrecedente);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_CLEAR_SELECTION:
+                case CONTEXT_MENU_COMMAND.effacer_atome:
                     crist.EffacerAtome();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_RED:
+                case CONTEXT_MENU_COMMAND.colorier_selection_rouge:
                     couleurPrecedente = crist.ColorierSelection(Colors.Red);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_BLUE:
+                case CONTEXT_MENU_COMMAND.colorier_selection_bleu:
                     couleurPrecedente = crist.ColorierSelection(Colors.Blue);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_GREEN:
+                case CONTEXT_MENU_COMMAND.colorier_selection_vert:
                     couleurPrecedente = crist.ColorierSelection(Colors.Green);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_GRAY:
+                case CONTEXT_MENU_COMMAND.colorier_selection_gris:
                     couleurPrecedente = crist.ColorierSelection(Colors.Gray);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_PALETTE:
+                case CONTEXT_MENU_COMMAND.colorier_selection_last:
                     couleurPrecedente = crist.ColorierSelection(couleurPrecedente);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_COLOR_PALETURQUOISE:
+                case CONTEXT_MENU_COMMAND.colorier_selection:
                     couleurPrecedente = crist.ColorierSelection(Colors.PaleTurquoise);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_SELECTION_CLEAR_SELECTION:
+                case CONTEXT_MENU_COMMAND.effacer_selection:
                     crist.EffacerSelection();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_ATOME_DEL:
+                case CONTEXT_MENU_COMMAND.supprimer_selections:
                     crist.SupprimerSelection();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_RED:
+                case CONTEXT_MENU_COMMAND.colorier_plan_rouge:
                     couleurPrecedente = crist.ColorierPlan(Colors.Red);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_BLUE:
+                case CONTEXT_MENU_COMMAND.colorier_plan_bleu:
                     couleurPrecedente = crist.ColorierPlan(Colors.Blue);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_GREEN:
+                case CONTEXT_MENU_COMMAND.colorier_plan_vert:
                     couleurPrecedente = crist.ColorierPlan(Colors.Green);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_GRAY:
+                case CONTEXT_MENU_COMMAND.colorier_plan_gris:
                     couleurPrecedente = crist.ColorierPlan(Colors.Gray);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_COLOR_PALETTE:
+                case CONTEXT_MENU_COMMAND.colorier_plan_last:
                     couleurPrecedente = crist.ColorierPlan(couleurPrecedente);
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_CLEAR_SELECTION:
+                case CONTEXT_MENU_COMMAND.effacer_plan:
                     crist.EffacerPlan();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_ISOLATE_SELECTION:
+                case CONTEXT_MENU_COMMAND.isoler_plan:
                     crist.IsolerPlan();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_SCALP_SELECTION:
+                case CONTEXT_MENU_COMMAND.scalper_plan:
                     crist.ScalperPlan();
                     break;
-                case CONTEXT_MENU_COMMAND.CRISTAL_PLAN_MATERIALIZE_SELECTION:
+                case CONTEXT_MENU_COMMAND.materialiser_plan:
                     crist.MaterialiserPlan();
                     break;
                 // Unknown commands are left unhandled and nothing is rendered.

@@ -41,8 +41,8 @@ namespace ChimPackPro.ViewModel
         {
             GrapheIdentifier = "EpotCR";
             Graphe2DVM = new GrapheEpotCRViewModel(GrapheIdentifier);
-            Graphe2DVM.Tool = TOOL.POINTEUR;
-            Graphe2DVM.Constructions.Show(ACTION.POINTARETE, true);
+            Graphe2DVM.Tool = TOOL.HOTPOINT;
+            Graphe2DVM.Constructions.Show(ACTION.hotPoint, true);
 
             possedeMol = true;
             possedeGraphe = true;

@@ -430,8 +430,8 @@ namespace ChimPackPro.ViewModel
                     loaded = true;
                 }
             }
-            if (loaded) message("Nouvelle molécule affichée : " + fileName, HelpIdentifier.IdealeOuRMN);
-            else message("Erreur dans la lecture du fichier de structure : " + fileName, HelpIdentifier.IdealeOuRMN);
+            if (loaded) message("Nouvelle molécule affichée : " + fileName, HelpIdentifier.BaseMol);
+            else message("Erreur dans la lecture du fichier de structure : " + fileName, HelpIdentifier.BaseMol);
         }
         #endregion
         #endregion
@@ -789,24 +789,24 @@ namespace ChimPackPro.ViewModel
             bool traite = true;
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.GEOMETRIE_OPTIMISE:// Optimisation en fonction de la méthode transmise en paramètre
+                case CONTEXT_MENU_COMMAND.optimiser:// Optimisation en fonction de la méthode transmise en paramètre
                     // For this command, tag.param must be an OPTIMISATION value.
                     Optimise((TelbeTra.Geometrie.OPTIMISATION)tag.param);
                     break;
-                case CONTEXT_MENU_COMMAND.TRANSFERT_MOLECULE:// Transfert vers le module demandé
+                case CONTEXT_MENU_COMMAND.transferer:// Transfert vers le module demandé
                     // The transfer is stored on the application and also broadcast, so the target
                     // module can read it when it opens. tag.param must be a MODULE value.
                     Transfert t = new Transfert() { Cible = (MODULE)tag.param, Param = Mol };
                     (Application.Current as App).Transfert = t;
                     Messenger.Default.Send<GenericMessage<Transfert>>(new GenericMessage<Transfert>(this, t));
                     break;
-                case CONTEXT_MENU_COMMAND.GEOMETRIE_CENTRER:
+                case CONTEXT_MENU_COMMAND.centrer:
                     Centrer();
                     break;
-                case CONTEXT_MENU_COMMAND.MOLECULE_UNSELECT:// Désélectionne tout
+                case CONTEXT_MENU_COMMAND.effacerSelections:// Désélectionne tout
                     EffaceSelections();
                     break;
-                case CONTEXT_MENU_COMMAND.GRAPHE2D_SUPPRIME_TOUT:// Supprime les toutes les sélections et selection de bonds ou d'atomes
+                case CONTEXT_MENU_COMMAND.supprimer_ciseaus:// Supprime les toutes les sélections et selection de bonds ou d'atomes
                     // This clears the scissor constructions and the removal list, then redraws.
                     // Graphe2DVM must be a GrapheRMNViewModel for this cast to hold.
                     Graphe2DVM.Constructions.Ciseaus.Clear();
@@ -886,25 +886,25 @@ namespace ChimPackPro.ViewModel
                 // is then passed back through UpdateWith, which stores a fresh copy, resets the
                 // mode and clears selections.
                 Tuple<bool, TelbeTra.Geometrie.OPTIMISATION, string> b = Mol.Geometrie.Optimise(methode);
-                message(b.Item3, HelpIdentifier.IdealeOuRMN, 2);
+                message(b.Item3, HelpIdentifier.BaseMol, 2);
                 UpdateWith(Mol);
             }
             else if (ViewMessage.Identifier == MolVM2.MolIdentifier)
             {
                 Tuple<bool, TelbeTra.Geometrie.OPTIMISATION, string> b = ei.Geometrie.Optimise(methode);
-                message(b.Item3, HelpIdentifier.IdealeOuRMN, 2);
+                message(b.Item3, HelpIdentifier.BaseMol, 2);
                 UpdateWith(ei);
             }
             else if (ViewMessage.Identifier == MolVM3.MolIdentifier)
             {
                 Tuple<bool, TelbeTra.Geometrie.OPTIMISATION, string> b = ej.Geometrie.Optimise(methode);
-                message(b.Item3, HelpIdentifier.IdealeOuRMN, 2);
+                message(b.Item3, HelpIdentifier.BaseMol, 2);
                 UpdateWith(ej);
             }
             else if (ViewMessage.Identifier == MolVM4.MolIdentifier)
             {
                 Tuple<bool, TelbeTra.Geometrie.OPTIMISATION, string> b = ek.Geometrie.Optimise(methode);
-                message(b.Item3, HelpIdentifier.IdealeOuRMN, 2);
+                message(b.Item3, HelpIdentifier.BaseMol, 2);
                 UpdateWith(ek);
             }
         }

@@ -364,7 +364,7 @@ namespace ChimPackPro.ViewModel
                 if (!Mol.MomentDipolaireMopac())
                 {
                     AfficheMomentDipolaire = false;
-                    message("Erreur dans la détermination du moment dipolaire");
+                    message("Erreur dans la détermination du moment dipolaire", Composants.HelpIdentifier.BaseMol);
                     return;
                 }
                 Mol.Geometrie.Center();
@@ -533,7 +533,7 @@ namespace ChimPackPro.ViewModel
             bool flag = true;
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.DO_PROJECTION_NEWMAN:
+                case CONTEXT_MENU_COMMAND.newman:
                     {
                         DoNewman = true;
                         break;
