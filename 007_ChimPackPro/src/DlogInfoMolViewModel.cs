@@ -326,14 +326,15 @@ namespace ChimPackPro
 
         private void search_StructureTransfered(object sender, ChemSpiderClient.StructureTransferEventsArgs e)
         {
-            // Cleared first, so a lookup without a match (CSID 0 or less) disables adding. If the
-            // page download throws, chemSpiderInfo stays null.
+            // Cleared first, so a lookup without a match (CSID 0 or less) disables adding. The page
+            // text is not needed to add the molecule, so a failed download (no network) is ignored,
+            // as on the Wikipedia tab.
             this.chemSpiderInfo = null;
             if (e.CSID > 0)
             {
                 WebUrl = "http://www.chemspider.com/Chemical-Structure." + e.CSID.ToString() + ".html";
                 WebClient client = new WebClient();
-                webText = client.DownloadString(WebUrl);
+                try { webText = client.DownloadString(WebUrl); } catch { }
 
                 this.chemSpiderInfo = e;
             }

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using TelbeTra;
 using GalaSoft.MvvmLight.Messaging;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 
 namespace ChimPackPro.View
 {

@@ -1,6 +1,7 @@
 using TelbeTra;
 using Composants;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

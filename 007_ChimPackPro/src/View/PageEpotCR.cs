@@ -1,6 +1,7 @@
 using EvroZa;
 using TelbeTra;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using System;
 using System.ComponentModel;
 using System.Security.AccessControl;
