@@ -1,0 +1,75 @@
+// ChimPackDB compiles only when every part whose entry classes it stores is in the build (see
+// ChimPackDBTests): until then these tests stay out of the test build with them.
+#if CHIMPACKDB
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using ChimPackPro.DataBase;
+using DataBase;
+using TelbeTra.Cristal;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// 007 molecule pages (Stéréochimie, Cycle, EpotCR, Cristal): the lists their OnLoaded hands to the
+    /// ribbon choosers and the crystal picked there, over a database built as the start builds it. The
+    /// pages, Mol, CycleCatalytique, EpotCREntryDB and Cristal hold PresentationCore types: the steps
+    /// after the pick are followed through the code.
+    /// </summary>
+    [Collection("ClassificationDB")]
+    public class MoleculesPagesTests : IDisposable
+    {
+        readonly string fichier = Path.Combine(Path.GetTempPath(), "chimpack_" + Guid.NewGuid().ToString("N") + ".db");
+
+        public MoleculesPagesTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            string conn = "Data Source=" + fichier;
+            foreach (string sql in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+                BaseDB.Execute(conn, File.ReadAllText(sql));
+            ChimPackDB.ConnectionString = conn;
+            ChimPackDB.Auteur = ChimPackDB.AuteurOrigine;
+            ChimPackDB.DbError = DBERROR.AUCUNE;
+        }
+
+        public void Dispose()
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            File.Delete(fichier);
+        }
+
+        [Fact]
+        public void Les_choix_du_ruban_listent_les_entrees_des_pages()
+        {
+            // Stéréochimie (PageMolViewModel.OnLoaded -> ListeHelper.ListeHalogenoalcanes), Cycle
+            // (ListeCyclesMecanismes) and EpotCR (ListeEpotCRReaction, ListeEpotCRConformation): each
+            // gallery shows the titles its page then reads back by title
+            Assert.Contains("Bromochlorofluorométhane", ChimPackDB.ListeMoleculesHalogenoalcanes);
+            Assert.Contains("Wilkinson : hydrogénation des alcènes", ChimPackDB.ListeCyclesMecanismes);
+            Assert.Contains("Substitution nucléophile SN2", ChimPackDB.ListeEpotCRReaction);
+            Assert.Contains("Inversion cyclohexane", ChimPackDB.ListeEpotCRConformation);
+            Assert.DoesNotContain("Inversion cyclohexane", ChimPackDB.ListeEpotCRReaction);
+        }
+
+        [Fact]
+        public void Le_fer_alpha_choisi_dans_le_ruban_donne_sa_maille()
+        {
+            // the start's seeding, then the "Métalliques" gallery of RibbonMenuButtonChoixBibliothequeCristaux
+            Directory.CreateDirectory(Global.CheminCristaux);
+            typeof(ChimPackDB).GetMethod("prepareDBCristal", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Assert.Contains("Fer (alpha)", ChimPackDB.ListeCristauxMetalliques);
+
+            // PageCristalViewModel.SelectedItem -> CristalByName -> new Cristal(id, entry): structure and cell
+            CristalEntryDB fer = ChimPackDB.CristalByName("Fer (alpha)");
+            Assert.Equal(STRUCTURE.CUBIQUECENTRE, (STRUCTURE)fer.TypeStructure);
+            var maille = new SystemeCristallin();
+            maille.SetDistances(fer.A, fer.B, fer.C);
+            maille.SetAngles(fer.Alpha, fer.Beta, fer.Gamma);
+            Assert.InRange(maille.Volume, 2.335e7, 2.345e7);   // 286³ pm³
+        }
+    }
+}
+#endif
