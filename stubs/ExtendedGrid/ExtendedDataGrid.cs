@@ -6,7 +6,7 @@ using System.Windows.Data;
 
 namespace ExtendedGrid.ExtendedGridControl
 {
-    public class ExtendedDataGrid : DataGrid
+    public partial class ExtendedDataGrid : DataGrid
     {
         protected override void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
         {
