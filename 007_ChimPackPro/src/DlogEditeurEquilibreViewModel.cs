@@ -544,7 +544,7 @@ namespace ChimPackPro
             {
                 if (!string.IsNullOrEmpty(re.EquationReaction))
                 {
-                    if (re.Validation(Temperature) != ERREUR_EQUATION_REACTION.OK)
+                    if (re.Validation(Temperature) != ERREUR_EQUATION_REACTION.aucune)
                         b = false;
                     else
                     {
@@ -653,13 +653,13 @@ namespace ChimPackPro
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres",
-                Target = ADTABLE_TARGET.NBCOL,
+                Target = ADTABLE_TARGET.NbCol,
                 Value = especesNames.Count
             }));
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres",
-                Target = ADTABLE_TARGET.FIRSTROW,
+                Target = ADTABLE_TARGET.ColHeaders,
                 Value = especesNames
             }));
 
@@ -669,13 +669,13 @@ namespace ChimPackPro
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres",
-                Target = ADTABLE_TARGET.NBLIG,
-                Value = 1
+                Target = ADTABLE_TARGET.NbRow,
+                Value = 2
             }));
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres",
-                Target = ADTABLE_TARGET.FIRSTCOL,
+                Target = ADTABLE_TARGET.RowHeaders,
                 Value = sequilibreDat
             }));
 
@@ -689,7 +689,7 @@ namespace ChimPackPro
                 val = dp.Mu0SurRT(Temperature);
                 Messenger.Default.Send<GenericMessage<ADCelluleInfo>>(new GenericMessage<ADCelluleInfo>(new ADCelluleInfo()
                 {
-                    Source = ADCelluleSource.EDIT,
+                    Source = ADCelluleSource.interne,
                     Row = 0,
                     Col = cc++,
                     Value = val.ToString(".0"),
@@ -703,7 +703,7 @@ namespace ChimPackPro
             {
                 Messenger.Default.Send<GenericMessage<ADCelluleInfo>>(new GenericMessage<ADCelluleInfo>(new ADCelluleInfo()
                 {
-                    Source = ADCelluleSource.EDIT,
+                    Source = ADCelluleSource.interne,
                     Row = 1,
                     Col = cc++,
                     Value = q.N,
@@ -731,13 +731,13 @@ namespace ChimPackPro
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres2",
-                Target = ADTABLE_TARGET.NBCOL,
+                Target = ADTABLE_TARGET.NbCol,
                 Value = sTmp.Count
             }));
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres2",
-                Target = ADTABLE_TARGET.FIRSTROW,
+                Target = ADTABLE_TARGET.ColHeaders,
                 Value = sTmp
             }));
 
@@ -747,13 +747,13 @@ namespace ChimPackPro
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres2",
-                Target = ADTABLE_TARGET.NBLIG,
+                Target = ADTABLE_TARGET.NbRow,
                 Value = 1
             }));
             Messenger.Default.Send<GenericMessage<ADTableInfo>>(new GenericMessage<ADTableInfo>(this, new ADTableInfo
             {
                 Identifier = "EditeurEquilibres2",
-                Target = ADTABLE_TARGET.FIRSTCOL,
+                Target = ADTABLE_TARGET.RowHeaders,
                 Value = sequilibreDat
             }));
 
@@ -763,7 +763,7 @@ namespace ChimPackPro
             {
                 Messenger.Default.Send<GenericMessage<ADCelluleInfo>>(new GenericMessage<ADCelluleInfo>(new ADCelluleInfo()
                 {
-                    Source = ADCelluleSource.EDIT,
+                    Source = ADCelluleSource.interne,
                     Row = 0,
                     Col = cc++,
                     Value = q.N,
@@ -847,7 +847,7 @@ namespace ChimPackPro
                         double val = n.n[i, 0];
                         Messenger.Default.Send<GenericMessage<ADCelluleInfo>>(new GenericMessage<ADCelluleInfo>(new ADCelluleInfo()
                         {
-                            Source = ADCelluleSource.EDIT,
+                            Source = ADCelluleSource.interne,
                             Row = 1,
                             Col = i,
                             Value = val,
@@ -1147,10 +1147,10 @@ namespace ChimPackPro
                             // being added to the single reaction.
                             switch (searchListe[selectedItemChoixSearch].ThermoBase)
                             {
-                                case THERMO_BASE.ATCT:
+                                case THERMO_BASE.AD:
                                     addDataThermo((DataThermo)ThermoPack.GetDataByEntry(searchListe[selectedItemChoixSearch]));
                                     break;
-                                case THERMO_BASE.BIGTHERMO:
+                                case THERMO_BASE.BIG:
                                     addDataThermo((DataBigThermo)ThermoPack.GetDataByEntry(searchListe[selectedItemChoixSearch]));
                                     break;
                             }
@@ -1240,7 +1240,7 @@ namespace ChimPackPro
                         case 1:
                             // The form works in kJ and reaction works in J, hence the factor 1000.
                             // For example, DfH1 = -241.8 is sent as -241800.
-                            reaction[0].SetDfH0_impose(DfH1 * 1000, FLAG_IMPOSE.OK);
+                            reaction[0].SetDfH0_impose(DfH1 * 1000, FLAG_IMPOSE.DLOG);
                             // The result goes to the field dfG1, not the DfG1 property. Going
                             // through the property would run the "G" branch, which marks H and S
                             // as invalid.
@@ -1248,22 +1248,22 @@ namespace ChimPackPro
                             RaisePropertyChanged("DfG1");
                             break;
                         case 2:
-                            reaction[1].SetDfH0_impose(DfH2 * 1000, FLAG_IMPOSE.OK);
+                            reaction[1].SetDfH0_impose(DfH2 * 1000, FLAG_IMPOSE.DLOG);
                             dfG2 = reaction[1].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG2");
                             break;
                         case 3:
-                            reaction[2].SetDfH0_impose(DfH3 * 1000, FLAG_IMPOSE.OK);
+                            reaction[2].SetDfH0_impose(DfH3 * 1000, FLAG_IMPOSE.DLOG);
                             dfG3 = reaction[2].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG3");
                             break;
                         case 4:
-                            reaction[3].SetDfH0_impose(DfH4 * 1000, FLAG_IMPOSE.OK);
+                            reaction[3].SetDfH0_impose(DfH4 * 1000, FLAG_IMPOSE.DLOG);
                             dfG4 = reaction[3].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG4");
                             break;
                         case 5:
-                            reaction[4].SetDfH0_impose(DfH5 * 1000, FLAG_IMPOSE.OK);
+                            reaction[4].SetDfH0_impose(DfH5 * 1000, FLAG_IMPOSE.DLOG);
                             dfG5 = reaction[4].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG5");
                             break;
@@ -1293,27 +1293,27 @@ namespace ChimPackPro
                     switch (source)
                     {
                         case 1:
-                            reaction[0].SetS0_impose(S1, FLAG_IMPOSE.OK);
+                            reaction[0].SetS0_impose(S1, FLAG_IMPOSE.DLOG);
                             dfG1 = reaction[0].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG1");
                             break;
                         case 2:
-                            reaction[1].SetS0_impose(S2, FLAG_IMPOSE.OK);
+                            reaction[1].SetS0_impose(S2, FLAG_IMPOSE.DLOG);
                             dfG2 = reaction[1].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG2");
                             break;
                         case 3:
-                            reaction[2].SetS0_impose(S3, FLAG_IMPOSE.OK);
+                            reaction[2].SetS0_impose(S3, FLAG_IMPOSE.DLOG);
                             dfG3 = reaction[2].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG3");
                             break;
                         case 4:
-                            reaction[3].SetS0_impose(S4, FLAG_IMPOSE.OK);
+                            reaction[3].SetS0_impose(S4, FLAG_IMPOSE.DLOG);
                             dfG4 = reaction[3].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG4");
                             break;
                         case 5:
-                            reaction[4].SetS0_impose(S5, FLAG_IMPOSE.OK);
+                            reaction[4].SetS0_impose(S5, FLAG_IMPOSE.DLOG);
                             dfG5 = reaction[4].DfG0_impose / 1000.0;
                             RaisePropertyChanged("DfG5");
                             break;
@@ -1341,23 +1341,23 @@ namespace ChimPackPro
                     {
                         case 1:
                             IsValideH1 = IsValideS1 = false;
-                            reaction[0].SetDfG0_impose(DfG1 * 1000, FLAG_IMPOSE.OK);
+                            reaction[0].SetDfG0_impose(DfG1 * 1000, FLAG_IMPOSE.DLOG);
                             break;
                         case 2:
                             IsValideH2 = IsValideS2 = false;
-                            reaction[1].SetDfG0_impose(DfG2 * 1000, FLAG_IMPOSE.OK);
+                            reaction[1].SetDfG0_impose(DfG2 * 1000, FLAG_IMPOSE.DLOG);
                             break;
                         case 3:
                             IsValideH3 = IsValideS3 = false;
-                            reaction[2].SetDfG0_impose(DfG3 * 1000, FLAG_IMPOSE.OK);
+                            reaction[2].SetDfG0_impose(DfG3 * 1000, FLAG_IMPOSE.DLOG);
                             break;
                         case 4:
                             IsValideH4 = IsValideS4 = false;
-                            reaction[3].SetDfG0_impose(DfG4 * 1000, FLAG_IMPOSE.OK);
+                            reaction[3].SetDfG0_impose(DfG4 * 1000, FLAG_IMPOSE.DLOG);
                             break;
                         case 5:
                             IsValideH5 = IsValideS5 = false;
-                            reaction[4].SetDfG0_impose(DfG5 * 1000, FLAG_IMPOSE.OK);
+                            reaction[4].SetDfG0_impose(DfG5 * 1000, FLAG_IMPOSE.DLOG);
                             break;
                     }
 
@@ -1402,7 +1402,7 @@ namespace ChimPackPro
             switch (thermoStr)
             {
                 case "H":
-                    reaction.SetDeltaRH0_impose(DrH * 1000, FLAG_IMPOSE.OK);
+                    reaction.SetDeltaRH0_impose(DrH * 1000, FLAG_IMPOSE.DLOG);
                     // Imposing ΔrH changes ΔrG and K but leaves ΔrS as set. Per-species H and G
                     // are now inconsistent with the reaction and are greyed.
                     rDrG = bK = true;
@@ -1411,7 +1411,7 @@ namespace ChimPackPro
                     break;
 
                 case "S":
-                    reaction.SetDeltaRS0_impose(DrS, FLAG_IMPOSE.OK);
+                    reaction.SetDeltaRS0_impose(DrS, FLAG_IMPOSE.DLOG);
                     rDrG = bK = true;
                     IsValideS1 = IsValideS2 = IsValideS3 = IsValideS4 = IsValideS5 = false;
                     IsValideG1 = IsValideG2 = IsValideG3 = IsValideG4 = IsValideG5 = false;
@@ -1420,7 +1420,7 @@ namespace ChimPackPro
                 case "G":
                     // Imposing ΔrG directly makes both ΔfH and ΔfS of every species meaningless,
                     // and only K is derived from it.
-                    reaction.SetDeltaRG0_impose(DrG * 1000, FLAG_IMPOSE.OK);
+                    reaction.SetDeltaRG0_impose(DrG * 1000, FLAG_IMPOSE.DLOG);
                     bK = true;
                     IsValideH1 = IsValideH2 = IsValideH3 = IsValideH4 = IsValideH5 = false;
                     IsValideS1 = IsValideS2 = IsValideS3 = IsValideS4 = IsValideS5 = false;
@@ -1429,7 +1429,7 @@ namespace ChimPackPro
                 case "K":
                     // K and ΔrG are linked through ΔrG = -RT ln K, so imposing one lets the other
                     // be re-read.
-                    reaction.SetK0_impose(K, FLAG_IMPOSE.OK);
+                    reaction.SetK0_impose(K, FLAG_IMPOSE.DLOG);
                     rDrG = true;
                     IsValideH1 = IsValideH2 = IsValideH3 = IsValideH4 = IsValideH5 = false;
                     IsValideS1 = IsValideS2 = IsValideS3 = IsValideS4 = IsValideS5 = false;
@@ -1440,7 +1440,7 @@ namespace ChimPackPro
             {
                 // Item1 tells whether reaction could derive the quantity and Item2 gives its value
                 // in SI units. The field is updated only when the value is valid.
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.H);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.H0);
                 IsValideDrH = t.Item1;
 
                 if (t.Item1)
@@ -1452,7 +1452,7 @@ namespace ChimPackPro
 
             if (bDrS)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.S);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.S0);
                 IsValideDrS = t.Item1;
 
                 if (t.Item1)
@@ -1464,7 +1464,7 @@ namespace ChimPackPro
 
             if (rDrG)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.G);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.G0);
 
                 if (t.Item1)
                 {
@@ -1475,7 +1475,7 @@ namespace ChimPackPro
 
             if (bK)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.K);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.K0);
 
                 if (t.Item1)
                 {
@@ -1509,7 +1509,7 @@ namespace ChimPackPro
                 case "H":
                     // The value imposed at T is tied to T. If T changes later, updateDataDeT
                     // recomputes from the reaction data.
-                    reaction.SetDeltaRH0_T_impose(DrH_T * 1000, T, FLAG_IMPOSE.OK);
+                    reaction.SetDeltaRH0_T_impose(DrH_T * 1000, T, FLAG_IMPOSE.DLOG);
                     rDrG = bK = true;
                     IsValideH1 = IsValideH2 = IsValideH3 = IsValideH4 = IsValideH5 = false;
                     IsValideG1 = IsValideG2 = IsValideG3 = IsValideG4 = IsValideG5 = false;
@@ -1517,7 +1517,7 @@ namespace ChimPackPro
                     break;
 
                 case "S":
-                    reaction.SetDeltaRS0_T_impose(DrS_T, T, FLAG_IMPOSE.OK);
+                    reaction.SetDeltaRS0_T_impose(DrS_T, T, FLAG_IMPOSE.DLOG);
                     rDrG = bK = true;
                     IsValideS1 = IsValideS2 = IsValideS3 = IsValideS4 = IsValideS5 = false;
                     IsValideG1 = IsValideG2 = IsValideG3 = IsValideG4 = IsValideG5 = false;
@@ -1525,7 +1525,7 @@ namespace ChimPackPro
                     break;
 
                 case "G":
-                    reaction.SetDeltaRG0_T_impose(DrG_T * 1000, T, FLAG_IMPOSE.OK);
+                    reaction.SetDeltaRG0_T_impose(DrG_T * 1000, T, FLAG_IMPOSE.DLOG);
                     bK = true;
                     IsValideH1 = IsValideH2 = IsValideH3 = IsValideH4 = IsValideH5 = false;
                     IsValideS1 = IsValideS2 = IsValideS3 = IsValideS4 = IsValideS5 = false;
@@ -1533,7 +1533,7 @@ namespace ChimPackPro
                     break;
 
                 case "K":
-                    reaction.SetK0_T_impose(K_T, T, FLAG_IMPOSE.OK);
+                    reaction.SetK0_T_impose(K_T, T, FLAG_IMPOSE.DLOG);
                     rDrG = true;
                     IsValideH1 = IsValideH2 = IsValideH3 = IsValideH4 = IsValideH5 = false;
                     IsValideS1 = IsValideS2 = IsValideS3 = IsValideS4 = IsValideS5 = false;
@@ -1543,7 +1543,7 @@ namespace ChimPackPro
 
             if (bDrH)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.H_T);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.H0_T);
                 IsValideDrH_T = t.Item1;
 
                 if (t.Item1)
@@ -1555,7 +1555,7 @@ namespace ChimPackPro
 
             if (bDrS)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.S_T);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.S0_T);
                 IsValideDrS_T = t.Item1;
 
                 if (t.Item1)
@@ -1567,7 +1567,7 @@ namespace ChimPackPro
 
             if (rDrG)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.G_T);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.G0_T);
 
                 if (t.Item1)
                 {
@@ -1578,7 +1578,7 @@ namespace ChimPackPro
 
             if (bK)
             {
-                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.K_T);
+                System.Tuple<bool, double, string> t = reaction.GetGrandeurStr(DATA_REACTION.K0_T);
 
                 if (t.Item1)
                 {
@@ -1838,7 +1838,7 @@ namespace ChimPackPro
                         double val = dp.Mu0SurRT(Temperature);
                         Messenger.Default.Send<GenericMessage<ADCelluleInfo>>(new GenericMessage<ADCelluleInfo>(new ADCelluleInfo()
                         {
-                            Source = ADCelluleSource.EDIT,
+                            Source = ADCelluleSource.interne,
                             Row = 0,
                             Col = cc++,
                             Value = val.ToString(".0"),

@@ -86,7 +86,7 @@ namespace ChimPackPro
 
                 int period = 0;
                 int group = 0;
-                ClassificationUtil.BLOC bl = ClassificationUtil.BLOC.s;
+                ClassificationUtil.BLOC bl = ClassificationUtil.BLOC.S;
                 ClassificationUtil.position(i, out period, out group, out bl);
                 // Period 9 is placed in the row used for period 8.
                 if (period == 9) period--;

@@ -61,9 +61,9 @@ namespace ChimPackPro
             YMax = 100;
 
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Diagramme de stabilité",
-                                                XLabel, new EchelleParam() { Echelle = ECHELLE.LIN, Min = XMin, Max = XMax },
+                                                XLabel, new EchelleParam() { Echelle = ECHELLE.IMPOSE, Min = XMin, Max = XMax },
                                                 YLabel, new EchelleParam(YMin, YMax),
-                                                GRANDEUR_AXE_YY.AYY_AUCUNE, "", null);
+                                                GRANDEUR_AXE_YY.NONTRACE, "", null);
             // The scales are imposed 0.01 wider than the axis range on each side. For example,
             // 0..1000 becomes -0.01..1000.01, so points on the bounds stay inside the plot.
             Graphe2DVM.EchelleX.Impose(XMin - 0.01, XMax + 0.01);
@@ -490,7 +490,7 @@ namespace ChimPackPro
             switch (SelectedItemChoixX){
                 case ("T (T en K)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_T;
+                    Stability.StabilityX = STABILITY_X.T;
 
                     MinX = 300;
                     MaxX = 1500;
@@ -501,7 +501,7 @@ namespace ChimPackPro
                 }
                 case("1/T (T en K)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_RT; 
+                    Stability.StabilityX = STABILITY_X.INVERSET; 
 
                     MinX = 300;
                     MaxX = 1500;
@@ -512,7 +512,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(O2)/P°)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_LOG_PO2;
+                    Stability.StabilityX = STABILITY_X.logPO2;
 
                     // For pressure axes the Y range is set along with X, to -30..5; a later Y
                     // choice can override it.
@@ -522,7 +522,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(SO2)/P°)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_LOG_PSO2;
+                    Stability.StabilityX = STABILITY_X.logPSO2;
 
                     MinX = MinY = -30;
                     MaxX = MaxY = 5;
@@ -530,7 +530,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(CO2)/P°)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_LOG_PCO2;
+                    Stability.StabilityX = STABILITY_X.logPCO2;
 
                     MinX = MinY = -30;
                     MaxX = MaxY = 5;
@@ -538,7 +538,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(CO)/P°)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_LOG_PCO;
+                    Stability.StabilityX = STABILITY_X.logPCO;
 
                     MinX = MinY = -30;
                     MaxX = MaxY = 5;
@@ -546,7 +546,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(Cl2)/P°)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_LOG_PCL2;
+                    Stability.StabilityX = STABILITY_X.logPCl2;
 
                     MinX = MinY = -30;
                     MaxX = MaxY = 5;
@@ -554,7 +554,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(Br2)/P°)") :
                 {
-                    Stability.StabilityX = STABILITY_X.SA_LOG_PBR2;
+                    Stability.StabilityX = STABILITY_X.logPBr2;
 
                     MinX = MinY = -30;
                     MaxX = MaxY = 5;
@@ -574,17 +574,17 @@ namespace ChimPackPro
                 // choice set it.
                 case("RT.ln(p(O2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_RTLNPO2;
+                    Stability.StabilityY = STABILITY_Y.RTlnPO2;
                     break;
                 }
                 case("RT.ln(p(Cl2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_RTLNPCL2;
+                    Stability.StabilityY = STABILITY_Y.RTlnPCl2;
                     break;
                 }
                 case("ln(p(H2O)/p(H2))") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LNPH2OSURPH2;
+                    Stability.StabilityY = STABILITY_Y.lnPH2OsurPH2;
 
                     MinY = -10;
                     MaxY = 10;
@@ -592,7 +592,7 @@ namespace ChimPackPro
                 }
                 case("ln(p(H2)/p(H2O))") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LNPH2SURPH2O;
+                    Stability.StabilityY = STABILITY_Y.lnPH2surPH2O;
 
                     MinY = -10;
                     MaxY = 10;
@@ -600,7 +600,7 @@ namespace ChimPackPro
                 }
                 case("ln(p(CO2)/p(CO))") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LNPCO2SURPCO;
+                    Stability.StabilityY = STABILITY_Y.lnPCO2surPCO;
 
                     MinY = -10;
                     MaxY = 10;
@@ -608,7 +608,7 @@ namespace ChimPackPro
                 }
                 case("ln(p(CO)/p(CO2))") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LNPCOSURPCO2;
+                    Stability.StabilityY = STABILITY_Y.lnPCOsurPCO2;
 
                     MinY = -10;
                     MaxY = 10;
@@ -616,7 +616,7 @@ namespace ChimPackPro
                 }
                 case ("log10(p(O2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LOG_PO2;
+                    Stability.StabilityY = STABILITY_Y.logPO2;
 
                     MinY = -30;
                     MaxY = 5;
@@ -624,7 +624,7 @@ namespace ChimPackPro
                 }
                 case ("log10(p(SO2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LOG_PSO2;
+                    Stability.StabilityY = STABILITY_Y.logPSO2;
 
                     MinY = -30;
                     MaxY = 5;
@@ -632,7 +632,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(CO2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LOG_PCO2;
+                    Stability.StabilityY = STABILITY_Y.logPCO2;
 
                     MinY = -30;
                     MaxY = 5;
@@ -640,7 +640,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(CO)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LOG_PCO;
+                    Stability.StabilityY = STABILITY_Y.logPCO;
 
                     MinY = -30;
                     MaxY = 5;
@@ -648,7 +648,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(Cl2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LOG_PCL2;
+                    Stability.StabilityY = STABILITY_Y.logPCl2;
 
                     MinY = -30;
                     MaxY = 5;
@@ -656,7 +656,7 @@ namespace ChimPackPro
                 }
                 case("log10(p(Br2)/P°)") :
                 {
-                    Stability.StabilityY = STABILITY_Y.SO_LOG_PBR2;
+                    Stability.StabilityY = STABILITY_Y.logPBr2;
 
                     MinY = -30;
                     MaxY = 5;
@@ -693,30 +693,30 @@ namespace ChimPackPro
 
             switch (Stability.StabilityX)
             {
-                case (STABILITY_X.SA_T) :
+                case (STABILITY_X.T) :
                     selectedItemChoixX = "T (T en K)";
                     isoT = false;
                     break;
-                case (STABILITY_X.SA_RT) :
+                case (STABILITY_X.INVERSET) :
                     selectedItemChoixX = "1/T (T en K)";
                     isoT = false;
                     break;
-                case (STABILITY_X.SA_LOG_PO2) :
+                case (STABILITY_X.logPO2) :
                     selectedItemChoixX = "log10(p(O2)/P°)";
                     break;
-                case (STABILITY_X.SA_LOG_PSO2) :
+                case (STABILITY_X.logPSO2) :
                     selectedItemChoixX = "log10(p(SO2)/P°)";
                     break;
-                case (STABILITY_X.SA_LOG_PCO2) :
+                case (STABILITY_X.logPCO2) :
                     selectedItemChoixX = "log10(p(CO2)/P°)";
                     break;
-                case (STABILITY_X.SA_LOG_PCO) :
+                case (STABILITY_X.logPCO) :
                     selectedItemChoixX = "log10(p(CO)/P°)";
                     break;
-                case (STABILITY_X.SA_LOG_PCL2) :
+                case (STABILITY_X.logPCl2) :
                     selectedItemChoixX = "log10(p(Cl2)/P°)";
                     break;
-                case (STABILITY_X.SA_LOG_PBR2) :
+                case (STABILITY_X.logPBr2) :
                     selectedItemChoixX = "log10(p(Br2)/P°)";
                     break;
 
@@ -729,40 +729,40 @@ namespace ChimPackPro
 
             switch (Stability.StabilityY)
             {
-                case (STABILITY_Y.SO_RTLNPO2) :
+                case (STABILITY_Y.RTlnPO2) :
                     selectedItemChoixY = "RT.ln(p(O2)/P°)";
                     break;
-                case (STABILITY_Y.SO_RTLNPCL2) :
+                case (STABILITY_Y.RTlnPCl2) :
                     selectedItemChoixY = "RT.ln(p(Cl2)/P°)";
                     break;
-                case (STABILITY_Y.SO_LNPH2OSURPH2) :
+                case (STABILITY_Y.lnPH2OsurPH2) :
                     selectedItemChoixY = "ln(p(H2O)/p(H2))";
                     break;
-                case (STABILITY_Y.SO_LNPH2SURPH2O) :
+                case (STABILITY_Y.lnPH2surPH2O) :
                     selectedItemChoixY = "ln(p(H2)/p(H2O))";
                     break;
-                case (STABILITY_Y.SO_LNPCO2SURPCO) :
+                case (STABILITY_Y.lnPCO2surPCO) :
                     selectedItemChoixY = "ln(p(CO2)/p(CO))";
                     break;
-                case (STABILITY_Y.SO_LNPCOSURPCO2) :
+                case (STABILITY_Y.lnPCOsurPCO2) :
                     selectedItemChoixY = "ln(p(CO)/p(CO2))";
                     break;
-                case (STABILITY_Y.SO_LOG_PO2) :
+                case (STABILITY_Y.logPO2) :
                     selectedItemChoixY = "log10(p(O2)/P°)";
                     break;
-                case (STABILITY_Y.SO_LOG_PSO2) :
+                case (STABILITY_Y.logPSO2) :
                     selectedItemChoixY = "log10(p(SO2)/P°)";
                     break;
-                case (STABILITY_Y.SO_LOG_PCO2) :
+                case (STABILITY_Y.logPCO2) :
                     selectedItemChoixY = "log10(p(CO2)/P°)";
                     break;
-                case (STABILITY_Y.SO_LOG_PCO) :
+                case (STABILITY_Y.logPCO) :
                     selectedItemChoixY = "log10(p(CO)/P°)";
                     break;
-                case (STABILITY_Y.SO_LOG_PCL2) :
+                case (STABILITY_Y.logPCl2) :
                     selectedItemChoixY = "log10(p(Cl2)/P°)";
                     break;
-                case (STABILITY_Y.SO_LOG_PBR2) :
+                case (STABILITY_Y.logPBr2) :
                     selectedItemChoixY = "log10(p(Br2)/P°)";
                     break;
             }
@@ -784,7 +784,7 @@ namespace ChimPackPro
             {
                 case 0 :
                 {
-                    Stability.OrigineSimulation = ORIGINE_SIMULATION.SO_DataBase;
+                    Stability.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
 
                     Stability.T = Temperature;
                     Stability.Titre = TitreEquilibre;
@@ -807,7 +807,7 @@ namespace ChimPackPro
                 }
                 case 1 :
                 {
-                    Stability.OrigineSimulation = ORIGINE_SIMULATION.SO_Construction;
+                    Stability.OrigineSimulation = ORIGINE_SIMULATION.CONSTRUCTION;
                     Stability.Titre = Titre;
 
                     // Axis bounds are stored as "AXE_X#min#max#label". With the defaults this
@@ -815,7 +815,7 @@ namespace ChimPackPro
                     // bound may contain a comma.
                     string axeX = "AXE_X#" + XMin.ToString() + "#" + XMax.ToString() + "#" + XLabel;
                     string axeY = "AXE_Y#" + YMin.ToString() + "#" + YMax.ToString() + "#" + YLabel;
-                    (Graphe2DVM as Graphe2DViewModel).ExecuteValidationOutils(MESSAGE_CONSTRUCTION.MC_VALIDER);
+                    (Graphe2DVM as Graphe2DViewModel).ExecuteValidationOutils(MESSAGE_CONSTRUCTION.aucun);
                     Stability.CompileConstruction = (Graphe2DVM as Graphe2DViewModel).HardConstructions.Compile();
                     Stability.CompileConstruction.Add(axeX);
                     Stability.CompileConstruction.Add(axeY);
@@ -823,7 +823,7 @@ namespace ChimPackPro
                 }
                 case 2 :
                 {
-                    Stability.OrigineSimulation = ORIGINE_SIMULATION.SO_NoSimulation;
+                    Stability.OrigineSimulation = ORIGINE_SIMULATION.IMAGE;
                     break;
                 }
             }

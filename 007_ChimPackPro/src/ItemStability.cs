@@ -150,56 +150,56 @@ namespace ChimPackPro
             StringCollection listeAtomes = new StringCollection();
             switch (stabX)
             {
-                case STABILITY_X.NOX:
+                case STABILITY_X.logPO2:
                     listeAtomes.Add("O");
                     break;
-                case STABILITY_X.SOX:
+                case STABILITY_X.logPSO2:
                     listeAtomes.Add("O");
                     listeAtomes.Add("S");
                     break;
-                case STABILITY_X.xH2O:
-                case STABILITY_X.xCO2:
+                case STABILITY_X.logPCO:
+                case STABILITY_X.logPCO2:
                     listeAtomes.Add("O");
                     listeAtomes.Add("C");
                     break;
-                case STABILITY_X.xHCl:
+                case STABILITY_X.logPCl2:
                     listeAtomes.Add("Cl");
                     break;
-                case STABILITY_X.xHBr:
+                case STABILITY_X.logPBr2:
                     listeAtomes.Add("Br");
                     break;
             }
             // Y axis only adds an element not already set by X, so the list holds no duplicates.
             switch (stabY)
             {
-                case STABILITY_Y.logO2:
+                case STABILITY_Y.RTlnPO2:
                     if (!listeAtomes.Contains("O")) { listeAtomes.Add("O"); }
                     break;
-                case STABILITY_Y.log2Cl2:
+                case STABILITY_Y.RTlnPCl2:
                     if (!listeAtomes.Contains("Cl")) { listeAtomes.Add("Cl"); }
                     break;
-                case STABILITY_Y.logH2O:
-                case STABILITY_Y.logCO2:
-                case STABILITY_Y.logH2S:
-                case STABILITY_Y.log4CH4:
+                case STABILITY_Y.lnPH2OsurPH2:
+                case STABILITY_Y.logPCO2:
+                case STABILITY_Y.lnPH2surPH2O:
+                case STABILITY_Y.logPCO:
                     if (!listeAtomes.Contains("O")) { listeAtomes.Add("O"); }
                     break;
-                case STABILITY_Y.log6NH3:
+                case STABILITY_Y.logPO2:
                     if (!listeAtomes.Contains("O")) { listeAtomes.Add("O"); }
                     break;
-                case STABILITY_Y.log7CaS:
+                case STABILITY_Y.logPSO2:
                     if (!listeAtomes.Contains("O")) { listeAtomes.Add("O"); }
                     if (!listeAtomes.Contains("S")) { listeAtomes.Add("S"); }
                     break;
-                case STABILITY_Y.log8SiC:
-                case STABILITY_Y.log8SiO2:
+                case STABILITY_Y.lnPCOsurPCO2:
+                case STABILITY_Y.lnPCO2surPCO:
                     if (!listeAtomes.Contains("O")) { listeAtomes.Add("O"); }
                     if (!listeAtomes.Contains("C")) { listeAtomes.Add("C"); }
                     break;
-                case STABILITY_Y.log10FeCl3:
+                case STABILITY_Y.logPCl2:
                     if (!listeAtomes.Contains("Cl")) { listeAtomes.Add("Cl"); }
                     break;
-                case STABILITY_Y.log11AlBr:
+                case STABILITY_Y.logPBr2:
                     if (!listeAtomes.Contains("Br")) { listeAtomes.Add("Br"); }
                     break;
             }

@@ -223,40 +223,40 @@ namespace ChimPackPro.DataBase
             // the folder, the temperature, the reference element, the abscissa species, the
             // ordinate species and the species list. Species are separated by '#'; a ":NASA"
             // suffix and phase tags such as (s) select the tabulated source.
-            createAndAddStability(STABILITY_X.PO2, STABILITY_Y.PO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 1000K", DossierStability, 1000, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#FeS(c)#FeSO4(s)");
-            createAndAddStability(STABILITY_X.PO2, STABILITY_Y.PO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 1200K", DossierStability, 1200, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#FeS(c)#FeSO4(s)");
-            createAndAddStability(STABILITY_X.PO2, STABILITY_Y.PO2, -25, 5, -20, 20, "Oxydes, sulfure et sulfate de fer à 800K", DossierStability, 800, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)#FeS(c)#FeSO4(s)");
-            createAndAddStability(STABILITY_X.PO2, STABILITY_Y.PO2, -25, 5, -20, 20, "Oxydes, sulfure et sulfate de fer à 600K", DossierStability, 600, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)#FeS(c)#FeSO4(s)");
-            createAndAddStability(STABILITY_X.PO2, STABILITY_Y.PO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 800K (thermoDB)", DossierStability, 800, "Fe", DossierEllinghamO2, "SO2", "Fe#FeO#Fe2O3#Fe3O4#FeS#FeS2");
-            createAndAddStability(STABILITY_X.PO2, STABILITY_Y.PO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 600K (thermoDB)", DossierStability, 600, "Fe", DossierEllinghamO2, "SO2", "Fe#FeO#Fe2O3#Fe3O4#FeS#FeS2");
+            createAndAddStability(STABILITY_X.logPO2, STABILITY_Y.logPSO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 1000K", DossierStability, 1000, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#FeS(c)#FeSO4(s)");
+            createAndAddStability(STABILITY_X.logPO2, STABILITY_Y.logPSO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 1200K", DossierStability, 1200, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#FeS(c)#FeSO4(s)");
+            createAndAddStability(STABILITY_X.logPO2, STABILITY_Y.logPSO2, -25, 5, -20, 20, "Oxydes, sulfure et sulfate de fer à 800K", DossierStability, 800, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)#FeS(c)#FeSO4(s)");
+            createAndAddStability(STABILITY_X.logPO2, STABILITY_Y.logPSO2, -25, 5, -20, 20, "Oxydes, sulfure et sulfate de fer à 600K", DossierStability, 600, "Fe:NASA", DossierEllinghamO2, "SO2", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)#FeS(c)#FeSO4(s)");
+            createAndAddStability(STABILITY_X.logPO2, STABILITY_Y.logPSO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 800K (thermoDB)", DossierStability, 800, "Fe", DossierEllinghamO2, "SO2", "Fe#FeO#Fe2O3#Fe3O4#FeS#FeS2");
+            createAndAddStability(STABILITY_X.logPO2, STABILITY_Y.logPSO2, -25, 5, -20, 20, "Oxyde, sulfure et sulfate de fer à 600K (thermoDB)", DossierStability, 600, "Fe", DossierEllinghamO2, "SO2", "Fe#FeO#Fe2O3#Fe3O4#FeS#FeS2");
             // A temperature of -1 is passed for diagrams whose abscissa is T, so no fixed
             // temperature applies to them.
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du fer (thermoDB)", DossierStability, -1, "Fe", DossierEllinghamO2, "", "Fe#FeO#Fe2O3#Fe3O4");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du C (thermoDB)", DossierStability, -1, "C", DossierEllinghamO2, "", "C#CO#CO2");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du fer (thermoDB)", DossierStability, -1, "Fe", DossierEllinghamO2, "", "Fe#FeO#Fe2O3#Fe3O4");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du C (thermoDB)", DossierStability, -1, "C", DossierEllinghamO2, "", "C#CO#CO2");
             // '$' separates independent groups. The reference and the species list must have the
             // same number of '$'-separated groups, so that each element lines up with its own
             // species.
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du fer + C (thermoDB)", DossierStability, -1, "Fe$C", DossierEllinghamO2, "", "Fe#FeO#Fe2O3#Fe3O4$C#CO#CO2");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du fer (Nasa)", DossierStability, -1, "Fe:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du C (Nasa)", DossierStability, -1, "C:NASA", DossierEllinghamO2, "", "C(s)#CO#CO2");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du fer + C (Nasa)", DossierStability, -1, "Fe:NASA$C:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)$C(s)#CO#CO2");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.pH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.pH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.pH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.pH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.pH2O, 500, 1000, -10, 10, "Réduction oxyde de fer (3)", DossierStability, -1, "Fe:NASA", "H2", DossierBinaireFactSage_H2O, "Fe(a)#FeO(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.pH2, 500, 1000, -10, 10, "Réduction oxyde de fer (4)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.PCO, 500, 1000, -10, 10, "Réduction oxyde de fer (5)", DossierStability, -1, "Fe:NASA", "CO2", "CO", "Fe(a)#FeO(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.pH2, STABILITY_Y.PCO, 500, 1000, -10, 10, "Réduction oxyde de fer (6)", DossierStability, -1, "Fe:NASA", "CO2", "CO", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du fer + C (thermoDB)", DossierStability, -1, "Fe$C", DossierEllinghamO2, "", "Fe#FeO#Fe2O3#Fe3O4$C#CO#CO2");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du fer (Nasa)", DossierStability, -1, "Fe:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du C (Nasa)", DossierStability, -1, "C:NASA", DossierEllinghamO2, "", "C(s)#CO#CO2");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du fer + C (Nasa)", DossierStability, -1, "Fe:NASA$C:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)$C(s)#CO#CO2");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2surPH2O, 500, 1000, -10, 10, "Réduction oxyde de fer (3)", DossierStability, -1, "Fe:NASA", "H2", DossierBinaireFactSage_H2O, "Fe(a)#FeO(s)#Fe3O4(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (4)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPCO2surPCO, 500, 1000, -10, 10, "Réduction oxyde de fer (5)", DossierStability, -1, "Fe:NASA", "CO2", "CO", "Fe(a)#FeO(s)#Fe3O4(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPCO2surPCO, 500, 1000, -10, 10, "Réduction oxyde de fer (6)", DossierStability, -1, "Fe:NASA", "CO2", "CO", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
             // An empty species list is passed for these diagrams, so the species are not chosen
             // here.
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du Zn", DossierStability, -1, "Zn", DossierEllinghamO2, "", "");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du Cu", DossierStability, -1, "Cu", DossierEllinghamO2, "", "");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 0, 1000, -1000, 100, "Ellingham du plomb (nasa)", DossierStability, -1, "Pb:NASA", DossierEllinghamO2, "", "");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.pH2SO4, 0, 1000, -1000, 100, "Ellingham du Cu (Cl2)", DossierStability, -1, "Cu", DossierEllinghamCl2, "", "");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du Zn", DossierStability, -1, "Zn", DossierEllinghamO2, "", "");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du Cu", DossierStability, -1, "Cu", DossierEllinghamO2, "", "");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du plomb (nasa)", DossierStability, -1, "Pb:NASA", DossierEllinghamO2, "", "");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPCl2, 0, 1000, -1000, 100, "Ellingham du Cu (Cl2)", DossierStability, -1, "Cu", DossierEllinghamCl2, "", "");
             // Each of the five Fe:NASA references is paired with one two-species couple, which
             // gives one line per redox couple.
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.T, 500, 1200, -1000, 100, "Ellingham séparé Fe", DossierStability, -1, "Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)$Fe(a)#Fe3O4(s)$FeO(s)#Fe3O4$Fe3O4(s)#Fe2O3(s)$Fe(a)#Fe2O3(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 500, 1200, -1000, 100, "Ellingham séparé Fe", DossierStability, -1, "Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)$Fe(a)#Fe3O4(s)$FeO(s)#Fe3O4$Fe3O4(s)#Fe2O3(s)$Fe(a)#Fe2O3(s)");
         }
 
         private static void createAndAddStability(STABILITY_X stX, STABILITY_Y stY, double minx, double maxx, double miny, double maxy, string titre, string dossier, double t, string reference, string abs, string ord, string especes)

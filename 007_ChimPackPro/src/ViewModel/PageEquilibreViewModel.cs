@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows;
 using EvroZa;
 using JalteNex;
-using Xceed.Wpf.Toolkit.Core.Utilities;
 using Thermo;
 using TelriTia;
 using Simulation;
 
-using MolDisplay;
 using GalaSoft.MvvmLight.Messaging;
 using TelbeTra;
 using ChimPackPro.DataBase;
@@ -122,7 +120,7 @@ namespace ChimPackPro.ViewModel
             minN = 0.0;
             maxN = 1;
 
-            traitementX = TRAITEMENT.LINEAIRE;
+            traitementX = TRAITEMENT.AUCUN;
 
             homogeneGaz = false;
 
@@ -1197,7 +1195,7 @@ namespace ChimPackPro.ViewModel
 
             ChoixAxeYY = 0;
 
-            grandeurYY = Simulation.GRANDEUR.INCONNUE;
+            grandeurYY = Simulation.GRANDEUR.RIEN;
 
             // Assigning the stored temperature runs the recalculation and refreshes the species
             // table and both axes for the new model.
@@ -1353,7 +1351,7 @@ namespace ChimPackPro.ViewModel
             #region Espece 1
 
             UseN1 = nb >= 1;
-            C1Str = nb >= 1 ? Equilibre.Reaction[0].GetFormule(Temperature) : "";
+            C1Str = nb >= 1 ? Equilibre.Reaction[0].GetFormule(Temperature, true) : "";
             if (nb >= 1)
             {
                 if (Equilibre.Reaction[0].GetEtat(Temperature) == JalteNex.ETAT.GAZ)
@@ -1376,7 +1374,7 @@ namespace ChimPackPro.ViewModel
             #region Espece 2
 
             UseN2 = nb >= 2;
-            C2Str = nb >= 2 ? Equilibre.Reaction[1].GetFormule(Temperature) : "";
+            C2Str = nb >= 2 ? Equilibre.Reaction[1].GetFormule(Temperature, true) : "";
             if (nb >= 2)
             {
                 if (Equilibre.Reaction[1].GetEtat(Temperature) == JalteNex.ETAT.GAZ)
@@ -1397,7 +1395,7 @@ namespace ChimPackPro.ViewModel
             #region Espece 3
 
             UseN3 = nb >= 3;
-            C3Str = nb >= 3 ? Equilibre.Reaction[2].GetFormule(Temperature) : "";
+            C3Str = nb >= 3 ? Equilibre.Reaction[2].GetFormule(Temperature, true) : "";
             if (nb >= 3)
             {
                 if (Equilibre.Reaction[2].GetEtat(Temperature) == JalteNex.ETAT.GAZ)
@@ -1417,7 +1415,7 @@ namespace ChimPackPro.ViewModel
 
             #region Espece 4
             UseN4 = nb >= 4;
-            C4Str = nb >= 4 ? Equilibre.Reaction[3].GetFormule(Temperature) : "";
+            C4Str = nb >= 4 ? Equilibre.Reaction[3].GetFormule(Temperature, true) : "";
             if (nb >= 4)
             {
                 if (Equilibre.Reaction[3].GetEtat(Temperature) == JalteNex.ETAT.GAZ)
@@ -1436,7 +1434,7 @@ namespace ChimPackPro.ViewModel
 
             #region Espece 5
             UseN5 = nb >= 5;
-            C5Str = nb >= 5 ? Equilibre.Reaction[4].GetFormule(Temperature) : "";
+            C5Str = nb >= 5 ? Equilibre.Reaction[4].GetFormule(Temperature, true) : "";
             if (nb >= 5)
             {
                 if (Equilibre.Reaction[4].GetEtat(Temperature) == JalteNex.ETAT.GAZ)
@@ -1455,7 +1453,7 @@ namespace ChimPackPro.ViewModel
 
             #region Espece 6
             UseN6 = nb >= 6;
-            C6Str = nb >= 6 ? Equilibre.Reaction[5].GetFormule(Temperature) : "";
+            C6Str = nb >= 6 ? Equilibre.Reaction[5].GetFormule(Temperature, true) : "";
             if (nb >= 6)
             {
                 if (Equilibre.Reaction[5].GetEtat(Temperature) == JalteNex.ETAT.GAZ)
@@ -1640,7 +1638,7 @@ namespace ChimPackPro.ViewModel
             get { return selectedItemChoixY; }
             // The menu text must match listeChoixEquilibre / listeChoixEquilibres exactly. Each
             // flag is set from that text, and the page's remembered study is restored. On the
-            // temperature page, the lin/log choice of the X axis is restored as well.
+            // temperature page, the T or 1/T choice of the X axis is restored as well.
             set
             {
 
@@ -1935,7 +1933,7 @@ namespace ChimPackPro.ViewModel
         #endregion
 
         /// <summary>
-        /// ChoixAxeX is 0 for a linear scale and 1 for a logarithmic one. The value is also saved
+        /// ChoixAxeX is 0 for a linear scale and 1 for 1/T. The value is also saved
         /// for the temperature page. The curve is recomputed only when the scale really changes.
         /// </summary>
         protected override void updateChoixX(int oldChoixX, bool force)
@@ -1945,11 +1943,11 @@ namespace ChimPackPro.ViewModel
             switch (ChoixAxeX)
             {
                 case 0:
-                    traitementX = Simulation.TRAITEMENT.LINEAIRE;
+                    traitementX = Simulation.TRAITEMENT.AUCUN;
                     oldChoixAxeXT = 0;
                     break;
                 case 1:
-                    traitementX = Simulation.TRAITEMENT.LOGARITHMIQUE;
+                    traitementX = Simulation.TRAITEMENT.INVERSE;
                     oldChoixAxeXT = 1;
                     break;
             }
@@ -1973,7 +1971,7 @@ namespace ChimPackPro.ViewModel
 
             grandeurX = Simulation.GRANDEUR.KSI;
             grandeurY = Simulation.GRANDEUR.G;
-            traitementY = Simulation.TRAITEMENT.LINEAIRE;
+            traitementY = Simulation.TRAITEMENT.AUCUN;
             // Edit rights are restored from the values set at load time. Each sweep case then
             // locks the quantity it varies, so it can't also be edited as a fixed parameter. These
             // are field writes, so no change notification is sent.
@@ -1986,7 +1984,7 @@ namespace ChimPackPro.ViewModel
             {
                 // -1 means no study. The X-axis results are cleared instead of simulated.
                 case -1:
-                    grandeurY = Simulation.GRANDEUR.INCONNUE;
+                    grandeurY = Simulation.GRANDEUR.RIEN;
                     break;
                 case (int)choixEtude.GdeKsi:
                     // Studies along the advancement need one reaction. With Equilibres the
@@ -2014,7 +2012,7 @@ namespace ChimPackPro.ViewModel
                     if (Equilibre != null)
                     {
                         grandeurX = Simulation.GRANDEUR.KSI;
-                        grandeurY = Simulation.GRANDEUR.A;
+                        grandeurY = Simulation.GRANDEUR.AFFINITE;
                         minX = Equilibre.Reaction.KsiMin;
                         maxX = Equilibre.Reaction.KsiMax;
                         oldChoixYKsi = ChoixAxe;
@@ -2023,7 +2021,7 @@ namespace ChimPackPro.ViewModel
 
                 case (int)choixEtude.KsideT:
 
-                    grandeurX = Simulation.GRANDEUR.T;
+                    grandeurX = Simulation.GRANDEUR.TEMPERATUREK;
                     grandeurY = Simulation.GRANDEUR.KSI;
                     minX = MinT;
                     maxX = MaxT;
@@ -2032,16 +2030,16 @@ namespace ChimPackPro.ViewModel
                     break;
 
                 case (int)choixEtude.KdeT:
-                    grandeurX = Simulation.GRANDEUR.T;
-                    grandeurY = Simulation.GRANDEUR.KO;
+                    grandeurX = Simulation.GRANDEUR.TEMPERATUREK;
+                    grandeurY = Simulation.GRANDEUR.K;
                     minX = MinT;
                     maxX = MaxT;
                     oldChoixYT = ChoixAxe;
                     canModifTemperature = false;
                     break;
                 case (int)choixEtude.LnKdeT:
-                    grandeurX = Simulation.GRANDEUR.T;
-                    grandeurY = Simulation.GRANDEUR.KO;
+                    grandeurX = Simulation.GRANDEUR.TEMPERATUREK;
+                    grandeurY = Simulation.GRANDEUR.K;
                     traitementY = Simulation.TRAITEMENT.LN;
                     minX = MinT;
                     maxX = MaxT;
@@ -2056,7 +2054,7 @@ namespace ChimPackPro.ViewModel
                     canModifTemperature = false;
                     break;
                 case (int)choixEtude.NdeT:
-                    grandeurX = Simulation.GRANDEUR.T;
+                    grandeurX = Simulation.GRANDEUR.TEMPERATUREK;
                     grandeurY = Simulation.GRANDEUR.N;
                     minX = MinT;
                     maxX = MaxT;
@@ -2065,7 +2063,7 @@ namespace ChimPackPro.ViewModel
                     break;
 
                 case (int)choixEtude.KsideP:
-                    grandeurX = Simulation.GRANDEUR.P;
+                    grandeurX = Simulation.GRANDEUR.PRESSION;
                     grandeurY = Simulation.GRANDEUR.KSI;
                     minX = MinP;
                     maxX = MaxP;
@@ -2073,7 +2071,7 @@ namespace ChimPackPro.ViewModel
                     canModifPression = false;
                     break;
                 case (int)choixEtude.NdeP:
-                    grandeurX = Simulation.GRANDEUR.P;
+                    grandeurX = Simulation.GRANDEUR.PRESSION;
                     grandeurY = Simulation.GRANDEUR.N;
                     minX = MinP;
                     maxX = MaxP;
@@ -2096,7 +2094,7 @@ namespace ChimPackPro.ViewModel
                     break;
                 case (int)choixEtude.PdeV:
                     grandeurX = Simulation.GRANDEUR.V;
-                    grandeurY = Simulation.GRANDEUR.P;
+                    grandeurY = Simulation.GRANDEUR.PRESSION;
                     minX = MinV;
                     maxX = MaxV;
                     oldChoixYV = ChoixAxe;
@@ -2125,7 +2123,7 @@ namespace ChimPackPro.ViewModel
                     break;
                 case (int)choixEtude.PdeN:
                     grandeurX = Simulation.GRANDEUR.N;
-                    grandeurY = Simulation.GRANDEUR.P;
+                    grandeurY = Simulation.GRANDEUR.PRESSION;
                     minX = MinN;
                     maxX = MaxN;
                     oldChoixYN = ChoixAxe;
@@ -2154,7 +2152,7 @@ namespace ChimPackPro.ViewModel
                     break;
                 case (int)choixEtude.FracdeEspece:
                     grandeurX = Simulation.GRANDEUR.ESPECE;
-                    grandeurY = Simulation.GRANDEUR.FRACTION;
+                    grandeurY = Simulation.GRANDEUR.FRACTIONMOLAIRE;
                     oldChoixYEspece = ChoixAxe;
                     minX = 0;
                     // The inert gas, when present, counts as one more species for mole fractions.
@@ -2173,9 +2171,9 @@ namespace ChimPackPro.ViewModel
             // The choice is saved before simulating, so the next call with the same value can be
             // skipped when 'force' is not set.
             oldChoix = ChoixAxe;
-            if (grandeurY == Simulation.GRANDEUR.INCONNUE)
+            if (grandeurY == Simulation.GRANDEUR.RIEN)
             {
-                SimulationGraphe.Resultats.Effacer(FLAG_AXE.X);
+                SimulationGraphe.Resultats.Effacer(FLAG_AXE.Y);
 
                 Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false);
 
@@ -2202,16 +2200,16 @@ namespace ChimPackPro.ViewModel
             if (Equilibre != null && Equilibre.Reaction.Count() == 0) return;
             if (oldchYY == ChoixAxeYY && !force) return;
 
-            traitementY = Simulation.TRAITEMENT.LINEAIRE;
+            traitementY = Simulation.TRAITEMENT.AUCUN;
 
             UseFonctionYY = false;
-            grandeurYY = Simulation.GRANDEUR.INCONNUE;
-            Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.SIMULATION;
+            grandeurYY = Simulation.GRANDEUR.RIEN;
+            Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.TRACE;
 
             switch (ChoixAxeYY)
             {
                 case (int)choixEtudeYY.Rien:
-                    Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.AUCUNE;
+                    Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.NONTRACE;
                     break;
 
                 case (int)choixEtudeYY.Echo:
@@ -2239,7 +2237,7 @@ namespace ChimPackPro.ViewModel
                 case (int)choixEtudeYY.A:
                     if (Equilibre != null)
                     {
-                        grandeurYY = Simulation.GRANDEUR.A;
+                        grandeurYY = Simulation.GRANDEUR.AFFINITE;
                     }
                     break;
 
@@ -2247,7 +2245,7 @@ namespace ChimPackPro.ViewModel
                     grandeurYY = Simulation.GRANDEUR.N;
                     break;
                 case (int)choixEtudeYY.P:
-                    grandeurYY = Simulation.GRANDEUR.P;
+                    grandeurYY = Simulation.GRANDEUR.PRESSION;
                     break;
                 case (int)choixEtudeYY.Fn:
                     UseFonctionYY = true;
@@ -2257,7 +2255,7 @@ namespace ChimPackPro.ViewModel
 
             // Rien and Echo leave grandeurYY unknown and go through the last branch.
             // executeActionYY still runs so the graph picks up the new mode.
-            if (grandeurYY != Simulation.GRANDEUR.INCONNUE)
+            if (grandeurYY != Simulation.GRANDEUR.RIEN)
             {
                 executeActionYY();
             }
@@ -2291,10 +2289,10 @@ namespace ChimPackPro.ViewModel
                 switch (FlagEquilibre)
                 {
                     case FLAG_EQUILIBRE.UNIQUE:
-                        Equilibre.Simuler(forceReset || (AutoCalcul && IsDlogYOpen), grandeurX, SelectedItemChoixEspece, traitementX, minX, maxX, grandeurY, traitementY, FLAG_AXE.X);
+                        Equilibre.Simuler(forceReset || (AutoCalcul && IsDlogYOpen), grandeurX, SelectedItemChoixEspece, traitementX, minX, maxX, grandeurY, traitementY, FLAG_AXE.Y);
                         break;
                     case FLAG_EQUILIBRE.MULTIPLE:
-                        Equilibres.Simuler(forceReset || (AutoCalcul && IsDlogYOpen), grandeurX, SelectedItemChoixEspece, traitementX, minX, maxX, grandeurY, traitementY, FLAG_AXE.X);
+                        Equilibres.Simuler(forceReset || (AutoCalcul && IsDlogYOpen), grandeurX, SelectedItemChoixEspece, traitementX, minX, maxX, grandeurY, traitementY, FLAG_AXE.Y);
                         break;
                 }
 
@@ -2338,7 +2336,7 @@ namespace ChimPackPro.ViewModel
 
         /// <summary>
         /// This follows the same deferral rule as executeAction. In immediate mode the sweep is
-        /// chosen by ChoixAxe. Only a temperature sweep uses the lin/log X scale. An amount sweep
+        /// chosen by ChoixAxe. Only a temperature sweep uses the T or 1/T X axis. An amount sweep
         /// targets the selected species. FndeEspece falls to default and computes nothing, but is
         /// still marked as validated.
         /// </summary>
@@ -2360,10 +2358,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.T, "", traitementX, MinT, MaxT, Fonction);
+                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.TEMPERATUREK, "", traitementX, MinT, MaxT, Fonction);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.T, "", traitementX, MinT, MaxT, Fonction);
+                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.TEMPERATUREK, "", traitementX, MinT, MaxT, Fonction);
                                 break;
                         }
 
@@ -2372,10 +2370,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.P, "", Simulation.TRAITEMENT.LINEAIRE, MinP, MaxP, Fonction);
+                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.PRESSION, "", Simulation.TRAITEMENT.AUCUN, MinP, MaxP, Fonction);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.P, "", Simulation.TRAITEMENT.LINEAIRE, MinP, MaxP, Fonction);
+                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.PRESSION, "", Simulation.TRAITEMENT.AUCUN, MinP, MaxP, Fonction);
                                 break;
                         }
                         break;
@@ -2383,10 +2381,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.LINEAIRE, MinV, MaxV, Fonction);
+                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.AUCUN, MinV, MaxV, Fonction);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.LINEAIRE, MinV, MaxV, Fonction);
+                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.AUCUN, MinV, MaxV, Fonction);
                                 break;
                         }
                         break;
@@ -2394,10 +2392,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.LINEAIRE, MinN, MaxN, Fonction);
+                                Equilibre.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.AUCUN, MinN, MaxN, Fonction);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.X, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.LINEAIRE, MinN, MaxN, Fonction);
+                                Equilibres.SimulerFonction(forceReset || (AutoCalcul && IsDlogYOpen), FLAG_AXE.Y, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.AUCUN, MinN, MaxN, Fonction);
                                 break;
                         }
                         break;
@@ -2432,10 +2430,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.T, "", traitementX, MinT, MaxT, FonctionYY);
+                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.TEMPERATUREK, "", traitementX, MinT, MaxT, FonctionYY);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.T, "", traitementX, MinT, MaxT, FonctionYY);
+                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.TEMPERATUREK, "", traitementX, MinT, MaxT, FonctionYY);
                                 break;
                         }
                     }
@@ -2444,10 +2442,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.P, "", Simulation.TRAITEMENT.LINEAIRE, MinP, MaxP, FonctionYY);
+                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.PRESSION, "", Simulation.TRAITEMENT.AUCUN, MinP, MaxP, FonctionYY);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.P, "", Simulation.TRAITEMENT.LINEAIRE, MinP, MaxP, FonctionYY);
+                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.PRESSION, "", Simulation.TRAITEMENT.AUCUN, MinP, MaxP, FonctionYY);
                                 break;
                         }
 
@@ -2457,10 +2455,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.LINEAIRE, MinV, MaxV, FonctionYY);
+                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.AUCUN, MinV, MaxV, FonctionYY);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.LINEAIRE, MinV, MaxV, FonctionYY);
+                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.V, "", Simulation.TRAITEMENT.AUCUN, MinV, MaxV, FonctionYY);
                                 break;
                         }
                     }
@@ -2469,10 +2467,10 @@ namespace ChimPackPro.ViewModel
                         switch (FlagEquilibre)
                         {
                             case FLAG_EQUILIBRE.UNIQUE:
-                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.LINEAIRE, MinN, MaxN, FonctionYY);
+                                Equilibre.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.AUCUN, MinN, MaxN, FonctionYY);
                                 break;
                             case FLAG_EQUILIBRE.MULTIPLE:
-                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.LINEAIRE, MinN, MaxN, FonctionYY);
+                                Equilibres.SimulerFonction(false, FLAG_AXE.YY, Simulation.GRANDEUR.N, SelectedItemChoixEspece, Simulation.TRAITEMENT.AUCUN, MinN, MaxN, FonctionYY);
                                 break;
                         }
                     }
