@@ -15,6 +15,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using Thermo;
+using ThermoUtil = Thermo.ThermoUtil;
 
 namespace ChimPackPro
 {
@@ -37,8 +38,8 @@ namespace ChimPackPro
 
             Simulation = new Binaire();
 
-            Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Diagramme binaire", "xB", new EchelleParam() { Echelle = ECHELLE.LINEAIRE, Min = 0, Max = 1 },
-                        "Température (°C)", new EchelleParam(0, 100), GRANDEUR_AXE_YY.TEMPERATURE, "", null);
+            Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Diagramme binaire", "xB", new EchelleParam() { Echelle = ECHELLE.IMPOSE, Min = 0, Max = 1 },
+                        "Température (°C)", new EchelleParam(0, 100), GRANDEUR_AXE_YY.ECHO, "", null);
 
             // remplissage combox liste de composés Unifac
             listeMoleculesUnifac = ChimPackDB.ListeCorpsPurUnifac();
@@ -49,7 +50,7 @@ namespace ChimPackPro
 
             listeCorpsPur = ChimPackDB.ListeCorpsPurUnifac();
 
-            TypeBinaire = BINAIRE.LIQUIDE_GAZ_IDEAL;
+            TypeBinaire = BINAIRE.LGI;
 
             FlagMolaire = true;
 
@@ -134,12 +135,12 @@ namespace ChimPackPro
                         {
                             // The import writes into the current Binaire, not a new one, so fields
                             // from an earlier origin remain alongside the FactSage record.
-                            Binaire.OrigineSimulation = ORIGINE_SIMULATION.IMPORTEE_FACTSAGE;
+                            Binaire.OrigineSimulation = ORIGINE_SIMULATION.FICHIER;
                             Binaire.FormatData = FORMAT_DATA.FACTSAGE;
                             Binaire.FactSageRec = new FactSageRec(parseResult.Item3);
 
                             Binaire.Simuler();
-                            Graphe2DVM.MiseAJour(Binaire.Resultats);
+                            Graphe2DVM.MiseAJour(Binaire.Resultats, null, true);
 
                         }
                         else
@@ -364,17 +365,17 @@ namespace ChimPackPro
                         FlagMolaire = false;
                         switch (Azeotrope.AzeotropeType)
                         {
-                            case AZEOTROPE_TYPE.MAXIMUM:
+                            case AZEOTROPE_TYPE.NONE:
                                 // A maximum azeotrope falls back to the ideal liquid-gas form. Its
                                 // composition and temperature are not copied.
-                                TypeBinaire = BINAIRE.LIQUIDE_GAZ_IDEAL;
+                                TypeBinaire = BINAIRE.LGI;
                                 break;
-                            case AZEOTROPE_TYPE.MINIMUM:
-                                TypeBinaire = BINAIRE.LIQUIDE_GAZ_AZEOTROPE_MIN;
+                            case AZEOTROPE_TYPE.HOMO:
+                                TypeBinaire = BINAIRE.LGA;
                                 SimXAz = Azeotrope.CompositionB;
                                 SimTAz = Azeotrope.TKelvin - ThermoUtil.TABSOLUE;
                                 break;
-                            case AZEOTROPE_TYPE.AZEOTROPIE_MULTIPLE:
+                            case AZEOTROPE_TYPE.HETERO:
                                 SimXAz = Azeotrope.CompositionB;
                                 SimTAz = Azeotrope.TKelvin - ThermoUtil.TABSOLUE;
                                 // The two compositions are used as the partial-miscibility bounds
@@ -382,7 +383,7 @@ namespace ChimPackPro
                                 // 0.99. Otherwise the record is shown as a heteroazeotrope.
                                 if (MathUtil.Entre(Azeotrope.CompositionBUp, 0.01, 0.99) && MathUtil.Entre(Azeotrope.CompositionBLow, 0.01, 0.99))
                                 {
-                                    TypeBinaire = BINAIRE.LIQUIDE_GAZ_AZEO_PM;
+                                    TypeBinaire = BINAIRE.LPMG;
                                     // The left bound gets the smaller composition and the right
                                     // bound the larger, whichever order the record gives them. For
                                     // example, Up = 0.2 and Low = 0.7 give G = 0.2 and D = 0.7.
@@ -391,7 +392,7 @@ namespace ChimPackPro
                                 }
                                 else
                                 {
-                                    TypeBinaire = BINAIRE.LIQUIDE_GAZ_HETERO_HZ;
+                                    TypeBinaire = BINAIRE.LLG;
                                 }
                                 break;
                         }
@@ -505,6 +506,8 @@ namespace ChimPackPro
                     // otherwise it is set to 0. The value must be set after TypeBinaire, because
                     // changing the type later does not refresh it.
                     LA = IsLiquideGaz ? corpsPurA.HVap / 1000.0 : 0; // en kJ/mol
+                    // la température d'ébullition normale de la BD (K), en °C dans le formulaire
+                    if (IsLiquideGaz) TA = corpsPurA.TEb - ThermoUtil.TABSOLUE;
                 }
                 RaisePropertyChanged("SelectedCorpsPurA");
             }
@@ -573,6 +576,7 @@ namespace ChimPackPro
                     CorpsB = SelectedCorpsPurB;
                     MasseB = corpsPurB.Masse;
                     LB = IsLiquideGaz ? corpsPurB.HVap / 1000.0 : 0;
+                    if (IsLiquideGaz) TB = corpsPurB.TEb - ThermoUtil.TABSOLUE;
                 }
                 RaisePropertyChanged("SelectedCorpsPurB");
             }
@@ -847,17 +851,17 @@ namespace ChimPackPro
             set
             {
                 typeBinaire = value;
-                // The NON_IDEAL types have no form of their own and are shown as their ideal
+                // The non-ideal types LG and SL have no form of their own and are shown as their ideal
                 // counterpart. The stored value is the mapped one, not the value passed in.
-                if (typeBinaire == BINAIRE.LIQUIDE_SOLIDE_NON_IDEAL) typeBinaire = BINAIRE.LIQUIDE_SOLIDE_IDEAL;
-                if (typeBinaire == BINAIRE.LIQUIDE_GAZ_NON_IDEAL) typeBinaire = BINAIRE.LIQUIDE_GAZ_IDEAL;
+                if (typeBinaire == BINAIRE.SL) typeBinaire = BINAIRE.SLI;
+                if (typeBinaire == BINAIRE.LG) typeBinaire = BINAIRE.LGI;
                 // Exactly one mode flag among IsIdeal, IsAzeotrope, IsPartiel, IsNulle and
-                // IsDefini is set per case, except for LIQUIDE_SOLIDE_PM, which clears all of
+                // IsDefini is set per case, except for SPML, which clears all of
                 // them. Finalise tests these flags in that order. Types not listed, such as the
                 // UNIFAC values, leave every flag unchanged.
                 switch (typeBinaire)
                 {
-                    case BINAIRE.LIQUIDE_GAZ_IDEAL:
+                    case BINAIRE.LGI:
                         IsLiquideGaz = true;
                         IsIdeal = true;
                         IsAzeotrope = false;
@@ -865,7 +869,7 @@ namespace ChimPackPro
                         IsNulle = false;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_SOLIDE_IDEAL:
+                    case BINAIRE.SLI:
                         IsLiquideGaz = false;
                         IsIdeal = true;
                         IsAzeotrope = false;
@@ -873,7 +877,7 @@ namespace ChimPackPro
                         IsNulle = false;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_GAZ_AZEOTROPE_MIN:
+                    case BINAIRE.LGA:
                         IsLiquideGaz = true;
                         IsIdeal = false;
                         IsAzeotrope = true;
@@ -881,7 +885,7 @@ namespace ChimPackPro
                         IsNulle = false;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_SOLIDE_PI:
+                    case BINAIRE.SLA:
                         IsLiquideGaz = false;
                         IsIdeal = false;
                         IsAzeotrope = true;
@@ -889,7 +893,7 @@ namespace ChimPackPro
                         IsNulle = false;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_GAZ_AZEO_PM:
+                    case BINAIRE.LPMG:
                         IsLiquideGaz = true;
                         IsIdeal = false;
                         IsAzeotrope = false;
@@ -897,7 +901,7 @@ namespace ChimPackPro
                         IsNulle = false;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_SOLIDE_PM:
+                    case BINAIRE.SPML:
                         IsLiquideGaz = false;
                         IsIdeal = false;
                         IsAzeotrope = false;
@@ -905,7 +909,7 @@ namespace ChimPackPro
                         IsNulle = false;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_GAZ_HETERO_HZ:
+                    case BINAIRE.LLG:
                         IsLiquideGaz = true;
                         IsIdeal = false;
                         IsAzeotrope = false;
@@ -913,7 +917,7 @@ namespace ChimPackPro
                         IsNulle = true;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_SOLIDE_HZ:
+                    case BINAIRE.SSL:
                         IsLiquideGaz = false;
                         IsIdeal = false;
                         IsAzeotrope = false;
@@ -921,7 +925,7 @@ namespace ChimPackPro
                         IsNulle = true;
                         IsDefini = false;
                         break;
-                    case BINAIRE.LIQUIDE_SOLIDE_COMPOSE_DEFINI:
+                    case BINAIRE.SSLC:
                         IsLiquideGaz = false;
                         IsIdeal = false;
                         IsAzeotrope = false;
@@ -1115,8 +1119,8 @@ namespace ChimPackPro
         private void miseAJourGraphe()
         {
             Binaire.Simuler();
-            Graphe2DVM.MiseAJour(Binaire.Resultats);
-            Graphe2DVM.Constructions.setAction(ACTION.Aucune);
+            Graphe2DVM.MiseAJour(Binaire.Resultats, null, true);
+            Graphe2DVM.Constructions.setAction(ACTION.aucune);
             // Raising these properties makes bindings re-read the axis bounds after the results
             // change.
             RaisePropertyChanged("MinX"); RaisePropertyChanged("MaxX"); RaisePropertyChanged("MinY"); RaisePropertyChanged("MaxY"); RaisePropertyChanged("MinYY"); RaisePropertyChanged("MaxYY");
@@ -1137,7 +1141,7 @@ namespace ChimPackPro
                         // values from an earlier origin, such as UNIFAC formulas or compiled
                         // constructions, do not leak into a pure-substance simulation.
                         binaire.Effacer();
-                        binaire.OrigineSimulation = ORIGINE_SIMULATION.FORMULAIRE_DONNEESPURES;
+                        binaire.OrigineSimulation = ORIGINE_SIMULATION.SIMULATION;
                         binaire.GrandeurAbscisse = (FlagMolaire == true) ? BINAIRE_UNITE.MOLAIRE : BINAIRE_UNITE.MASSIQUE;
                         binaire.FormuleA = CorpsA;
                         // The form shows temperatures in °C and enthalpies in kJ/mol, while the
@@ -1188,10 +1192,10 @@ namespace ChimPackPro
                 case 1:
                     {
                         binaire.Effacer();
-                        binaire.OrigineSimulation = ORIGINE_SIMULATION.DONNEES_UNIFAC;
+                        binaire.OrigineSimulation = ORIGINE_SIMULATION.BDD_UNIFAC;
                         // Both UNIFAC variants use only the two formulas. No temperatures, masses
                         // or enthalpies from tab 0 are passed.
-                        binaire.GrandeurBinaire = ModifiedUnifac ? BINAIRE.UNIFAC_MODIFIE : BINAIRE.UNIFAC_ORIGINAL;
+                        binaire.GrandeurBinaire = ModifiedUnifac ? BINAIRE.UNIFACMODIFIED : BINAIRE.UNIFAC;
                         binaire.FormuleA = MoleculeUnifac1;
                         binaire.FormuleB = MoleculeUnifac2;
                         miseAJourGraphe();
@@ -1201,11 +1205,11 @@ namespace ChimPackPro
                     {
                         // Tab 2 does not call Effacer and does not simulate. It records the
                         // hand-drawn constructions for a later simulation.
-                        binaire.OrigineSimulation = ORIGINE_SIMULATION.GRAPHE_EPURE;
+                        binaire.OrigineSimulation = ORIGINE_SIMULATION.CONSTRUCTION;
                         // A hand-drawn diagram is marked as non-ideal. The TypeBinaire setter maps
-                        // the NON_IDEAL values back to the IDEAL ones, so a loaded drawn diagram
+                        // LG and SL back to LGI and SLI, so a loaded drawn diagram
                         // reopens with the ideal radio choice.
-                        binaire.GrandeurBinaire = IsLiquideGaz ? BINAIRE.LIQUIDE_GAZ_NON_IDEAL : BINAIRE.LIQUIDE_SOLIDE_NON_IDEAL;
+                        binaire.GrandeurBinaire = IsLiquideGaz ? BINAIRE.LG : BINAIRE.SL;
                         binaire.GrandeurAbscisse = (FlagMolaire == true) ? BINAIRE_UNITE.MOLAIRE : BINAIRE_UNITE.MASSIQUE;
                         binaire.FormuleA = NameGauche;
                         binaire.FormuleB = NameDroite;
@@ -1216,7 +1220,7 @@ namespace ChimPackPro
                         // comma.
                         String axeY = "AXE_Y#" + YMin.ToString() + "#" + YMax.ToString();
                         // Ici on va compiler les constructions de type equpilibreEpure, uniquement constructions qui sont dans le HardConstructions
-                        Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.VALIDATION_OUTIL_HARD);
+                        Graphe2DVM.ExecuteValidationOutils(MESSAGE_CONSTRUCTION.aucun);
                         StringCollection sc = Graphe2DVM.HardConstructions.Compile();
                         binaire.CompileConstruction = new System.Collections.Specialized.StringCollection();
                         foreach (String s in sc)
@@ -1231,12 +1235,12 @@ namespace ChimPackPro
                     {
                         // For tabs 3 and 4 only the origin is set. The data of an imported file
                         // was already placed in Binaire and simulated by the import command.
-                        binaire.OrigineSimulation = ORIGINE_SIMULATION.IMPORTEE_FACTSAGE;
+                        binaire.OrigineSimulation = ORIGINE_SIMULATION.FICHIER;
                         break;
                     }
                 case 4:
                     {
-                        binaire.OrigineSimulation = ORIGINE_SIMULATION.BINAIRE_EPURE;
+                        binaire.OrigineSimulation = ORIGINE_SIMULATION.IMAGE;
                         break;
                     }
             }
@@ -1264,7 +1268,7 @@ namespace ChimPackPro
             SimXPMG = 0;
             SimXPMD = 1;
             FlagMolaire = true;
-            TypeBinaire = BINAIRE.LIQUIDE_GAZ_IDEAL;
+            TypeBinaire = BINAIRE.LGI;
         }
 
         /// <summary>
@@ -1315,7 +1319,7 @@ namespace ChimPackPro
             if (Binaire == null) return;
             switch (Binaire.OrigineSimulation)
             {
-                case ORIGINE_SIMULATION.FORMULAIRE_DONNEESPURES:
+                case ORIGINE_SIMULATION.SIMULATION:
                     // These lines undo the conversions made in Finalise, turning J/mol into kJ/mol
                     // and kelvin into °C for display.
                     CorpsA = Binaire.FormuleA; MasseA = Binaire.MasseA; LA = Binaire.LA / 1000.0; TA = Binaire.TA - ThermoUtil.TABSOLUE;
@@ -1332,16 +1336,16 @@ namespace ChimPackPro
                     // Tab is set last, after every form field for tab 0 is filled.
                     Tab = 0;
                     break;
-                case ORIGINE_SIMULATION.DONNEES_UNIFAC:
+                case ORIGINE_SIMULATION.BDD_UNIFAC:
                     Tab = 1;
                     break;
-                case ORIGINE_SIMULATION.GRAPHE_EPURE:
+                case ORIGINE_SIMULATION.CONSTRUCTION:
                     Tab = 2;
                     break;
-                case ORIGINE_SIMULATION.IMPORTEE_FACTSAGE:
+                case ORIGINE_SIMULATION.FICHIER:
                     Tab = 3;
                     break;
-                case ORIGINE_SIMULATION.BINAIRE_EPURE:
+                case ORIGINE_SIMULATION.IMAGE:
                     Tab = 4;
                     break;
             }

@@ -26,13 +26,13 @@ namespace ChimPackPro
         private bool modifiedUnifac;
         /// <summary>
         /// The temperature axis starts at 0–100 and the mole fraction axis at 0–1. ModifiedUnifac
-        /// starts true, so the first simulation uses MOD_UNIFAC unless the user changes it.
+        /// starts true, so the first simulation uses UNIFACMODIFIED unless the user changes it.
         /// </summary>
         public DlogUnifacViewModel()
         {
             GrapheIdentifier = "DiagrammeUnifac";
             Simulation = new Thermo.Binaire();
-            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Modélisation", "Température", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 100.0 }, "Fraction molaire", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 1.0 }, EvroZa.GRANDEUR_AXE_YY.RIEN, "", null);
+            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Modélisation", "Température", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.IMPOSE, Min = 0.0, Max = 100.0 }, "Fraction molaire", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.IMPOSE, Min = 0.0, Max = 1.0 }, EvroZa.GRANDEUR_AXE_YY.NONTRACE, "", null);
             listeMoleculesUnifac = DataBase.ChimPackDB.ListeCorpsPurUnifac();
             modifiedUnifac = true;
         }
@@ -111,7 +111,7 @@ namespace ChimPackPro
             }
         }
         /// <summary>
-        /// Finalise reads this flag to choose between MOD_UNIFAC and UNIFAC. Changing it alone does
+        /// Finalise reads this flag to choose between UNIFACMODIFIED and UNIFAC. Changing it alone does
         /// not rerun the simulation; it takes effect at the next compound selection.
         /// </summary>
         public bool ModifiedUnifac
@@ -132,7 +132,7 @@ namespace ChimPackPro
             // Prepare must follow the Binaire setter because it works on the binaire field. It
             // simulates, clamps both axes to 0–1, then titles and labels the curves after
             // component B.
-            binaire.FlagAffichage = Thermo.BINAIRE_AFFICHE.TEB_ET_TED;
+            binaire.FlagAffichage = Thermo.BINAIRE_AFFICHE.DIAGRAMME;
             binaire.Simuler();
             // Fixation des valeurs limites en X et en Y
             binaire.Resultats.ImposeSurX(0.0, 1.0);
@@ -140,24 +140,24 @@ namespace ChimPackPro
             // Initialisation du titre
             binaire.Resultats.Titre = "Modélisation : " + binaire.FormuleA + "/" + binaire.FormuleB;
             // Initialisation des tuples associés aux grandeurs X et Y
-            binaire.Resultats.GrandeurX = new Tuple<Simulation.GRANDEUR, string>(Binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.X : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB + "(liquide)");
-            binaire.Resultats.GrandeurY = new Tuple<Simulation.GRANDEUR, string>(Binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.Y : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB + "(gaz)");
+            binaire.Resultats.GrandeurX = new Tuple<Simulation.GRANDEUR, string>(Binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.X : global::Simulation.GRANDEUR.FRACTIONMASSIQUE, binaire.FormuleB + "(liquide)");
+            binaire.Resultats.GrandeurY = new Tuple<Simulation.GRANDEUR, string>(Binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.FRACTIONMOLAIREY : global::Simulation.GRANDEUR.FRACTIONMASSIQUE, binaire.FormuleB + "(gaz)");
 
             Graphe2DVM.TraceDefinitif = true;
-            Graphe2DVM.MiseAJour(binaire.Resultats, null, true, false);
+            Graphe2DVM.MiseAJour(binaire.Resultats, null, true);
             // After every redraw the graph goes back to the selection tool.
-            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.SELECTION);
+            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.aucune);
         }
         /// <summary>
         /// Effacer runs first so results of the previous pair are discarded before the new model,
         /// origin and formulas are set. FormuleA and FormuleB take the first and second selected
         /// compounds in that order.
         /// </summary>
-        private void Finalise()
+        public void Finalise()
         {
             binaire.Effacer();
-            binaire.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.GPatm;
-            binaire.GrandeurBinaire = ModifiedUnifac ? Thermo.BINAIRE.MOD_UNIFAC : Thermo.BINAIRE.UNIFAC;
+            binaire.OrigineSimulation = global::Simulation.ORIGINE_SIMULATION.BDD_UNIFAC;
+            binaire.GrandeurBinaire = ModifiedUnifac ? Thermo.BINAIRE.UNIFACMODIFIED : Thermo.BINAIRE.UNIFAC;
             binaire.FormuleA = MoleculeUnifac1;
             binaire.FormuleB = MoleculeUnifac2;
             miseAJourGraphe();
@@ -170,8 +170,8 @@ namespace ChimPackPro
         private void miseAJourGraphe()
         {
             Binaire.Simuler();
-            Graphe2DVM.MiseAJour(Binaire.Resultats, null, true, false);
-            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.SELECTION);
+            Graphe2DVM.MiseAJour(Binaire.Resultats, null, true);
+            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.aucune);
             RaisePropertyChanged("MinX");
             RaisePropertyChanged("MaxX");
             RaisePropertyChanged("MinY");
@@ -219,8 +219,7 @@ namespace ChimPackPro
             }
             get
             {
-                (DataContext as DlogEditeurBinaireViewModel).Finalise();
-                return (DataContext as DlogEditeurBinaireViewModel).Binaire;
+                return (DataContext as DlogCarreViewModel).Binaire;
             }
         }
         #endregion
@@ -231,10 +230,10 @@ namespace ChimPackPro
             // The menu is rebuilt on each right click. Each MenuItem's Click is wired to
             // item_Click, which dispatches on its Tag.
             ContextMenu scm = new ContextMenu();
-            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.COPIER, this, null));
-            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.IMAGE, this, null));
-            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.IMPRIMER, this, null));
-            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.OPTIONS, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.copier_graphe, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.enregistrer_graphe, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.imprimer_graphe, this, null));
+            scm.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.dlog_graphe, this, null));
             foreach (object item in scm.Items)
             {
                 if (item is MenuItem)
@@ -266,13 +265,13 @@ namespace ChimPackPro
             }
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.COPIER:
+                case CONTEXT_MENU_COMMAND.copier_graphe:
                     graphe2DView.CopierGraphe(null);
                     break;
-                case CONTEXT_MENU_COMMAND.IMAGE:
+                case CONTEXT_MENU_COMMAND.enregistrer_graphe:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.MODULE_IMAGE));
                     break;
-                case CONTEXT_MENU_COMMAND.IMPRIMER:
+                case CONTEXT_MENU_COMMAND.imprimer_graphe:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.MODULE_IMPRIMEGRAPHE));
                     break;
                 default:
@@ -300,7 +299,7 @@ namespace ChimPackPro
         {
             GrapheIdentifier = "DiagrammeCarre";
             Simulation = new Thermo.Binaire();
-            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Diagramme carré", "Composition de la phase liquide", new EvroZa.EchelleParam() { Echelle =EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 1.0 }, "Composition de la phase gaz", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.LINEAIRE, Min = 0.0, Max = 1.0 }, EvroZa.GRANDEUR_AXE_YY.RIEN, "", null);
+            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Diagramme carré", "Composition de la phase liquide", new EvroZa.EchelleParam() { Echelle =EvroZa.ECHELLE.IMPOSE, Min = 0.0, Max = 1.0 }, "Composition de la phase gaz", new EvroZa.EchelleParam() { Echelle = EvroZa.ECHELLE.IMPOSE, Min = 0.0, Max = 1.0 }, EvroZa.GRANDEUR_AXE_YY.NONTRACE, "", null);
         }
         #endregion
         // propriétés
@@ -322,9 +321,9 @@ namespace ChimPackPro
         #region méthodes
         public void Prepare()
         {
-            // Same steps as the UNIFAC Prepare with another title. The window calls it right after
+            // Same steps as the UNIFAC Prepare, with the square display (vapour y against liquid x) and another title. The window calls it right after
             // assigning Binaire.
-            binaire.FlagAffichage = Thermo.BINAIRE_AFFICHE.TEB_ET_TED;
+            binaire.FlagAffichage = Thermo.BINAIRE_AFFICHE.CARRE;
             binaire.Simuler();
             // Fixation des valeurs limites en X et en Y
             binaire.Resultats.ImposeSurX(0.0, 1.0);
@@ -332,12 +331,12 @@ namespace ChimPackPro
             // Initialisation du titre
             binaire.Resultats.Titre = "Diagramme carré : " + binaire.FormuleA + "/" + binaire.FormuleB;
             // Initialisation des tuples associés aux grandeurs X et Y
-            binaire.Resultats.GrandeurX = new Tuple<Simulation.GRANDEUR, string>(binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.X : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB+"(liquide)");
-            binaire.Resultats.GrandeurY = new Tuple<Simulation.GRANDEUR, string>(binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.Y : global::Simulation.GRANDEUR.WT_LIQ, binaire.FormuleB + "(gaz)");
+            binaire.Resultats.GrandeurX = new Tuple<Simulation.GRANDEUR, string>(binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.X : global::Simulation.GRANDEUR.FRACTIONMASSIQUE, binaire.FormuleB+"(liquide)");
+            binaire.Resultats.GrandeurY = new Tuple<Simulation.GRANDEUR, string>(binaire.GrandeurAbscisse == Thermo.BINAIRE_UNITE.MOLAIRE ? global::Simulation.GRANDEUR.FRACTIONMOLAIREY : global::Simulation.GRANDEUR.FRACTIONMASSIQUE, binaire.FormuleB + "(gaz)");
 
             Graphe2DVM.TraceDefinitif = true;
-            Graphe2DVM.MiseAJour(binaire.Resultats, null, true, false);
-            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.SELECTION);
+            Graphe2DVM.MiseAJour(binaire.Resultats, null, true);
+            Graphe2DVM.Constructions.setAction(EvroZa.ACTION.aucune);
         }
         public bool TraiteContextMenu(ContextMenuTag tag)
         {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Input;
 using Thermo;
-using static Thermo.Corps;
 
 namespace ChimPackPro {
   /// <summary>

@@ -30,8 +30,8 @@ namespace ChimPackPro
             // Finalise runs on every read, so reading this property has side effects.
             get
             {
-                (DataContext as DlogEditeurBinaireViewModel).Finalise();
-                return (DataContext as DlogEditeurBinaireViewModel).Binaire;
+                (DataContext as DlogUnifacViewModel).Finalise();
+                return (DataContext as DlogUnifacViewModel).Binaire;
             }
             // DataContext must be set before this property is used; otherwise the as-cast gives
             // null and the call throws NullReferenceException.
@@ -49,10 +49,10 @@ namespace ChimPackPro
             // A new menu is built on every right click and replaces the window's ContextMenu. It
             // is opened directly, not through the default open.
             ContextMenu cm = new ContextMenu();
-            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.COPIER, this, null));
-            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.IMAGE, this, null));
-            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.IMPRIMER, this, null));
-            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.OPTIONS, this, null));
+            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Copier le graphe", CONTEXT_MENU_COMMAND.copier_graphe, this, null));
+            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Image du graphe...", CONTEXT_MENU_COMMAND.enregistrer_graphe, this, null));
+            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer le graphe", CONTEXT_MENU_COMMAND.imprimer_graphe, this, null));
+            cm.Items.Add(ContextMenuHelp.ContextMenuItem("Options du graphe...", CONTEXT_MENU_COMMAND.dlog_graphe, this, null));
 
 
             // Only MenuItem entries get the handler, and item_Click takes the command from each
@@ -73,7 +73,7 @@ namespace ChimPackPro
             MenuItem mi = sender as MenuItem;
             if (mi != null)
             {
-                TraiteContextMenu((mi.Tag as ContextMenuTag));
+                TraiteContextMenu((ContextMenuTag)mi.Tag);
             }
         }
 
@@ -89,18 +89,18 @@ namespace ChimPackPro
                 InvalidateVisual();
                 return true;
             }
-            // OPTIONS has no case here, so it reaches default unless the view model took it.
+            // dlog_graphe (the options) has no case here, so it reaches default unless the view model took it.
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.COPIER:
+                case CONTEXT_MENU_COMMAND.copier_graphe:
                     graphe2DView.CopierGraphe();
                     break;
-                case CONTEXT_MENU_COMMAND.IMAGE:
+                case CONTEXT_MENU_COMMAND.enregistrer_graphe:
                     // Image and print go through the MVVM Light messenger, with this window as
                     // both sender and target.
                     Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, this, DlogMessage.IMAGE_TEXTE));
                     break;
-                case CONTEXT_MENU_COMMAND.IMPRIMER:
+                case CONTEXT_MENU_COMMAND.imprimer_graphe:
                     Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<DlogMessage>(this, this, DlogMessage.IMPRIMER_TEXTE));
                     break;
                 default:

@@ -287,6 +287,11 @@ namespace ChimPackPro.DataBase
         }
 
         /// <summary>
+        /// Codes de dossier des binaires par défaut (lus par createAndAdd) : liquide/vapeur isotherme, liquide/vapeur, solide/liquide, exercices
+        /// </summary>
+        private enum BINTYPE { LVT, LV, SL, Exo }
+
+        /// <summary>
         /// Operation effectué avant la creation de la DB des binaires
         /// </summary>
         private static void prepareDBBinaire()
@@ -299,36 +304,36 @@ namespace ChimPackPro.DataBase
             // in °C, a vapour-pressure-related value and a latent heat. Azeotropic or eutectic
             // systems add a composition and a temperature, and the last two arguments flag an
             // exercise and give its text.
-            createAndAdd("2-méthoxyéthan-1-ol / 2-éthoxyéthane-1-ol", BINTYPE.LVT.ToString(), AuteurOrigine, "", BINEQU.LGI.ToString(), 1, 0, 80, 1, "2-méthoxyéthan-1-ol", 0, 0, 103, 80, "2-éthoxyéthan-1-ol", 0, 0, 154, 80, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("styrène / éthylbenzène", BINTYPE.LVT.ToString(), AuteurOrigine, "", BINEQU.LGI.ToString(), 1, 0, 25, 50, "styrène", 0, 0, 66.5, 0, "éthylbenzène", 0, 0, 57.5, 0, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("ammoniac / eau", BINTYPE.LV.ToString(), AuteurOrigine, "", BINEQU.LG.ToString(), 0, 0, 25, 1, "NH3", 17, -33, 9.5, 23.4, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("eau / acide nitrique", BINTYPE.LV.ToString(), AuteurOrigine, "", BINEQU.LGA.ToString(), 0, 0, 25, 1, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, "HNO3", 63, 78.5, 0, 39.5, 0.38, 120, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("2-méthoxyéthan-1-ol / 2-éthoxyéthane-1-ol", BINTYPE.LVT.ToString(), AuteurOrigine, "", BINAIRE.LGI.ToString(), 1, 0, 80, 1, "2-méthoxyéthan-1-ol", 0, 0, 103, 80, "2-éthoxyéthan-1-ol", 0, 0, 154, 80, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("styrène / éthylbenzène", BINTYPE.LVT.ToString(), AuteurOrigine, "", BINAIRE.LGI.ToString(), 1, 0, 25, 50, "styrène", 0, 0, 66.5, 0, "éthylbenzène", 0, 0, 57.5, 0, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("ammoniac / eau", BINTYPE.LV.ToString(), AuteurOrigine, "", BINAIRE.LG.ToString(), 0, 0, 25, 1, "NH3", 17, -33, 9.5, 23.4, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("eau / acide nitrique", BINTYPE.LV.ToString(), AuteurOrigine, "", BINAIRE.LGA.ToString(), 0, 0, 25, 1, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, "HNO3", 63, 78.5, 0, 39.5, 0.38, 120, 0, 0, "", "", "", "", "", "", 0, "");
             // The fourth numeric argument appears to be the pressure unit of the title (760 or
             // 198); the azeotrope composition and temperature shift with it.
-            createAndAdd("eau / éthanol (760 mm Hg)", BINTYPE.LV.ToString(), AuteurOrigine, "", BINEQU.LGA.ToString(), 0, 0, 25, 760, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, "EtOH", 46, 78.5, 0, 35, 0.89, 78.15, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("eau / éthanol (198 mm Hg)", BINTYPE.LV.ToString(), AuteurOrigine, "", BINEQU.LGA.ToString(), 0, 0, 25, 198, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, "EtOH", 46, 78.5, 0, 35, 0.93, 77.6, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("toluène / eau", BINTYPE.LV.ToString(), AuteurOrigine, "", BINEQU.LLG.ToString(), 0, 0, 25, 1, "PhCH3", 92, 110.6, 0, 50, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, 0.45, 84.1, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("cuivre / nickel", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SLI.ToString(), 0, 0, 25, 1, "Cu", 63.5, 1083, 0, 13, "Ni", 58.7, 1463, 0, 17.6, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("cuivre / or", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SLA.ToString(), 0, 0, 25, 1, "Cu", 63.5, 1083, 0, 13, "Au", 197, 1064, 0, 12.7, 0.56, 880, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("cadmium / bismuth", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SSL.ToString(), 0, 0, 25, 1, "Cd", 112.4, 320, 0, 6.1, "Bi", 209, 270, 0, 11, 0.45, 145, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("LiCl/KCl", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SSL.ToString(), 0, 0, 25, 1, "LiCl", 42.4, 610, 0, 13.4, "KCl", 74.6, 770, 0, 2.53, 0.41, 352, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("KCl/NaCl", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SLA.ToString(), 0, 0, 25, 1, "KCl", 74.6, 770, 0, 2.53, "NaCl", 58.4, 790, 0, 28.16, 0.48, 654, 0, 0, "", "", "", "", "", "", 0, "");
-            createAndAdd("NaNO3/KNO3", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SLA.ToString(), 0, 0, 25, 1, "NaNO3", 85, 310, 0, 15, "KNO3", 101.1, 337, 0, 10.1, 50, 228, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("eau / éthanol (760 mm Hg)", BINTYPE.LV.ToString(), AuteurOrigine, "", BINAIRE.LGA.ToString(), 0, 0, 25, 760, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, "EtOH", 46, 78.5, 0, 35, 0.89, 78.15, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("eau / éthanol (198 mm Hg)", BINTYPE.LV.ToString(), AuteurOrigine, "", BINAIRE.LGA.ToString(), 0, 0, 25, 198, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, "EtOH", 46, 78.5, 0, 35, 0.93, 77.6, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("toluène / eau", BINTYPE.LV.ToString(), AuteurOrigine, "", BINAIRE.LLG.ToString(), 0, 0, 25, 1, "PhCH3", 92, 110.6, 0, 50, DossierBinaireFactSage_H2O, 18, 100, 0.1, 40.7, 0.45, 84.1, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("cuivre / nickel", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SLI.ToString(), 0, 0, 25, 1, "Cu", 63.5, 1083, 0, 13, "Ni", 58.7, 1463, 0, 17.6, 0, 0, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("cuivre / or", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SLA.ToString(), 0, 0, 25, 1, "Cu", 63.5, 1083, 0, 13, "Au", 197, 1064, 0, 12.7, 0.56, 880, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("cadmium / bismuth", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SSL.ToString(), 0, 0, 25, 1, "Cd", 112.4, 320, 0, 6.1, "Bi", 209, 270, 0, 11, 0.45, 145, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("LiCl/KCl", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SSL.ToString(), 0, 0, 25, 1, "LiCl", 42.4, 610, 0, 13.4, "KCl", 74.6, 770, 0, 2.53, 0.41, 352, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("KCl/NaCl", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SLA.ToString(), 0, 0, 25, 1, "KCl", 74.6, 770, 0, 2.53, "NaCl", 58.4, 790, 0, 28.16, 0.48, 654, 0, 0, "", "", "", "", "", "", 0, "");
+            createAndAdd("NaNO3/KNO3", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SLA.ToString(), 0, 0, 25, 1, "NaNO3", 85, 310, 0, 15, "KNO3", 101.1, 337, 0, 10.1, 50, 228, 0, 0, "", "", "", "", "", "", 0, "");
             // For exercise rows the fourth string holds a number ("20", "31"), and the final flag
             // of 1 marks the text as a statement to display.
-            createAndAdd("Diagramme liquide/vapeur du mélange eau/benzène", BINTYPE.Exo.ToString(), AuteurOrigine, "20", BINEQU.LLG.ToString(), 0, 0, 25, 1, DossierBinaireFactSage_H2O, 18, 100, 1, 40.7, "C6H6", 78.1, 80, 1, 25, 0.7, 69, 0, 0, "", "", "",
+            createAndAdd("Diagramme liquide/vapeur du mélange eau/benzène", BINTYPE.Exo.ToString(), AuteurOrigine, "20", BINAIRE.LLG.ToString(), 0, 0, 25, 1, DossierBinaireFactSage_H2O, 18, 100, 1, 40.7, "C6H6", 78.1, 80, 1, 25, 0.7, 69, 0, 0, "", "", "",
                 "", "", "", 1, "L'eau et le benzène sont-ils miscibles ? Déterminer la nature des phases présentes dans les différents domaines. Tracer l'allure des courbes de refroidissement pour x = 0,3 ; x = 0,7 et x = 0,9. Les comparer à celles que l'on peut obtenir par simulation");
-            createAndAdd("Construction du binaire liquide/vapeur du mélange toluène-eau", BINTYPE.Exo.ToString(), AuteurOrigine, "31", BINEQU.LLG.ToString(), 0, 0, 25, 1, "PhCH3", 92, 110.6, 1, 50, DossierBinaireFactSage_H2O, 18, 100, 1, 40.7, 0.45, 84, 0, 0, "", "", "", "", "", "", 1, "Construire le diagramme d'équilibre liquide/vapeur du mélange toluène - eau à l'aide de courbes d'analyse thermique.Discuter des propriétés du mélange. Décrire la nature des phases présentes dans les différents domaines.");
-            createAndAdd("Construction du diagramme liquide vapeur : eau - acide nitrique", BINTYPE.Exo.ToString(), AuteurOrigine, "31", BINEQU.LGA.ToString(), 0, 0, 25, 1, DossierBinaireFactSage_H2O, 18, 100, 1, 40.7, "HNO3", 63, 78.5, 1, 39.5, 0.38, 120, 0, 0, "", "", "",
+            createAndAdd("Construction du binaire liquide/vapeur du mélange toluène-eau", BINTYPE.Exo.ToString(), AuteurOrigine, "31", BINAIRE.LLG.ToString(), 0, 0, 25, 1, "PhCH3", 92, 110.6, 1, 50, DossierBinaireFactSage_H2O, 18, 100, 1, 40.7, 0.45, 84, 0, 0, "", "", "", "", "", "", 1, "Construire le diagramme d'équilibre liquide/vapeur du mélange toluène - eau à l'aide de courbes d'analyse thermique.Discuter des propriétés du mélange. Décrire la nature des phases présentes dans les différents domaines.");
+            createAndAdd("Construction du diagramme liquide vapeur : eau - acide nitrique", BINTYPE.Exo.ToString(), AuteurOrigine, "31", BINAIRE.LGA.ToString(), 0, 0, 25, 1, DossierBinaireFactSage_H2O, 18, 100, 1, 40.7, "HNO3", 63, 78.5, 1, 39.5, 0.38, 120, 0, 0, "", "", "",
                 "", "", "", 1, "Construire le diagramme d'équilibre liquide/vapeur du mélange acide nitrique - eau à l'aide de courbes d'analyse thermique.");
             // For diagrams with a compound, the count of compounds comes before the description
             // strings. Each compound is given as "formula#x#T#0", and the eutectic points follow
             // as pairs of x and T. Two compounds give three eutectics, as in cuivre / magnésium.
-            createAndAdd("magnésium / zinc", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SSLC.ToString(), 0, 0, 25, 1, "Mg", 24.3, 650, 0, 9.2, "Zn", 65.4, 420, 0, 6.7, 0, 0, 0, 1, "MgZn2#0.667#590#0", "0.30#340#0.92#360", "", "", "", "", 0, "");
-            createAndAdd("K2CO3/Li2CO3", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SSLC.ToString(), 0, 0, 25, 1, "K2CO3", 138.2, 896, 0, 27.6, "Li2CO3", 73.9, 735, 0, 10, 0, 0, 0, 1, "KLiCO3#0.5#510#0", "0.42#500#0.62#490", "", "", "", "", 0, "");
-            createAndAdd("cuivre / magnésium", BINTYPE.SL.ToString(), AuteurOrigine, "", BINEQU.SSLC.ToString(), 0, 0, 25, 1, "Cu", 63.5, 1083, 0, 13, "Mg", 24.3, 650, 0, 9.2, 0, 0, 0, 2, "Cu2Mg#0.333#825#0#CuMg2#0.667#575#0", "0.22#722#0.57#555#0.86#490", "", "", "", "", 0, "");
+            createAndAdd("magnésium / zinc", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SSLC.ToString(), 0, 0, 25, 1, "Mg", 24.3, 650, 0, 9.2, "Zn", 65.4, 420, 0, 6.7, 0, 0, 0, 1, "MgZn2#0.667#590#0", "0.30#340#0.92#360", "", "", "", "", 0, "");
+            createAndAdd("K2CO3/Li2CO3", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SSLC.ToString(), 0, 0, 25, 1, "K2CO3", 138.2, 896, 0, 27.6, "Li2CO3", 73.9, 735, 0, 10, 0, 0, 0, 1, "KLiCO3#0.5#510#0", "0.42#500#0.62#490", "", "", "", "", 0, "");
+            createAndAdd("cuivre / magnésium", BINTYPE.SL.ToString(), AuteurOrigine, "", BINAIRE.SSLC.ToString(), 0, 0, 25, 1, "Cu", 63.5, 1083, 0, 13, "Mg", 24.3, 650, 0, 9.2, 0, 0, 0, 2, "Cu2Mg#0.333#825#0#CuMg2#0.667#575#0", "0.22#722#0.57#555#0.86#490", "", "", "", "", 0, "");
             // Solubility data are given as pairs of "temperature:fraction" separated by '#'.
-            createAndAdd("Eau / butan-1-ol test 3", BINTYPE.LV.ToString(), AuteurOrigine, "", BINEQU.LPMG.ToString(), 0, 1, 25, 1, "Eau", 18, 100, 0.1, 40.7, "butan-1-ol", 74.1, 117.7, 0.0079, 43.3, 0.555, 92.4, 0, 0, "", "", "0.077#50:0.064#25:0.074#0:0.104", "0.799", "", "", 0, "");
+            createAndAdd("Eau / butan-1-ol test 3", BINTYPE.LV.ToString(), AuteurOrigine, "", BINAIRE.LPMG.ToString(), 0, 1, 25, 1, "Eau", 18, 100, 0.1, 40.7, "butan-1-ol", 74.1, 117.7, 0.0079, 43.3, 0.555, 92.4, 0, 0, "", "", "0.077#50:0.064#25:0.074#0:0.104", "0.799", "", "", 0, "");
             // The Sage and FactSage binaries are added after the defaults and after the clearing
             // step, so they are not deleted along with the other rows.
             prepareDBBinaireSage();

@@ -68,7 +68,7 @@ namespace ChimPackPro.DataBase
         /// </summary>
         private static void createAndAddSage(string titre, string dossier, Thermo.BINAIRE type, string nomA, string nomB, Thermo.BINAIRE_UNITE uniteAbscisse, Simulation.UNITE_TEMPERATURE uniteTemp, string info)
         {
-            insert(new Thermo.Binaire(Simulation.ORIGINE_SIMULATION.FactSage, Simulation.FORMAT_DATA.CDATA, titre, dossier, ChimPackDB.AuteurOrigine, nomA, nomB, uniteAbscisse, info));
+            insert(new Thermo.Binaire(Simulation.ORIGINE_SIMULATION.FICHIER, Simulation.FORMAT_DATA.AD_FACTSAGE, titre, dossier, ChimPackDB.AuteurOrigine, nomA, nomB, uniteAbscisse, info));
         }
 
         /// <summary>
@@ -98,42 +98,42 @@ namespace ChimPackPro.DataBase
                     folder = dossier;
                     break;
             }
-            // An unknown or empty type code leaves the diagram as SOLIDE_LIQUIDE.
-            BINAIRE typeBinaire = BINAIRE.SOLIDE_LIQUIDE;
+            // An unknown or empty type code leaves the diagram as SL (solid–liquid).
+            BINAIRE typeBinaire = BINAIRE.SL;
             switch (typeBinaireStr)
             {
                 case "LGI":
-                    typeBinaire = BINAIRE.LIQUIDE_GAZ_IDEAL;
+                    typeBinaire = BINAIRE.LGI;
                     break;
                 case "LG":
-                    typeBinaire = BINAIRE.LIQUIDE_GAZ;
+                    typeBinaire = BINAIRE.LG;
                     break;
                 case "LGA":
-                    typeBinaire = BINAIRE.LIQUIDE_GAZ_AZEOTROPE;
+                    typeBinaire = BINAIRE.LGA;
                     break;
                 case "LLG":
-                    typeBinaire = BINAIRE.LIQUIDES_IMMISCIBLES_GAZ;
+                    typeBinaire = BINAIRE.LLG;
                     break;
                 case "LPMG":
-                    typeBinaire = BINAIRE.LIQUIDES_PARTIELLEMENT_MISCIBLES_GAZ;
+                    typeBinaire = BINAIRE.LPMG;
                     break;
                 case "SLI":
-                    typeBinaire = BINAIRE.SOLIDE_LIQUIDE_IDEAL;
+                    typeBinaire = BINAIRE.SLI;
                     break;
                 case "SL":
-                    typeBinaire = BINAIRE.SOLIDE_LIQUIDE;
+                    typeBinaire = BINAIRE.SL;
                     break;
                 case "SLA":
-                    typeBinaire = BINAIRE.SOLIDE_LIQUIDE_AZEOTROPE;
+                    typeBinaire = BINAIRE.SLA;
                     break;
                 case "SSL":
-                    typeBinaire = BINAIRE.SOLIDES_IMMISCIBLES_LIQUIDE;
+                    typeBinaire = BINAIRE.SSL;
                     break;
                 case "SPML":
-                    typeBinaire = BINAIRE.SOLIDES_PARTIELLEMENT_MISCIBLES_LIQUIDE;
+                    typeBinaire = BINAIRE.SPML;
                     break;
                 case "SSLC":
-                    typeBinaire = BINAIRE.SOLIDES_SOLUTE_LIQUIDE;
+                    typeBinaire = BINAIRE.SSLC;
                     break;
                 default:
                     break;

@@ -3,15 +3,9 @@ using EvroZa;
 using Microsoft.Win32;
 using Microsoft.Scripting.Hosting;
 using TelbeTra;
-using PythonConsoleControl;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Baml2006;
-using EvroZaXLIB;
-using DiagramDesigner.Controls;
-using ADCanvas;
-using DiagramDesigner;
-using ADDiagramDesigner;
 namespace ChimPackPro.View
 {
     public class PageBinaire : PageBaseGrapheMol

@@ -3,7 +3,6 @@ using EvroZa;
 using Microsoft.Win32;
 using Microsoft.Scripting.Hosting;
 using TelbeTra;
-using PythonConsoleControl;
 using System.Windows.Controls;
 namespace ChimPackPro.View
 {

@@ -33,15 +33,15 @@ namespace ChimPackPro.ViewModel
             // The diagram has composition xB from 0 to 1 on the x axis and temperature on the y
             // axis. Its y range is replaced by each simulation.
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Diagramme binaire", "xB",
-                                               new EchelleParam { Echelle = ECHELLE.LINEAIRE, Min = 0, Max = 1 }, "Température (°C)",
+                                               new EchelleParam { Echelle = ECHELLE.IMPOSE, Min = 0, Max = 1 }, "Température (°C)",
                                                new EchelleParam(0, 100),
-                                               GRANDEUR_AXE_YY.RF1, "");
+                                               GRANDEUR_AXE_YY.ECHO, "");
             // The second plot has identifier "_2" and shows cooling curves against time. Its
             // temperature range is copied from the diagram on each redraw.
             Graphe2DVM2 = new Graphe2DViewModel(GrapheIdentifier + "_2", "Courbes d'analyse thermique", "temps",
-                                               new EchelleParam { Echelle = ECHELLE.LINEAIRE, Min = 0, Max = 100 }, "Température (°C)",
+                                               new EchelleParam { Echelle = ECHELLE.IMPOSE, Min = 0, Max = 100 }, "Température (°C)",
                                                new EchelleParam(0, 100),
-                                               GRANDEUR_AXE_YY.AUCUNE, "");
+                                               GRANDEUR_AXE_YY.NONTRACE, "");
 
             // These names are the FactSage sub-folders offered by the view. They match the
             // FactSage lists loaded in OnLoaded.
@@ -230,7 +230,7 @@ namespace ChimPackPro.ViewModel
             {
                 Titre = "Analyse thermique",
                 GrandeurX = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPS, "Unité arbitraire"),
-                GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPERATURE, "")
+                GrandeurY = new Tuple<GRANDEUR, string>(GRANDEUR.TEMPERATUREC, "")
             };
 
             foreach (Refroidissement _refroidissement in (SimulationGraphe as Binaire).Refroidissements)
@@ -249,11 +249,11 @@ namespace ChimPackPro.ViewModel
             // plateaus line up with the diagram's temperatures.
             Point minY = Graphe2DVM.ptMinY, maxY = Graphe2DVM.ptMaxY;
             a.ImposeSurY(minY.Y, maxY.Y);
-            Graphe2DVM2.MiseAJour(a, new List<ADResultats>(), true, false);
+            Graphe2DVM2.MiseAJour(a, new List<ADResultats>(), true);
             // When true, the diagram is told to redraw as well. This is used when its
             // thermal-analysis markers have changed.
             if (andGauche)
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.MAJ }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Identifier = GrapheIdentifier, Cible = GRAPHE_CIBLE.invalidateTool }));
         }
 
         protected override void onGrapheMessage(GenericMessage<FromGrapheMessage> parametre)
@@ -263,18 +263,18 @@ namespace ChimPackPro.ViewModel
             if (parametre.Content.Identifier != GrapheIdentifier) return;
             switch (parametre.Content.Target)
             {
-                case GRAPHE_TARGET.CLEAR_REFROIDISSEMENT:
+                case GRAPHE_TARGET.suppressionAnalysesThermiques:
                     (SimulationGraphe as Binaire).SupprimerRefroidissements();
                     RefroidissementListe.Clear();
                     // False: only the right-hand plot is redrawn here.
                     updateRefroidissementFigureDroite(false);
                     break;
-                case GRAPHE_TARGET.TRASH_REFROIDISSEMENT:
+                case GRAPHE_TARGET.suppressionAnalyseThermique:
                     (SimulationGraphe as Binaire).SupprimerRefroidissement((int)parametre.Content.Info);
                     RefroidissementListe.RemoveAt((int)parametre.Content.Info);
                     updateRefroidissementFigureDroite(false);
                     break;
-                case GRAPHE_TARGET.MODIF_REFROIDISSEMENT:
+                case GRAPHE_TARGET.selectedAnalyseThermique:
                     {
                         // For this target the curve index arrives as text in Message, and the new
                         // composition arrives in Info.
@@ -294,7 +294,7 @@ namespace ChimPackPro.ViewModel
                         updateRefroidissementFigureDroite(false);
                     }
                     break;
-                case GRAPHE_TARGET.MOUSEMOVE:
+                case GRAPHE_TARGET.selectedMoment:
                     Point pt = (Point)parametre.Content.Info;
                     double _Frac, _T, _P1, _P2;
                     bool _cc;
@@ -878,12 +878,12 @@ namespace ChimPackPro.ViewModel
             // This removes the thermal-analysis markers from the diagram. The three curve
             // collections are then empty together.
             Graphe2DVM.Constructions.effacer();
-            Graphe2DVM.resetGrapheAction(ACTION.GLOBAL);
+            Graphe2DVM.resetGrapheAction(ACTION.aucune);
             Simuler(true);
 
-            // The square option is offered only for the isothermal and isobaric liquid-vapour
-            // diagrams and the isobaric solid-liquid diagram. Complex diagrams never get it.
-            CanAfficheCarre = (SimulationGraphe as Binaire).GrandeurBinaire == BINAIRE.LIQUIDE_VAPEUR_ISOT || (SimulationGraphe as Binaire).GrandeurBinaire == BINAIRE.LIQUIDE_VAPEUR_ISOP || (SimulationGraphe as Binaire).GrandeurBinaire == BINAIRE.SOLIDE_LIQUIDE_ISOP;
+            // The square option is offered only for the two-phase liquid-vapour diagrams (LGI, LG)
+            // and the ideal solid-liquid diagram (SLI). Complex diagrams never get it.
+            CanAfficheCarre = (SimulationGraphe as Binaire).GrandeurBinaire == BINAIRE.LGI || (SimulationGraphe as Binaire).GrandeurBinaire == BINAIRE.LG || (SimulationGraphe as Binaire).GrandeurBinaire == BINAIRE.SLI;
             CanAfficheUnifac = true;
         }
 

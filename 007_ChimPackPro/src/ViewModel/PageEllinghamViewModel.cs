@@ -9,8 +9,6 @@ using static JalteNex.MolUtilities;
 using static JalteNex.MiscUtilities;
 using TelbeTra;
 using TelriTia;
-using ADDiagramDesigner;
-using ADCanvas;
 using EvroZa;
 using Simulation;
 using Orbitales;
@@ -18,7 +16,6 @@ using Composants;
 using ChimPackPro.DataBase;
 using System.Windows.Media.Media3D;
 using HelixToolkit.Wpf;
-using TelbeTra.Descriptors;
 
 namespace ChimPackPro.ViewModel
 {

@@ -1,13 +1,10 @@
 using EvroZa;
-using EvroZaControl;
 using JalteNex;
 using Microsoft.Win32;
 using ExtendedGrid;
 using System.Windows;
 using System.Windows.Controls;
-using EvroZaControl.Acquisition;
 using GalaSoft.MvvmLight.Command;
-using ADMelange;
 
 namespace ChimPackPro.ViewModel
 {

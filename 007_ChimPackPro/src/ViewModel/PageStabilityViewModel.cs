@@ -33,7 +33,7 @@ namespace ChimPackPro.ViewModel
             // the defaults below can be set before any diagram has been computed.
             bloc = true;
             GrapheIdentifier = "StabilityGraphe";
-            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Diagramme de stabilité", "log(p1)", new EvroZa.EchelleParam(-100, 0), "log(p2)", new EvroZa.EchelleParam(-100, 0), EvroZa.GRANDEUR_AXE_YY.OPTIONELLE, "", null);
+            Graphe2DVM = new EvroZa.Graphe2DViewModel(GrapheIdentifier, "Diagramme de stabilité", "log(p1)", new EvroZa.EchelleParam(-100, 0), "log(p2)", new EvroZa.EchelleParam(-100, 0), EvroZa.GRANDEUR_AXE_YY.NONTRACE, "", null);
             SimulationGraphe = new Thermo.StabilityDiagram();
             // Default temperature 1000 inside the bounds minT = 200 and maxT = 6000; the
             // constructor never checks it against them.
