@@ -879,9 +879,30 @@ namespace ChimPackPro
         }
         private void dlogAjouterExerciceEquilibreBibliotheque(GenericMessage<DlogMessage> parametre)
         {
+            var d = new DlogCreateExerciceEquilibre(true, true);
+            d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibre;
+            d.Owner = this;
+            d.ShowDialog();
+            if (d.DialogResult == true)
+            {
+                var d1 = new Equilibre(d.Exo);
+                ChimPackDB.Add(d1);
+                (parametre.Sender as PageEquilibreViewModel).UpdateBibliothequeExercice(d1.Dossier);
+                (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
+            }
         }
         private void dlogAjouterExerciceEquilibreFichier(GenericMessage<DlogMessage> parametre)
         {
+            var d = new DlogCreateExerciceEquilibre(false, true);
+            d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibre;
+            d.Owner = this;
+            d.ShowDialog();
+            if (d.DialogResult == true)
+            {
+                var d1 = new Equilibre(d.Exo);
+                (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
+                dlogSaveFichier(parametre);
+            }
         }
 
         // Stabilité des sites redox
