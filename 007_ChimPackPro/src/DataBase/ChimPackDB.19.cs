@@ -18,7 +18,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, SpectreIREntryDB entry)
         {
             string sql = @"UPDATE TableSpectresIR SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, MolName = @MolName, CAS = @CAS, TypeSpectre = @TypeSpectre, OrigineSpectre = @OrigineSpectre, FormatSpectre = @FormatSpectre, Min = @Min, Max = @Max, Delta = @Delta, Data = @Data WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data" };
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data" };
             // FlagExercice is not read from the entry. It is true exactly when EnonceExercice is
             // non-empty, so an entry with a statement is always flagged as an exercise.
             List<object> paramValue = new List<object>() { idx, 
@@ -34,7 +34,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, SpectreRMNEntryDB entry)
         {
             string sql = @"UPDATE TableSpectresRMN SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, MolName = @MolName, CAS = @CAS, TypeSpectre = @TypeSpectre, OrigineSpectre = @OrigineSpectre, FormatSpectre = @FormatSpectre, Min = @Min, Max = @Max, Delta = @Delta, Data = @Data, Frequence = @Frequence, Solvant = @Solvant, Points = @Points WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data", "@Frequence", "@Solvant", "@Points" };
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data", "@Frequence", "@Solvant", "@Points" };
             List<object> paramValue = new List<object>() { idx, 
                 entry.Titre,entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache,
                 entry.MolName, entry.CAS, (int)entry.TypeSpectre, (int)entry.OrigineSpectre, (int)entry.FormatSpectre, entry.Min, entry.Max, entry.Delta, entry.Data,
@@ -119,24 +119,24 @@ namespace ChimPackPro.DataBase
             const string numerise = "RGB";
             // FORMAT_XY samples give Min, Max and Delta as the abscissa range and step, for
             // example 400 to 650 by 1. FORMAT_MUTLIPLIE samples pass 0, 0, 0 for all three.
-            createAndAdd("Sulfate de cuivre", DossierInorganique, "CuSO4", "", "7758-99-8", 1, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.CuSO4(), numerise, 5, 110, 255);
-            createAndAdd("Sulfate de nickel", DossierInorganique, "NiSO4", "", "", 0.01, "", FORMAT_SPECTRE.FORMAT_XY, 350, 700, 1, SpectreUVNumerisesChimGene.NiSO4(), numerise, 75, 160, 62);
-            createAndAdd("Chlorure de cobalt", DossierInorganique, "CoCl2", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.ChlorureDeCobalt(), numerise, 242, 149, 178);
-            createAndAdd("I2 dans KI", DossierInorganique, "I2", "", "", 0.005, "", FORMAT_SPECTRE.FORMAT_XY, 400, 700, 1, SpectreUVNumerisesChimGene.I2(), numerise, 230, 188, 57);
-            createAndAdd("Permanganate de potassium", DossierInorganique, "KMnO4", "", "", 0.001, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.KMnO4(), numerise, 184, 46, 163);
-            createAndAdd("Sulfate de cérium IV", DossierInorganique, "Ce(SO4)2", "", "", 0.1, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.Cerium4(), numerise, 224, 173, 17);
+            createAndAdd("Sulfate de cuivre", DossierInorganique, "CuSO4", "", "7758-99-8", 1, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.CuSO4(), numerise, 5, 110, 255);
+            createAndAdd("Sulfate de nickel", DossierInorganique, "NiSO4", "", "", 0.01, "", FORMAT_SPECTRE.DELTA, 350, 700, 1, SpectreUVNumerisesChimGene.NiSO4(), numerise, 75, 160, 62);
+            createAndAdd("Chlorure de cobalt", DossierInorganique, "CoCl2", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.ChlorureDeCobalt(), numerise, 242, 149, 178);
+            createAndAdd("I2 dans KI", DossierInorganique, "I2", "", "", 0.005, "", FORMAT_SPECTRE.DELTA, 400, 700, 1, SpectreUVNumerisesChimGene.I2(), numerise, 230, 188, 57);
+            createAndAdd("Permanganate de potassium", DossierInorganique, "KMnO4", "", "", 0.001, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.KMnO4(), numerise, 184, 46, 163);
+            createAndAdd("Sulfate de cérium IV", DossierInorganique, "Ce(SO4)2", "", "", 0.1, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.Cerium4(), numerise, 224, 173, 17);
             // orga
 
-            createAndAdd("BBT milieu acide", DossierOrganique, "BBT (acide)", "Bleu de bromothymol (acide)", "", 0.008, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_acide(), numerise, 250, 254, 199);
-            createAndAdd("BBT milieu basique", DossierOrganique, "BBT (basique)", "", "", 0.008, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_basique(), numerise, 35, 110, 177);
-            createAndAdd("BBT teinte sensible", DossierOrganique, "BBT (neutre)", "", "", 0.008, "", FORMAT_SPECTRE.FORMAT_XY, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_neutre(), numerise, 103, 144, 76);
-            createAndAdd("Phénolphtaléine milieu basique", DossierOrganique, "Phénolphtaléine (basique)", "Phénolphtaléine (forme acide)", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.PhenolphtaleineBasique(), numerise, 254, 51, 203);
-            createAndAdd("Bleu de méthylène", DossierOrganique, "Bleu de méthylène", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.BleuMethylene(), numerise, 79, 130, 187);
+            createAndAdd("BBT milieu acide", DossierOrganique, "BBT (acide)", "Bleu de bromothymol (acide)", "", 0.008, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_acide(), numerise, 250, 254, 199);
+            createAndAdd("BBT milieu basique", DossierOrganique, "BBT (basique)", "", "", 0.008, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_basique(), numerise, 35, 110, 177);
+            createAndAdd("BBT teinte sensible", DossierOrganique, "BBT (neutre)", "", "", 0.008, "", FORMAT_SPECTRE.DELTA, 400, 650, 1, SpectreUVNumerisesChimGene.BBT_neutre(), numerise, 103, 144, 76);
+            createAndAdd("Phénolphtaléine milieu basique", DossierOrganique, "Phénolphtaléine (basique)", "Phénolphtaléine (forme acide)", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.PhenolphtaleineBasique(), numerise, 254, 51, 203);
+            createAndAdd("Bleu de méthylène", DossierOrganique, "Bleu de méthylène", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.BleuMethylene(), numerise, 79, 130, 187);
 
-            createAndAdd("Chlorophylle A", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.ChlorophylleA(), numerise, 132, 204, 67);
-            createAndAdd("Chlorophylle B", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.ChlorophylleB(), numerise, 132, 204, 67);
-            createAndAdd("Carotene", DossierOrganique, "Carotène", "Carotène (beta)", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.Carotene(), numerise, 239, 167, 1);
-            createAndAdd("Vert malachite", DossierOrganique, "Vert malachite", "", "", 1, "", FORMAT_SPECTRE.FORMAT_MUTLIPLIE, 0, 0, 0, SpectreUVNumerises.VertMalachite(), numerise, 50, 150, 137);
+            createAndAdd("Chlorophylle A", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.ChlorophylleA(), numerise, 132, 204, 67);
+            createAndAdd("Chlorophylle B", DossierOrganique, "Chlorophylle A", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.ChlorophylleB(), numerise, 132, 204, 67);
+            createAndAdd("Carotene", DossierOrganique, "Carotène", "Carotène (beta)", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.Carotene(), numerise, 239, 167, 1);
+            createAndAdd("Vert malachite", DossierOrganique, "Vert malachite", "", "", 1, "", FORMAT_SPECTRE.XY, 0, 0, 0, SpectreUVNumerises.VertMalachite(), numerise, 50, 150, 137);
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, SpectreUVEntryDB entry)
         {
             string sql = @"UPDATE TableSpectresUV SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, Version = @Version, Info = @Info, FlagExercice = @FlagExercice, EnonceExercice = @EnonceExercice, ReponseExercice = @ReponseExercice, Cache = @Cache, MolName = @MolName, CAS = @CAS, TypeSpectre = @TypeSpectre, OrigineSpectre = @OrigineSpectre, FormatSpectre = @FormatSpectre, Min = @Min, Max = @Max, Delta = @Delta, Data = @Data, MolEntry = @MolEntry, FormatOrd = @FormatOrd, Concentration = @Concentration, Conditions = @Conditions, Couleur = @Couleur, Red = @Red, Green = @Green, Blue = @Blue, Multiplicateur = @Multiplicateur WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data",
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@Version", "@Info", "@FlagExercice", "@EnonceExercice", "@ReponseExercice", "@Cache", "@MolName", "@CAS", "@TypeSpectre", "@OrigineSpectre", "@FormatSpectre", "@Min", "@Max", "@Delta", "@Data",
                 "@MolEntry", "@FormatOrd", "@Concentration", "@Conditions", "@Couleur", "@Red", "@Green", "@Blue", "@Multiplicateur"};
             List<object> paramValue = new List<object>() { idx, 
                 entry.Titre,entry.Dossier, entry.Auteur, entry.Version, entry.Info, !String.IsNullOrEmpty(entry.EnonceExercice), entry.EnonceExercice, entry.ReponseExercice, entry.Cache,
@@ -353,7 +353,7 @@ namespace ChimPackPro.DataBase
         private static void modif(int idx, VibrationEntryDB entry)
         {
             string sql = @"UPDATE TableVibration SET Titre = @Titre, Dossier = @Dossier, Auteur = @Auteur, MolName = @MolName, MolSmile = @MolSmile, IndiceVibration = @IndiceVibration, MolDef = @MolDef, VibrationDef = @VibrationDef, Frequence = @Frequence WHERE Idx = @idx";
-            StringCollection paramName = new StringCollection() { "@Idx", "@Titre", "@Dossier", "@Auteur", "@MolName", "@MolSmile", "@IndiceVibration", "@MolDef", "@VibrationDef", "@Frequence" };
+            StringCollection paramName = new StringCollection() { "@idx", "@Titre", "@Dossier", "@Auteur", "@MolName", "@MolSmile", "@IndiceVibration", "@MolDef", "@VibrationDef", "@Frequence" };
             List<object> paramValue = new List<object>() { idx, 
                 entry.Titre,entry.Dossier, entry.Auteur, entry.MolName, entry.MolSmile, entry.IndiceVibration, entry.MolDef, entry.VibrationDef, entry.Frequence};
             executeNonQuery(sql, paramName, paramValue);

@@ -20,6 +20,14 @@ namespace ChimPackPro.DataBase
     public static partial class ChimPackDB
     {
         /// <summary>
+        /// No code holds these rows: they come with the database (data/008_ChimSol.sql), so there is
+        /// nothing to rebuild here.
+        /// </summary>
+        private static void prepareDBHBPcpt()
+        {
+        }
+
+        /// <summary>
         /// Records a precipitation constant for a metal and ligand pair. The entry is created with
         /// id 0, and the table supplies the stored id.
         /// </summary>
@@ -64,7 +72,7 @@ namespace ChimPackPro.DataBase
         /// </summary>
         public static HBPcptEntry HBPcptEntryByID(int id)
         {
-            var dbdt = executeQuery(TableSaucesEspeces, "IDx", id);
+            var dbdt = executeQuery(TableHBPcpt, "IDx", id);
 
             if (dbdt == null || dbdt.Rows.Count == 0 || dbdt.Rows[0].HasErrors)
                 return null;
@@ -422,7 +430,7 @@ namespace ChimPackPro.DataBase
 
             var paramValues = new System.Collections.Generic.List<object>() { idx, entry.Name, entry.Info, entry.Atomes, entry.Hf298, entry.DeltaH0, entry.Masse, entry.EtatStr };
             var paramNames = new System.Collections.Specialized.StringCollection() 
-            { "@Idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@Masse", "@EtatStr" };
+            { "@idx", "@Name", "@Info", "@Atomes", "@Hf298", "@DeltaH0", "@Masse", "@EtatStr" };
 
             executeNonQuery(query, paramNames, paramValues);
 

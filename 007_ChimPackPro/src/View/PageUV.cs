@@ -6,8 +6,8 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.ComponentModel;
 using Microsoft.Scripting.Hosting;
-using PythonConsoleControl;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 namespace ChimPackPro.View
 {
     public class PageUV : PageBaseGrapheMol

@@ -247,9 +247,9 @@ namespace ChimPackPro.ViewModel
             base.UpdateSimulation();
             Simuler(true);
 
-            Traitement(TRAITEMENT.SHOW_ELEMENTTECHNIQUE, FLAG_AXE.X, "", "", null);
+            Traitement(TRAITEMENT.IR, FLAG_AXE.Y, "", "", null);
 
-            Tuple<bool, string> _mol = SimulationGraphe.PossedeMol();
+            Tuple<bool, string> _mol = ((SpectreIREntryDB)SimulationGraphe).PossedeMol();
 
             // The molecule is looked up by the name the spectrum gives; if it is not found,
             // showing it is turned off.
