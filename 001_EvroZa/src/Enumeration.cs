@@ -61,7 +61,9 @@ namespace EvroZa
         deleteRTBLabel, deleteLabelTool, labelTool,
         tool, affichageLegende, updateCiseau, selectLevel,
         // vues du cycle (TelbeTra) et des molécules
-        TEMP, HIGHLIGHT, TOUT, adapt
+        TEMP, HIGHLIGHT, TOUT, adapt,
+        // page Binaire : diagramme et analyse thermique affichés ou cachés (Info = Tuple<int, int>)
+        AFFICHERETCACHER
     }
 
     /// <summary>Cible d'un FromGrapheMessage envoyé par le graphe aux pages</summary>

@@ -27,6 +27,8 @@ namespace ChimPackPro
             // only exists once the XAML has been loaded.
             InitializeComponent();
             populateGrid(grid_metaux);
+            // « Revenir » : le modèle de vue renvoie le diagramme tel qu'il était à l'ouverture
+            Messenger.Default.Register<GenericMessage<StabilityDiagram>>(this, (parametre) => Stability = parametre.Content);
         }
 
         public StabilityDiagram Stability

@@ -114,7 +114,7 @@ namespace ChimPackPro
         {
             // _reserve holds the copy taken in Prepare; it is broadcast so listeners can return to
             // the diagram as it was before editing.
-            Messenger.Default.Send(new GenericMessage<Equilibre>(this, (Equilibre)_reserve));
+            Messenger.Default.Send(new GenericMessage<StabilityDiagram>(this, (StabilityDiagram)_reserve));
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows;
 using EvroZa;
 using JalteNex;
+using Xceed.Wpf.Toolkit.Core.Utilities;
 using Thermo;
 using TelriTia;
 using Simulation;

@@ -1,0 +1,56 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using DataBase;
+using Thermo;
+using Xunit;
+
+namespace ChimPackPro.Tests
+{
+    /// <summary>
+    /// 007 pages de thermodynamique : l'éditeur de diagramme de stabilité cherche les espèces d'un
+    /// système d'après les axes du diagramme (ItemStability.UpdateDataBase, appelé par
+    /// DlogEditeurStabilityViewModel.SplitButtonDB), sur data/016_Thermo.sql.
+    /// </summary>
+    [Collection("ClassificationDB")]
+    public class ThermoPagesTests
+    {
+        static readonly string connexion = creeBase();
+
+        static string creeBase()
+        {
+            string fichier = Path.Combine(Path.GetTempPath(), "thermopages_" + Guid.NewGuid().ToString("N") + ".sqlite");
+            string cs = "Data Source=" + fichier + ";Version=3;";
+            BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "016_Thermo.sql")));
+            return cs;
+        }
+
+        public ThermoPagesTests()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            ThermoDB.ConnectionString = connexion;
+            ThermoDataDB.ConnectionString = connexion;
+        }
+
+        static string[] especes(string systeme, STABILITY_X x, STABILITY_Y y, int table)
+        {
+            var item = new ItemStability(systeme);
+            item.UpdateDataBase(1000, x, y);
+            item.IndexTable = table;
+            return item.ListeDataCheck.Select(d => d.Label).OrderBy(s => s, StringComparer.Ordinal).ToArray();
+        }
+
+        [Fact]
+        public void Stability_especes_du_systeme_selon_les_axes()
+        {
+            // Ellingham du fer (T, RT ln p(O2)) : l'ordonnée apporte O, le fer vient avec ses oxydes
+            Assert.Equal(new[] { "Fe", "Fe2O3", "Fe3O4", "FeO" }, especes("Fe", STABILITY_X.T, STABILITY_Y.RTlnPO2, 0));
+            Assert.Equal(new[] { "Fe(a)", "Fe2O3(s)", "Fe3O4(s)", "FeO(s)" }, especes("Fe", STABILITY_X.T, STABILITY_Y.RTlnPO2, 1));
+            // ln(p(CO2)/p(CO)) en fonction de T : O et C, le carbone vient avec ses deux oxydes
+            Assert.Equal(new[] { "C", "CO", "CO2" }, especes("C", STABILITY_X.T, STABILITY_Y.lnPCO2surPCO, 0));
+            // log p(O2) en abscisse : O vient de l'axe X
+            Assert.Equal(new[] { "Cu", "Cu2O", "CuO" }, especes("Cu", STABILITY_X.logPO2, STABILITY_Y.logPO2, 0));
+        }
+    }
+}
