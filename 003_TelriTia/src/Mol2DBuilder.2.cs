@@ -5,12 +5,10 @@ using System.Windows.Media.Effects;
 using TelbeTra;
 using EvroZa;
 
-using ADMoleculeDLL;
 
 namespace TelriTia
 {
     public enum SEL_ENCOURS { NULL = 0, ATOM = 1, BOND = 2, MOL = 3, FLECHE = 4, ARROW = 5 };
-    public enum T { SELECT = 0, ERASE = 1, BOND = 2, HETEROATOM = 3, CYCLE = 4, CHAINE = 5};
 
     /// <summary>
     /// NULL is zero, so a default value means no tool is chosen.
@@ -30,12 +28,6 @@ namespace TelriTia
         CHAINE,
         FLECHE,
         ARROW
-    };
-
-    public enum MODE
-    {
-        SEL = 0, ERASE, BOND, BOND_DOUBLE, BOND_TRIPLE,
-        BOND_UP, BOND_DOWN, ATOME, CYCLE, CHAINE, FLECHE, ARROW
     };
 
     public enum ATOM_ALIGN { DEFAUT = 0, CENTER, LEFT_HORIZ, RIGHT_HORIZ, LEFT_ALIGN, RIGHT_ALIGN }

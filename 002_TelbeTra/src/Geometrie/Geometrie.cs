@@ -249,8 +249,11 @@ namespace TelbeTra.Geometrie
 
         #region Optimisation
         public OPTIMISATION OptimisationMethode { get; set; }
-        public System.Tuple<bool, OPTIMISATION, string> Optimise(OPTIMISATION methode)
+        public System.Tuple<bool, OPTIMISATION, string> Optimise(OPTIMISATION methode = OPTIMISATION.AUTO)
         {
+            // The menu names: OPENBABEL is BABEL, CHIMPACK and MIXTE are the AUTO chain.
+            if (methode == OPTIMISATION.OPENBABEL) methode = OPTIMISATION.BABEL;
+            if (methode == OPTIMISATION.CHIMPACK || methode == OPTIMISATION.MIXTE) methode = OPTIMISATION.AUTO;
             // A frozen geometry is returned untouched, and its OptimisationMethode stays BLOC.
             if (this.OptimisationMethode == OPTIMISATION.BLOC) return new System.Tuple<bool, OPTIMISATION, string>(false, OPTIMISATION.BLOC, "Géométrie figée (non optimisable)");
             var retour = true;
@@ -479,35 +482,35 @@ namespace TelbeTra.Geometrie
         #endregion
 
         #region Constructions GEOMETRIE_COMPLEXE de base
-        public void BuildComplexeAX2(string m, string l1, string l2, int charge, bool vraiMol)
+        public void BuildComplexeAX2(string m, string l1, string l2, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX2, m, l1, l2, "", "", "", "", charge, vraiMol);
         }
-        public void BuildComplexeAX3(string m, string l1, string l2, string l3, int charge, bool vraiMol)
+        public void BuildComplexeAX3(string m, string l1, string l2, string l3, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX3, m, l1, l2, l3, "", "", "", charge, vraiMol);
         }
-        public void BuildComplexeTShape(string m, string l1, string l2, string l3, int charge, bool vraiMol)
+        public void BuildComplexeTShape(string m, string l1, string l2, string l3, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX3TShape, m, l1, l2, l3, "", "", "", charge, vraiMol);
         }
-        public void BuildComplexeTetra(string m, string l1, string l2, string l3, string l4, int charge, bool vraiMol)
+        public void BuildComplexeTetra(string m, string l1, string l2, string l3, string l4, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX4Tetra, m, l1, l2, l3, l4, "", "", charge, vraiMol);
         }
-        public void BuildComplexePlanCarre(string m, string l1, string l2, string l3, string l4, int charge, bool vraiMol)
+        public void BuildComplexePlanCarre(string m, string l1, string l2, string l3, string l4, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX4Plan, m, l1, l2, l3, l4, "", "", charge, vraiMol);
         }
-        public void BuildComplexeBiPyramide(string m, string l1, string l2, string l3, string l4, string l5, int charge, bool vraiMol)
+        public void BuildComplexeBiPyramide(string m, string l1, string l2, string l3, string l4, string l5, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX5BiPyramide, m, l1, l2, l3, l4, l5, "", charge, vraiMol);
         }
-        public void BuildComplexePyramideBaseCarre(string m, string l1, string l2, string l3, string l4, string l5, int charge, bool vraiMol)
+        public void BuildComplexePyramideBaseCarre(string m, string l1, string l2, string l3, string l4, string l5, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX5PyramideBaseCarre, m, l1, l2, l3, l4, l5, "", charge, vraiMol);
         }
-        public void BuildComplexeOcta(string m, string l1, string l2, string l3, string l4, string l5, string l6, int charge, bool vraiMol)
+        public void BuildComplexeOcta(string m, string l1, string l2, string l3, string l4, string l5, string l6, int charge = 0, bool vraiMol = false)
         {
             BuildComplexe(GEOMETRIE_COMPLEXE.AX6, m, l1, l2, l3, l4, l5, l6, charge, vraiMol);
         }
@@ -549,7 +552,7 @@ namespace TelbeTra.Geometrie
             {
                 case GEOMETRIE_COMPLEXE.AX2:
                     AddAtom(l1, distanceMetalLigand, 0, 0);
-                    AddAtom(l3, -distanceMetalLigand, 0, 0);
+                    AddAtom(l2, -distanceMetalLigand, 0, 0);
                     break;
                 case GEOMETRIE_COMPLEXE.AX3:
                     AddAtom(l1, distanceMetalLigand, 0, 0);
@@ -1095,7 +1098,7 @@ namespace TelbeTra.Geometrie
                 if (b.Idx2 == indiceAtome) voisins.Add(b.Idx1);
             }
             // NormaleHuckel is updated only when the atom has exactly three bonds, using the plane
-            // of its first two neighbours. The return value is false in every case.
+            // of its first two neighbours; the return value says whether it was.
             if (voisins.Count == 3)
             {
                 var v1 = vector3DEntre(this.Atoms[indiceAtome], this.Atoms[voisins[0]]);
@@ -1103,6 +1106,7 @@ namespace TelbeTra.Geometrie
                 var normale = Vector3D.CrossProduct(v1, v2);
                 normale.Normalize();
                 this.NormaleHuckel = normale;
+                bool_retour = true;
             }
             return bool_retour;
         }
@@ -1446,6 +1450,9 @@ namespace TelbeTra.Geometrie
                 int cpt = 0;
                 foreach (int i in this.DiagrammeOM.AtomHuckelListe)
                 {
+                    // FonctionOnde reads Slaters: the same pz goes there, one function per orbital.
+                    this.Atoms[i].Slaters.Add(new SlaterData(6, 0, 0, 1, SlaterUtil.NPQP(6), SlaterUtil.Zeta_P(6), om.Coeffs[cpt]));
+                    this.Atoms[i].NbOASlater = 1;
                     this.Atoms[i].OrbitalesP.Add(new OrbitaleP(SlaterUtil.NPQP(6), SlaterUtil.Zeta_P(6), 0, 0, om.Coeffs[cpt++]));
                 }
             }
@@ -1570,7 +1577,7 @@ namespace TelbeTra.Geometrie
         {
             if (indiceAtom >= 0 && indiceAtom < this.Atoms.Count)
             {
-                if (this.Mode == MODE_MOL.MODE_RMN)
+                if (this.Mode == MODE_MOL.MODE_RMN || this.Mode == MODE_MOL.RMN_PREDIT)
                 {
                     if (this.Atoms[indiceAtom].isHydrogene())
                     {
@@ -1785,7 +1792,7 @@ namespace TelbeTra.Geometrie
             if (retour.Item1) this.copy(copieGeo);
             return retour.Item1;
         }
-        public bool OptimisationMopac(out double deltaFH0)
+        public bool OptimisationMopac(ref double deltaFH0)
         {
             bool bret = optimisationMopac();
             deltaFH0 = bret ? this.DeltaFH0 : 0;
@@ -2315,6 +2322,7 @@ namespace TelbeTra.Geometrie
                         case "MOPAC": this.OptimisationMethode = OPTIMISATION.MOPAC; break;
                         case "ECHEC": this.OptimisationMethode = OPTIMISATION.ECHEC; break;
                         case "D2": this.OptimisationMethode = OPTIMISATION.D2; break;
+                        case "GFN2_XTB": this.OptimisationMethode = OPTIMISATION.GFN2_XTB; break;
                         // Unrecognised method names read as NON.
                         default: this.OptimisationMethode = OPTIMISATION.NON; break;
                     }

@@ -60,7 +60,7 @@ namespace ChimPackPro.ViewModel
             GrapheIdentifier = "DosageGraphe";
             SimulationGraphe = new Dosage();
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier, "Courbe de dosage", "V (mL)", new EchelleParam(0, 10),
-                                               "pH", new EchelleParam(0, 14), GRANDEUR_AXE_YY.AUCUN_AXE, "", null);
+                                               "pH", new EchelleParam(0, 14), GRANDEUR_AXE_YY.NONTRACE, "", null);
             flagPcpt = false;
         }
 
@@ -152,24 +152,24 @@ namespace ChimPackPro.ViewModel
 
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Editeur_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurDosage));
         }
         protected override void ExecuteShowResultats()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Resultats_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogResultatsDosage));
         }
 
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Bibliotheque_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterDosageBibliotheque));
         }
 
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.Fichier_Dosage));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterDosageFichier));
         }
-        protected override void ExecuteAjouterExerciceBibliotheque() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjoutExerciceBibliotheque_Dosage)); }
-        protected override void ExecuteAjouterExerciceFichier() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjoutExerciceFichier_Dosage)); }
+        protected override void ExecuteAjouterExerciceBibliotheque() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceDosageBibliotheque)); }
+        protected override void ExecuteAjouterExerciceFichier() { Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceDosageFichier)); }
         public override void UpdateBibliotheque(string dossier, string name)
         {
             base.UpdateBibliotheque(dossier, name);
@@ -229,7 +229,7 @@ namespace ChimPackPro.ViewModel
                     SimulationGraphe = ChimPackDB.DosageByTitre((string)value);
                     foreach (Selection item in ((Dosage)SimulationGraphe).BecherListe)
                     {
-                        item.Cache = (((Dosage)SimulationGraphe).CacheConcentration && Settings.Default.Mode == MODE.ENSEIGNANT);
+                        item.Cache = (((Dosage)SimulationGraphe).CacheConcentration && Settings.Default.Mode == MODE.PROF);
                     }
                     UpdateSimulation();
                 }
@@ -259,7 +259,7 @@ namespace ChimPackPro.ViewModel
             flagPcpt = false;
             if (Simuler(true).Item1)
             {
-                ((Dosage)SimulationGraphe).GetListes(ref especesListe, ref groupeEspecesListe, ref especesPcptListe);
+                ((Dosage)SimulationGraphe).GetListes(out especesListe, out groupeEspecesListe, out especesPcptListe);
                 // flagPcpt is read by updateChoix and GoodSelectionEspecesListe to decide whether
                 // the precipitate check list is used.
                 flagPcpt = (especesPcptListe.Count > 0);
@@ -439,7 +439,7 @@ namespace ChimPackPro.ViewModel
         {
             get
             {
-                return IsDlogYYOpen ? FLAG_AXE.AXE_YY : FLAG_AXE.AXE_Y;
+                return IsDlogYYOpen ? FLAG_AXE.YY : FLAG_AXE.Y;
             }
         }
 
@@ -497,20 +497,20 @@ namespace ChimPackPro.ViewModel
                     // cleared.
                     if (selectedItemChoixYY == listeChoixYY[0])
                     {
-                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.AUCUN_AXE;
+                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.NONTRACE;
                         choixAxe = -1;
                         updateChoix(choixAxe, true);
                     }
                     else if (selectedItemChoixYY == listeChoixYY[1])
                     {
-                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.ECHO_AXE;
+                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.ECHO;
                         choixAxe = -1;
                         updateChoix(choixAxe, true);
                     }
                     else
                     {
                         // ChoixAxe is left to the ShowPage setters below for real quantities.
-                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.AXE_1;
+                        Graphe2DVM.GrandeurAxeYY = GRANDEUR_AXE_YY.TRACE;
                     }
                     ShowPagePH = (selectedItemChoixYY == "pH");
                     ShowPageE = (selectedItemChoixYY == "E");
@@ -645,8 +645,9 @@ namespace ChimPackPro.ViewModel
         #region Méthodes privées
         /// <summary>
         /// Maps the ChoixAxe code to the plotted quantity and processing: -1 none, 0 pH, 1
-        /// derivative, 2 G, 3 R, 4 percentage, 5 to 8 amounts and precipitate, 9 indicators, 10
-        /// custom function, 20 E, 21 derivative of E.
+        /// derivative, 2 G, 3 R, 4 percentage, 5 to 8 the quantity page (n with the precipitates,
+        /// then C, pC and log C of the dissolved species), 9 indicators, 10 custom function, 20 E,
+        /// 21 derivative of E.
         /// </summary>
         protected override void updateChoix(int oldChoix, bool force)
         {
@@ -655,25 +656,25 @@ namespace ChimPackPro.ViewModel
             switch (ChoixAxe)
             {
                 case -1:
-                    grandeur = GRANDEUR.NONE;
+                    grandeur = GRANDEUR.RIEN;
                     break;
                 case 0:
                     grandeur = GRANDEUR.PH;
                     break;
                 case 1:
-                    traitement = TRAITEMENT.DERIVEE;
+                    traitement = TRAITEMENT.DERIVE;
                     break;
                 case 2:
-                    grandeur = GRANDEUR.G;
+                    grandeur = GRANDEUR.CONDUCTIVITE;
                     break;
                 case 3:
-                    grandeur = GRANDEUR.R;
+                    grandeur = GRANDEUR.CONDUCTIVITE_CORRIGEE;
                     break;
                 case 4:
-                    grandeur = GRANDEUR.PctC;
+                    grandeur = GRANDEUR.PCT;
                     break;
                 case 5:
-                    grandeur = GRANDEUR.QteC;
+                    grandeur = GRANDEUR.N;
                     if ((flagPcpt))
                     {
                         // Going from an ion or precipitate view (6-8) to code 5 copies the ticks
@@ -689,7 +690,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 6:
-                    grandeur = GRANDEUR.QtePcp;
+                    grandeur = GRANDEUR.C;
                     if ((flagPcpt))
                     {
                         // The reverse copy happens when leaving code 5, so both lists show the
@@ -704,7 +705,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 7:
-                    grandeur = GRANDEUR.QteIon;
+                    grandeur = GRANDEUR.PC;
                     if ((flagPcpt))
                     {
                         if (oldChoix == 5)
@@ -717,7 +718,7 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 8:
-                    grandeur = GRANDEUR.PctPcp;
+                    grandeur = GRANDEUR.LOGC;
                     if ((flagPcpt))
                     {
                         if (oldChoix == 5)
@@ -730,17 +731,17 @@ namespace ChimPackPro.ViewModel
                     }
                     break;
                 case 9:
-                    grandeur = GRANDEUR.IC;
+                    grandeur = GRANDEUR.COLORIMETRIE;
                     break;
                 case 10:
-                    grandeur = GRANDEUR.FCT;
+                    grandeur = GRANDEUR.PERSO;
                     break;
                 case 20:
                     grandeur = GRANDEUR.E;
                     break;
                 case 21:
                     grandeur = GRANDEUR.E;
-                    traitement = TRAITEMENT.DERIVEE;
+                    traitement = TRAITEMENT.DERIVE;
                     break;
             }
             // GoodSelectionEspecesListe depends on ChoixAxe, so its notification goes out with the
@@ -756,7 +757,7 @@ namespace ChimPackPro.ViewModel
             }
             // The axis being edited is taken from whether the secondary-axis dialog is open, and
             // the code is stored for that axis so reopening its dialog restores it.
-            if (Axe == FLAG_AXE.AXE_YY)
+            if (Axe == FLAG_AXE.YY)
             {
                 oldChoixYY = ChoixAxe;
             }
@@ -764,11 +765,11 @@ namespace ChimPackPro.ViewModel
             {
                 oldChoixY = ChoixAxe;
             }
-            // GRANDEUR.NONE clears the curves of the current axis instead of running a simulation.
-            if (grandeur == GRANDEUR.NONE)
+            // GRANDEUR.RIEN clears the curves of the current axis instead of running a simulation.
+            if (grandeur == GRANDEUR.RIEN)
             {
                 SimulationGraphe.Resultats.Effacer(Axe);
-                Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false, false);
+                Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false);
             }
             else
             {
@@ -800,9 +801,9 @@ namespace ChimPackPro.ViewModel
                     Traitement(TRAITEMENT.AUCUN, Axe, "", "", null);
                 }
             }
-            else if ((((Axe == FLAG_AXE.AXE_Y) && ((SimulationGraphe.Resultats.GrandeurY.Item1 != grandeur)
+            else if ((((Axe == FLAG_AXE.Y) && ((SimulationGraphe.Resultats.GrandeurY.Item1 != grandeur)
                 || (SimulationGraphe.Resultats.TraitementY != traitement))) ||
-                ((Axe == FLAG_AXE.AXE_YY) && ((SimulationGraphe.Resultats.GrandeurYY.Item1 != grandeur)
+                ((Axe == FLAG_AXE.YY) && ((SimulationGraphe.Resultats.GrandeurYY.Item1 != grandeur)
                 || (SimulationGraphe.Resultats.TraitementYY != traitement)))) || (force && (GoodSelectionEspecesListe != null)))
             {
                 ((Dosage)SimulationGraphe).Simuler(grandeur, showPagePct ? SelectionGroupeEspecesListe : GoodSelectionEspecesListe, Axe);
