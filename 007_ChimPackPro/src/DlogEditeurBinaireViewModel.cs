@@ -366,7 +366,7 @@ namespace ChimPackPro
                         switch (Azeotrope.AzeotropeType)
                         {
                             case AZEOTROPE_TYPE.NONE:
-                                // A maximum azeotrope falls back to the ideal liquid-gas form. Its
+                                // A record with no azeotrope falls back to the ideal liquid-gas form. Its
                                 // composition and temperature are not copied.
                                 TypeBinaire = BINAIRE.LGI;
                                 break;

@@ -528,26 +528,26 @@ namespace ChimPackPro.DataBase
                             // of "78,4" is stored as 78,4 plus that constant. An empty cell stays
                             // 0 with nothing added. Pressure is always 1 and the molar masses are
                             // always 0.
-                            insertAzeotrope("en.wikipedia.org / wiki / Azeotrope_tables", data[0], string.IsNullOrEmpty(data[1]) ? "" : data[1], 0, string.IsNullOrEmpty(data[2]) ? 0 : double.Parse(data[2]) + ThermoUtil.TABSOLUE,
-                                                                                          data[3], string.IsNullOrEmpty(data[4]) ? "" : data[4], 0, string.IsNullOrEmpty(data[5]) ? 0 : double.Parse(data[5]) + ThermoUtil.TABSOLUE,
-                                                                                          1, AZEOTROPE_TYPE.MINIMUM, BINAIRE_UNITE.MOLAIRE, 0, 0, 0, 0, 0, 0, 0);
+                            insertAzeotrope("en.wikipedia.org / wiki / Azeotrope_tables", data[0], string.IsNullOrEmpty(data[1]) ? "" : data[1], 0, string.IsNullOrEmpty(data[2]) ? 0 : double.Parse(data[2]) + Thermo.ThermoUtil.TABSOLUE,
+                                                                                          data[3], string.IsNullOrEmpty(data[4]) ? "" : data[4], 0, string.IsNullOrEmpty(data[5]) ? 0 : double.Parse(data[5]) + Thermo.ThermoUtil.TABSOLUE,
+                                                                                          1, AZEOTROPE_TYPE.NONE, BINAIRE_UNITE.MOLAIRE, 0, 0, 0, 0, 0, 0, 0);
                             break;
                         case "A"://maximale
                             // Columns 7 and 8 are required for this type and throw if empty.
                             // Column 9 is optional: it is stored as the density when present and 0
                             // when the row is shorter than ten fields.
-                            insertAzeotrope("en.wikipedia.org / wiki / Azeotrope_tables", data[0], string.IsNullOrEmpty(data[1]) ? "" : data[1], 0, string.IsNullOrEmpty(data[2]) ? 0 : double.Parse(data[2]) + ThermoUtil.TABSOLUE,
-                                                                                          data[3], string.IsNullOrEmpty(data[4]) ? "" : data[4], 0, string.IsNullOrEmpty(data[5]) ? 0 : double.Parse(data[5]) + ThermoUtil.TABSOLUE,
-                                                                                          1, AZEOTROPE_TYPE.MAXIMUM, BINAIRE_UNITE.MOLAIRE, double.Parse(data[7]) + ThermoUtil.TABSOLUE, double.Parse(data[8]), data.Count() < 10 ? 0 : string.IsNullOrEmpty(data[9]) ? 0 : double.Parse(data[9]), 0, 0, 0, 0);
+                            insertAzeotrope("en.wikipedia.org / wiki / Azeotrope_tables", data[0], string.IsNullOrEmpty(data[1]) ? "" : data[1], 0, string.IsNullOrEmpty(data[2]) ? 0 : double.Parse(data[2]) + Thermo.ThermoUtil.TABSOLUE,
+                                                                                          data[3], string.IsNullOrEmpty(data[4]) ? "" : data[4], 0, string.IsNullOrEmpty(data[5]) ? 0 : double.Parse(data[5]) + Thermo.ThermoUtil.TABSOLUE,
+                                                                                          1, AZEOTROPE_TYPE.HOMO, BINAIRE_UNITE.MOLAIRE, double.Parse(data[7]) + Thermo.ThermoUtil.TABSOLUE, double.Parse(data[8]), data.Count() < 10 ? 0 : string.IsNullOrEmpty(data[9]) ? 0 : double.Parse(data[9]), 0, 0, 0, 0);
                             break;
                         case "H"://hétéro
                             // Columns 9 to 12 are all required here. Column 9 becomes
                             // Composition1, column 11 becomes Densite1, column 10 becomes
                             // Composition2, and column 12 becomes Densite2, so columns 10 and 11
                             // are not taken in file order.
-                            insertAzeotrope("en.wikipedia.org / wiki / Azeotrope_tables", data[0], string.IsNullOrEmpty(data[1]) ? "" : data[1], 0, string.IsNullOrEmpty(data[2]) ? 0 : double.Parse(data[2]) + ThermoUtil.TABSOLUE,
-                                                                                          data[3], string.IsNullOrEmpty(data[4]) ? "" : data[4], 0, string.IsNullOrEmpty(data[5]) ? 0 : double.Parse(data[5]) + ThermoUtil.TABSOLUE,
-                                                                                          1, AZEOTROPE_TYPE.HETERO, BINAIRE_UNITE.MOLAIRE, double.Parse(data[7]) + ThermoUtil.TABSOLUE, double.Parse(data[8]), 0, double.Parse(data[9]), double.Parse(data[11]), double.Parse(data[10]),
+                            insertAzeotrope("en.wikipedia.org / wiki / Azeotrope_tables", data[0], string.IsNullOrEmpty(data[1]) ? "" : data[1], 0, string.IsNullOrEmpty(data[2]) ? 0 : double.Parse(data[2]) + Thermo.ThermoUtil.TABSOLUE,
+                                                                                          data[3], string.IsNullOrEmpty(data[4]) ? "" : data[4], 0, string.IsNullOrEmpty(data[5]) ? 0 : double.Parse(data[5]) + Thermo.ThermoUtil.TABSOLUE,
+                                                                                          1, AZEOTROPE_TYPE.HETERO, BINAIRE_UNITE.MOLAIRE, double.Parse(data[7]) + Thermo.ThermoUtil.TABSOLUE, double.Parse(data[8]), 0, double.Parse(data[9]), double.Parse(data[11]), double.Parse(data[10]),
                                                                                           double.Parse(data[12]));
                             break;
                     }
