@@ -1,7 +1,6 @@
 // ChimPackDB compiles only when every part whose entry classes it stores is in the build (002's
 // Mol, CristalEntryDB, CycleCatalytique, EpotCR and BarriereRotation entries, 013's
 // OrbitalesFrontieres, 014's spectra entries): until then these tests stay out of the test build.
-#if CHIMPACKDB
 using System;
 using System.Collections.Specialized;
 using System.Globalization;
@@ -59,10 +58,10 @@ namespace ChimPackPro.Tests
             seme("prepareDBCristal");
 
             StringCollection metaux = ChimPackDB.ListeCristauxMetalliques;
-            Assert.Contains("Fer (alpha)", metaux);
-            Assert.Contains("Sodium", metaux);
-            Assert.DoesNotContain("Structure cuprite : Cu2O", metaux);
-            Assert.Contains("Structure cuprite : Cu2O", ChimPackDB.ListeCristauxIoniques);
+            Assert.Contains("Fer (alpha)", metaux.Cast<string>());
+            Assert.Contains("Sodium", metaux.Cast<string>());
+            Assert.DoesNotContain("Structure cuprite : Cu2O", metaux.Cast<string>());
+            Assert.Contains("Structure cuprite : Cu2O", ChimPackDB.ListeCristauxIoniques.Cast<string>());
 
             CristalEntryDB fer = ChimPackDB.CristalByName("Fer (alpha)");
             Assert.Equal("[01] Cubique Centré", fer.Bac);
@@ -107,11 +106,11 @@ namespace ChimPackPro.Tests
             Assert.NotEmpty(avant);
             ChimPackDB.Sauvegarde();
             ChimPackDB.SupprimeSelection(ChimPackPro.DataBase.TABLE.MOL, new StringCollection() { avant[0] });
-            Assert.DoesNotContain(avant[0], ChimPackDB.ListeMolecules);
+            Assert.DoesNotContain(avant[0], ChimPackDB.ListeMolecules.Cast<string>());
 
             ChimPackDB.Restaure();
             Assert.Equal(avant.Count, ChimPackDB.ListeMolecules.Count);
-            Assert.Contains(avant[0], ChimPackDB.ListeMolecules);
+            Assert.Contains(avant[0], ChimPackDB.ListeMolecules.Cast<string>());
         }
 
         [Fact]
@@ -123,4 +122,3 @@ namespace ChimPackPro.Tests
         }
     }
 }
-#endif

@@ -3,7 +3,6 @@
 // Simulation: none loads under Mono, so their jobs are followed through the code. What loads on
 // their paths is the database side the dialogs read, in ChimPackDB: these tests wait with the
 // other ChimPackDB tests until ChimPackDB compiles.
-#if CHIMPACKDB
 using System;
 using System.Globalization;
 using System.IO;
@@ -81,4 +80,3 @@ namespace ChimPackPro.Tests
         }
     }
 }
-#endif
