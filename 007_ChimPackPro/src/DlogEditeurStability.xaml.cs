@@ -27,6 +27,8 @@ namespace ChimPackPro
             // only exists once the XAML has been loaded.
             InitializeComponent();
             populateGrid(grid_metaux);
+            // « Revenir » : le modèle de vue renvoie le diagramme tel qu'il était à l'ouverture
+            Messenger.Default.Register<GenericMessage<StabilityDiagram>>(this, (parametre) => Stability = parametre.Content);
         }
 
         public StabilityDiagram Stability
@@ -86,7 +88,7 @@ namespace ChimPackPro
 
                 int period = 0;
                 int group = 0;
-                ClassificationUtil.BLOC bl = ClassificationUtil.BLOC.s;
+                ClassificationUtil.BLOC bl = ClassificationUtil.BLOC.S;
                 ClassificationUtil.position(i, out period, out group, out bl);
                 // Period 9 is placed in the row used for period 8.
                 if (period == 9) period--;

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using EvroZa;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using TelbeTra;
 
 namespace ChimPackPro.View
@@ -100,7 +101,7 @@ namespace ChimPackPro.View
 				Margin = new Thickness (2),
 				MinWidth = 240 ,
 				HorizontalAlignment = HorizontalAlignment.Stretch ,
-				Identifier = OMIdentifier.Gauche
+				Identifier = OMIdentifier.OM1
 			};
 
 			grapheView = new Graphe2DView () {
@@ -157,7 +158,7 @@ namespace ChimPackPro.View
 				Margin = new Thickness (2) ,
 				MinWidth = 240 ,
 				HorizontalAlignment = HorizontalAlignment.Stretch ,
-				Identifier = OMIdentifier.Droite
+				Identifier = OMIdentifier.OM2
 			};
 			
 			// positions dans UserGrid

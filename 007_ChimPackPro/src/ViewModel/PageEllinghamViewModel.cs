@@ -9,8 +9,6 @@ using static JalteNex.MolUtilities;
 using static JalteNex.MiscUtilities;
 using TelbeTra;
 using TelriTia;
-using ADDiagramDesigner;
-using ADCanvas;
 using EvroZa;
 using Simulation;
 using Orbitales;
@@ -18,7 +16,6 @@ using Composants;
 using ChimPackPro.DataBase;
 using System.Windows.Media.Media3D;
 using HelixToolkit.Wpf;
-using TelbeTra.Descriptors;
 
 namespace ChimPackPro.ViewModel
 {
@@ -57,24 +54,24 @@ namespace ChimPackPro.ViewModel
         }
         protected override void ExecuteShowEditeur()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.ShowEditeur));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogEditeurEllingham));
         }
         protected override void ExecuteAjouterBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterBibliotheque));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterEllinghamBibliotheque));
         }
         protected override void ExecuteAjouterFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterFichier));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterEllinghamFichier));
         }
         protected override void ExecuteAjouterExerciceBibliotheque()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterExerciceBibliotheque));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceEllinghamBibliotheque));
         }
 
         protected override void ExecuteAjouterExerciceFichier()
         {
-            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.AjouterExerciceFichier));
+            Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogAjouterExerciceEllinghamFichier));
         }
         // Méthode de mise à jour de la liste
         public override void UpdateBibliothequeExercice(string dossier)
