@@ -1,6 +1,3 @@
-// ChimPackDB compiles only when every part whose entry classes it stores is in the build (see
-// ChimPackDBTests): until then these tests stay out of the test build with them.
-#if CHIMPACKDB
 using System;
 using System.Globalization;
 using System.IO;
@@ -8,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using ChimPackPro.DataBase;
 using DataBase;
+using JalteNex;
 using TelbeTra.Cristal;
 using Xunit;
 
@@ -47,11 +45,11 @@ namespace ChimPackPro.Tests
             // Stéréochimie (PageMolViewModel.OnLoaded -> ListeHelper.ListeHalogenoalcanes), Cycle
             // (ListeCyclesMecanismes) and EpotCR (ListeEpotCRReaction, ListeEpotCRConformation): each
             // gallery shows the titles its page then reads back by title
-            Assert.Contains("Bromochlorofluorométhane", ChimPackDB.ListeMoleculesHalogenoalcanes);
-            Assert.Contains("Wilkinson : hydrogénation des alcènes", ChimPackDB.ListeCyclesMecanismes);
-            Assert.Contains("Substitution nucléophile SN2", ChimPackDB.ListeEpotCRReaction);
-            Assert.Contains("Inversion cyclohexane", ChimPackDB.ListeEpotCRConformation);
-            Assert.DoesNotContain("Inversion cyclohexane", ChimPackDB.ListeEpotCRReaction);
+            Assert.Contains("Bromochlorofluorométhane", ChimPackDB.ListeMoleculesHalogenoalcanes.Cast<string>());
+            Assert.Contains("Wilkinson : hydrogénation des alcènes", ChimPackDB.ListeCyclesMecanismes.Cast<string>());
+            Assert.Contains("Substitution nucléophile SN2", ChimPackDB.ListeEpotCRReaction.Cast<string>());
+            Assert.Contains("Inversion cyclohexane", ChimPackDB.ListeEpotCRConformation.Cast<string>());
+            Assert.DoesNotContain("Inversion cyclohexane", ChimPackDB.ListeEpotCRReaction.Cast<string>());
         }
 
         [Fact]
@@ -60,7 +58,7 @@ namespace ChimPackPro.Tests
             // the start's seeding, then the "Métalliques" gallery of RibbonMenuButtonChoixBibliothequeCristaux
             Directory.CreateDirectory(Global.CheminCristaux);
             typeof(ChimPackDB).GetMethod("prepareDBCristal", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Assert.Contains("Fer (alpha)", ChimPackDB.ListeCristauxMetalliques);
+            Assert.Contains("Fer (alpha)", ChimPackDB.ListeCristauxMetalliques.Cast<string>());
 
             // PageCristalViewModel.SelectedItem -> CristalByName -> new Cristal(id, entry): structure and cell
             CristalEntryDB fer = ChimPackDB.CristalByName("Fer (alpha)");
@@ -72,4 +70,3 @@ namespace ChimPackPro.Tests
         }
     }
 }
-#endif
