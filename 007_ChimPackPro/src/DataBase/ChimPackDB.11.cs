@@ -45,7 +45,7 @@ namespace ChimPackPro.DataBase
             createAndAdd(15, "Calcium (beta)", "[03] Hexagonal Compact", "Ca", 0, 842, 1.55, DossierCristalMetallique, 25, 398, 398, 652.0, 90, 90, 60, 1, 0, "0,0,0,1#Ca,m,197,0,0,0", "");
             createAndAdd(16, "Zirconium (alpha)", "[03] Hexagonal Compact", "Zr", 0, 1750, 6.49, DossierCristalMetallique, 25, 323, 323, 515.0, 90, 90, 60, 1, 0, "0,0,0,1#Zr,m,160,0,0,0", "");
             createAndAdd(17, "Cadmium", "[03] Hexagonal Compact", "Cd", 0, 3209, 8.65, DossierCristalMetallique, 25, 298, 298, 562.0, 90, 90, 60, 1, 0, "0,0,0,1#Cd,m,156,0,0,0", "");
-            createAndAdd(18, "Magnésium", "[03] Hexagonal Compact", "Mg", 0, 650, 1.74, DossierCristalMetallique, 25, 321, 321, 521.0, 90, 90, 60, 1, 0, "0,0,0,1#Mg,m,160,0,0", "");
+            createAndAdd(18, "Magnésium", "[03] Hexagonal Compact", "Mg", 0, 650, 1.74, DossierCristalMetallique, 25, 321, 321, 521.0, 90, 90, 60, 1, 0, "0,0,0,1#Mg,m,160,0,0,0", "");
             // The first count, 2, matches the two '$' groups in the first atom string. The second
             // count, also 2, matches the two '$' groups in the second string. The second string
             // uses another layout: "symbol,kind,radius,n" followed by n fractional positions with
