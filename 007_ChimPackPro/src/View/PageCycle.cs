@@ -1,8 +1,7 @@
-using ADDiagramDesigner;
-using EvroZa;
 using TelbeTra;
 using Composants;
 using ChimPackPro.ViewModel;
+using ChimPackPro.Dialogue;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -46,7 +45,7 @@ namespace ChimPackPro.View
             switch (e.PropertyName)
             {
                 case "InfoStep":
-                    infoLabel.Content = ((PageCycleViewModel)DataContext).Info;
+                    infoLabel.Content = ((PageCycleViewModel)DataContext).InfoStep;
                     break;
 
                 case "InputListe":

@@ -7,24 +7,16 @@ using Simulation;
 using GalaSoft.MvvmLight;
 using JalteNex;
 using Microsoft.Win32;
-using DiagramDesigner;
 using ADCanvas;
-using ADCompoundTree;
-using ADComponent;
 
-using EvroZaControl;
 using TelriTia;
 using ADDiagramDesigner;
-using EvroZaControl.Chimie3D;
 
-using TelbeTra.EPIGeneration;
-using ADChem;
 using System.Windows;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Threading;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Controls;
-using UserCtrl.Spectre;
 using ChimPackPro.DataBase;
 
 namespace ChimPackPro.ViewModel
@@ -49,8 +41,8 @@ namespace ChimPackPro.ViewModel
         {
             GrapheIdentifier = "EpotCR";
             Graphe2DVM = new GrapheEpotCRViewModel(GrapheIdentifier);
-            Graphe2DVM.Tool = TOOL.POINTEUR;
-            Graphe2DVM.Constructions.Show(ACTION.POINTARETE, true);
+            Graphe2DVM.Tool = TOOL.HOTPOINT;
+            Graphe2DVM.Constructions.Show(ACTION.hotPoint, true);
 
             possedeMol = true;
             possedeGraphe = true;

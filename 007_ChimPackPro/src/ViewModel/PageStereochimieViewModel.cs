@@ -1,22 +1,13 @@
-using ADCanvas.TreeView;
 using ADDiagramDesigner;
 using EvroZa;
 using TelbeTra;
-using TelbeTra.CodageSmiles;
-using TelbeTra.CDK;
-using TelbeTra.Conformation;
 using TelbeTra.Geometrie;
-using TelbeTra.PseudoCycle;
-using TelbeTra.ProchiralMolecule;
-using TelbeTra.Reaction;
-using TelbeTra.Stereochimie;
 using TelriTia;
 using JalteNex;
 using Simulation;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using opsin;
 using System;
 using System.ComponentModel;
 using System.IO.Packaging;
@@ -373,7 +364,7 @@ namespace ChimPackPro.ViewModel
                 if (!Mol.MomentDipolaireMopac())
                 {
                     AfficheMomentDipolaire = false;
-                    message("Erreur dans la détermination du moment dipolaire");
+                    message("Erreur dans la détermination du moment dipolaire", Composants.HelpIdentifier.BaseMol);
                     return;
                 }
                 Mol.Geometrie.Center();
@@ -542,7 +533,7 @@ namespace ChimPackPro.ViewModel
             bool flag = true;
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.DO_PROJECTION_NEWMAN:
+                case CONTEXT_MENU_COMMAND.newman:
                     {
                         DoNewman = true;
                         break;
