@@ -99,7 +99,7 @@ INSERT INTO TableCorpsPur (Nom, CAS, MasseMolaire, HVap_A, TEbNormale, LnPVap_Fo
 INSERT INTO TableCorpsPur (Nom, CAS, MasseMolaire, HVap_A, TEbNormale, LnPVap_Formule, LnPVap_A, LnPVap_B, LnPVap_C, LnPVap_D, LnPVap_E, LnPVap_TMin, LnPVap_TMax, UnifacGroups) VALUES ('ethanol', '64-17-5', 0.046069, 38560.0, 351.44, 'Antoine', 8.20417, 1642.89, 230.3, 0.0, 0.0, -57.0, 80.0, 'CH3+CH2+OH');
 INSERT INTO TableCorpsPur (Nom, CAS, MasseMolaire, HVap_A, TEbNormale, LnPVap_Formule, LnPVap_A, LnPVap_B, LnPVap_C, LnPVap_D, LnPVap_E, LnPVap_TMin, LnPVap_TMax, UnifacGroups) VALUES ('eau', '7732-18-5', 0.018015, 40660.0, 373.15, 'Antoine', 8.07131, 1730.63, 233.426, 0.0, 0.0, 1.0, 100.0, 'H2O');
 
-CREATE TABLE IF NOT EXISTS TableUnifacRQ (Idx INTEGER PRIMARY KEY AUTOINCREMENT, Groupe TEXT, MainGroup INTEGER, R REAL, Q REAL);
+CREATE TABLE IF NOT EXISTS TableUnifacRQ (Idx INTEGER PRIMARY KEY AUTOINCREMENT, Groupe TEXT, MainGroup INTEGER, SubGroup INTEGER, R REAL, Q REAL);
 INSERT INTO TableUnifacRQ (Groupe, MainGroup, R, Q) VALUES ('CH3', 1, 0.9011, 0.848);
 INSERT INTO TableUnifacRQ (Groupe, MainGroup, R, Q) VALUES ('CH2', 1, 0.6744, 0.54);
 INSERT INTO TableUnifacRQ (Groupe, MainGroup, R, Q) VALUES ('ACH', 3, 0.5313, 0.4);
@@ -165,5 +165,5 @@ INSERT INTO TableModifiedUnifacResidu (I, J, Aij, Bij, Cij) VALUES (7, 3, 332.3,
 INSERT INTO TableModifiedUnifacResidu (I, J, Aij, Bij, Cij) VALUES (7, 4, 24.144, 1.6504, 0.0);
 INSERT INTO TableModifiedUnifacResidu (I, J, Aij, Bij, Cij) VALUES (7, 5, 1460.0, -8.673, 0.01641);
 
-CREATE TABLE IF NOT EXISTS TableAzeotrope (Idx INTEGER PRIMARY KEY AUTOINCREMENT, Source TEXT, A TEXT, CASA TEXT, MasseA REAL, TEbA REAL, B TEXT, CASB TEXT, MasseB REAL, TEbB REAL, Pression REAL, Type INTEGER, Molaire INTEGER, TKelvin REAL, CompositionB REAL, Densite REAL, Composition1 REAL, Densite1 REAL, Composition2 REAL, Densite2 REAL);
+CREATE TABLE IF NOT EXISTS TableAzeotrope (Idx INTEGER PRIMARY KEY AUTOINCREMENT, Source TEXT, A TEXT, CASA TEXT, MasseA REAL, TEbA REAL, B TEXT, CASB TEXT, MasseB REAL, TEbB REAL, Pression REAL, Type INTEGER, Hetero BOOLEAN, Molaire INTEGER, TKelvin REAL, CompositionB REAL, Densite REAL, Composition1 REAL, Densite1 REAL, Composition2 REAL, Densite2 REAL);
 INSERT INTO TableAzeotrope (Source, A, CASA, MasseA, TEbA, B, CASB, MasseB, TEbB, Pression, Type, Molaire, TKelvin, CompositionB, Densite, Composition1, Densite1, Composition2, Densite2) VALUES ('CRC Handbook', 'eau', '7732-18-5', 18.015, 373.15, 'ethanol', '64-17-5', 46.069, 351.44, 1.01325, 1, 1, 351.3, 95.6, 0.804, 0.0, 0.0, 0.0, 0.0);

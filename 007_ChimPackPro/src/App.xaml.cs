@@ -48,8 +48,8 @@ namespace ChimPackPro
             Global.ForceFieldDefaut = Settings.Default.ForceFieldDefaut;
 
             // Bases de données : toutes les tables sont dans un seul fichier
+            Directory.CreateDirectory(Global.WinUserData);
             string connectionString = OuvrirBase();
-            ChimPackDB.OnStartup(connectionString);
             global::DataBase.BaseDataBase.ConnectionString = connectionString;
             ChimSol.ChimSolDB.ConnectionString = connectionString;
             ChimSol.HBDB.ConnectionString = connectionString;
@@ -67,6 +67,9 @@ namespace ChimPackPro
             SpectreIRDB.ConnectionString = connectionString;
             ExerciceSpectroDB.ConnectionString = connectionString;
             Classification.ClassificationDB.ConnectionString = connectionString;
+            ChemSpiderClient.Search.ConnectionString = connectionString;
+            // the preparation of a new database runs the seeders, which read through the classes above
+            ChimPackDB.OnStartup(connectionString);
 
             base.OnStartup(e);
         }

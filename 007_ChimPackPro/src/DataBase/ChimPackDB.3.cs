@@ -265,11 +265,7 @@ namespace ChimPackPro.DataBase
 
         #region ------------- Exercices ----------------
 
-        /// <summary>
-        /// The frontier orbital exercises are looked up in the Cycles folder, not in the DossierOF
-        /// folder used by the plain reactivity list.
-        /// </summary>
-        public static StringCollection ListeExercicesOrbitalesFrontieres { get { return Liste(ChimPackDB.TableOrbitalesFrontieres, ChimPackDB.DossierCycles, true); } }  
+        public static StringCollection ListeExercicesOrbitalesFrontieres { get { return Liste(ChimPackDB.TableOrbitalesFrontieres, ChimPackDB.DossierOF, true); } }  
         public static StringCollection ListeExercicesOrbitalesFrontieresCollection { get { return Liste(ChimPackDB.TableOrbitalesFrontieres, ChimPackDB.DossierCollection, true); } }
         #endregion
         #endregion
