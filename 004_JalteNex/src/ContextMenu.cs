@@ -124,7 +124,17 @@ namespace JalteNex
         effacer_plan,
         isoler_plan,
         scalper_plan,
-        materialiser_plan
+        materialiser_plan,
+
+        // Commandes que PageBase traite (dialogues DLG_*) sans qu'aucun menu ne les crée encore
+        PARAMETRES_GRAPHE_SEL_COURBES,
+        ROTATE_GAUCHE,
+        PARAMETRES_MOL,
+        PARAMETRE_DESSIN,
+        PARAMETRES_MOL_MIN,
+        DELETE_MOL,
+        CREE_SEL_MOL_ACIDEBASE,
+        CREE_SEL_MOL_FROM_NIST
 
     }
 

@@ -13,6 +13,11 @@ namespace ChimPackPro
         #region Variables locales
 
         /// <summary>
+        /// Onglets des éditeurs dérivés : 0 la simulation (données), 1 l'éditeur (constructions).
+        /// </summary>
+        protected const int SIMULATEUR = 0, EDITEUR = 1;
+
+        /// <summary>
         /// Commande relative à la fermeture de la pop up d'ajout d'une droite.
         /// </summary>
         private RelayCommand effacerDroiteImpl;
@@ -210,13 +215,13 @@ namespace ChimPackPro
             ExecuteValidationOutils();
 
             Graphe2DVM.HardConstructions.EquationDroites.Add(new EquationDroite(cpl));
-            // After each addition the construction action is reset to NONE. Sending the message
+            // After each addition the construction action is reset to aucune. Sending the message
             // then lets the editor graph with this identifier redraw.
-            Graphe2DVM.HardConstructions.setAction(ACTION.NONE);
+            Graphe2DVM.HardConstructions.setAction(ACTION.aucune);
 
             Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
             {
-                Cible = GRAPHE_CIBLE.EDITEUR,
+                Cible = GRAPHE_CIBLE.invalidateTool,
                 Identifier = this.GrapheIdentifier
             }));
 
@@ -256,11 +261,11 @@ namespace ChimPackPro
             ExecuteValidationOutils();
 
             Graphe2DVM.HardConstructions.EquationDroites.Add(new EquationDroite(cpl));
-            Graphe2DVM.HardConstructions.setAction(ACTION.NONE);
+            Graphe2DVM.HardConstructions.setAction(ACTION.aucune);
 
             Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
             {
-                Cible = GRAPHE_CIBLE.EDITEUR,
+                Cible = GRAPHE_CIBLE.invalidateTool,
                 Identifier = this.GrapheIdentifier
             }));
 
@@ -299,11 +304,11 @@ namespace ChimPackPro
             Label Cur = new Label(Graphe2DVM.GrapheIdentifier, cpl);
 
             Graphe2DVM.HardConstructions.Labels.Add(Cur);
-            Graphe2DVM.HardConstructions.setAction(ACTION.NONE);
+            Graphe2DVM.HardConstructions.setAction(ACTION.aucune);
 
             Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
             {
-                Cible = GRAPHE_CIBLE.EDITEUR,
+                Cible = GRAPHE_CIBLE.invalidateTool,
                 Identifier = this.GrapheIdentifier
             }));
 
@@ -320,11 +325,11 @@ namespace ChimPackPro
             Segments Cur = new Segments(cpl);
 
             Graphe2DVM.HardConstructions.Segmentss.Add(Cur);
-            Graphe2DVM.HardConstructions.setAction(ACTION.NONE);
+            Graphe2DVM.HardConstructions.setAction(ACTION.aucune);
 
             Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
             {
-                Cible = GRAPHE_CIBLE.EDITEUR,
+                Cible = GRAPHE_CIBLE.invalidateTool,
                 Identifier = this.GrapheIdentifier
             }));
 
@@ -460,7 +465,7 @@ namespace ChimPackPro
             Graphe2DVM.HardConstructions = new Constructions(Undo);
             Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
             {
-                Cible = GRAPHE_CIBLE.EDITEUR,
+                Cible = GRAPHE_CIBLE.invalidateTool,
                 Identifier = this.GrapheIdentifier
             }));
         }
@@ -477,7 +482,7 @@ namespace ChimPackPro
             Graphe2DVM.HardConstructions = new Constructions(Redo);
             Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
             {
-                Cible = GRAPHE_CIBLE.EDITEUR,
+                Cible = GRAPHE_CIBLE.invalidateTool,
                 Identifier = this.GrapheIdentifier
             }));
         }
@@ -502,7 +507,7 @@ namespace ChimPackPro
                     Graphe2DVM.HardConstructions = new Constructions();
                     Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage()
                     {
-                        Cible = GRAPHE_CIBLE.EDITEUR,
+                        Cible = GRAPHE_CIBLE.invalidateTool,
                         Identifier = this.GrapheIdentifier
                     }));
                     break;

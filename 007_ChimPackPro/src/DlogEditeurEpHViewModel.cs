@@ -105,7 +105,7 @@ namespace ChimPackPro
         protected override void ExecuteEffacerSimulation()
         {
             base.ExecuteEffacerSimulation();
-            initialiseSimulation();
+            doInitialise();
         }
 
         protected override void ExecuteEffacerSysteme()
@@ -591,7 +591,6 @@ namespace ChimPackPro
 
         protected override void initialiseSimulation()
         {
-            base.doInitialise();
 
             // Resetting the index also sets IsEPH and xID through updatePX.
             this.IndicePX = 0;

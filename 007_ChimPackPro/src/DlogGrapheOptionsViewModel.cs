@@ -294,17 +294,17 @@ namespace ChimPackPro
             AfficheTitre = inf.TitreInfo.Visible;
             LabelTitre = inf.TitreInfo.Label;
             LabelX = inf.AxeInfoX.Label;
-            ImposeEchelleX = inf.AxeInfoX.EchelleParam.Echelle == ECHELLE.PERSO;
+            ImposeEchelleX = inf.AxeInfoX.EchelleParam.Echelle == ECHELLE.IMPOSE;
             MinX = inf.AxeInfoX.EchelleParam.Min;
             MaxX = inf.AxeInfoX.EchelleParam.Max;
             PossedeY = inf.AxeInfoY.Visible;
             LabelY = inf.AxeInfoY.Label;
-            ImposeEchelleY = inf.AxeInfoY.EchelleParam.Echelle == ECHELLE.PERSO;
+            ImposeEchelleY = inf.AxeInfoY.EchelleParam.Echelle == ECHELLE.IMPOSE;
             MinY = inf.AxeInfoY.EchelleParam.Min;
             MaxY = inf.AxeInfoY.EchelleParam.Max;
             PossedeYY = inf.AxeInfoYY.Visible;
             LabelYY = inf.AxeInfoYY.Label;
-            ImposeEchelleYY = inf.AxeInfoYY.EchelleParam.Echelle == ECHELLE.PERSO;
+            ImposeEchelleYY = inf.AxeInfoYY.EchelleParam.Echelle == ECHELLE.IMPOSE;
             MinYY = inf.AxeInfoYY.EchelleParam.Min;
             MaxYY = inf.AxeInfoYY.EchelleParam.Max;
         }
@@ -320,7 +320,7 @@ namespace ChimPackPro
                 info.TitreInfo.Label = LabelTitre;
 
                 info.AxeInfoX.Label = LabelX;
-                info.AxeInfoX.EchelleParam.Echelle = ImposeEchelleX ? ECHELLE.PERSO : ECHELLE.AUTO;
+                info.AxeInfoX.EchelleParam.Echelle = ImposeEchelleX ? ECHELLE.IMPOSE : ECHELLE.AUTOMATIQUE;
                 // Min and max are written only for an imposed scale; in automatic mode the stored
                 // bounds are kept.
                 if (ImposeEchelleX)
@@ -332,7 +332,7 @@ namespace ChimPackPro
                 if (PossedeY)
                 {
                     info.AxeInfoY.Label = LabelY;
-                    info.AxeInfoY.EchelleParam.Echelle = ImposeEchelleY ? ECHELLE.PERSO : ECHELLE.AUTO;
+                    info.AxeInfoY.EchelleParam.Echelle = ImposeEchelleY ? ECHELLE.IMPOSE : ECHELLE.AUTOMATIQUE;
                     if (ImposeEchelleY)
                     {
                         info.AxeInfoY.EchelleParam.Min = MinY;
@@ -342,7 +342,7 @@ namespace ChimPackPro
                 if (PossedeYY)
                 {
                     info.AxeInfoYY.Label = LabelYY;
-                    info.AxeInfoYY.EchelleParam.Echelle = ImposeEchelleYY ? ECHELLE.PERSO : ECHELLE.AUTO;
+                    info.AxeInfoYY.EchelleParam.Echelle = ImposeEchelleYY ? ECHELLE.IMPOSE : ECHELLE.AUTOMATIQUE;
                     if (ImposeEchelleYY)
                     {
                         info.AxeInfoYY.EchelleParam.Min = MinYY;

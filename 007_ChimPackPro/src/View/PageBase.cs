@@ -96,16 +96,16 @@ namespace ChimPackPro.View
             bool reponse = true;
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.COPY_GRAPHE:
+                case CONTEXT_MENU_COMMAND.copier_graphe:
                     DoCopyGraphe();
                     break;
-                case CONTEXT_MENU_COMMAND.PARAMETRES_GRAPHE:
+                case CONTEXT_MENU_COMMAND.dlog_graphe:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.DLG_PARAMETRE_GRAPHE));
                     break;
                 case CONTEXT_MENU_COMMAND.PARAMETRES_GRAPHE_SEL_COURBES:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.DLG_PARAMETRE_INTERVALLE));
                     break;
-                case CONTEXT_MENU_COMMAND.PASTE_MOL:
+                case CONTEXT_MENU_COMMAND.copier_mol:
                     ((PageBaseGrapheMol)this).DoCopyMol();
                     break;
                 case CONTEXT_MENU_COMMAND.ROTATE_GAUCHE:
@@ -114,8 +114,27 @@ namespace ChimPackPro.View
                 case CONTEXT_MENU_COMMAND.PARAMETRES_MOL:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.DLG_PARAMETRE_MOL));
                     break;
-                case CONTEXT_MENU_COMMAND.COPY_PAGE:
+                case CONTEXT_MENU_COMMAND.copier_page:
                     DoCopyPage();
+                    break;
+                // Image and printing go to the main window with this page as sender and target.
+                case CONTEXT_MENU_COMMAND.enregistrer_graphe:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.dlogSaveBitmapGraphe));
+                    break;
+                case CONTEXT_MENU_COMMAND.imprimer_graphe:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.dlogPrintBitmapGraphe));
+                    break;
+                case CONTEXT_MENU_COMMAND.enregistrer_mol:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.dlogSaveBitmapGrapheMol));
+                    break;
+                case CONTEXT_MENU_COMMAND.imprimer_mol:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.dlogPrintBitmapGrapheMol));
+                    break;
+                case CONTEXT_MENU_COMMAND.enregistrer_page:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.dlogSaveBitmapGrapheAll));
+                    break;
+                case CONTEXT_MENU_COMMAND.imprimer_page:
+                    Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.dlogPrintBitmapGrapheAll));
                     break;
                 case CONTEXT_MENU_COMMAND.PARAMETRE_DESSIN:
                     Messenger.Default.Send(new GenericMessage<DlogMessage>(this, this, DlogMessage.DLG_PARAMETRE_DRAWING));

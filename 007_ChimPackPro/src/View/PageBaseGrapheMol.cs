@@ -155,7 +155,7 @@ namespace ChimPackPro.View
                 UserGrid.RowDefinitions.Add(new RowDefinition() { Height = GridLength.Auto });
                 UserGrid.RowDefinitions.Add(new RowDefinition());
                 
-                omInfoBox = new Composants.OMInfoBox() { Name = "omInfoBox", Margin = new Thickness(2d), MinWidth = 240, HorizontalAlignment= HorizontalAlignment.Stretch,Identifier= Composants.OMIdentifier.Undefined };
+                omInfoBox = new Composants.OMInfoBox() { Name = "omInfoBox", Margin = new Thickness(2d), MinWidth = 240, HorizontalAlignment= HorizontalAlignment.Stretch,Identifier= Composants.OMIdentifier.OM };
                 Grid.SetColumn(omInfoBox, 0);
                 Grid.SetRow(omInfoBox, 0);
                 UserGrid.Children.Add(omInfoBox);
@@ -167,7 +167,7 @@ namespace ChimPackPro.View
                 Grid.SetRowSpan(gridSplitterOM, 2);
                 UserGrid.Children.Add(gridSplitterOM);
 
-                grapheView = new Graphe2DView() { Name = "graphe2DView", Margin = new Thickness(2d), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch };
+                grapheView = new Graphe2DView() { Name = "graphe2DView", Margin = new Thickness(2d), MinWidth = 240, HorizontalAlignment = HorizontalAlignment.Stretch, DataContext = Vm.Graphe2DVM };
                 Grid.SetColumn(grapheView, 0);
                 Grid.SetRow(grapheView, 1);
                 UserGrid.Children.Add(grapheView);
@@ -189,14 +189,15 @@ namespace ChimPackPro.View
 
                 if (PossedeGraphe)
                 {
-                    grapheView = new Graphe2DView() { Name = "graphe2DView" };
+                    // Each graph view draws its graph model (the page view model is the page's DataContext).
+                    grapheView = new Graphe2DView() { Name = "graphe2DView", DataContext = Vm.Graphe2DVM };
                     Grid.SetColumn(grapheView, 0);
                     Grid.SetRow(grapheView, 0);
                     Grid.SetColumnSpan(grapheView, 2);
                     Grid.SetRowSpan(grapheView, 2);
                     UserGrid.Children.Add(grapheView);
 
-                    grapheView2 = new Graphe2DView() { Name = "graphe2DView2" };
+                    grapheView2 = new Graphe2DView() { Name = "graphe2DView2", DataContext = Vm.Graphe2DVM2 };
                     // Hidden, not Collapsed, so these views keep their layout slot while
                     // invisible.
                     grapheView2.Visibility = Visibility.Hidden;
@@ -204,13 +205,13 @@ namespace ChimPackPro.View
                     Grid.SetRow(grapheView2, 0);
                     UserGrid.Children.Add(grapheView2);
 
-                    grapheView3 = new Graphe2DView() { Name = "graphe2DView3" };
+                    grapheView3 = new Graphe2DView() { Name = "graphe2DView3", DataContext = Vm.Graphe2DVM3 };
                     grapheView3.Visibility = Visibility.Hidden;
                     Grid.SetColumn(grapheView3, 0);
                     Grid.SetRow(grapheView3, 1);
                     UserGrid.Children.Add(grapheView3);
 
-                    grapheView4 = new Graphe2DView() { Name = "graphe2DView4" };
+                    grapheView4 = new Graphe2DView() { Name = "graphe2DView4", DataContext = Vm.Graphe2DVM4 };
                     grapheView4.Visibility = Visibility.Hidden;
                     Grid.SetColumn(grapheView4, 1);
                     Grid.SetRow(grapheView4, 1);
@@ -313,9 +314,7 @@ namespace ChimPackPro.View
             reponse = true;
             switch (tag.command)
             {
-                // PASTE_MOL is routed to DoCopyMol, not DoPasteMol; the command name and the
-                // action differ.
-                case CONTEXT_MENU_COMMAND.PASTE_MOL:
+                case CONTEXT_MENU_COMMAND.copier_mol:
                     DoCopyMol();
                     break;
                 default:

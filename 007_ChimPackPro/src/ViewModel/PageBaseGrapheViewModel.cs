@@ -115,7 +115,7 @@ namespace ChimPackPro.ViewModel
                 // each new run.
                 Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, andUpdateDefaut);
                 // Any construction action left pending on the graph is cancelled after a new run.
-                Graphe2DVM.Constructions.setAction(ACTION.RIEN);
+                Graphe2DVM.Constructions.setAction(ACTION.aucune);
                 // The axis bounds are announced so bound controls re-read them after the graph
                 // update.
                 RaisePropertyChanged("MinX");
@@ -310,22 +310,22 @@ namespace ChimPackPro.ViewModel
                 case TOOL.LABEL:
                     ShowToolLabel = false;
                     break;
-                case TOOL.RAPPEL_VERTICAL:
+                case TOOL.RAPPELVERTICAL:
                     ShowToolRappelVertical = false;
                     break;
-                case TOOL.RAPPEL_HORIZONTAL:
+                case TOOL.RAPPELHORIZONTAL:
                     ShowToolRappelHorizontal = false;
                     break;
-                case TOOL.RAPPEL_INFINIS:
+                case TOOL.RAPPEL:
                     ShowToolRappels = false;
                     break;
-                case TOOL.DROITE_VERTICALE:
+                case TOOL.DROITE:
                     ShowToolDroite = false;
                     break;
                 case TOOL.PENTE:
                     ShowToolPente = false;
                     break;
-                case TOOL.TANGENTE:
+                case TOOL.TANGENTES:
                     ShowToolTangentes = false;
                     break;
                 case TOOL.REGLE:
@@ -334,13 +334,13 @@ namespace ChimPackPro.ViewModel
                 case TOOL.MASSIF:
                     ShowToolMassif = false;
                     break;
-                case TOOL.DROITE_HORIZONTALE:
+                case TOOL.DROITEHORIZ:
                     ShowToolDroiteHoriz = false;
                     break;
                 case TOOL.MOMENTS:
                     ShowToolMoments = false;
                     break;
-                case TOOL.ANALYSES_TG:
+                case TOOL.ANALYSETHERMIQUE:
                     ShowToolAnalysesThermiques = false;
                     break;
                 case TOOL.COUPLAGE:
@@ -356,7 +356,7 @@ namespace ChimPackPro.ViewModel
             // Assigned again after the switch because the default branch does not go through
             // traiteTool.
             tool = TOOL.AUCUN;
-            message("", HelpIdentifier.HELP_SUITE, 0);
+            message("", HelpIdentifier.BaseGraphe, 0);
         }
 
         private void traiteTool(TOOL toolRef, bool newValue)
@@ -367,7 +367,7 @@ namespace ChimPackPro.ViewModel
             if (tool == toolRef && !newValue)
             {
                 tool = TOOL.AUCUN;
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.TOOL, Message = tool.ToString(), Info = tool, Identifier = this.GrapheIdentifier }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.tool, Message = tool.ToString(), Info = tool, Identifier = this.GrapheIdentifier }));
             }
             else if (tool != toolRef)
             {
@@ -376,7 +376,7 @@ namespace ChimPackPro.ViewModel
                 // announced below.
                 resetTool();
                 tool = toolRef;
-                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.TOOL, Message = tool.ToString(), Info = tool, Identifier = this.GrapheIdentifier }));
+                Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.tool, Message = tool.ToString(), Info = tool, Identifier = this.GrapheIdentifier }));
             }
             // The tool-in-progress hook runs on every call, even when no branch above changed
             // anything. Its argument is true whenever some tool other than AUCUN remains selected.
@@ -391,29 +391,29 @@ namespace ChimPackPro.ViewModel
         {
         }
 
-        public bool ShowToolDroiteHoriz { get { return tool == TOOL.DROITE_HORIZONTALE; } set { traiteTool(TOOL.DROITE_HORIZONTALE, value); if (value) message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolDroiteHoriz"); } }
-        public bool ShowToolMassif { get { return tool == TOOL.MASSIF; } set { traiteTool(TOOL.MASSIF, value); if (value) message(GlobalHelpMessage.Message_outil_picsrmn, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolMassif"); } }
+        public bool ShowToolDroiteHoriz { get { return tool == TOOL.DROITEHORIZ; } set { traiteTool(TOOL.DROITEHORIZ, value); if (value) message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolDroiteHoriz"); } }
+        public bool ShowToolMassif { get { return tool == TOOL.MASSIF; } set { traiteTool(TOOL.MASSIF, value); if (value) message(GlobalHelpMessage.Message_outil_picsrmn, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolMassif"); } }
 
-        public bool ShowToolRegle { get { return tool == TOOL.REGLE; } set { traiteTool(TOOL.REGLE, value); if (value) message(GlobalHelpMessage.Message_outil_regle, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolRegle"); } }
-        public bool ShowToolZoom { get { return tool == TOOL.ZOOM; } set { traiteTool(TOOL.ZOOM, value); if (value) message(GlobalHelpMessage.Message_outil_zoom, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolZoom"); } }
-        public bool ShowToolLabel { get { return tool == TOOL.LABEL; } set { traiteTool(TOOL.LABEL, value); if (value) message(GlobalHelpMessage.Message_outil_texte, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolLabel"); } }
-        public bool ShowToolRappelVertical { get { return tool == TOOL.RAPPEL_VERTICAL; } set { traiteTool(TOOL.RAPPEL_VERTICAL, value); if (value) message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolRappelVertical"); } }
-        public bool ShowToolRappelHorizontal { get { return tool == TOOL.RAPPEL_HORIZONTAL; } set { traiteTool(TOOL.RAPPEL_HORIZONTAL, value); if (value) message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolRappelHorizontal"); } }
-        public bool ShowToolRappels { get { return tool == TOOL.RAPPEL_INFINIS; } set { traiteTool(TOOL.RAPPEL_INFINIS, value); if (value) message(GlobalHelpMessage.Message_outil_rappels, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolRappels"); } }
-        public bool ShowToolDroite { get { return tool == TOOL.DROITE_VERTICALE; } set { traiteTool(TOOL.DROITE_VERTICALE, value); if (value) message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolDroite"); } }
-        public bool ShowToolPente { get { return tool == TOOL.PENTE; } set { traiteTool(TOOL.PENTE, value); if (value) message(GlobalHelpMessage.Message_outil_pente, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolPente"); } }
-        public bool ShowToolTangentes { get { return tool == TOOL.TANGENTE; } set { traiteTool(TOOL.TANGENTE, value); if (value) message(GlobalHelpMessage.Message_outil_tangente, HelpIdentifier.HELP_SUITE, 10); RaisePropertyChanged("ShowToolTangentes"); } }
+        public bool ShowToolRegle { get { return tool == TOOL.REGLE; } set { traiteTool(TOOL.REGLE, value); if (value) message(GlobalHelpMessage.Message_outil_regle, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolRegle"); } }
+        public bool ShowToolZoom { get { return tool == TOOL.ZOOM; } set { traiteTool(TOOL.ZOOM, value); if (value) message(GlobalHelpMessage.Message_outil_zoom, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolZoom"); } }
+        public bool ShowToolLabel { get { return tool == TOOL.LABEL; } set { traiteTool(TOOL.LABEL, value); if (value) message(GlobalHelpMessage.Message_outil_texte, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolLabel"); } }
+        public bool ShowToolRappelVertical { get { return tool == TOOL.RAPPELVERTICAL; } set { traiteTool(TOOL.RAPPELVERTICAL, value); if (value) message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolRappelVertical"); } }
+        public bool ShowToolRappelHorizontal { get { return tool == TOOL.RAPPELHORIZONTAL; } set { traiteTool(TOOL.RAPPELHORIZONTAL, value); if (value) message(GlobalHelpMessage.Message_outil_rappel, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolRappelHorizontal"); } }
+        public bool ShowToolRappels { get { return tool == TOOL.RAPPEL; } set { traiteTool(TOOL.RAPPEL, value); if (value) message(GlobalHelpMessage.Message_outil_rappels, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolRappels"); } }
+        public bool ShowToolDroite { get { return tool == TOOL.DROITE; } set { traiteTool(TOOL.DROITE, value); if (value) message(GlobalHelpMessage.Message_outil_droite, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolDroite"); } }
+        public bool ShowToolPente { get { return tool == TOOL.PENTE; } set { traiteTool(TOOL.PENTE, value); if (value) message(GlobalHelpMessage.Message_outil_pente, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolPente"); } }
+        public bool ShowToolTangentes { get { return tool == TOOL.TANGENTES; } set { traiteTool(TOOL.TANGENTES, value); if (value) message(GlobalHelpMessage.Message_outil_tangente, HelpIdentifier.BaseGraphe, 10); RaisePropertyChanged("ShowToolTangentes"); } }
 
         public bool ShowToolAnalysesThermiques
         {
-            get { return tool == TOOL.ANALYSES_TG; }
+            get { return tool == TOOL.ANALYSETHERMIQUE; }
             set
             {
-                traiteTool(TOOL.ANALYSES_TG, value);
+                traiteTool(TOOL.ANALYSETHERMIQUE, value);
                 if (value)
                 {
                     updateViewForTool();
-                    message(GlobalHelpMessage.Message_outil_analysesThermiques, HelpIdentifier.HELP_SUITE, 10);
+                    message(GlobalHelpMessage.Message_outil_analysesThermiques, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolAnalysesThermiques");
             }
@@ -427,7 +427,7 @@ namespace ChimPackPro.ViewModel
                 if (value)
                 {
                     updateViewForTool();
-                    message(GlobalHelpMessage.Message_outil_couplage, HelpIdentifier.HELP_SUITE, 10);
+                    message(GlobalHelpMessage.Message_outil_couplage, HelpIdentifier.BaseGraphe, 10);
                 }
                 RaisePropertyChanged("ShowToolCouplage");
             }
@@ -444,11 +444,11 @@ namespace ChimPackPro.ViewModel
                 if (value)
                 {
                     updateViewForTool();
-                    message(GlobalHelpMessage.Message_outil_ciseau, HelpIdentifier.HELP_SUITE, 10);
+                    message(GlobalHelpMessage.Message_outil_ciseau, HelpIdentifier.BaseGraphe, 10);
                 }
                 else if (oldtool == TOOL.CISEAU)
                 {
-                    Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.END_TOOL_CISEAU, Identifier = this.GrapheIdentifier }));
+                    Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage() { Cible = GRAPHE_CIBLE.updateCiseau, Identifier = this.GrapheIdentifier }));
                     UpdateSimulation();
                 }
                 RaisePropertyChanged("ShowToolCiseau");
@@ -473,7 +473,7 @@ namespace ChimPackPro.ViewModel
             Messenger.Default.Send<GenericMessage<GrapheMessage>>
                 (new GenericMessage<GrapheMessage>(new GrapheMessage
                 {
-                    Cible = GRAPHE_CIBLE.NB_SIMULATIONS_GRAPHE,
+                    Cible = GRAPHE_CIBLE.nbSimulation,
                     Identifier = GrapheIdentifier,
                     Info = new Tuple<int, int>(horiz, vert)
                 }));
@@ -485,7 +485,7 @@ namespace ChimPackPro.ViewModel
             set
             {
                 traiteTool(TOOL.MOMENTS, value);
-                if (value) message(GlobalHelpMessage.Message_outil_moments, HelpIdentifier.HELP_SUITE, 10);
+                if (value) message(GlobalHelpMessage.Message_outil_moments, HelpIdentifier.BaseGraphe, 10);
                 RaisePropertyChanged("ShowToolMoments");
             }
         }
@@ -754,10 +754,10 @@ namespace ChimPackPro.ViewModel
 
             switch (tag.command)
             {
-                case CONTEXT_MENU_COMMAND.OPTIONS_GRAPHE:
+                case CONTEXT_MENU_COMMAND.dlog_graphe:
                     ExecuteOpenDlogGrapheOptions();
                     break;
-                case CONTEXT_MENU_COMMAND.GRAPHE_NB:
+                case CONTEXT_MENU_COMMAND.graphe_NB:
                     // Black-and-white is flipped once and copied to each graph that exists, so all
                     // graphs on the page stay in the same mode.
                     GrapheNB = !GrapheNB;
@@ -767,8 +767,6 @@ namespace ChimPackPro.ViewModel
                     if (Graphe2DVM4 != null) Graphe2DVM4.GrapheNB = GrapheNB;
                     if (Graphe2DVM5 != null) Graphe2DVM5.GrapheNB = GrapheNB;
                     if (Graphe2DVM6 != null) Graphe2DVM6.GrapheNB = GrapheNB;
-                    // Returns false even though the toggle was applied.
-                    ret = false;
                     break;
                 default:
                     ret = false;

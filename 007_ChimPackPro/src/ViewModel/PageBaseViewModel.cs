@@ -350,9 +350,9 @@ namespace ChimPackPro.ViewModel
 
         public bool CanDeblocExercice
         {
-            // The solution can be unlocked when no password is used, when the mode is ELEVE_PROF,
+            // The solution can be unlocked when no password is used, when the mode is PROF,
             // or when solution locking is off. Any one of these three conditions is enough.
-            get { return !Properties.Settings.Default.UseMotPasse || Properties.Settings.Default.Mode == MODE.ELEVE_PROF || !Properties.Settings.Default.BlocSolution; }
+            get { return !Properties.Settings.Default.UseMotPasse || Properties.Settings.Default.Mode == MODE.PROF || !Properties.Settings.Default.BlocSolution; }
         }
         
         #region Propriétés
@@ -836,12 +836,12 @@ namespace ChimPackPro.ViewModel
                             Header = "Molécule"
                         };
 
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier la molécule", CONTEXT_MENU_COMMAND.COPY_MOL, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image de la molécule...", CONTEXT_MENU_COMMAND.SNAP_MOL, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer la molécule", CONTEXT_MENU_COMMAND.PRINT_MOL, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image de la molécule au porte documents...", CONTEXT_MENU_COMMAND.ADD_SNAP_MOL, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier la molécule", CONTEXT_MENU_COMMAND.copier_mol, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image de la molécule...", CONTEXT_MENU_COMMAND.enregistrer_mol, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer la molécule", CONTEXT_MENU_COMMAND.imprimer_mol, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image de la molécule au porte documents...", CONTEXT_MENU_COMMAND.ajouterDoc_molecule, this, null));
 
-                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Centrer la molécule", CONTEXT_MENU_COMMAND.RESET_GEO, this, null));
+                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Centrer la molécule", CONTEXT_MENU_COMMAND.centrer, this, null));
                 if (this is PageStereochimieViewModel)
                 {
                     // This cast assumes every stereochemistry page is also a PageMolViewModel, and
@@ -849,20 +849,20 @@ namespace ChimPackPro.ViewModel
                     // something is selected.
                     if (((PageMolViewModel)this).Mol.Geometrie.SelectListe.Count > 0)
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer les sélections", CONTEXT_MENU_COMMAND.RESET_SELECT, this, null));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Effacer les sélections", CONTEXT_MENU_COMMAND.effacerSelections, this, null));
                     }
 
                     if (((PageStereochimieViewModel)this).CanDoNewman)
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Projection de Newman", CONTEXT_MENU_COMMAND.DO_NEWMAN, this, null));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Projection de Newman", CONTEXT_MENU_COMMAND.newman, this, null));
                     }
                 }
                 
                 miGeometrie.Items.Add(new Separator());
-                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation géométrie", CONTEXT_MENU_COMMAND.OPTIMISE_GEO, this, Geometrie.OPTIMISATION.CHIMPACK));
-                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation (OpenBabel)", CONTEXT_MENU_COMMAND.OPTIMISE_GEO, this, Geometrie.OPTIMISATION.OPENBABEL));
-                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation (Tinker)", CONTEXT_MENU_COMMAND.OPTIMISE_GEO, this, Geometrie.OPTIMISATION.TINKER));
-                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation (MOPAC)", CONTEXT_MENU_COMMAND.OPTIMISE_GEO, this, Geometrie.OPTIMISATION.MOPAC));
+                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation géométrie", CONTEXT_MENU_COMMAND.optimiser, this, TelbeTra.Geometrie.OPTIMISATION.CHIMPACK));
+                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation (OpenBabel)", CONTEXT_MENU_COMMAND.optimiser, this, TelbeTra.Geometrie.OPTIMISATION.OPENBABEL));
+                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation (Tinker)", CONTEXT_MENU_COMMAND.optimiser, this, TelbeTra.Geometrie.OPTIMISATION.TINKER));
+                miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Optimisation (MOPAC)", CONTEXT_MENU_COMMAND.optimiser, this, TelbeTra.Geometrie.OPTIMISATION.MOPAC));
 
 
                 miGeometrie.Items.Add(new Separator());
@@ -876,34 +876,34 @@ namespace ChimPackPro.ViewModel
                 {
                     if (CanAfficheSpectreUV && (!(this is PageUVViewModel) || this is PageStereochimieViewModel || this is PageOMViewModel))
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers UV", CONTEXT_MENU_COMMAND.SEND_TO, this, MODULE.UV));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers UV", CONTEXT_MENU_COMMAND.transferer, this, MODULE.UV));
                     }
 
                     if (CanAfficheSpectreIR && (!(this is PageIRViewModel) || this is PageStereochimieViewModel || this is PageOMViewModel))
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers IR", CONTEXT_MENU_COMMAND.SEND_TO, this, MODULE.IR));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers IR", CONTEXT_MENU_COMMAND.transferer, this, MODULE.IR));
                     }
 
                     if (CanAfficheSpectreRMNExp && (!(this is PageRMNViewModel) || this is PageStereochimieViewModel || this is PageOMViewModel))
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers RMN (spectre expérimental)", CONTEXT_MENU_COMMAND.SEND_TO, this, MODULE.RMNExp));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers RMN (spectre expérimental)", CONTEXT_MENU_COMMAND.transferer, this, MODULE.RMNExp));
                     }
 
                     // Unlike the other spectrum targets, the simulated NMR transfer does not check
                     // CanAfficheSpectreRMNSim.
                     if (!(this is PageRMNViewModel) || this is PageStereochimieViewModel || this is PageOMViewModel)
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers RMN (spectre simulé)", CONTEXT_MENU_COMMAND.SEND_TO, this, MODULE.RMNSim));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers RMN (spectre simulé)", CONTEXT_MENU_COMMAND.transferer, this, MODULE.RMNSim));
                     }
 
                     if (!(this is PageStereochimieViewModel))
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers Stéréochimie", CONTEXT_MENU_COMMAND.SEND_TO, this, MODULE.STEREOCHIMIE));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers Stéréochimie", CONTEXT_MENU_COMMAND.transferer, this, MODULE.STEREOCHIMIE));
                     }
 
                     if (!(this is PageOMViewModel))
                     {
-                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers Orbitales Moléculaires", CONTEXT_MENU_COMMAND.SEND_TO, this, MODULE.OM));
+                        miGeometrie.Items.Add(ContextMenuHelp.ContextMenuItem("Transférer vers Orbitales Moléculaires", CONTEXT_MENU_COMMAND.transferer, this, MODULE.OM));
                     }
                 }
 
@@ -919,10 +919,10 @@ namespace ChimPackPro.ViewModel
                     contextMenu.Items.Add(new Separator());
                 }
 
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier la page", CONTEXT_MENU_COMMAND.COPY_PAGE, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image de la page...", CONTEXT_MENU_COMMAND.SNAP_PAGE, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer la page", CONTEXT_MENU_COMMAND.PRINT_PAGE, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image de la page au porte documents...", CONTEXT_MENU_COMMAND.ADD_SNAP_PAGE, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier la page", CONTEXT_MENU_COMMAND.copier_page, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image de la page...", CONTEXT_MENU_COMMAND.enregistrer_page, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer la page", CONTEXT_MENU_COMMAND.imprimer_page, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Ajouter l'image de la page au porte documents...", CONTEXT_MENU_COMMAND.ajouterDoc_page, this, null));
             }
 
             // The base returns false; a page shows the classification items only by overriding
@@ -934,9 +934,9 @@ namespace ChimPackPro.ViewModel
                     contextMenu.Items.Add(new Separator());
                 }
         
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier la classification", CONTEXT_MENU_COMMAND.COPY_CLASS, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image de la classification...", CONTEXT_MENU_COMMAND.SNAP_CLASS, this, null));
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer la classification", CONTEXT_MENU_COMMAND.PRINT_CLASS, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Copier la classification", CONTEXT_MENU_COMMAND.copier_classification, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Image de la classification...", CONTEXT_MENU_COMMAND.enregistrer_classification, this, null));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Imprimer la classification", CONTEXT_MENU_COMMAND.imprimer_classification, this, null));
             }
         }
 
