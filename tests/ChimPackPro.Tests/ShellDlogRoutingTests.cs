@@ -37,8 +37,6 @@ namespace ChimPackPro.Tests
         static readonly string[] sansEmetteur =
         {
             "dlogSetMotPasse", "dlogSaveMol", "dlogSaveMolSDF",
-            "dlogSaveBitmapGrapheMol", "dlogSaveBitmapGraphe", "dlogSaveBitmapGrapheAll",
-            "dlogPrintBitmapGrapheMol", "dlogPrintBitmapGraphe", "dlogPrintBitmapGrapheAll",
         };
 
         [Fact]
