@@ -36,6 +36,7 @@ namespace ChimPackPro.View
             // molView is reassigned in construct(), so this DataContext must be set after it runs
             // or it would land on a discarded instance.
             molView.DataContext = ((PageMolViewModel)this.DataContext).MolVM;
+            grapheView.DataContext = Vm.Graphe2DVM;
         }
 
         #region Events

@@ -23,6 +23,7 @@ namespace ChimPackPro.View
         {
             grapheView.GrapheIdentifier = ((ViewModel.PageUVViewModel)(this.DataContext)).GrapheIdentifier;
             molView.DataContext = ((ViewModel.PageMolViewModel)(this.DataContext)).MolVM;
+            grapheView.DataContext = Vm.Graphe2DVM;
 
         }
         /// <summary>
