@@ -220,8 +220,13 @@ namespace Spectrosopie
                     // built or loaded.
                     string s1 = (Data is string) ? (string)Data : Encoding.ASCII.GetString((byte[])Data);
                     ADSerie rps = new ADSerie() { Name = MolName, FlagAxe = FLAG_AXE.Y, FlagTrace = (FlagAfficheSpectre) ? FLAG_TRACE.NORMAL : FLAG_TRACE.NONTRACE, FlagColor = Colors.Red };
-                    rps.Add(RMNPeakList.Process(s1));
+                    PointCollection rpts = RMNPeakList.Process(s1);
+                    rps.Add(rpts);
                     Resultats.Series.Add(rps);
+                    // As for a simulated spectrum the window starts at 0 ppm; it ends where the
+                    // processed peaks end (1 ppm past the largest shift).
+                    Min = 0.0;
+                    Max = rpts.Count > 0 ? rpts.Max(pt => pt.X) : 0.0;
                     double y1 = rps.GetMaxY();
                     Resultats.ImposeSurY(0.0, y1 * 1.2);
                     break;

@@ -402,6 +402,9 @@ namespace TelbeTra.Cristal
             if (selection.Contains(indice)) selection.Remove(indice);
             else selection.Add(indice);
             AtomClicked = indice;
+            // la page redessine le cristal et affiche formule, distance ou angle de la sélection
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<EvroZa.FromGrapheMessage>(
+                new EvroZa.FromGrapheMessage() { Identifier = Identificateur, Target = EvroZa.GRAPHE_TARGET.MOUSEMOVE }));
         }
 
         public void atomRightClicked(int indice)
