@@ -293,8 +293,11 @@ namespace EvroZa
       public virtual bool TraiteContextMenu(ContextMenuTag tag)
       {
         bool toBeContinued = true;
-        // Only copier_graphe is handled here; derived views override this method and use the false result
-        // to know that the command is theirs to handle.
+        // The graph model takes its own items first (the constructions); of the rest only
+        // copier_graphe is handled here, and derived views use the false result to know that the
+        // command is theirs to handle.
+        if (ViewModel != null && ViewModel.TraiteContextMenu(tag))
+          return toBeContinued;
         if (tag.command == CONTEXT_MENU_COMMAND.copier_graphe)
         {
           CopierGraphe();

@@ -2862,6 +2862,9 @@ public class GrapheViewModel : ViewModelBase
             case CONTEXT_MENU_COMMAND.supprimer_couplages:
                 Constructions.Couplages.Clear();
                 break;
+            case CONTEXT_MENU_COMMAND.supprimer_ciseau:
+                Constructions.Ciseaus.RemoveAt((int)tag.param);
+                break;
             default:
                 flag = false;
                 break;

@@ -203,8 +203,9 @@ namespace JalteNex
 
         /// <summary>
         /// Sent, but no receiver takes them yet: the example database dialog, the generic exercise
-        /// file of a page, a dialog's own file opening, the image export and printing of the
-        /// dialogs' graphs and the page context menu requests.
+        /// file of a page, a dialog's own file opening and the page context menu requests. The
+        /// image export and printing of the dialogs' graphs (CHIM_GRAPHE_… to MODULE_…) go to the
+        /// main window's image and print handlers.
         /// </summary>
         OpenExempleDataBase,
         AjouterExercice,

@@ -696,13 +696,15 @@ namespace ChimPackPro
         }
         /// <summary>
         /// Every handled item must carry a ContextMenuTag in Tag; another non-null type makes the
-        /// cast throw.
+        /// cast throw. The graph model takes its constructions; black and white is switched here,
+        /// as the pages do for their graphs.
         /// </summary>
         void item_Click(object sender, RoutedEventArgs e)
         {
             MenuItem Item = sender as MenuItem;
-            if (Item != null)
-                Graphe2DVM.TraiteContextMenu((ContextMenuTag)Item.Tag);
+            if (Item != null && !Graphe2DVM.TraiteContextMenu((ContextMenuTag)Item.Tag)
+                && ((ContextMenuTag)Item.Tag).command == CONTEXT_MENU_COMMAND.graphe_NB)
+                Graphe2DVM.GrapheNB = !Graphe2DVM.GrapheNB;
         }
     }
 }

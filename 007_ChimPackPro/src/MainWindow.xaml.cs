@@ -120,6 +120,8 @@ namespace ChimPackPro
                 case DlogMessage.dlogAjouterEquilibresFichier: dlogAjouterEquilibresFichier(parametre); break;
                 case DlogMessage.dlogAjouterExerciceEquilibreBibliotheque: dlogAjouterExerciceEquilibreBibliotheque(parametre); break;
                 case DlogMessage.dlogAjouterExerciceEquilibreFichier: dlogAjouterExerciceEquilibreFichier(parametre); break;
+                case DlogMessage.dlogAjouterExerciceEquilibresBibliotheque: dlogAjouterEquilibresBibliotheque(parametre, true); break;
+                case DlogMessage.dlogAjouterExerciceEquilibresFichier: dlogAjouterEquilibresFichier(parametre, true); break;
 
                 // Stabilité des sites redox
                 case DlogMessage.dlogEditeurStability: dlogEditeurStability(parametre); break;
@@ -222,6 +224,16 @@ namespace ChimPackPro
                 case DlogMessage.dlogPrintBitmapGrapheMol: dlogPrintBitmap("Mol", parametre); break;
                 case DlogMessage.dlogPrintBitmapGraphe: dlogPrintBitmap("Graphe", parametre); break;
                 case DlogMessage.dlogPrintBitmapGrapheAll: dlogPrintBitmap("Page", parametre); break;
+                // The graph dialogs (rotation barrier, absorption-emission, Unifac, square diagram)
+                // send their graph's image and printing under their own names.
+                case DlogMessage.CHIM_GRAPHE_EXPORT: dlogSaveBitmap("Graphe", parametre); break;
+                case DlogMessage.CHIM_GRAPHE_PRINT: dlogPrintBitmap("Graphe", parametre); break;
+                case DlogMessage.IMAGE_GRAPHE: dlogSaveBitmap("Graphe", parametre); break;
+                case DlogMessage.IMPRIMER_GRAPHE: dlogPrintBitmap("Graphe", parametre); break;
+                case DlogMessage.IMAGE_TEXTE: dlogSaveBitmap("Graphe", parametre); break;
+                case DlogMessage.IMPRIMER_TEXTE: dlogPrintBitmap("Graphe", parametre); break;
+                case DlogMessage.MODULE_IMAGE: dlogSaveBitmap("Graphe", parametre); break;
+                case DlogMessage.MODULE_IMPRIMEGRAPHE: dlogPrintBitmap("Graphe", parametre); break;
 
                 // Calcul Optique
                 case DlogMessage.dlogEditeurCalculOM: dlogEditeurCalculOM(parametre); break;
@@ -832,9 +844,9 @@ namespace ChimPackPro
                 (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
             }
         }
-        private void dlogAjouterEquilibresBibliotheque(GenericMessage<DlogMessage> parametre)
+        private void dlogAjouterEquilibresBibliotheque(GenericMessage<DlogMessage> parametre, bool exercice = false)
         {
-            var d = new DlogCreateExerciceEquilibres(true, false);
+            var d = new DlogCreateExerciceEquilibres(true, exercice);
             d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibres;
             d.Owner = this;
             d.ShowDialog();
@@ -845,7 +857,8 @@ namespace ChimPackPro
                 // in dlogAjouterEquilibresFichier does not call it.
                 d1.PrepareToSave();
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageEquilibreViewModel).UpdateBibliotheque();
+                if (exercice) (parametre.Sender as PageEquilibreViewModel).UpdateBibliothequeExercice(d1.Dossier);
+                else (parametre.Sender as PageEquilibreViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
             }
         }
@@ -862,9 +875,9 @@ namespace ChimPackPro
                 dlogSaveFichier(parametre);
             }
         }
-        private void dlogAjouterEquilibresFichier(GenericMessage<DlogMessage> parametre)
+        private void dlogAjouterEquilibresFichier(GenericMessage<DlogMessage> parametre, bool exercice = false)
         {
-            var d = new DlogCreateExerciceEquilibres(false, false);
+            var d = new DlogCreateExerciceEquilibres(false, exercice);
             d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibres;
             d.Owner = this;
             d.ShowDialog();
@@ -1677,11 +1690,21 @@ namespace ChimPackPro
             if (result == true)
             {
                 string filepath = d.FileName;
-                // The image is written only when Target is a PageBase; any other target silently
-                // drops the chosen file.
+                // A page writes its own image; a graph dialog writes its graph's.
                 if (parametre.Target is View.PageBase)
                     (parametre.Target as View.PageBase).SaveBitmap(targetString, filepath);
+                else
+                    grapheDlog(parametre.Target)?.Export(filepath, null);
             }
+        }
+
+        // Le graphe d'un dialogue qui envoie son image ou son impression
+        private static Graphe2DView grapheDlog(object cible)
+        {
+            if (cible is DlogBarriereRotation) return (cible as DlogBarriereRotation).grapheView;
+            if (cible is DlogAbsorptionEmission) return (cible as DlogAbsorptionEmission).grapheView;
+            if (cible is DlogUnifac) return (cible as DlogUnifac).graphe2DView;
+            return (cible as DlogCarre)?.graphe2DView;
         }
 
         // Fond des graphes et molécule : dlog impression
@@ -1719,7 +1742,7 @@ namespace ChimPackPro
                     break;
 
                 case "Graphe":
-                    var g = (parametre.Target as View.PageBase).BitmapImageGraphe(null);
+                    var g = parametre.Target is View.PageBase ? (parametre.Target as View.PageBase).BitmapImageGraphe(null) : grapheDlog(parametre.Target)?.BitmapGraphe(null);
                     if (g != null)
                     {
                         flag = true;

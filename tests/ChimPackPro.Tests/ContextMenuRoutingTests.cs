@@ -31,11 +31,11 @@ namespace ChimPackPro.Tests
             "007_ChimPackPro/src/ViewModel/PageStereochimieViewModel.cs", "001_EvroZa/src/GrapheViewModel.cs", "001_EvroZa/src/GrapheView.cs",
         };
 
-        /// <summary>Items that no handler takes (no porte-documents, no classification copy, one scissors item).</summary>
+        /// <summary>Items that no handler takes (no porte-documents, no classification copy).</summary>
         static readonly string[] sansGestionnaire =
         {
             "ajouterDoc_graphe", "ajouterDoc_molecule", "ajouterDoc_page",
-            "copier_classification", "enregistrer_classification", "imprimer_classification", "supprimer_ciseau",
+            "copier_classification", "enregistrer_classification", "imprimer_classification",
         };
 
         [Fact]

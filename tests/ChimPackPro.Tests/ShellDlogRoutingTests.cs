@@ -27,10 +27,8 @@ namespace ChimPackPro.Tests
         static readonly string[] sansRecepteur =
         {
             "OpenExempleDataBase", "AjouterExercice", "ChargerFichier",
-            "CHIM_GRAPHE_EXPORT", "CHIM_GRAPHE_PRINT", "IMAGE_GRAPHE", "IMPRIMER_GRAPHE", "IMAGE_TEXTE", "IMPRIMER_TEXTE", "MODULE_IMAGE", "MODULE_IMPRIMEGRAPHE",
             "DLG_PARAMETRE_GRAPHE", "DLG_PARAMETRE_INTERVALLE", "DLG_PARAMETRE_ORIENTE_MOL", "DLG_PARAMETRE_MOL", "DLG_PARAMETRE_DRAWING",
             "DLG_PARAMETRE_MOL_MINIMAL", "DLG_SUPPRIME_MOL", "DLG_CREE_SEL_MOL_ACIDEBASE", "DLG_CREE_SEL_MOL_FROM_NIST",
-            "dlogAjouterExerciceEquilibresBibliotheque", "dlogAjouterExerciceEquilibresFichier",
         };
 
         /// <summary>Handlers of parseDlog that no view model sends to.</summary>

@@ -348,6 +348,14 @@ namespace ChimPackPro.View
             grapheView.Export(fileName, null);
         }
 
+        /// <summary>
+        /// The page image is the graph with the molecule to its right, as "Imprimer la page" draws it.
+        /// </summary>
+        protected override void saveBitmapPage(string fileName)
+        {
+            grapheView.Export(fileName, BitmapImageMol());
+        }
+
         ////****************************************************
 
         public override void DoCopyPage()

@@ -853,10 +853,11 @@ namespace ChimPackPro.ViewModel
         /// <summary>
         /// ViewMessage.Identifier says which view was right-clicked. "Cristal" and "Cristal_2"
         /// match MolIdentifier and MolIdentifier + "_2" set in the constructor. Any other
-        /// identifier adds nothing.
+        /// identifier, or none before a view has sent one, adds nothing.
         /// </summary>
         public override void PrepareContextMenu(ref ContextMenu contextMenu)
         {
+            if (ViewMessage == null) return;
             switch (ViewMessage.Identifier)
             {
                 case "Cristal":
@@ -961,12 +962,13 @@ namespace ChimPackPro.ViewModel
         }
 
         /// <summary>
-        /// Returns false when the identifier or command is not one of this page's, so the caller
+        /// Returns false when the identifier (none yet) or command is not one of this page's, so the caller
         /// can handle the command elsewhere.
         /// </summary>
         public override bool TraiteContextMenu(ContextMenuTag tag)
         {
             bool handled = false;
+            if (ViewMessage == null) return handled;
             switch (ViewMessage.Identifier)
             {
                 case "Cristal":

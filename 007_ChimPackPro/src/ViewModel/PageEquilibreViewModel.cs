@@ -1187,8 +1187,10 @@ namespace ChimPackPro.ViewModel
             UseFonction = false;
             fonctionValide = false;
 
-            RaisePropertyChanged("ListeHelper.ListeUtil2");
-            RaisePropertyChanged("ListeHelper.ListeUtil");
+            // A StringCollection tells no one of its changes: the lists just filled are handed
+            // over again as new collections, so that the axis and species combo boxes read them.
+            ListeHelper.ListeUtil2 = copie(ListeHelper.ListeUtil2);
+            ListeHelper.ListeUtil = copie(ListeHelper.ListeUtil);
 
             // ListeUtil2 has just been filled by the mode-specific update, so index 0 ("Espèces")
             // exists.
@@ -1204,6 +1206,13 @@ namespace ChimPackPro.ViewModel
 
         }
 
+
+        private static StringCollection copie(StringCollection liste)
+        {
+            StringCollection c = new StringCollection();
+            c.AddRange(liste.Cast<string>().ToArray());
+            return c;
+        }
 
         /// <summary>
         /// The axis menu is rebuilt only when the mode changes or when the menu is empty. This
