@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Markup;
@@ -76,7 +75,7 @@ namespace ChimPackPro
 
         /// <summary>
         /// The database file is Settings.DataBaseName in Global.CheminDataSource; when it does not
-        /// exist yet, it is built from the SQL text of data/*.sql (copied beside the program).
+        /// exist yet, it is built from the SQL text of data/ChimPackPro.sql (copied beside the program).
         /// </summary>
         static string OuvrirBase()
         {
@@ -85,8 +84,7 @@ namespace ChimPackPro
             if (!File.Exists(fichier))
             {
                 Directory.CreateDirectory(Global.CheminDataSource);
-                foreach (string sql in Directory.GetFiles(Path.Combine(Global.CheminApp, "data"), "*.sql").OrderBy(f => f))
-                    global::DataBase.BaseDB.Execute(connectionString, File.ReadAllText(sql));
+                global::DataBase.BaseDB.Execute(connectionString, File.ReadAllText(Path.Combine(Global.CheminApp, "data", "ChimPackPro.sql")));
                 // a new file has not been through ChimPackDB's preparation yet
                 Settings.Default.Initialized = false;
             }

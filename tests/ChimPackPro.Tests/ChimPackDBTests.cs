@@ -18,7 +18,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// ChimPackDB over a database built as the start builds it: every data/*.sql in name order into
+    /// ChimPackDB over a database built as the start builds it: data/ChimPackPro.sql into
     /// one file. prepareDB seeds the libraries with the code's own seeders; under Mono only the
     /// seeders whose entry class loads run here, called by name as prepareDB calls them (the others
     /// build Simulation classes, which need PresentationCore).

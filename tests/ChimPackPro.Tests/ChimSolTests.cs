@@ -14,7 +14,7 @@ namespace ChimPackPro.Tests
     /// <summary>
     /// 008_ChimSol under Mono. Dosage, Repartition, DiagrammeEpH and EtudeCinRedox derive from
     /// Simulation and do not load: the tests drive what loads on their paths (ChimSolDB on
-    /// data/008_ChimSol.sql, Constantes, DataPb and the acid-base solver behind Dosage.Simuler,
+    /// data/ChimPackPro.sql, Constantes, DataPb and the acid-base solver behind Dosage.Simuler,
     /// the dosage editor's species analysis, the couples and current laws behind CinRedox).
     /// </summary>
     public class ChimSolTests
@@ -41,7 +41,7 @@ namespace ChimPackPro.Tests
             string sql = null;
             for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null && sql == null; d = d.Parent)
             {
-                string f = Path.Combine(d.FullName, "data", "008_ChimSol.sql");
+                string f = Path.Combine(d.FullName, "data", "ChimPackPro.sql");
                 if (File.Exists(f)) sql = f;
             }
             string cs = "Data Source=" + Path.GetTempFileName() + ";";

@@ -8,7 +8,7 @@ namespace ChimPackPro.Tests
 {
     /// <summary>
     /// The periodic table page and the formula tools read the elements through ClassificationDB,
-    /// over a database built from data/010_Classification.sql as the start builds it.
+    /// over a database built from data/ChimPackPro.sql as the start builds it.
     /// </summary>
     [Collection("ClassificationDB")]
     public class ClassificationTests : IDisposable
@@ -18,7 +18,7 @@ namespace ChimPackPro.Tests
         public ClassificationTests()
         {
             ClassificationDB.ConnectionString = "Data Source=" + fichier;
-            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "010_Classification.sql"));
+            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"));
             Assert.True(BaseDB.Execute(ClassificationDB.ConnectionString, sql));
         }
 

@@ -16,7 +16,7 @@ namespace ChimPackPro.Tests
     /// 002_TelbeTra / 003_TelriTia / 013_Orbitales: Hückel (PrepareHuckel writes calcul.huck, ExecuteHuckel runs
     /// the program at Global.CheminHuckel, which writes res.huck), hydrogen-like wave functions, MOPAC Slater
     /// lines, Slater exponents, the marching cubes of the orbital surfaces, crystal cell volumes, the valences of
-    /// the 2D editor, the steps (and what they hide) and layout of a catalytic cycle, and the molecule tables of data/002_TelbeTra.sql. Geometrie, Atom and Mol hold Point3D or
+    /// the 2D editor, the steps (and what they hide) and layout of a catalytic cycle, and the molecule tables of data/ChimPackPro.sql. Geometrie, Atom and Mol hold Point3D or
     /// Vector3D, and DiagrammeOM, Cristal, CycleCatalytique, OrbitalesFrontieres and EpotCREntryDB derive
     /// from Simulation (its ADResultats holds an image): RecupereHuckel, the OM diagram, the crystal trace and the
     /// cycles' molecules are followed through the code, not loaded here.
@@ -254,7 +254,7 @@ namespace ChimPackPro.Tests
             string cs = "Data Source=" + fichier;
             try
             {
-                Assert.True(BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "002_TelbeTra.sql"))));
+                Assert.True(BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"))));
                 // recherche d'une molécule par son numéro CAS, comme ChimPackDB.ContainsMol
                 int idx = BaseDB.Existe(cs, "TableMol", "CAS", "64-17-5");
                 Assert.True(idx > 0);

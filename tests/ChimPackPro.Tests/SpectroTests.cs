@@ -13,7 +13,7 @@ namespace ChimPackPro.Tests
     /// <summary>
     /// 014_Spectrosopie / JalteNex: the JCAMP-DX reader (file import, then Decompile/Tronque of the
     /// stored text as SpectreEntryDB.GetPts and SpectreRMNEntryDB.Tronque call it), JdxRec, the IR
-    /// graph scale, and the spectrum that data/014_Spectrosopie.sql ships. The entry classes derive
+    /// graph scale, and the spectrum that data/ChimPackPro.sql ships. The entry classes derive
     /// from Simulation (PresentationCore fields) and return PointCollection, so they are followed
     /// through the code, not loaded here.
     /// </summary>
@@ -118,7 +118,7 @@ namespace ChimPackPro.Tests
         {
             string fichier = Path.Combine(Path.GetTempPath(), "spectro_" + Guid.NewGuid().ToString("N") + ".sqlite");
             string cs = "Data Source=" + fichier + ";Version=3;";
-            Assert.True(BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "014_Spectrosopie.sql"))));
+            Assert.True(BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"))));
             DataTable dt = BaseDB.ExecuteQuery(cs, "TableSpectresRMN", "CAS", "64-17-5");
             Assert.Equal(1, dt.Rows.Count);
             DataRow row = dt.Rows[0];

@@ -11,7 +11,7 @@ namespace ChimPackPro.Tests
     /// <summary>
     /// 007 pages de thermodynamique : l'éditeur de diagramme de stabilité cherche les espèces d'un
     /// système d'après les axes du diagramme (ItemStability.UpdateDataBase, appelé par
-    /// DlogEditeurStabilityViewModel.SplitButtonDB), sur data/016_Thermo.sql.
+    /// DlogEditeurStabilityViewModel.SplitButtonDB), sur data/ChimPackPro.sql.
     /// </summary>
     [Collection("ClassificationDB")]
     public class ThermoPagesTests
@@ -22,7 +22,7 @@ namespace ChimPackPro.Tests
         {
             string fichier = Path.Combine(Path.GetTempPath(), "thermopages_" + Guid.NewGuid().ToString("N") + ".sqlite");
             string cs = "Data Source=" + fichier + ";Version=3;";
-            BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "016_Thermo.sql")));
+            BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql")));
             return cs;
         }
 

@@ -304,7 +304,7 @@ namespace ChimPackPro.DataBase
 
         /// <summary>
         /// Fills the libraries whose entries the code holds (the seeders of RegenereDB that need
-        /// neither data files nor outside programs) on the database built from data/*.sql, then
+        /// neither data files nor outside programs) on the database built from data/ChimPackPro.sql, then
         /// keeps their first state in the _origine tables that Reinitialise copies back.
         /// </summary>
         static void prepareDB()
