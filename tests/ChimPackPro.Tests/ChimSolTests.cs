@@ -35,23 +35,17 @@ namespace ChimPackPro.Tests
             }
         }
 
+        static readonly string cs = "Data Source=" + Path.GetTempFileName() + ";";
+
         static ChimSolTests()
         {
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-            string sql = null;
-            for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null && sql == null; d = d.Parent)
-            {
-                string f = Path.Combine(d.FullName, "data", "ChimPackPro.sql");
-                if (File.Exists(f)) sql = f;
-            }
-            string cs = "Data Source=" + Path.GetTempFileName() + ";";
-            BaseDB.Execute(cs, File.ReadAllText(sql));
-            ChimSolDB.ConnectionString = cs;
+            BaseDB.Execute(cs, BaseDeTest.Sql);
         }
 
         public ChimSolTests()
         {
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            ChimSolDB.ConnectionString = cs;
         }
 
         static SelectionListe Recipient(RECIPIENT recipient, double volume, string formule, double c)

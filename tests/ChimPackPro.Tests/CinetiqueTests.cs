@@ -119,7 +119,7 @@ namespace ChimPackPro.Tests
             string cnx = "Data Source=" + db;
             try
             {
-                global::DataBase.BaseDB.Execute(cnx, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql")));
+                global::DataBase.BaseDB.Execute(cnx, BaseDeTest.Sql);
                 string equation, loi;
                 double k1, tRef, ea;
                 using (var c = new SQLiteConnection(cnx))

@@ -18,7 +18,7 @@ namespace ChimPackPro.Tests
         public ClassificationTests()
         {
             ClassificationDB.ConnectionString = "Data Source=" + fichier;
-            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"));
+            string sql = BaseDeTest.Sql;
             Assert.True(BaseDB.Execute(ClassificationDB.ConnectionString, sql));
         }
 

@@ -20,7 +20,7 @@ namespace ChimPackPro.Tests
         {
             ClassificationDB.ConnectionString = "Data Source=" + fichier;
             BaseDB.Execute(ClassificationDB.ConnectionString,
-                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql")));
+                BaseDeTest.Sql);
         }
 
         public void Dispose()

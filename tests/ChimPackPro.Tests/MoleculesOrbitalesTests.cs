@@ -254,7 +254,7 @@ namespace ChimPackPro.Tests
             string cs = "Data Source=" + fichier;
             try
             {
-                Assert.True(BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"))));
+                Assert.True(BaseDB.Execute(cs, BaseDeTest.Sql));
                 // recherche d'une molécule par son numéro CAS, comme ChimPackDB.ContainsMol
                 int idx = BaseDB.Existe(cs, "TableMol", "CAS", "64-17-5");
                 Assert.True(idx > 0);

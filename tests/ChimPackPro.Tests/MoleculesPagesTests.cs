@@ -26,8 +26,7 @@ namespace ChimPackPro.Tests
         {
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
             string conn = "Data Source=" + fichier;
-            foreach (string sql in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "*.sql").OrderBy(f => f, StringComparer.Ordinal))
-                BaseDB.Execute(conn, File.ReadAllText(sql));
+            BaseDB.Execute(conn, BaseDeTest.Sql);
             ChimPackDB.ConnectionString = conn;
             ChimPackDB.Auteur = ChimPackDB.AuteurOrigine;
             ChimPackDB.DbError = DBERROR.AUCUNE;

@@ -118,7 +118,7 @@ namespace ChimPackPro.Tests
         {
             string fichier = Path.Combine(Path.GetTempPath(), "spectro_" + Guid.NewGuid().ToString("N") + ".sqlite");
             string cs = "Data Source=" + fichier + ";Version=3;";
-            Assert.True(BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"))));
+            Assert.True(BaseDB.Execute(cs, BaseDeTest.Sql));
             DataTable dt = BaseDB.ExecuteQuery(cs, "TableSpectresRMN", "CAS", "64-17-5");
             Assert.Equal(1, dt.Rows.Count);
             DataRow row = dt.Rows[0];

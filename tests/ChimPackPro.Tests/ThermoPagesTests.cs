@@ -22,7 +22,7 @@ namespace ChimPackPro.Tests
         {
             string fichier = Path.Combine(Path.GetTempPath(), "thermopages_" + Guid.NewGuid().ToString("N") + ".sqlite");
             string cs = "Data Source=" + fichier + ";Version=3;";
-            BaseDB.Execute(cs, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql")));
+            BaseDB.Execute(cs, BaseDeTest.Sql);
             return cs;
         }
 

@@ -17,7 +17,7 @@ namespace ChimPackPro.Tests
         public ToolsTests()
         {
             ClassificationDB.ConnectionString = "Data Source=" + fichier;
-            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ChimPackPro.sql"));
+            string sql = BaseDeTest.Sql;
             Assert.True(BaseDB.Execute(ClassificationDB.ConnectionString, sql));
         }
 
