@@ -18,7 +18,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// ChimPackDB over a database built as the start builds it: every data/*.sql in name order into
+    /// ChimPackDB over a database built as the start builds it: data/ChimPackPro.sql into
     /// one file. prepareDB seeds the libraries with the code's own seeders; under Mono only the
     /// seeders whose entry class loads run here, called by name as prepareDB calls them (the others
     /// build Simulation classes, which need PresentationCore).
@@ -32,8 +32,7 @@ namespace ChimPackPro.Tests
         {
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
             string conn = "Data Source=" + fichier;
-            foreach (string sql in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "*.sql").OrderBy(f => f, StringComparer.Ordinal))
-                BaseDB.Execute(conn, File.ReadAllText(sql));
+            BaseDB.Execute(conn, BaseDeTest.Sql);
             ChimPackDB.ConnectionString = conn;
             ChimPackDB.Auteur = ChimPackDB.AuteurOrigine;
             ChimPackDB.DbError = DBERROR.AUCUNE;

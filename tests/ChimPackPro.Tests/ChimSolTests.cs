@@ -14,7 +14,7 @@ namespace ChimPackPro.Tests
     /// <summary>
     /// 008_ChimSol under Mono. Dosage, Repartition, DiagrammeEpH and EtudeCinRedox derive from
     /// Simulation and do not load: the tests drive what loads on their paths (ChimSolDB on
-    /// data/008_ChimSol.sql, Constantes, DataPb and the acid-base solver behind Dosage.Simuler,
+    /// data/ChimPackPro.sql, Constantes, DataPb and the acid-base solver behind Dosage.Simuler,
     /// the dosage editor's species analysis, the couples and current laws behind CinRedox).
     /// </summary>
     public class ChimSolTests
@@ -35,23 +35,17 @@ namespace ChimPackPro.Tests
             }
         }
 
+        static readonly string cs = "Data Source=" + Path.GetTempFileName() + ";";
+
         static ChimSolTests()
         {
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-            string sql = null;
-            for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null && sql == null; d = d.Parent)
-            {
-                string f = Path.Combine(d.FullName, "data", "008_ChimSol.sql");
-                if (File.Exists(f)) sql = f;
-            }
-            string cs = "Data Source=" + Path.GetTempFileName() + ";";
-            BaseDB.Execute(cs, File.ReadAllText(sql));
-            ChimSolDB.ConnectionString = cs;
+            BaseDB.Execute(cs, BaseDeTest.Sql);
         }
 
         public ChimSolTests()
         {
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            ChimSolDB.ConnectionString = cs;
         }
 
         static SelectionListe Recipient(RECIPIENT recipient, double volume, string formule, double c)
