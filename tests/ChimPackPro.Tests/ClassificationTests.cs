@@ -38,9 +38,13 @@ namespace ChimPackPro.Tests
             Assert.Equal(0.126, ClassificationDB.RayonByZ(26), 3);
             Assert.Equal(1.83, ClassificationDB.Electronegativite(26), 2);
             Assert.Equal("Rg", ClassificationDB.SymbolByZ(111));
+            // the element card (DlogElement, a window: followed through the code) reads one ElementDB by Z
             ElementDB fe = ClassificationDB.ElementByZ(26);
+            Assert.Equal("Fer", fe.Nom);
+            Assert.Equal(55.845, fe.Masse, 3);
             Assert.Equal("[Ar] 3d6 4s2", fe.Configuration);
-            Assert.Equal(7.9, fe.PI, 1);
+            Assert.Equal(7.9024, fe.PI, 4);
+            Assert.Equal(0.151, fe.AE, 3);
         }
 
         [Fact]
