@@ -1,6 +1,3 @@
-// ChimPackDB compiles only when every part whose entry classes it stores is in the build (002's
-// Mol, CristalEntryDB, CycleCatalytique, EpotCR and BarriereRotation entries, 013's
-// OrbitalesFrontieres, 014's spectra entries): until then these tests stay out of the test build.
 using System;
 using System.Collections.Specialized;
 using System.Globalization;
@@ -24,25 +21,11 @@ namespace ChimPackPro.Tests
     /// build Simulation classes, which need PresentationCore).
     /// </summary>
     [Collection("ClassificationDB")]
-    public class ChimPackDBTests : IDisposable
+    public class ChimPackDBTests : BaseDeTest
     {
-        readonly string fichier = Path.Combine(Path.GetTempPath(), "chimpack_" + Guid.NewGuid().ToString("N") + ".db");
-
         public ChimPackDBTests()
         {
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-            string conn = "Data Source=" + fichier;
-            BaseDB.Execute(conn, BaseDeTest.Sql);
-            ChimPackDB.ConnectionString = conn;
-            ChimPackDB.Auteur = ChimPackDB.AuteurOrigine;
-            ChimPackDB.DbError = DBERROR.AUCUNE;
-            ClassificationDB.ConnectionString = conn;
-        }
-
-        public void Dispose()
-        {
-            System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            File.Delete(fichier);
+            ClassificationDB.ConnectionString = Connexion;
         }
 
         static void seme(string preparation)

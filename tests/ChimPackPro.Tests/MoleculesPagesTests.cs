@@ -18,26 +18,8 @@ namespace ChimPackPro.Tests
     /// after the pick are followed through the code.
     /// </summary>
     [Collection("ClassificationDB")]
-    public class MoleculesPagesTests : IDisposable
+    public class MoleculesPagesTests : BaseDeTest
     {
-        readonly string fichier = Path.Combine(Path.GetTempPath(), "chimpack_" + Guid.NewGuid().ToString("N") + ".db");
-
-        public MoleculesPagesTests()
-        {
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-            string conn = "Data Source=" + fichier;
-            BaseDB.Execute(conn, BaseDeTest.Sql);
-            ChimPackDB.ConnectionString = conn;
-            ChimPackDB.Auteur = ChimPackDB.AuteurOrigine;
-            ChimPackDB.DbError = DBERROR.AUCUNE;
-        }
-
-        public void Dispose()
-        {
-            System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            File.Delete(fichier);
-        }
-
         [Fact]
         public void Les_choix_du_ruban_listent_les_entrees_des_pages()
         {

@@ -15,23 +15,11 @@ using Xunit;
 
 namespace ChimPackPro.Tests
 {
-    public class SolutionsPagesTests : IDisposable
+    public class SolutionsPagesTests : BaseDeTest
     {
-        readonly string fichier = Path.Combine(Path.GetTempPath(), "solutions_" + Guid.NewGuid().ToString("N") + ".db");
-
         public SolutionsPagesTests()
         {
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-            string conn = "Data Source=" + fichier;
-            BaseDB.Execute(conn, BaseDeTest.Sql);
-            ChimPackDB.ConnectionString = conn;
-            ChimSolDB.ConnectionString = conn;
-        }
-
-        public void Dispose()
-        {
-            System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            File.Delete(fichier);
+            ChimSolDB.ConnectionString = Connexion;
         }
 
         [Fact]
