@@ -11,21 +11,11 @@ namespace ChimPackPro.Tests
     /// over a database built from data/ChimPackPro.sql as the start builds it.
     /// </summary>
     [Collection("ClassificationDB")]
-    public class ClassificationTests : IDisposable
+    public class ClassificationTests : BaseDeTest
     {
-        readonly string fichier = Path.Combine(Path.GetTempPath(), "classification_" + Guid.NewGuid().ToString("N") + ".db");
-
         public ClassificationTests()
         {
-            ClassificationDB.ConnectionString = "Data Source=" + fichier;
-            string sql = BaseDeTest.Sql;
-            Assert.True(BaseDB.Execute(ClassificationDB.ConnectionString, sql));
-        }
-
-        public void Dispose()
-        {
-            System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            File.Delete(fichier);
+            ClassificationDB.ConnectionString = Connexion;
         }
 
         [Fact]

@@ -12,21 +12,11 @@ namespace ChimPackPro.Tests
     /// elements through ClassificationDB).
     /// </summary>
     [Collection("ClassificationDB")]
-    public class ClassificationUtilTests : IDisposable
+    public class ClassificationUtilTests : BaseDeTest
     {
-        readonly string fichier = Path.Combine(Path.GetTempPath(), "classutil_" + Guid.NewGuid().ToString("N") + ".db");
-
         public ClassificationUtilTests()
         {
-            ClassificationDB.ConnectionString = "Data Source=" + fichier;
-            BaseDB.Execute(ClassificationDB.ConnectionString,
-                BaseDeTest.Sql);
-        }
-
-        public void Dispose()
-        {
-            System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            File.Delete(fichier);
+            ClassificationDB.ConnectionString = Connexion;
         }
 
         [Fact]

@@ -1,8 +1,6 @@
 // The solution-chemistry pages (Dosage, Répartition, E-pH, CinRedox) and their dialogs hold WPF
 // types and their entries (Dosage, Repartition, DiagrammeEpH, EtudeCinRedox) derive from
-// Simulation: none loads under Mono, so their jobs are followed through the code. What loads on
-// their paths is the database side the dialogs read, in ChimPackDB: these tests wait with the
-// other ChimPackDB tests until ChimPackDB compiles.
+// Simulation: none loads under Mono, so their jobs are followed through the code. What loads on their paths is the database side the dialogs read, in ChimPackDB.
 using System;
 using System.Globalization;
 using System.IO;
