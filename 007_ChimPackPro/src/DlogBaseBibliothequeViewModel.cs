@@ -98,7 +98,7 @@ namespace ChimPackPro
                 }
             else if (listeEntrees.Contains(FileName))
                 {
-                // Overwriting an existing library entry is refused in MODE.PRIVE.
+                // Overwriting an existing library entry is refused in MODE.ELEVE.
                 if (Properties.Settings.Default.Mode == MODE.ELEVE)
                     save = false;
                 else                    

@@ -15,7 +15,7 @@ namespace ChimPackPro.DataBase
         #region Classification périodique
 
         /// <summary>
-        /// No code holds these rows: they come with the database (data/010_Classification.sql), so there is
+        /// No code holds these rows: they come with the database (data/ChimPackPro.sql), so there is
         /// nothing to rebuild here.
         /// </summary>
         private static void prepareDBClassification()

@@ -129,7 +129,7 @@ namespace ChimPackPro.DataBase
         }
 
         /// <summary>
-        /// No code holds these rows: they come with the database (data/016_Thermo.sql), so there is
+        /// No code holds these rows: they come with the database (data/ChimPackPro.sql), so there is
         /// nothing to rebuild here.
         /// </summary>
         private static void prepareDBBigThermo()

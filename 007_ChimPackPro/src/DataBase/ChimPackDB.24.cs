@@ -20,7 +20,7 @@ namespace ChimPackPro.DataBase
     public static partial class ChimPackDB
     {
         /// <summary>
-        /// No code holds these rows: they come with the database (data/008_ChimSol.sql), so there is
+        /// No code holds these rows: they come with the database (data/ChimPackPro.sql), so there is
         /// nothing to rebuild here.
         /// </summary>
         private static void prepareDBHBPcpt()
