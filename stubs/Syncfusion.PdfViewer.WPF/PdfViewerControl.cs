@@ -6,11 +6,8 @@ namespace Syncfusion.Windows.PdfViewer
 {
     public class PdfViewerControl : ContentControl
     {
-        public string DocumentPath { get; private set; }
-
         public void Load(string path)
         {
-            DocumentPath = path;
             Content = new TextBlock { Text = Path.GetFileName(path) };
         }
     }
