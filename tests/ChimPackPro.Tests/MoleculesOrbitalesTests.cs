@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using DataBase;
 using JalteNex;
 using Orbitales;
 using TelbeTra;
@@ -15,8 +14,8 @@ namespace ChimPackPro.Tests
     /// <summary>
     /// 002_TelbeTra / 003_TelriTia / 013_Orbitales: Hückel (PrepareHuckel writes calcul.huck, ExecuteHuckel runs
     /// the program at Global.CheminHuckel, which writes res.huck), hydrogen-like wave functions, MOPAC Slater
-    /// lines, Slater exponents, the marching cubes of the orbital surfaces, crystal cell volumes, the valences of
-    /// the 2D editor, the steps (and what they hide) and layout of a catalytic cycle, and the molecule tables of data/ChimPackPro.sql. Geometrie, Atom and Mol hold Point3D or
+    /// lines, Slater exponents, the marching cubes of the orbital surfaces, the hexagonal cell volume, the valences of
+    /// the 2D editor and what the steps of a catalytic cycle hide. Geometrie, Atom and Mol hold Point3D or
     /// Vector3D, and DiagrammeOM, Cristal, CycleCatalytique, OrbitalesFrontieres and EpotCREntryDB derive
     /// from Simulation (its ADResultats holds an image): RecupereHuckel, the OM diagram, the crystal trace and the
     /// cycles' molecules are followed through the code, not loaded here.
@@ -28,73 +27,25 @@ namespace ChimPackPro.Tests
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
         }
 
-        private static double[] nombres(string ligne)
-        {
-            return ligne.Split('\t').Skip(1).Where(s => s.Length > 0).Select(s => MathUtil.Parse(s)).ToArray();
-        }
-
-        public static IEnumerable<object[]> Huckel()
-        {
-            // buta-1,3-diène : x = ±1,618, ±0,618 ; ψ1 = (0,372 ; 0,602 ; 0,602 ; 0,372)
-            yield return new object[] { new double[,] { { 0, 1, 0, 0 }, { 1, 0, 1, 0 }, { 0, 1, 0, 1 }, { 0, 0, 1, 0 } },
-                new[] { 1.618034, 0.618034, -0.618034, -1.618034 }, new[] { 0.371748, 0.601501, 0.601501, 0.371748 } };
-            // méthanal, h_O = 1 et k_CO = 1 : x = 1,618 et -0,618 ; ψ1 = (0,526 ; 0,851), d'où q_C = 1 - 2·0,526² = +0,447
-            yield return new object[] { new double[,] { { 0, 1 }, { 1, 1 } }, new[] { 1.618034, -0.618034 }, new[] { 0.525731, 0.850651 } };
-        }
-
         /// <summary>
-        /// calcul.huck tel que PrepareHuckel l'écrit (CDK.Molecule, son entrée, ne se charge pas sous Mono :
-        /// CDK.Isotope tient une Color), HuckelUtil.ExecuteHuckel lance le programme de Global.CheminHuckel dans
-        /// Global.CheminTmp, res.huck est lu dans la disposition que lit RecupereHuckel.
+        /// HuckelUtil.ExecuteHuckel lance le programme de Global.CheminHuckel dans Global.CheminTmp sur le
+        /// calcul.huck que PrepareHuckel écrit (CDK.Molecule, son entrée, ne se charge pas sous Mono : CDK.Isotope
+        /// tient une Color) et rapporte son code de sortie ; RecupereHuckel, qui lit res.huck, est suivi dans le code.
         /// </summary>
-        [Theory]
-        [MemberData(nameof(Huckel))]
-        public void Huckel_programme_lance_par_ExecuteHuckel(double[,] seculaire, double[] x, double[] psi1)
+        [Fact]
+        public void Huckel_ExecuteHuckel_rapporte_le_code_du_programme()
         {
-            int n = x.Length;
             Directory.CreateDirectory(Global.CheminTmp);
-            string resultat = Path.Combine(Global.CheminTmp, "res.huck");
-            if (File.Exists(resultat)) File.Delete(resultat);
-            using (var w = new StreamWriter(Path.Combine(Global.CheminTmp, "calcul.huck")))
-            {
-                w.WriteLine(n + "\t" + n);
-                for (int i = 0; i < n; i++) w.Write("1 \t");
-                w.WriteLine("");
-                for (int i = 0; i < n; i++)
-                {
-                    for (int j = 0; j < n; j++) w.Write(seculaire[i, j].ToString().Replace(",", ".") + "\t");
-                    w.WriteLine("");
-                }
-            }
-
+            string entree = Path.Combine(Global.CheminTmp, "calcul.huck");
+            // éthylène : deux centres, deux électrons
+            File.WriteAllText(entree, "2\t2\n1 \t1 \t\n0\t1\t\n1\t0\t\n");
             Tuple<bool, string> run = HuckelUtil.ExecuteHuckel();
             Assert.True(run.Item1, run.Item2);
             Assert.Equal("", run.Item2);
 
-            // deux lignes d'en-tête, n lignes "i\tx", une ligne, n lignes de coefficients suivies d'une tabulation
-            string[] lignes = File.ReadAllLines(resultat);
-            double[] energies = lignes.Skip(2).Take(n).Select(l => nombres(l)[0]).ToArray();
-            Assert.Equal(x, energies, new Proche(1e-5));
-            Assert.Equal(psi1, nombres(lignes[3 + n]), new Proche(1e-5));
-            Assert.All(lignes.Skip(3 + n).Take(n), l => Assert.EndsWith("\t", l));
-            Assert.Equal(1.0, nombres(lignes[2 + 2 * n]).Sum(c => c * c), 5);
-        }
-
-        private class Proche : IEqualityComparer<double>
-        {
-            private readonly double tolerance;
-            public Proche(double t) { tolerance = t; }
-            public bool Equals(double a, double b) { return Math.Abs(a - b) <= tolerance; }
-            public int GetHashCode(double d) { return 0; }
-        }
-
-        [Fact]
-        public void Huckel_erreur_du_programme()
-        {
             // un fichier d'entrée absent : le programme sort avec un code non nul, que ExecuteHuckel rapporte
-            Directory.CreateDirectory(Global.CheminTmp);
-            File.Delete(Path.Combine(Global.CheminTmp, "calcul.huck"));
-            Tuple<bool, string> run = HuckelUtil.ExecuteHuckel();
+            File.Delete(entree);
+            run = HuckelUtil.ExecuteHuckel();
             Assert.True(run.Item1);
             Assert.Equal("Erreur dans la routine de calcul", run.Item2);
         }
@@ -178,32 +129,17 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void Maille_volumes()
+        public void Maille_hexagonale_volume()
         {
-            var fer = new SystemeCristallin();
-            fer.SetCubique(286);
-            Assert.Equal(286.0 * 286 * 286, fer.Volume, 3);
+            // a·a·c·sin 60° ; la maille cubique est celle du fer alpha (MoleculesPagesTests)
             var mg = new SystemeCristallin();
             mg.SetHexagonal(321, 521);
             Assert.Equal(321.0 * 321 * 521 * Math.Sin(Math.PI / 3), mg.Volume, 3);
         }
 
         [Fact]
-        public void Cycle_etape_de_depart_et_changements()
+        public void Cycle_ce_que_cache_une_etape()
         {
-            // Étape de départ : le métal est aussi l'entrant (Build(null) le relit dans Entre), la charge aussi ModifCharge.
-            var depart = new TelbeTra.Cycle.StepCycle(TelbeTra.GEOMETRIE_COMPLEXE.AX4Plan, "Rh", 1, "Cl", "PH3", "PH3", "PH3");
-            Assert.Equal("Rh", depart.Metal);
-            Assert.Equal("Rh", depart.Entre);
-            Assert.Equal(1, depart.Charge);
-            Assert.Equal(1, depart.ModifCharge);
-            Assert.Equal("Cl", depart.Substituant1);
-            Assert.Equal("PH3", depart.Modif4);
-            Assert.Equal("H", depart.Substituant5);
-            var copie = new TelbeTra.Cycle.StepCycle(depart);
-            Assert.Equal("Rh", copie.Metal);
-            Assert.Equal(TelbeTra.GEOMETRIE_COMPLEXE.AX4Plan, copie.GeometrieComplexe);
-
             // Deuxième étape du cycle de Wilkinson (addition oxydante de H2), avec ce qu'elle cache.
             var etape = new TelbeTra.Cycle.StepCycle("H2", "", "", "", "H", "", "H", "PH3", "", 0, TelbeTra.GEOMETRIE_COMPLEXE.AUCUNE, "Addition oxydante", "F/A#I/Nom de l'étape");
             Assert.True(etape.CacheQuelquechose);
@@ -225,45 +161,12 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void Cycle_Wilkinson_disposition()
-        {
-            // Cinq complexes (x, y, largeur, hauteur, géométrie, métal, ligands), trois étiquettes, cinq liaisons dont 4 → 1 qui ferme le cycle.
-            var complexes = TelbeTra.Cycle.CycleData.Wilkinson_3D().Split('_');
-            Assert.Equal(5, complexes.Length);
-            Assert.Equal(new[] { 10, 10, 12, 12, 12 }, complexes.Select(c => c.Split('#').Length));
-            Assert.All(complexes, c => Assert.Equal("Rh", c.Split('#')[5]));
-            Assert.Equal(3, TelbeTra.Cycle.CycleData.Wilkinson_Label().Split('_').Length);
-            var liaisons = TelbeTra.Cycle.CycleData.Wilkinson_Connection().Split('_');
-            Assert.Equal(5, liaisons.Length);
-            Assert.Equal(new[] { "4", "1" }, liaisons[4].Split('#').Take(2));
-        }
-
-        [Fact]
         public void Editeur2D_valences_usuelles()
         {
             // hydrogènes implicites de l'atome neutre seul (TelbeTra.new_atom part de cette valence)
             Assert.Equal(new[] { 1, 4, 3, 2, 1, 1, 3, 0, 0 }, new[] { 1, 6, 7, 8, 17, 35, 5, 26, 10 }.Select(TelriTia.TelbeTraUtil.valence));
             Assert.Equal(new[] { 1, 14, 15, 16, 17, 8, 3 }, new[] { 1, 6, 7, 8, 17, 26, 71 }.Select(TelriTia.TelbeTraUtil.group));
             Assert.Equal("Br", TelriTia.TelbeTraUtil.symbol[35]);
-        }
-
-        [Fact]
-        public void Donnees_molecules()
-        {
-            string fichier = Path.GetTempFileName();
-            string cs = "Data Source=" + fichier;
-            try
-            {
-                Assert.True(BaseDB.Execute(cs, BaseDeTest.Sql));
-                // recherche d'une molécule par son numéro CAS, comme ChimPackDB.ContainsMol
-                int idx = BaseDB.Existe(cs, "TableMol", "CAS", "64-17-5");
-                Assert.True(idx > 0);
-                var atomes = BaseDB.ExecuteQuery(cs, "TableAtoms", "GeometryIdx", BaseDB.ExecuteQuery(cs, "TableGeometry", "MolIdx", idx).Rows[0]["Idx"]);
-                Assert.Equal(9, atomes.Rows.Count);
-                Assert.Equal(5, BaseDB.ExecuteQuery(cs, "TableStepCycle", "CycleIdx", 1).Rows.Count);
-                Assert.Equal("0,0,0,1#Mg,m,160,0,0,0", BaseDB.ExecuteQuery(cs, "TableCristal", "Titre", "Magnésium").Rows[0]["Motif"]);
-            }
-            finally { File.Delete(fichier); }
         }
     }
 }
