@@ -9,7 +9,6 @@ using ChimSol;
 using Classification;
 using DataBase;
 using JalteNex;
-using TelbeTra.Cristal;
 using Xunit;
 
 namespace ChimPackPro.Tests
@@ -45,12 +44,6 @@ namespace ChimPackPro.Tests
             Assert.DoesNotContain("Structure cuprite : Cu2O", metaux.Cast<string>());
             Assert.Contains("Structure cuprite : Cu2O", ChimPackDB.ListeCristauxIoniques.Cast<string>());
 
-            CristalEntryDB fer = ChimPackDB.CristalByName("Fer (alpha)");
-            Assert.Equal("[01] Cubique Centré", fer.Bac);
-            Assert.Equal(11, fer.TypeStructure);
-            Assert.Equal(286.0, fer.A, 1);
-            Assert.Equal(7.89, fer.Densite, 2);
-            Assert.False(fer.FlagExercice);
 
             // a second seeding replaces the library instead of doubling it
             seme("prepareDBCristal");

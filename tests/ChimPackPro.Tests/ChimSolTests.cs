@@ -212,14 +212,11 @@ namespace ChimPackPro.Tests
         [Fact]
         public void CinRedoxUtil_LoisDeCourant()
         {
-            Assert.Equal(0, CinRedoxUtil.J(0.5, 0.5, 1, 1, 0.5, 1, 1, 0, 1, 1, 0), 12);
-            // F/RT taken as 40 V-1: at E0 + 0.1 V, j = e^2 - e^-2.
+            // F/RT taken as 40 V-1: at E0 + 0.1 V, j = e^2 - e^-2 (the couple's zero current and
+            // diffusion limits are checked through DataCinRedox.J above).
             Assert.Equal(7.254, CinRedoxUtil.J(0.6, 0.5, 1, 1, 0.5, 1, 1, 0, 1, 1, 0), 3);
             // Water oxidation at pH 7 starts from E0 = 1.23 - 0.06 x 7 = 0.81 V with j0 = 1e-12.
             Assert.Equal(1.0, CinRedoxUtil.JOxydationEau(0.81, 7) / 1e-12, 9);
-            // Diffusion limits k = 1 on both sides.
-            Assert.Equal(1, CinRedoxUtil.JDiff(2.0, 0, 1, 1, 0.5, 0, 0, 1, 1, 0, 1, 1, 0, 1, 1, 0), 6);
-            Assert.Equal(-1, CinRedoxUtil.JDiff(-2.0, 0, 1, 1, 0.5, 0, 0, 1, 1, 0, 1, 1, 0, 1, 1, 0), 6);
             Assert.Equal(ETUDE_CINREDOX.E_X, CinRedoxUtil.StringToCinRedox(CinRedoxUtil.CinRedoxToString(ETUDE_CINREDOX.E_X)));
         }
 

@@ -23,18 +23,15 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void Equation_donne_especes_et_nombres_stoechiometriques()
+        public void Equation_donne_especes_nombres_stoechiometriques_et_etats()
         {
             var er = new EquationReaction();
             Assert.True(er.SetEquation("2 A + B -> C"));
             Assert.Equal(new[] { "A", "B", "C" }, er.EspecesReaction.Select(e => e.Name));
             Assert.Equal(new[] { -2.0, -1.0, 1.0 }, er.EspecesReaction.Select(e => e.NombreStoechiometrique));
-        }
 
-        [Fact]
-        public void Equation_fraction_et_etat()
-        {
-            var er = new EquationReaction();
+            // a fraction and a state
+            er = new EquationReaction();
             Assert.True(er.SetEquation("H2O2 -> H2O + 1/2 O2(g)"));
             Assert.Equal(0.5, er.EspecesReaction[2].NombreStoechiometrique);
             Assert.Equal("O2", er.EspecesReaction[2].Name);
@@ -99,15 +96,6 @@ namespace ChimPackPro.Tests
             Assert.Equal("1*(1-ksi)*(4)", er.GetLoiVitesseCompilee(298));
         }
 
-        [Fact]
-        public void Constante_Arrhenius()
-        {
-            var k = new ConstanteVitesse();
-            k.Initialise(0.1, 298, 50);
-            Assert.Equal(0.1, k.RecalculConstante(298));
-            Assert.Equal(0.1926, k.RecalculConstante(308), 4);
-        }
-
         /// <summary>
         /// The seeded N2O5 decomposition (k = 3.38e-5 s-1 at 25 °C, Ea = 103 kJ/mol) read from the
         /// data file as EquationReaction.PrepareWith reads an entry: k at 35 °C ≈ 1.3e-4 s-1.
@@ -138,6 +126,7 @@ namespace ChimPackPro.Tests
                 Assert.True(er.SetEquation(equation));
                 Assert.True(er.SetLoiDeVitesse(loi, ""));
                 er.ConstantesVitesse[0].Initialise(k1, UniteTemperatureUtil.C2K(tRef), ea);
+                Assert.Equal(k1, er.ConstantesVitesse[0].RecalculConstante(UniteTemperatureUtil.C2K(tRef)), 12);
                 Assert.InRange(er.ConstantesVitesse[0].RecalculConstante(UniteTemperatureUtil.C2K(35)), 1.25e-4, 1.35e-4);
             }
             finally

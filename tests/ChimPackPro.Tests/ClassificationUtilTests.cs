@@ -50,14 +50,10 @@ namespace ChimPackPro.Tests
             Assert.Equal(-1.0, res.Item3[0], 6);
             Assert.Equal(-0.5, res.Item3[1], 6);
             Assert.Equal(1.0, res.Item3[2], 6);
-        }
 
-        [Fact]
-        public void AjusteUneEquationAvecCharges()
-        {
-            // MnO4- + Fe2+ + H+ = Mn2+ + Fe3+ + H2O : 1, 5, 8, 1, 5, 4
-            var especes = new StringCollection { "(MnO4)-", "Fe2+", "H+", "Mn2+", "Fe3+", "H2O" };
-            var res = ClassificationUtil.Equilibre(especes);
+            // with charges (the charge row of the system): MnO4- + Fe2+ + H+ = Mn2+ + Fe3+ + H2O : 1, 5, 8, 1, 5, 4
+            especes = new StringCollection { "(MnO4)-", "Fe2+", "H+", "Mn2+", "Fe3+", "H2O" };
+            res = ClassificationUtil.Equilibre(especes);
             Assert.True(res.Item1, res.Item2);
             Assert.Equal(new[] { -1.0, -5, -8, 1, 5, 4 }, res.Item3.ConvertAll(x => Math.Round(x, 6)).ToArray());
         }

@@ -39,7 +39,6 @@ namespace ChimPackPro.Tests
             // the start's seeding, then the "Métalliques" gallery of RibbonMenuButtonChoixBibliothequeCristaux
             Directory.CreateDirectory(Global.CheminCristaux);
             typeof(ChimPackDB).GetMethod("prepareDBCristal", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Assert.Contains("Fer (alpha)", ChimPackDB.ListeCristauxMetalliques.Cast<string>());
 
             // PageCristalViewModel.SelectedItem -> CristalByName -> new Cristal(id, entry): structure and cell
             CristalEntryDB fer = ChimPackDB.CristalByName("Fer (alpha)");

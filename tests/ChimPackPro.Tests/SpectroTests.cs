@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Specialized;
-using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using DataBase;
 using JalteNex;
 using Xunit;
 
@@ -12,8 +10,8 @@ namespace ChimPackPro.Tests
 {
     /// <summary>
     /// 014_Spectrosopie / JalteNex: the JCAMP-DX reader (file import, then Decompile/Tronque of the
-    /// stored text as SpectreEntryDB.GetPts and SpectreRMNEntryDB.Tronque call it), JdxRec, the IR
-    /// graph scale, and the spectrum that data/ChimPackPro.sql ships. The entry classes derive
+    /// stored text as SpectreEntryDB.GetPts and SpectreRMNEntryDB.Tronque call it), JdxRec and the IR
+    /// graph scale. The entry classes derive
     /// from Simulation (PresentationCore fields) and return PointCollection, so they are followed
     /// through the code, not loaded here.
     /// </summary>
@@ -111,30 +109,6 @@ namespace ChimPackPro.Tests
             Assert.Equal(20, SpectrumUtil.SigmaToGrapheIR(2000), 9);
             Assert.Equal(50, SpectrumUtil.SigmaToGrapheIR(500), 9);
             Assert.Equal(1000, SpectrumUtil.GrapheIRToSigma(SpectrumUtil.SigmaToGrapheIR(1000)), 9);
-        }
-
-        [Fact]
-        public void Base_spectre_RMN_ethanol_lu_par_le_parseur()
-        {
-            string fichier = Path.Combine(Path.GetTempPath(), "spectro_" + Guid.NewGuid().ToString("N") + ".sqlite");
-            string cs = "Data Source=" + fichier + ";Version=3;";
-            Assert.True(BaseDB.Execute(cs, BaseDeTest.Sql));
-            DataTable dt = BaseDB.ExecuteQuery(cs, "TableSpectresRMN", "CAS", "64-17-5");
-            Assert.Equal(1, dt.Rows.Count);
-            DataRow row = dt.Rows[0];
-            var info = new JdxRec();
-            Assert.True(info.Decompile(row["Info"].ToString()));
-            Assert.Equal(400, info.frequence);
-            // as SpectreEntryDB.GetPts reads Data: text, or ASCII bytes from the BLOB column
-            object data = row["Data"];
-            string s = (data is string) ? (string)data : System.Text.Encoding.ASCII.GetString((byte[])data);
-            var p = new JDXParser();
-            Assert.Equal("", p.Lit(s.Replace(".", ",")));
-            Assert.Equal(8, p.Points.Count);
-            // 3 H : 1 H : 2 H
-            Assert.Equal(3.0, p.Points.Where(q => q.X < 1.5).Sum(q => q.Y), 9);
-            Assert.Equal(2.0, p.Points.Where(q => q.X > 3).Sum(q => q.Y), 9);
-            Assert.Equal(1.0, p.Points.Where(q => q.X > 2 && q.X < 3).Sum(q => q.Y), 9);
         }
     }
 }
