@@ -83,9 +83,11 @@ namespace ChimPackPro.View
             // built until the 3D view is first shown.
             affiche3D(false);
             
-            // Every PropertyChangedMessage<string> and <bool> sent through the default messenger
-            // arrives here, so the handlers keep only the view model's two properties.
+            // Every PropertyChangedMessage<string> sent through the default messenger reaches
+            // affiche, whatever its sender. Strings not listed there leave the colours as they
+            // are.
             Messenger.Default.Register<PropertyChangedMessage<string>>(this, affichageClassificationStringChanged);
+            // Likewise, every PropertyChangedMessage<bool> switches between the 2D and 3D views.
             Messenger.Default.Register<PropertyChangedMessage<bool>>(this, affichage3DChanged);
 
         }
@@ -96,16 +98,14 @@ namespace ChimPackPro.View
         /// </summary>
         private void affichageClassificationStringChanged(PropertyChangedMessage<string> parametre)
         {
-            if (parametre.PropertyName == "AffichageClassificationString")
-                affiche(parametre.NewValue);
+            affiche(parametre.NewValue);
         }
         /// <summary>
         /// Fonction qui gère l'affichage de la 3D
         /// </summary>
         private void affichage3DChanged(PropertyChangedMessage<bool> parametre)
         {
-            if (parametre.PropertyName == "Affichage3D")
-                affiche3D(parametre.NewValue);
+            affiche3D(parametre.NewValue);
         }
 
         /// <summary>
