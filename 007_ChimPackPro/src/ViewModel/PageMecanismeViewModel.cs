@@ -176,12 +176,17 @@ namespace ChimPackPro.ViewModel
                     // The library entry is looked up by its title. Reactions, constants and
                     // concentrations are then recompiled, and the simulated time is set to TMax,
                     // before the graph is refreshed.
-                    SimulationGraphe = DataBase.ChimPackDB.MecanismeByTitre((string)value);
-                    ((Cinetique.Mecanisme)SimulationGraphe).SetReactionsSousFormeCompilee(((Cinetique.Mecanisme)SimulationGraphe).Reactions);
-                    ((Cinetique.Mecanisme)SimulationGraphe).SetConstantesSousFormeCompilee(((Cinetique.Mecanisme)SimulationGraphe).Constantes);
-                    ((Cinetique.Mecanisme)SimulationGraphe).SetConcentrationsSousFormeCompilee(((Cinetique.Mecanisme)SimulationGraphe).Concentrations);
-                    ((Cinetique.Mecanisme)SimulationGraphe).TempsSimulation = ((Cinetique.Mecanisme)SimulationGraphe).TMax;
-                    UpdateSimulation();
+                    // A title no row holds gives null: the current mechanism stays.
+                    Cinetique.Mecanisme mecanisme = DataBase.ChimPackDB.MecanismeByTitre((string)value);
+                    if (mecanisme != null)
+                    {
+                        SimulationGraphe = mecanisme;
+                        ((Cinetique.Mecanisme)SimulationGraphe).SetReactionsSousFormeCompilee(((Cinetique.Mecanisme)SimulationGraphe).Reactions);
+                        ((Cinetique.Mecanisme)SimulationGraphe).SetConstantesSousFormeCompilee(((Cinetique.Mecanisme)SimulationGraphe).Constantes);
+                        ((Cinetique.Mecanisme)SimulationGraphe).SetConcentrationsSousFormeCompilee(((Cinetique.Mecanisme)SimulationGraphe).Concentrations);
+                        ((Cinetique.Mecanisme)SimulationGraphe).TempsSimulation = ((Cinetique.Mecanisme)SimulationGraphe).TMax;
+                        UpdateSimulation();
+                    }
                 }
                 // Clearing the selection after the load lets the same title be picked again and
                 // reloaded.
