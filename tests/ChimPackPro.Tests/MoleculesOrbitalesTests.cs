@@ -15,7 +15,7 @@ namespace ChimPackPro.Tests
     /// 002_TelbeTra / 003_TelriTia / 013_Orbitales: Hückel (PrepareHuckel writes calcul.huck, ExecuteHuckel runs
     /// the program at Global.CheminHuckel, which writes res.huck), hydrogen-like wave functions, MOPAC Slater
     /// lines, Slater exponents, the marching cubes of the orbital surfaces, the hexagonal cell volume, the valences of
-    /// the 2D editor and what the steps of a catalytic cycle hide. Geometrie, Atom and Mol hold Point3D or
+    /// the 2D editor, the starting step of a catalytic cycle and what its steps hide. Geometrie, Atom and Mol hold Point3D or
     /// Vector3D, and DiagrammeOM, Cristal, CycleCatalytique, OrbitalesFrontieres and EpotCREntryDB derive
     /// from Simulation (its ADResultats holds an image): RecupereHuckel, the OM diagram, the crystal trace and the
     /// cycles' molecules are followed through the code, not loaded here.
@@ -27,25 +27,73 @@ namespace ChimPackPro.Tests
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
         }
 
-        /// <summary>
-        /// HuckelUtil.ExecuteHuckel lance le programme de Global.CheminHuckel dans Global.CheminTmp sur le
-        /// calcul.huck que PrepareHuckel écrit (CDK.Molecule, son entrée, ne se charge pas sous Mono : CDK.Isotope
-        /// tient une Color) et rapporte son code de sortie ; RecupereHuckel, qui lit res.huck, est suivi dans le code.
-        /// </summary>
-        [Fact]
-        public void Huckel_ExecuteHuckel_rapporte_le_code_du_programme()
+        private static double[] nombres(string ligne)
         {
+            return ligne.Split('\t').Skip(1).Where(s => s.Length > 0).Select(s => MathUtil.Parse(s)).ToArray();
+        }
+
+        public static IEnumerable<object[]> Huckel()
+        {
+            // buta-1,3-diène : x = ±1,618, ±0,618 ; ψ1 = (0,372 ; 0,602 ; 0,602 ; 0,372)
+            yield return new object[] { new double[,] { { 0, 1, 0, 0 }, { 1, 0, 1, 0 }, { 0, 1, 0, 1 }, { 0, 0, 1, 0 } },
+                new[] { 1.618034, 0.618034, -0.618034, -1.618034 }, new[] { 0.371748, 0.601501, 0.601501, 0.371748 } };
+            // méthanal, h_O = 1 et k_CO = 1 : x = 1,618 et -0,618 ; ψ1 = (0,526 ; 0,851), d'où q_C = 1 - 2·0,526² = +0,447
+            yield return new object[] { new double[,] { { 0, 1 }, { 1, 1 } }, new[] { 1.618034, -0.618034 }, new[] { 0.525731, 0.850651 } };
+        }
+
+        /// <summary>
+        /// calcul.huck tel que PrepareHuckel l'écrit (CDK.Molecule, son entrée, ne se charge pas sous Mono :
+        /// CDK.Isotope tient une Color), HuckelUtil.ExecuteHuckel lance le programme de Global.CheminHuckel dans
+        /// Global.CheminTmp, res.huck est lu dans la disposition que lit RecupereHuckel.
+        /// </summary>
+        [Theory]
+        [MemberData(nameof(Huckel))]
+        public void Huckel_programme_lance_par_ExecuteHuckel(double[,] seculaire, double[] x, double[] psi1)
+        {
+            int n = x.Length;
             Directory.CreateDirectory(Global.CheminTmp);
-            string entree = Path.Combine(Global.CheminTmp, "calcul.huck");
-            // éthylène : deux centres, deux électrons
-            File.WriteAllText(entree, "2\t2\n1 \t1 \t\n0\t1\t\n1\t0\t\n");
+            string resultat = Path.Combine(Global.CheminTmp, "res.huck");
+            if (File.Exists(resultat)) File.Delete(resultat);
+            using (var w = new StreamWriter(Path.Combine(Global.CheminTmp, "calcul.huck")))
+            {
+                w.WriteLine(n + "\t" + n);
+                for (int i = 0; i < n; i++) w.Write("1 \t");
+                w.WriteLine("");
+                for (int i = 0; i < n; i++)
+                {
+                    for (int j = 0; j < n; j++) w.Write(seculaire[i, j].ToString().Replace(",", ".") + "\t");
+                    w.WriteLine("");
+                }
+            }
+
             Tuple<bool, string> run = HuckelUtil.ExecuteHuckel();
             Assert.True(run.Item1, run.Item2);
             Assert.Equal("", run.Item2);
 
+            // deux lignes d'en-tête, n lignes "i\tx", une ligne, n lignes de coefficients suivies d'une tabulation
+            string[] lignes = File.ReadAllLines(resultat);
+            double[] energies = lignes.Skip(2).Take(n).Select(l => nombres(l)[0]).ToArray();
+            Assert.Equal(x, energies, new Proche(1e-5));
+            Assert.Equal(psi1, nombres(lignes[3 + n]), new Proche(1e-5));
+            Assert.All(lignes.Skip(3 + n).Take(n), l => Assert.EndsWith("\t", l));
+            Assert.Equal(1.0, nombres(lignes[2 + 2 * n]).Sum(c => c * c), 5);
+        }
+
+        private class Proche : IEqualityComparer<double>
+        {
+            private readonly double tolerance;
+            public Proche(double t) { tolerance = t; }
+            public bool Equals(double a, double b) { return Math.Abs(a - b) <= tolerance; }
+            public int GetHashCode(double d) { return 0; }
+        }
+
+        [Fact]
+        public void Huckel_erreur_du_programme()
+        {
             // un fichier d'entrée absent : le programme sort avec un code non nul, que ExecuteHuckel rapporte
-            File.Delete(entree);
-            run = HuckelUtil.ExecuteHuckel();
+            Directory.CreateDirectory(Global.CheminTmp);
+            File.Delete(Path.Combine(Global.CheminTmp, "calcul.huck"));
+            Tuple<bool, string> run = HuckelUtil.ExecuteHuckel();
             Assert.True(run.Item1);
             Assert.Equal("Erreur dans la routine de calcul", run.Item2);
         }
@@ -138,8 +186,21 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void Cycle_ce_que_cache_une_etape()
+        public void Cycle_etape_de_depart_et_ce_que_cache_une_etape()
         {
+            // Étape de départ : le métal est aussi l'entrant (Build(null) le relit dans Entre), la charge aussi ModifCharge.
+            var depart = new TelbeTra.Cycle.StepCycle(TelbeTra.GEOMETRIE_COMPLEXE.AX4Plan, "Rh", 1, "Cl", "PH3", "PH3", "PH3");
+            Assert.Equal("Rh", depart.Metal);
+            Assert.Equal("Rh", depart.Entre);
+            Assert.Equal(1, depart.Charge);
+            Assert.Equal(1, depart.ModifCharge);
+            Assert.Equal("Cl", depart.Substituant1);
+            Assert.Equal("PH3", depart.Modif4);
+            Assert.Equal("H", depart.Substituant5);
+            var copie = new TelbeTra.Cycle.StepCycle(depart);
+            Assert.Equal("Rh", copie.Metal);
+            Assert.Equal(TelbeTra.GEOMETRIE_COMPLEXE.AX4Plan, copie.GeometrieComplexe);
+
             // Deuxième étape du cycle de Wilkinson (addition oxydante de H2), avec ce qu'elle cache.
             var etape = new TelbeTra.Cycle.StepCycle("H2", "", "", "", "H", "", "H", "PH3", "", 0, TelbeTra.GEOMETRIE_COMPLEXE.AUCUNE, "Addition oxydante", "F/A#I/Nom de l'étape");
             Assert.True(etape.CacheQuelquechose);
