@@ -830,9 +830,9 @@ namespace ChimPackPro
             }
             DlogModelLocator.dlogEditeurEquilibreViewModel.Cleanup(); DlogModelLocator.dlogEditeurEquilibreViewModel = null;
         }
-        private void dlogAjouterEquilibreBibliotheque(GenericMessage<DlogMessage> parametre)
+        private void dlogAjouterEquilibreBibliotheque(GenericMessage<DlogMessage> parametre, bool exercice = false)
         {
-            var d = new DlogCreateExerciceEquilibre(true, false);
+            var d = new DlogCreateExerciceEquilibre(true, exercice);
             d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibre;
             d.Owner = this;
             d.ShowDialog();
@@ -840,7 +840,8 @@ namespace ChimPackPro
             {
                 var d1 = new Equilibre(d.Exo);
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageEquilibreViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
+                if (exercice) (parametre.Sender as PageEquilibreViewModel).UpdateBibliothequeExercice(d1.Dossier);
+                else (parametre.Sender as PageEquilibreViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
             }
         }
@@ -862,9 +863,9 @@ namespace ChimPackPro
                 (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
             }
         }
-        private void dlogAjouterEquilibreFichier(GenericMessage<DlogMessage> parametre)
+        private void dlogAjouterEquilibreFichier(GenericMessage<DlogMessage> parametre, bool exercice = false)
         {
-            var d = new DlogCreateExerciceEquilibre(false, false);
+            var d = new DlogCreateExerciceEquilibre(false, exercice);
             d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibre;
             d.Owner = this;
             d.ShowDialog();
@@ -890,30 +891,11 @@ namespace ChimPackPro
         }
         private void dlogAjouterExerciceEquilibreBibliotheque(GenericMessage<DlogMessage> parametre)
         {
-            var d = new DlogCreateExerciceEquilibre(true, true);
-            d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibre;
-            d.Owner = this;
-            d.ShowDialog();
-            if (d.DialogResult == true)
-            {
-                var d1 = new Equilibre(d.Exo);
-                ChimPackDB.Add(d1);
-                (parametre.Sender as PageEquilibreViewModel).UpdateBibliothequeExercice(d1.Dossier);
-                (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
-            }
+            dlogAjouterEquilibreBibliotheque(parametre, true);
         }
         private void dlogAjouterExerciceEquilibreFichier(GenericMessage<DlogMessage> parametre)
         {
-            var d = new DlogCreateExerciceEquilibre(false, true);
-            d.Exo = (parametre.Sender as PageEquilibreViewModel).SimulationGraphe as Equilibre;
-            d.Owner = this;
-            d.ShowDialog();
-            if (d.DialogResult == true)
-            {
-                var d1 = new Equilibre(d.Exo);
-                (parametre.Sender as PageEquilibreViewModel).Initialise(d1);
-                dlogSaveFichier(parametre);
-            }
+            dlogAjouterEquilibreFichier(parametre, true);
         }
 
         // Stabilité des sites redox
