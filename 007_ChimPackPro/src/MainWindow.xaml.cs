@@ -746,6 +746,7 @@ namespace ChimPackPro
             if (d.DialogResult == true)
             {
                 var d1 = new Mecanisme(d.Exo);
+                d1.PrepareToSave();
                 ChimPackDB.Add(d1);
                 (parametre.Sender as PageMecanismeViewModel).UpdateBibliothequeExercice(d1.Dossier);
                 (parametre.Sender as PageMecanismeViewModel).SimulationGraphe = d1;

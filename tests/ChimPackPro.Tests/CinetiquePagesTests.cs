@@ -9,7 +9,7 @@ namespace ChimPackPro.Tests
 {
     /// <summary>
     /// The kinetics pages (Cinétique, Mécanisme, Réacteur) and their dialogs (kinetics editor,
-    /// mechanism editor, automaton) reach their view models only through XAML bindings: the tab's
+    /// mechanism editor and save dialog, automaton) reach their view models only through XAML bindings: the tab's
     /// parameter and plot groups bind CurrentPage.DataContext, each dialog its DlogModelLocator
     /// view model. Those view models derive from Simulation-holding bases and do not load under
     /// Mono (the jobs behind them are followed through the code in the issue note), so the joins
@@ -32,6 +32,7 @@ namespace ChimPackPro.Tests
                 { "Ribbon/ribbontabcinetique.xaml", new[] { "ViewModel/PageCinetiqueViewModel.cs", "ViewModel/PageMecanismeViewModel.cs", "ViewModel/PageReacteurViewModel.cs" }.Concat(basesPage).ToArray() },
                 { "DlogEditeurCinetique.xaml", new[] { "DlogEditeurCinetiqueViewModel.cs" }.Concat(basesDlog).ToArray() },
                 { "dlogediteurmecanisme.xaml", new[] { "DlogEditeurMecanismeViewModel.cs" }.Concat(basesDlog).ToArray() },
+                { "dlogcreateexercicemecanisme.xaml", new[] { "DlogCreateExerciceMecanismeViewModel.cs", "DlogBaseBibliothequeViewModel.cs", "DlogBaseViewModel.cs" } },
                 { "DlogAutomate.xaml", new[] { "DlogAutomateViewModel.cs" }.Concat(basesDlog).ToArray() },
             };
             foreach (var vue in vues)

@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using ChimPackPro.DataBase;
 using Cinetique;
 using JalteNex;
 using Simulation;
@@ -219,6 +220,33 @@ namespace ChimPackPro.Tests
             for (int i = 0; i < 300; i++) { a.Step(out pA, out pB, out pC); if (i >= 200) somme += pA; }
             // Fresh A at 2 % a step against 5 % conversion: about 0.02/(0.02 + 0.05·0.98) ≈ 29 % of A.
             Assert.InRange(somme / 100, 22, 37);
+        }
+    }
+
+    /// <summary>
+    /// The mechanism libraries over the database the start builds (Mecanisme itself does not load).
+    /// </summary>
+    public class CinetiqueBibliothequeTests : BaseDeTest
+    {
+        /// <summary>
+        /// The save dialog files a mechanism under "Mécanisme" (its only folder), in the columns
+        /// ChimPackDB.Add writes; the ribbon's second chooser lists that folder, the first the
+        /// Collection.
+        /// </summary>
+        [Fact]
+        public void Le_mecanisme_enregistre_se_choisit_dans_la_liste_de_son_dossier()
+        {
+            using (var c = new SQLiteConnection(Connexion))
+            {
+                c.Open();
+                var cmd = new SQLiteCommand("INSERT INTO TableMecanisme (Titre, Dossier, Auteur, FlagExercice, EnonceExercice, Reactions, Constantes, Concentrations, TMax) VALUES (@t, @d, 'NN', 0, '', 'A -> B#B -> C', '1#2', '3#0#0', 5)", c);
+                cmd.Parameters.AddWithValue("@t", "A donne B donne C");
+                cmd.Parameters.AddWithValue("@d", ChimPackDB.DossierMecanisme);
+                cmd.ExecuteNonQuery();
+            }
+            Assert.Equal(new[] { "A donne B donne C" }, ChimPackDB.ListeMecanismePersonnel.Cast<string>());
+            Assert.DoesNotContain("A donne B donne C", ChimPackDB.ListeMecanisme.Cast<string>());
+            Assert.Contains("Réactions successives", ChimPackDB.ListeMecanisme.Cast<string>());
         }
     }
 }

@@ -453,6 +453,8 @@ namespace ChimPackPro.DataBase
 
         public static StringCollection ListeMecanisme { get { return Liste(TableMecanisme, DossierCollection); } }
 
+        public static StringCollection ListeMecanismePersonnel { get { return Liste(TableMecanisme, DossierMecanisme); } }
+
         public static StringCollection ListeExerciceMecanisme { get { return Liste(TableMecanisme, DossierMecanisme, true); } }
 
         public static StringCollection ListeExerciceMecanismeCollection { get { return Liste(TableMecanisme, DossierCollection, true); } }

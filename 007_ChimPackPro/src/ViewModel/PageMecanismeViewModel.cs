@@ -68,6 +68,7 @@ namespace ChimPackPro.ViewModel
         public override void OnLoaded()
         {
             ListeHelper.ListeMecanisme = DataBase.ChimPackDB.ListeMecanisme;
+            ListeHelper.ListeMecanismePersonnel = DataBase.ChimPackDB.ListeMecanismePersonnel;
             ListeDossiers.Add("Mécanisme");
             ListeHelper.ListeExerciceMecanisme = DataBase.ChimPackDB.ListeExerciceMecanisme;
 
@@ -122,6 +123,7 @@ namespace ChimPackPro.ViewModel
             {
                 // Only a mechanism for which PrepareToSave returned true is added to the database.
                 DataBase.ChimPackDB.Add((Cinetique.Mecanisme)SimulationGraphe);
+                ListeHelper.ListeMecanismePersonnel = DataBase.ChimPackDB.ListeMecanismePersonnel;
                 
             }
         }
