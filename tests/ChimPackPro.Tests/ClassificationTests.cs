@@ -53,15 +53,28 @@ namespace ChimPackPro.Tests
             Assert.Equal(ElementDB.ETAT.radioactif, ClassificationDB.EtatByZ(43));
         }
 
+        /// <summary>
+        /// The colourings by electronegativity and by radius: the page takes the bounds from
+        /// min_max and gives Util.gradient each element's value; gradient (PresentationCore, not run
+        /// under Mono) blends with (1000 * value - min) / (max - min). Unknown values (0) are left
+        /// out of the bounds (Fr, 0.7, is the lowest electronegativity).
+        /// </summary>
         [Fact]
-        public void ExtremesIgnorentLesValeursInconnues()
+        public void ProportionDuDegradeEntreZeroEtUn()
         {
             double min, max;
             ClassificationDB.min_max_Electronegativite(out min, out max);
-            Assert.Equal(0.7, min, 2);
-            Assert.Equal(3.98, max, 2);
+            double cs = (1000 * ClassificationDB.Electronegativite(55) - min) / (max - min);
+            double cu = (1000 * ClassificationDB.Electronegativite(29) - min) / (max - min);
+            double f = (1000 * ClassificationDB.Electronegativite(9) - min) / (max - min);
+            Assert.Equal(0.0274, cs, 4);
+            Assert.True(0 <= cs && cs < cu && cu < f && f <= 1);
+            Assert.Equal(1, f, 6);
+
             ClassificationDB.min_max_Rayon(out min, out max);
-            Assert.True(min > 0 && max > min);
+            double h = (1000 * ClassificationDB.RayonByZ(1) - min) / (max - min);
+            double csR = (1000 * ClassificationDB.RayonByZ(55) - min) / (max - min);
+            Assert.True(0 <= h && h < csR && csR <= 1);
         }
 
         [Fact]

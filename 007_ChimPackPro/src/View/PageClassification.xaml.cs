@@ -231,13 +231,13 @@ namespace ChimPackPro.View
                             // Bar height is twice the electronegativity, e.g. 3.0 gives a height
                             // of 6.0.
                             hauteur = 2 * ClassificationDB.Electronegativite(Z);
-                            c = Util.gradient(hauteur, min, max, colorMin, colorMax);
+                            c = Util.gradient(ClassificationDB.Electronegativite(Z), min, max, colorMin, colorMax);
                             break;
                         case AFFICHAGE.rayon:
                             // Radius is shifted by 0.04 and scaled by 20, e.g. 0.14 gives a height
                             // of 2.0.
                             hauteur =20*(ClassificationDB.RayonByZ(Z)-0.04);
-                            c = Util.gradient(hauteur, min, max, colorMin, colorMax);
+                            c = Util.gradient(ClassificationDB.RayonByZ(Z), min, max, colorMin, colorMax);
                             break;
                     }
 

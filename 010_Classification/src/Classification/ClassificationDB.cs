@@ -185,6 +185,9 @@ namespace Classification
                 max = Math.Max(max, v);
             }
             if (tab.Rows.Count == 0) min = max = 0;
+            // dans l'unité de Util.gradient, qui multiplie la valeur par 1000
+            min *= 1000;
+            max *= 1000;
         }
 
         /// <summary>
