@@ -48,6 +48,8 @@ namespace ChimPackPro
 
             // Bases de données : toutes les tables sont dans un seul fichier
             Directory.CreateDirectory(Global.WinUserData);
+            // the calculations (Hückel, MOPAC, Open Babel) write their files in Tmp
+            Directory.CreateDirectory(Global.CheminTmp);
             string connectionString = OuvrirBase();
             global::DataBase.BaseDataBase.ConnectionString = connectionString;
             ChimSol.ChimSolDB.ConnectionString = connectionString;
