@@ -73,7 +73,7 @@ namespace ChimPackPro.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("chimpack")]
         public string MotPasse {
             get {
                 return ((string)(this["MotPasse"]));
