@@ -300,7 +300,7 @@ namespace TelbeTra
             Brush saveBackground = View.Background;
             View.Background = Brushes.White;
 
-            // The grid (viewport and its overlay) is written as PNG, at its displayed size.
+            // The grid (viewport and its overlay) is written in the file's format, at its displayed size.
             JalteNex.ChartUtilities.CopyFramewordElementToFile(gridBase, gridBase.ActualWidth, gridBase.ActualHeight, fileName, null);
             View.Background = saveBackground;
         }

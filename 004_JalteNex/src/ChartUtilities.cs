@@ -9,7 +9,7 @@ namespace JalteNex
 {
     /// <summary>
     /// Outils des graphes : pas de graduation « ronds », rectangle occupé par les courbes et copie du
-    /// graphe en image (presse-papier, bitmap, fichier PNG).
+    /// graphe en image (presse-papier, bitmap, fichier png, gif, jpeg ou tiff).
     /// </summary>
     public static class ChartUtilities
     {
@@ -75,13 +75,25 @@ namespace JalteNex
             Clipboard.SetImage(CopyFrameworkElementToRenderTargetBitmap(element, width, height, other));
         }
 
-        /// <summary>Enregistre l'image de l'élément au format PNG</summary>
+        /// <summary>Enregistre l'image de l'élément au format que dit l'extension du fichier</summary>
         public static void CopyFramewordElementToFile(FrameworkElement element, double width, double height, string fileName, BitmapSource other)
         {
-            PngBitmapEncoder encoder = new PngBitmapEncoder();
+            BitmapEncoder encoder = encodeur(fileName);
             encoder.Frames.Add(BitmapFrame.Create(CopyFrameworkElementToRenderTargetBitmap(element, width, height, other)));
             using (FileStream stream = new FileStream(fileName, FileMode.Create))
                 encoder.Save(stream);
+        }
+
+        /// <summary>Les formats que proposent les dialogues d'enregistrement : gif, jpeg, tiff, png sinon</summary>
+        static BitmapEncoder encodeur(string fileName)
+        {
+            switch (Path.GetExtension(fileName).ToLowerInvariant())
+            {
+                case ".gif": return new GifBitmapEncoder();
+                case ".jpg": case ".jpeg": return new JpegBitmapEncoder();
+                case ".tif": case ".tiff": return new TiffBitmapEncoder();
+                default: return new PngBitmapEncoder();
+            }
         }
     }
 }

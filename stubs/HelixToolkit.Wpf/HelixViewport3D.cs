@@ -96,10 +96,17 @@ namespace HelixToolkit.Wpf
             return bmp;
         }
 
-        /// <summary>Saves the rendered scene as a PNG image.</summary>
+        /// <summary>Saves the rendered scene as an image in the format the file's extension names (gif, jpeg, tiff, else PNG).</summary>
         public static void Export(this Viewport3D viewport, string fileName)
         {
-            var encoder = new PngBitmapEncoder();
+            BitmapEncoder encoder;
+            switch (System.IO.Path.GetExtension(fileName).ToLowerInvariant())
+            {
+                case ".gif": encoder = new GifBitmapEncoder(); break;
+                case ".jpg": case ".jpeg": encoder = new JpegBitmapEncoder(); break;
+                case ".tif": case ".tiff": encoder = new TiffBitmapEncoder(); break;
+                default: encoder = new PngBitmapEncoder(); break;
+            }
             encoder.Frames.Add(BitmapFrame.Create(viewport.RenderBitmap(Brushes.White, 1)));
             using (var stream = System.IO.File.Create(fileName)) encoder.Save(stream);
         }
