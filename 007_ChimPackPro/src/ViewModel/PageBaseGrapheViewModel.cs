@@ -44,7 +44,8 @@ namespace ChimPackPro.ViewModel
             validerFonctionImpl = new RelayCommand(ExecuteValiderFonction);
             validerFonctionYYImpl = new RelayCommand(ExecuteValiderFonctionYY);
 
-            openDlogGrapheOptionsImpl = new RelayCommand(ExecuteOpenDlogGrapheOptions);
+            // Pages without a graph (Graphe2DVM is set in the constructors that have one) don't offer the options.
+            openDlogGrapheOptionsImpl = new RelayCommand(ExecuteOpenDlogGrapheOptions, () => Graphe2DVM != null);
 
             calculPonctuelImpl = new RelayCommand(ExecuteCalculPonctuel);
             calculPonctuelYYImpl = new RelayCommand(ExecuteCalculPonctuelYY);

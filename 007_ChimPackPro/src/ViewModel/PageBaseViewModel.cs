@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
@@ -146,15 +147,17 @@ namespace ChimPackPro.ViewModel
             showResultatsImpl = new RelayCommand(ExecuteShowResultats);
             showDlogInfoImpl = new RelayCommand(ExecuteShowDlogInfo);
             showEditeurImpl = new RelayCommand(ExecuteShowEditeur);
-            ajouterBibliothequeImpl = new RelayCommand(ExecuteAjouterBibliotheque);
-            ajouterFichierImpl = new RelayCommand(ExecuteAjouterFichier);
-            ouvrirFichierImpl = new RelayCommand(ExecuteOuvrirFichier);
+            // The application menu binds these on every page: a page offers them by overriding
+            // the method that does the work (Load for both openings), elsewhere they stay unavailable.
+            ajouterBibliothequeImpl = new RelayCommand(ExecuteAjouterBibliotheque, () => redefinie("ExecuteAjouterBibliotheque"));
+            ajouterFichierImpl = new RelayCommand(ExecuteAjouterFichier, () => redefinie("ExecuteAjouterFichier"));
+            ouvrirFichierImpl = new RelayCommand(ExecuteOuvrirFichier, () => redefinie("Load", typeof(string)));
             // Both commands that add an exercise stay disabled while SimulationGraphe is null.
             // RelayCommand only re-evaluates this condition when the command manager asks, so
             // setting the simulation may not re-enable the buttons by itself.
             ajouterExerciceBibliothequeImpl = new RelayCommand(ExecuteAjouterExerciceBibliotheque, () => { return SimulationGraphe != null; });
             ajouterExerciceFichierImpl = new RelayCommand(ExecuteAjouterExerciceFichier, () => { return SimulationGraphe != null; });
-            ouvrirExerciceFichierImpl = new RelayCommand(ExecuteOuvrirExerciceFichier);
+            ouvrirExerciceFichierImpl = new RelayCommand(ExecuteOuvrirExerciceFichier, () => redefinie("Load", typeof(string)));
             showDlogAutomateImpl = new RelayCommand(ExecuteShowDlogAutomate);
             showDlogActiviteImpl = new RelayCommand(ExecuteShowDlogActivite);
 
@@ -226,6 +229,11 @@ namespace ChimPackPro.ViewModel
             
             waitForValiderFonction = false;
             waitForAction = false;
+        }
+
+        private bool redefinie(string methode, params Type[] parametres)
+        {
+            return GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, parametres, null).DeclaringType != typeof(PageBaseViewModel);
         }
 
         // Event occuring when the page is unloaded
@@ -687,8 +695,8 @@ namespace ChimPackPro.ViewModel
         }
 
         /// <summary>
-        /// Pages that offer saving to the library must override this method; the base version
-        /// throws when the command runs.
+        /// Pages that offer saving to the library override this method; on the others the command
+        /// is unavailable (the base version throws).
         /// </summary>
         protected virtual void ExecuteAjouterBibliotheque()
         {
@@ -735,8 +743,8 @@ namespace ChimPackPro.ViewModel
         }
 
         /// <summary>
-        /// Save and Load throw in the base class, so every page that reads or writes files must
-        /// override both.
+        /// Save and Load throw in the base class, so every page that reads or writes files
+        /// overrides them; the opening commands are unavailable on a page without Load.
         /// </summary>
         public virtual void Save(string fileName)
         {
