@@ -5,7 +5,7 @@ using TelbeTra;
 using TelbeTra.Geometrie;
 using JalteNex;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Win32;
 using Simulation;

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Windows.Input;
 
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 
 using JalteNex;
@@ -440,8 +440,8 @@ namespace ChimPackPro
 
     protected virtual void doInitialise()
     {
-      // Clears both undo and redo history; the commands' CanExecute turns false afterwards only
-      // when the UI re-queries it.
+      // Clears both undo and redo history; the commands' CanExecute turns false when the command
+      // manager re-queries it.
       cm.Clear();
       cn.Clear();
     }

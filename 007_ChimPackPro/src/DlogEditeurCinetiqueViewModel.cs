@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 using System.Linq;
 
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 
 using Cinetique;

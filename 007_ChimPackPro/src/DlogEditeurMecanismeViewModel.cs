@@ -1,6 +1,6 @@
 using Cinetique;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Simulation;
 using System.Collections.ObjectModel;
 using System.Windows.Input;

@@ -9,7 +9,7 @@ using Simulation;
 using TelriTia;
 using System.Windows.Controls;
 using uk.ac.cam.ch.wwmm.opsin;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 
 using ChimPackPro.DataBase;

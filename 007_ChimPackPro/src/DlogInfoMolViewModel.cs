@@ -1,7 +1,7 @@
 using TelbeTra;
 using ChimPackPro.DataBase;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Simulation;
 using System;
 using System.Collections.Specialized;

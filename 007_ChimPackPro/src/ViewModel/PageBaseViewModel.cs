@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Data.SQLite;
 using System.Collections.Specialized;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using JalteNex;
 using TelbeTra;
@@ -152,9 +152,8 @@ namespace ChimPackPro.ViewModel
             ajouterBibliothequeImpl = new RelayCommand(ExecuteAjouterBibliotheque, () => redefinie("ExecuteAjouterBibliotheque"));
             ajouterFichierImpl = new RelayCommand(ExecuteAjouterFichier, () => redefinie("ExecuteAjouterFichier"));
             ouvrirFichierImpl = new RelayCommand(ExecuteOuvrirFichier, () => redefinie("Load", typeof(string)));
-            // Both commands that add an exercise stay disabled while SimulationGraphe is null.
-            // RelayCommand only re-evaluates this condition when the command manager asks, so
-            // setting the simulation may not re-enable the buttons by itself.
+            // Both commands that add an exercise stay disabled while SimulationGraphe is null; the
+            // command manager re-queries the condition once a page sets its simulation.
             ajouterExerciceBibliothequeImpl = new RelayCommand(ExecuteAjouterExerciceBibliotheque, () => { return SimulationGraphe != null; });
             ajouterExerciceFichierImpl = new RelayCommand(ExecuteAjouterExerciceFichier, () => { return SimulationGraphe != null; });
             ouvrirExerciceFichierImpl = new RelayCommand(ExecuteOuvrirExerciceFichier, () => redefinie("Load", typeof(string)));

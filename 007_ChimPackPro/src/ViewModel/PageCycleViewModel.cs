@@ -1,7 +1,7 @@
 using ChimPackPro.DataBase;
 using Composants;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Input;
 using System;

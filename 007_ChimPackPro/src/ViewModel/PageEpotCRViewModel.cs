@@ -13,7 +13,7 @@ using TelriTia;
 using ADDiagramDesigner;
 
 using System.Windows;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.Windows.Threading;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Controls;
