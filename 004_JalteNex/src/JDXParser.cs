@@ -110,8 +110,8 @@ namespace JalteNex
 
         /// <summary>
         /// Lecture d'un fichier : chaque bloc du bon type va, normalisé, dans textes ; le premier
-        /// est gardé (rec, pts). Rend "" si au moins un bloc a été lu, sinon le message, qui est
-        /// aussi mis dans textes.
+        /// est gardé (rec, pts), ordonnées IR en transmittance %. Rend "" si au moins un bloc a
+        /// été lu, sinon le message, qui est aussi mis dans textes.
         /// </summary>
         public string LitFichier(string fileStr, string[] types, bool filtre, StringCollection textes)
         {
@@ -141,6 +141,9 @@ namespace JalteNex
                     p = reduit(p, MaxPoints);
                     majLimites(r, p);
                 }
+                // IR : la page IR et les spectres de sa bibliothèque sont en transmittance %.
+                if (types.Contains("INFRARED"))
+                    p = pourcentT(r, p);
                 if (textes.Count == 0)
                 {
                     rec = r;
@@ -519,6 +522,24 @@ namespace JalteNex
             if (c >= 'S' && c <= 'Z') return c - 'S' + 1;
             if (c == 's') return 9;
             return int.MinValue;
+        }
+
+        /// <summary>
+        /// Ordonnées IR en transmittance % : TRANSMITTANCE (0 à 1) × 100, ABSORBANCE 100·10^-A ;
+        /// une autre unité est gardée telle quelle.
+        /// </summary>
+        private static List<Point> pourcentT(JdxRec r, List<Point> p)
+        {
+            string u = r.yunits.ToUpperInvariant();
+            if (u.Contains("ABSORBANCE"))
+                p = p.Select(q => new Point(q.X, 100 * Math.Pow(10, -q.Y))).ToList();
+            else if (u.Contains("TRANSMITTANCE"))
+                p = p.Select(q => new Point(q.X, 100 * q.Y)).ToList();
+            else
+                return p;
+            r.yunits = "%T";
+            majLimites(r, p);
+            return p;
         }
 
         /// <summary>

@@ -34,8 +34,10 @@ namespace ChimPackPro.Tests
             "##XYDATA=(X++(Y..Y))\n4000I0kU\n3994H4k4JR%\n##END=\n";
 
         [Fact]
-        public void JCAMP_IR_XYDATA_AFFN_et_compresse()
+        public void JCAMP_IR_XYDATA_AFFN_et_compresse_importe_en_pourcent_T()
         {
+            // ParseJDX_IR's reading core: the IR page divides Y by 100 (DataCheck, TRAITEMENT.IR),
+            // so a transmittance (0 to 1) comes in %T, as the library's spectra are
             foreach (string texte in new[] { irAffn, irDifDup })
             {
                 var p = new JDXParser();
@@ -43,11 +45,21 @@ namespace ChimPackPro.Tests
                 Assert.Equal("", p.LitFichier(texte, new[] { "INFRARED", "IR" }, false, textes));
                 Assert.Equal(new[] { 4000.0, 3998, 3996, 3994, 3992, 3990, 3988, 3986 }, p.Points.Select(q => q.X).ToArray());
                 double[] y = p.Points.Select(q => Math.Round(q.Y, 6)).ToArray();
-                Assert.Equal(new[] { 0.90, 0.88, 0.86, 0.84, 0.60, 0.61, 0.70, 0.70 }, y);
+                Assert.Equal(new[] { 90.0, 88, 86, 84, 60, 61, 70, 70 }, y);
                 Assert.Equal("INFRARED SPECTRUM", p.Rec.spectype);
                 Assert.Equal(8, p.Rec.npoints);
                 Assert.Single(textes);
+                // the stored text reads back in %T (GetPts, Decompile)
+                var d = new JDXParser();
+                Assert.Equal("", d.Lit(textes[0].Replace(".", ",")));
+                Assert.Equal(y, d.Points.Select(q => Math.Round(q.Y, 6)).ToArray());
             }
+
+            // an absorbance A gives 100·10^-A %T
+            var a = new JDXParser();
+            Assert.Equal("", a.LitFichier(irAffn.Replace("YUNITS=TRANSMITTANCE", "YUNITS=ABSORBANCE").Replace("YFACTOR=0.01", "YFACTOR=0.0125"), new[] { "INFRARED", "IR" }, false, new StringCollection()));
+            Assert.Equal(100 * Math.Pow(10, -1.125), a.Points[0].Y, 9);
+            Assert.Equal(100 * Math.Pow(10, -0.75), a.Points[4].Y, 9);
         }
 
         [Fact]
