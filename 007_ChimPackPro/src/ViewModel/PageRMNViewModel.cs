@@ -355,6 +355,30 @@ namespace ChimPackPro.ViewModel
 
       }
 
+      /// <summary>
+      /// A molecule handed in (editor, SMILES, name, file or transfer) replaces what the page
+      /// showed, as a library molecule does in SelectedItem: the graph and the options a recorded
+      /// spectrum or an exercise set are reset, and UpdateSimulation predicts its spectrum.
+      /// </summary>
+      public override void Initialise(Mol newMol)
+      {
+         if (newMol != null)
+         {
+            firstSimulation = true;
+            resetGraphe();
+            FlagExercice = false;
+            CanChange = true;
+            CanUseItem = true;
+            CanAfficheSpectre = true;
+            CanAfficheIntegration = true;
+            Graphe2DVM.FlagHideImage = false;
+            SimulationGraphe = null;
+            goodEntry = ((Simulation.Simulation)newMol).Titre;
+         }
+         base.Initialise(newMol);
+         firstSimulation = false;
+      }
+
       public void UpdateSimulation(SpectreRMNEntryDB entry)
       {
 
@@ -1189,8 +1213,8 @@ namespace ChimPackPro.ViewModel
 
       /// <summary>
       /// Entry point for every option setter. It rebuilds from the loaded exercise in exercise
-      /// mode, and otherwise from the spectrum's origin. Origins other than SIMULATION and NUMERISE are
-      /// not rebuilt here.
+      /// mode, otherwise from the molecule when there is no spectrum yet, and otherwise from the
+      /// spectrum's origin. Origins other than SIMULATION and NUMERISE are not rebuilt here.
       /// </summary>
       public override void UpdateSimulation()
       {
@@ -1200,6 +1224,11 @@ namespace ChimPackPro.ViewModel
          if (FlagExercice)
          {
             updateExerciceSpectro(((App)App.Current).ExerciceSpectro);
+         }
+         else if (SimulationGraphe == null)
+         {
+            // No spectrum yet: the molecule Initialise handed in is simulated.
+            UpdateSimulationSimulee();
          }
          else if (SimulationGraphe != null)
          {
