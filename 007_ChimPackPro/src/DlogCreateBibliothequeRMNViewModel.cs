@@ -25,7 +25,7 @@ namespace ChimPackPro
         protected override void common()
         {
             base.common();
-            listeDossiers = ChimPackDB.ListeDossiersMol;
+            listeDossiers = ChimPackDB.ListeDossiersSpectresRMN;
             listeEntrees = ChimPackDB.ListeSpectresRMN();
         }
 

@@ -30,7 +30,7 @@ namespace ChimPackPro
         protected override void common()
         {
             base.common();
-            listeDossiers = DataBase.ChimPackDB.ListeDossiersMol;
+            listeDossiers = DataBase.ChimPackDB.ListeDossiersSpectresUV;
             listeEntrees  = DataBase.ChimPackDB.ListeSpectresUV();
         }
         #endregion

@@ -23,8 +23,8 @@ namespace ChimPackPro
     protected override void common()
     {
       base.common();
-      // The IR library reuses the molecule folder list; only the entries come from the IR spectra.
-      listeDossiers = ChimPackDB.ListeDossiersMol;
+      // The folders the IR gallery shows; the entries come from the IR spectra.
+      listeDossiers = ChimPackDB.ListeDossiersSpectresIR;
       listeEntrees = ChimPackDB.ListeSpectresIR();
     }
 

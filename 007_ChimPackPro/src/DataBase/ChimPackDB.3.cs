@@ -95,6 +95,12 @@ namespace ChimPackPro.DataBase
         
         public static StringCollection ListeSpectresIRAll { get { return ListeSpectresIR(); } }
 
+        /// <summary>
+        /// The folders of the IR page's gallery (PageIRViewModel.UpdateBibliotheque), which its
+        /// save dialog offers.
+        /// </summary>
+        public static StringCollection ListeDossiersSpectresIR { get { return new StringCollection() { DossierAlcanes, DossierAlcenes, DossierAlcynes, DossierCycles, DossierAromatiques, DossierRX, DossierAlcools, DossierAmines, DossierCarbonyles, DossierAcidesCarboxyliques, DossierEsters, DossierAmides, DossierAnhydrideAcides, DossierNitriles, DossierBio, "Divers", DossierPersonnel }; } }
+
         #endregion
 
         #region ------------ Molecules --------------
@@ -133,6 +139,12 @@ namespace ChimPackPro.DataBase
 
         #region --- Tous ---
         public static StringCollection ListeSpectresRMNAll { get { return ListeSpectresRMN(); } }
+
+        /// <summary>
+        /// The folders of the NMR page's gallery of recorded spectra
+        /// (PageRMNViewModel.UpdateBibliothequeExperimental), which its save dialog offers.
+        /// </summary>
+        public static StringCollection ListeDossiersSpectresRMN { get { return new StringCollection() { DossierAlcanes, DossierAlcenes, DossierAlcynes, DossierCycles, DossierAromatiques, DossierRX, DossierAlcools, DossierAmines, DossierCarbonyles, DossierAcidesCarboxyliques, DossierBio, "Divers", DossierPersonnel, DossierImage }; } }
         #endregion
 
         #region ------------ Molecules --------------
@@ -181,6 +193,11 @@ namespace ChimPackPro.DataBase
         #region ----------- Tous -----------
 
         public static StringCollection ListeSpectresUVAll { get { return ListeSpectresUV(); } }
+
+        /// <summary>
+        /// The folders of the UV page's gallery, which its save dialog offers.
+        /// </summary>
+        public static StringCollection ListeDossiersSpectresUV { get { return new StringCollection() { DossierInorganique, DossierOrganique, DossierPersonnel }; } }
         #endregion
 
 

@@ -38,9 +38,9 @@ namespace ChimPackPro.ViewModel
         {
             base.OnLoaded();     
           
-            // Every family folder is loaded on page load; the empty name means no particular
-            // spectrum is targeted.
-            foreach (string s in DataBase.ChimPackDB.ListeDossiersMol)
+            // Every folder of the IR gallery is loaded on page load; the empty name means no
+            // particular spectrum is targeted.
+            foreach (string s in DataBase.ChimPackDB.ListeDossiersSpectresIR)
             {
                 UpdateBibliotheque(s, "");
             }
@@ -154,6 +154,22 @@ namespace ChimPackPro.ViewModel
                     case "Acides_carboxyliques":
                         ListeHelper.ListeAcide = ChimPackPro.DataBase.ChimPackDB.ListeSpectresIRAcides;
 
+                        break;
+
+                    case "Esters":
+                        ListeHelper.ListeEsters = ChimPackPro.DataBase.ChimPackDB.ListeSpectresIR(ChimPackPro.DataBase.ChimPackDB.DossierEsters);
+                        break;
+
+                    case "Amides":
+                        ListeHelper.ListeAmides = ChimPackPro.DataBase.ChimPackDB.ListeSpectresIR(ChimPackPro.DataBase.ChimPackDB.DossierAmides);
+                        break;
+
+                    case "Anhydrides_acides":
+                        ListeHelper.ListeAnhydrideAcides = ChimPackPro.DataBase.ChimPackDB.ListeSpectresIR(ChimPackPro.DataBase.ChimPackDB.DossierAnhydrideAcides);
+                        break;
+
+                    case "Nitriles":
+                        ListeHelper.ListeNitriles = ChimPackPro.DataBase.ChimPackDB.ListeSpectresIR(ChimPackPro.DataBase.ChimPackDB.DossierNitriles);
                         break;
 
                     case "Bio":

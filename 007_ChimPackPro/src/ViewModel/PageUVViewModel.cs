@@ -108,10 +108,16 @@ namespace ChimPackPro.ViewModel
             Messenger.Default.Send(new GenericMessage<DlogMessage>(this, DlogMessage.dlogLoadFichier));
         }
 
+        /// <summary>
+        /// A spectrum saved to a folder of the gallery reloads that folder's list
+        /// (PageMolViewModel.UpdateBibliotheque reads the UV spectra of Inorganique, Organique and
+        /// Personnel on this page).
+        /// </summary>
         public override void UpdateBibliotheque(string dossier, string name)
         {
             try
             {
+                base.UpdateBibliotheque(dossier, name);
             }
             catch
             {
