@@ -296,6 +296,16 @@ namespace ChimPackPro.ViewModel
                 }
             }
 
+            // Outside exercise mode the spectrum shown is recorded for an exercise made from the
+            // page, as the NMR page records its own (the exercise dialog takes the IR spectrum
+            // from this record when the IR page opens it).
+            if (!FlagExercice)
+            {
+                if (((App)App.Current).ExerciceSpectro == null)
+                    ((App)App.Current).ExerciceSpectro = new ExerciceSpectroEntryDB();
+                ((App)App.Current).ExerciceSpectro.CASMol = Mol == null ? "" : Mol.CAS;
+                ((App)App.Current).ExerciceSpectro.SpectreIRName = SimulationGraphe.Titre;
+            }
         }
 
 

@@ -93,6 +93,20 @@ namespace ChimPackPro.ViewModel
         }
 
         /// <summary>
+        /// The application menu's exercise items open the spectroscopy exercise dialog, not the
+        /// molecule exercise one of PageMolViewModel.
+        /// </summary>
+        protected override void ExecuteAjouterExerciceBibliotheque()
+        {
+            ExecuteAjouterExerciceSpectreBibliotheque();
+        }
+
+        protected override void ExecuteAjouterExerciceFichier()
+        {
+            ExecuteAjouterExerciceSpectreFichier();
+        }
+
+        /// <summary>
         /// Reloads only the list that matches the folder name; any name not listed leaves every
         /// list unchanged.
         /// </summary>
