@@ -114,14 +114,14 @@ namespace ChimPackPro
             }
 
            
-            int nombreLigne; // Nombre de ligne du tableau
+            int nombreLigne; // Indice de la dernière ligne du tableau
 
             // Liste de tuple nom espece, ligne, colonne
             var listeEspece = ChimPackDB.EspeceInBacThermo(bac, out nombreLigne);
 
             // Rows are created before the buttons so that Grid.SetRow finds an existing row for
             // each tuple.
-            for (int i = 0; i < nombreLigne; i++)
+            for (int i = 0; i <= nombreLigne; i++)
             {
                 grid.RowDefinitions.Add(new RowDefinition());
             }

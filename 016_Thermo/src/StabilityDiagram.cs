@@ -715,9 +715,13 @@ namespace Thermo
                     dataThermoRef2.Add(db2);
                 }
             }
-            // This DB path is used for both T_LnP and T_LnPsurP, but it accepts exactly two
-            // reference entries.
-            if (dataThermoRef2.Count != 2)
+            // As in prepareNASA: T_LnPsurP needs the reference species plus both gases of the
+            // ratio (3), T_LnP the reference species plus one gas (2).
+            if (typeCalcul == TYPECALCUL.T_LnPsurP && dataThermoRef2.Count != 3)
+            {
+                return false;
+            }
+            if (typeCalcul == TYPECALCUL.T_LnP && dataThermoRef2.Count != 2)
             {
                 return false;
             }
@@ -864,8 +868,8 @@ namespace Thermo
                 if (db != null)
                 {
                     dataThermoListe2.Add(db);
-                    // The DB values are turned into log10 units with R·T·ln10. Compare the lines
-                    // below, which divide the gas terms by R·T only.
+                    // The DB values are turned into log10 units with R·T·ln10, as the gas terms
+                    // below, so they add to the log10 P axis values (as in prepareNASA_isoT).
                     mu0[i++, 0] = db.GetDeltaFG0(T) / (ThermoUtil.R * T * Math.Log(10.0));
                 }
             }
@@ -881,7 +885,7 @@ namespace Thermo
                 DataThermo db1 = ThermoDB.GetDataThermoByFormule(names[0]);
                 if (db1 != null)
                 {
-                    mu0_abs = db1.GetDeltaFG0(T) / (ThermoUtil.R * T);
+                    mu0_abs = db1.GetDeltaFG0(T) / (ThermoUtil.R * T * Math.Log(10.0));
                     dataThermoRef2.Add(db1);
                 }
             }
@@ -891,7 +895,7 @@ namespace Thermo
                 if (db2 != null)
                 {
                     // The ordinate gas energy is also kept in deltaFG0Ordonnee.
-                    mu0_ord = deltaFG0Ordonnee = db2.GetDeltaFG0(T) / (ThermoUtil.R * T);
+                    mu0_ord = deltaFG0Ordonnee = db2.GetDeltaFG0(T) / (ThermoUtil.R * T * Math.Log(10.0));
                     dataThermoRef2.Add(db2);
                 }
             }

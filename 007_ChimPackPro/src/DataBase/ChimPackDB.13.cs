@@ -171,17 +171,17 @@ namespace ChimPackPro.DataBase
 
             // The species list is separated by ';', and a species can carry a qualifier after a
             // comma, as in "C4H10,n-butane". The initial quantity must use the same qualified
-            // name.
+            // name. Gases come before the condensed species, the order Nasa.compute2 enumerates.
             createAndAddEqs("Déshydrogénation du n-butane", "HomegeneGaz", "T=800#P=1", "C4H10,n-butane ; C4H8,1-butene ; C4H8,cis2-buten ; C4H8,tr2-butene ; H2", "", "C4H10,n-butane=1");
-            createAndAddEqs("Equilibres du carbone et de ses oxydes", "Heterogene", "T=1000#P=1", "C; CO; CO2; O2", "", "C=5#CO=0#CO2=0#O2=1");
+            createAndAddEqs("Equilibres du carbone et de ses oxydes", "Heterogene", "T=1000#P=1", "CO; CO2; O2; C", "", "C=5#CO=0#CO2=0#O2=1");
             // "H2=1:10" gives a range rather than a single value, unlike the other quantities.
             createAndAddEqs("Réduction des oxydes de fer", "Heterogene", "T=1000#V=10", "H2; H2O; Fe3O4; FeO; Fe", "", "H2=1:10#H2O=0#Fe3O4=1#FeO=0#Fe=0");
             // The imposed string may carry extra keys beyond T, P and V, such as USE=CaO.
-            createAndAddEqs("Dissociation de CaCO3 et Boudouard", "Heterogene", "T=1100#V=10#USE=CaO", "C; CO; CO2; CaO; CaCO3", "", "CO=0#CO2=0#C=0.2#CaO=0#CaCO3=0.5");
-            createAndAddEqs("FeO et Boudouard", "Heterogene", "T=950#V=10", "C; CO; CO2; Fe; FeO", "", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
+            createAndAddEqs("Dissociation de CaCO3 et Boudouard", "Heterogene", "T=1100#V=10#USE=CaO", "CO; CO2; C; CaO; CaCO3", "", "CO=0#CO2=0#C=0.2#CaO=0#CaCO3=0.5");
+            createAndAddEqs("FeO et Boudouard", "Heterogene", "T=950#V=10", "CO; CO2; C; Fe; FeO", "", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
             // When the species list is empty, reactions are given explicitly instead. Reactions
             // are separated by '$', and each one carries its constant after '#K='.
-            createAndAddEqs("FeO et Boudouard (react)", "Heterogene", "T=950#V=10", "", "2 CO = C + CO2#K=2$FeO + CO = Fe + CO2#K=1.2", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
+            createAndAddEqs("FeO et Boudouard (react)", "Heterogene", "T=950#V=10", "", "2 CO = CO2 + C#K=2$FeO + CO = Fe + CO2#K=1.2", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
             // The pressure here is written with a comma as the decimal separator ("3,2"), unlike
             // the quantities, which use a point.
             createAndAddEqs("Conversion vapeur d'eau (C?)", "Heterogene", "T=900#P=3,2", "CH4 ; CO ; CO2 ; H2 ; H2O ; C", "", "H2O=4#CH4=1");
@@ -250,8 +250,8 @@ namespace ChimPackPro.DataBase
             createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 0, 1000, -1000, 100, "Ellingham du fer + C (Nasa)", DossierStability, -1, "Fe:NASA$C:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)#Fe2O3(s)#Fe3O4(s)$C(s)#CO#CO2");
             createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
             createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)#Fe2O3(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (1 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe#FeO#Fe3O4");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (2 thermodb)", DossierStability, -1, "Fe", DossierBinaireFactSage_H2O, "H2", "Fe#FeO#Fe3O4#Fe2O3");
             createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2surPH2O, 500, 1000, -10, 10, "Réduction oxyde de fer (3)", DossierStability, -1, "Fe:NASA", "H2", DossierBinaireFactSage_H2O, "Fe(a)#FeO(s)#Fe3O4(s)");
             createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPH2OsurPH2, 500, 1000, -10, 10, "Réduction oxyde de fer (4)", DossierStability, -1, "Fe:NASA", DossierBinaireFactSage_H2O, "H2", "Fe(a)#FeO(s)#Fe3O4(s)");
             createAndAddStability(STABILITY_X.T, STABILITY_Y.lnPCO2surPCO, 500, 1000, -10, 10, "Réduction oxyde de fer (5)", DossierStability, -1, "Fe:NASA", "CO2", "CO", "Fe(a)#FeO(s)#Fe3O4(s)");
@@ -264,7 +264,7 @@ namespace ChimPackPro.DataBase
             createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPCl2, 0, 1000, -1000, 100, "Ellingham du Cu (Cl2)", DossierStability, -1, "Cu", DossierEllinghamCl2, "", "");
             // Each of the five Fe:NASA references is paired with one two-species couple, which
             // gives one line per redox couple.
-            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 500, 1200, -1000, 100, "Ellingham séparé Fe", DossierStability, -1, "Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)$Fe(a)#Fe3O4(s)$FeO(s)#Fe3O4$Fe3O4(s)#Fe2O3(s)$Fe(a)#Fe2O3(s)");
+            createAndAddStability(STABILITY_X.T, STABILITY_Y.RTlnPO2, 500, 1200, -1000, 100, "Ellingham séparé Fe", DossierStability, -1, "Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA$Fe:NASA", DossierEllinghamO2, "", "Fe(a)#FeO(s)$Fe(a)#Fe3O4(s)$FeO(s)#Fe3O4(s)$Fe3O4(s)#Fe2O3(s)$Fe(a)#Fe2O3(s)");
         }
 
         private static void createAndAddStability(STABILITY_X stX, STABILITY_Y stY, double minx, double maxx, double miny, double maxy, string titre, string dossier, double t, string reference, string abs, string ord, string especes)
