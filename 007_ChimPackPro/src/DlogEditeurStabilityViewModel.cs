@@ -124,7 +124,12 @@ namespace ChimPackPro
         public void SelectMetal(String name)
         {
             // Every click adds an entry, so the same metal can appear more than once.
-            SystemeListe.Add(new ItemStability(name));
+            // The entry comes with the species of its system for the current axes, all ticked,
+            // so its submenu has something to open and OK saves them.
+            ItemStability item = new ItemStability(name);
+            item.UpdateDataBase(IsoT ? Temperature : -1, Stability.StabilityX, Stability.StabilityY);
+            item.ValidateDataBase();
+            SystemeListe.Add(item);
             RaisePropertyChanged("SystemeListe");
         }
 

@@ -225,6 +225,8 @@ namespace ChimPackPro
                                                                listeAtomes[0],
                                                                listeAtomes[1],
                                                                temp);
+            // The checkbox list follows the species just found, so ValidateDataBase reads them.
+            updateTable();
         }
         private void updateTable()
         {

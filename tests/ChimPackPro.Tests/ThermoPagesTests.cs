@@ -52,5 +52,35 @@ namespace ChimPackPro.Tests
             // log p(O2) en abscisse : O vient de l'axe X
             Assert.Equal(new[] { "Cu", "Cu2O", "CuO" }, especes("Cu", STABILITY_X.logPO2, STABILITY_Y.logPO2, 0));
         }
+
+        [Fact]
+        public void Stability_editeur_metal_choisi_avec_ses_especes()
+        {
+            // Ce que fait SelectMetal pour un métal cliqué : les espèces du système pour les axes
+            // du diagramme, toutes cochées, passent dans la liste que Finalise enregistre.
+            var cuivre = new ItemStability("Cu");
+            cuivre.UpdateDataBase(-1, STABILITY_X.T, STABILITY_Y.RTlnPO2);
+            cuivre.ValidateDataBase();
+            Assert.Equal(new[] { "Cu", "Cu2O", "CuO" }, cuivre.ThermoPackEntryList.Select(e => e.Formule).ToArray());
+            Assert.Equal("Cu", cuivre.ThermoPackEntryList.Systeme);
+            Assert.Equal("Cu, Cu2O, CuO", cuivre.Especes);
+        }
+
+        [Fact]
+        public void Equilibre_editeur_grille_des_especes()
+        {
+            // Chaque bac de l'éditeur d'équilibre : une case par espèce dans la grille de 5
+            // colonnes et de nombreLigne + 1 lignes de populateGrid.
+            ChimPackPro.DataBase.ChimPackDB.ConnectionString = connexion;
+            foreach (BACTHERMO bac in new[] { BACTHERMO.NONMETAL, BACTHERMO.METAL, BACTHERMO.ORGA })
+            {
+                int derniereLigne;
+                var boutons = ChimPackPro.DataBase.ChimPackDB.EspeceInBacThermo(bac, out derniereLigne);
+                Assert.NotEmpty(boutons);
+                Assert.All(boutons, b => Assert.InRange(b.Item3, 0, 4));
+                Assert.All(boutons, b => Assert.InRange(b.Item2, 0, derniereLigne));
+                Assert.Equal(boutons.Count, boutons.Select(b => b.Item2 * 5 + b.Item3).Distinct().Count());
+            }
+        }
     }
 }
