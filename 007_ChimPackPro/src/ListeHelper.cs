@@ -2374,6 +2374,32 @@ namespace ChimPackPro
         #endregion
 
         #region
+        public static DependencyProperty ListeExerciceBinaireExerciceProperty = DependencyProperty.Register("ListeExerciceBinaireExerciceProperty",
+            typeof(StringCollection),
+            typeof(ListeHelper),
+            new PropertyMetadata(new StringCollection()));
+
+        public StringCollection ListeExerciceBinaireExercice
+        {
+            get
+            {
+                return (StringCollection)GetValue(ListeExerciceBinaireExerciceProperty);
+            }
+            set
+            {
+                try
+                {
+                    SetValue(ListeExerciceBinaireExerciceProperty, value);
+                    this.RaisePropertyChangedEvent("ListeExerciceBinaireExercice");
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+        #endregion
+
+        #region
         /// <summary>
         /// Starts the crystal lists, eight in all, each with the "Property" suffix in its
         /// registered name.

@@ -559,6 +559,8 @@ namespace ChimPackPro.DataBase
 
         public static StringCollection ListeExerciceBinaireCollection { get { return Liste(TableBinaire, DossierCollection, true); } }
 
+        public static StringCollection ListeExerciceBinaireExercice { get { return Liste(TableBinaire, DossierExercice, true); } }
+
         public static StringCollection ListeCristaux { get { return Liste(TableCristal); } }
 
         /// <summary>

@@ -86,6 +86,7 @@ namespace ChimPackPro.ViewModel
             ListeHelper.ListeExerciceBinaireLiquideVapeur = ChimPackDB.ListeExerciceBinaireLiquideVapeur;
             ListeHelper.ListeExerciceBinaireSolideLiquide = ChimPackDB.ListeExerciceBinaireSolideLiquide;
             ListeHelper.ListeExerciceBinaireCollection = ChimPackDB.ListeExerciceBinaireCollection;
+            ListeHelper.ListeExerciceBinaireExercice = ChimPackDB.ListeExerciceBinaireExercice;
 
             
         }
@@ -153,6 +154,7 @@ namespace ChimPackPro.ViewModel
             ListeHelper.ListeExerciceBinaireLiquideVapeur = ChimPackDB.ListeExerciceBinaireLiquideVapeur;
             ListeHelper.ListeExerciceBinaireSolideLiquide = ChimPackDB.ListeExerciceBinaireSolideLiquide;
             ListeHelper.ListeExerciceBinaireCollection = ChimPackDB.ListeExerciceBinaireCollection;
+            ListeHelper.ListeExerciceBinaireExercice = ChimPackDB.ListeExerciceBinaireExercice;
 
         }
         /// <summary>
