@@ -30,7 +30,7 @@ namespace ChimPackPro
         private void dlog_Loaded(object sender, RoutedEventArgs e)
         {
 
-            ((DlogCreateExerciceEpHViewModel)DataContext).OnLoaded();
+            ((DlogCreateExerciceDosageViewModel)DataContext).OnLoaded();
           
         }
         #endregion
