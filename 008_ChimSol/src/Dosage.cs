@@ -330,9 +330,8 @@ namespace ChimSol
             }
             set
             {
-                // The setter ignores the assigned value and only adds the letter, so assigning
-                // false leaves the flag set.
-                if (!Cache.Contains('C')) Cache += 'C';
+                if (value && !Cache.Contains('C')) Cache += 'C';
+                else if (!value) Cache = Cache.Replace("C", "");
             }
         }
 
@@ -347,7 +346,8 @@ namespace ChimSol
             }
             set
             {
-                if (!Cache.Contains('K')) Cache += 'K'; 
+                if (value && !Cache.Contains('K')) Cache += 'K';
+                else if (!value) Cache = Cache.Replace("K", "");
             }
         }
 
@@ -362,7 +362,8 @@ namespace ChimSol
             }
             set
             {
-                if (!Cache.Contains('B')) Cache += 'B';
+                if (value && !Cache.Contains('B')) Cache += 'B';
+                else if (!value) Cache = Cache.Replace("B", "");
             }
         }
         #endregion
