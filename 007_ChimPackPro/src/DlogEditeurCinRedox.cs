@@ -657,11 +657,7 @@ namespace ChimPackPro
 
         public void Prepare()
         {
-            XMin = EtudeCinRedox.EMin;
-            XMax = EtudeCinRedox.EMax;
-
-            YMin = EtudeCinRedox.IMin;
-            YMax = EtudeCinRedox.IMax;
+            updatePageSimulation();
         }
 
         public void Finalise()
