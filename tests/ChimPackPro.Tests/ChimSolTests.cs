@@ -46,6 +46,7 @@ namespace ChimPackPro.Tests
         {
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
             ChimSolDB.ConnectionString = cs;
+            Classification.ClassificationDB.ConnectionString = cs;
         }
 
         static SelectionListe Recipient(RECIPIENT recipient, double volume, string formule, double c)
@@ -123,7 +124,8 @@ namespace ChimPackPro.Tests
             constantes.Initialise(becher, burette, false);
             Assert.Equal(1, constantes.NbConstantesAcide);          // NH3/(NH4)+
             Assert.Equal(0, constantes.NbConstantesCplx);           // Cu2+ and NH3 are not mixed
-            Assert.Equal(3, constantes.NbConstantesRedox);          // Cu2+/Cu, Fe3+/Fe2+, Fe2+/Fe
+            // Cu2+/Cu, Cl2/Cl-, HClO/Cl2, Fe3+/Fe2+, Fe2+/Fe, N2/(NH4)+, NO3-/N2: each species brings its system's couples.
+            Assert.Equal(7, constantes.NbConstantesRedox);
             Assert.False(constantes.FlagH);
 
             constantes.Initialise(becher, burette, true);
@@ -134,7 +136,7 @@ namespace ChimPackPro.Tests
                 out logBeta4, out logBeta5, out logBeta6, out a1, out a2, out a3, out a4, out a5, out a6);
             Assert.Equal(12.59, logBeta4);
             string demiEquation; double e0; bool auto;
-            constantes.GetConstanteRedox(1, out demiEquation, out e0, out auto);
+            constantes.GetConstanteRedox(3, out demiEquation, out e0, out auto);
             Assert.Equal("Fe3+ + e- = Fe2+", demiEquation);
             Assert.Equal(0.77, e0);
 
@@ -172,6 +174,35 @@ namespace ChimPackPro.Tests
             Assert.Equal(ETAT.SOLVANT, quantites[5].Etat);
             Assert.Equal(2, reactions.Count);
             Assert.Equal(4.76, reactions[1].K0, 6);
+        }
+
+        [Fact]
+        public void AnalyseDuDosageRedox_TrouveLaReactionDuPermanganateSurLeFer()
+        {
+            // The "Test Fe2+ permanganate" preset (100#Fe2+#0,01#H+#1 / 20#(MnO4)-#0,2) analysed as a
+            // redox titration: the couples of each species' system become reactions between them.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 100, "Fe2+", 0.01);
+            becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("H+"), UNITE.CONCENTRATION_MOLAIRE, 1));
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 20, "(MnO4)-", 0.2);
+            var constantes = new ConstantesNasa();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPbNasa();
+            pb.Initialise(becher, burette, constantes, 100, false);
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 100;
+            var quantites = new List<QuantiteEspeceAq>();
+            var reactions = new List<ReactionAqEntry>();
+
+            var res = new NasaqueuxSolver().Initialise(TypeDosage.REDOX, 100, cBecher, pb.GetNburette(), pb, constantes,
+                ref quantites, ref reactions, new StringCollection());
+
+            Assert.True(res.Item1, res.Item2);
+            // (MnO4)- + 5 Fe2+ + 8 H+ = Mn2+ + 5 Fe3+ + 4 H2O: log K = 5 (1.507 - 0.77) / 0.0592
+            ReactionAqEntry titrage = reactions.Find(r => r.EspeceListe.Contains("(MnO4)-") && r.EspeceListe.Contains("Fe3+")
+                && r.EspeceListe.Contains("Mn2+"));
+            Assert.NotNull(titrage);
+            Assert.Equal(62.29, titrage.K0, 2);
+            Assert.Equal(-5, titrage.CoeffStoechio[titrage.EspeceListe.IndexOf("Fe2+")]);
         }
 
         [Fact]
