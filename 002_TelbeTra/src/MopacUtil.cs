@@ -150,7 +150,7 @@ namespace TelbeTra
         /// <param name="blocIds">indice des bloqués</param>
         public static bool PrepareMopac(Geometrie.Geometrie geometrie, MOPAC_CALCUL calcul, MOPAC_METHODE methode, int charge, MOPAC_MULTIPLICITE multiplicite, bool optimiseGeometrie, double r, List<int> blocIds)
         {
-            string str = Global.CheminTmp + @"\calcul.dat";
+            string str = Path.Combine(Global.CheminTmp, "calcul.dat");
             // The temporary folder is purged before every write, so the result file of any earlier
             // run is gone before MOPAC starts again.
             Util.PurgeAndCreateDirectory(Global.CheminTmp);
@@ -540,7 +540,7 @@ namespace TelbeTra
 
         private static void prepareMopac(string fileStr)
         {
-            string str = Global.CheminTmp + @"\calcul.dat";
+            string str = Path.Combine(Global.CheminTmp, "calcul.dat");
             Util.PurgeAndCreateDirectory(Global.CheminTmp);
             using (StreamWriter streamWriter = new StreamWriter(str))
             {
@@ -853,10 +853,14 @@ namespace TelbeTra
                     {
                         message = "NUMBER   SYMBOL";
 
-                        // This skips the line right after the header. Each atom row then follows,
-                        // one per atom, in order.
-                        index++;
+                        // The atom rows start at the first line that begins with an atom number
+                        // (blank lines are already gone, a column-header line may come first).
+                        // Each atom row then follows, one per atom, in order.
                         int noAtomLcture = 0;
+                        while (!int.TryParse(tableau[index + 1].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault(), out noAtomLcture))
+                        {
+                            index++;
+                        }
 
                         for (int k = 0; k < noOfAtoms; k++)
                         {
