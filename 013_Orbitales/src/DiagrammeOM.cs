@@ -124,10 +124,11 @@ namespace Orbitales
 
         /// <summary>
         /// Remplit les OM par énergie croissante, deux électrons par OM ; un nombre impair laisse la dernière
-        /// OM occupée à moitié.
+        /// OM occupée à moitié. Les OM non tabulées (avant IndiceFirstOMTabulated) comptent comme remplies.
         /// </summary>
         public void Populate(int nbElectrons)
         {
+            nbElectrons -= 2 * (IndiceFirstOMTabulated - 1);
             foreach (OM om in OMs)
             {
                 om.NbElectron = Math.Max(0, Math.Min(2, nbElectrons));
@@ -137,12 +138,13 @@ namespace Orbitales
 
         /// <summary>
         /// nbDoubles OM doublement occupées, puis les électrons α et β (MOPAC : niveaux remplis, électrons
-        /// ALPHA et BETA, ou niveaux doublement et simplement occupés).
+        /// ALPHA et BETA, ou niveaux doublement et simplement occupés), comptés à partir de la première OM
+        /// (numéro 1), la première tabulée étant la numéro IndiceFirstOMTabulated.
         /// </summary>
         public void Populate(int nbDoubles, int nbAlpha, int nbBeta)
         {
-            for (int i = 0; i < OMs.Count; i++)
-                OMs[i].NbElectron = i < nbDoubles ? 2 : (i - nbDoubles < nbAlpha ? 1 : 0) + (i - nbDoubles < nbBeta ? 1 : 0);
+            for (int i = 0, n = IndiceFirstOMTabulated - 1; i < OMs.Count; i++, n++)
+                OMs[i].NbElectron = n < nbDoubles ? 2 : (n - nbDoubles < nbAlpha ? 1 : 0) + (n - nbDoubles < nbBeta ? 1 : 0);
         }
 
         /// <summary>Position dans OMs de l'OM d'indice indice, -1 si elle n'y est pas.</summary>
