@@ -146,8 +146,10 @@ namespace TelbeTra
                     foreach (Atom at in geometrie.Atoms)
                     {
                         // Every atom is zeroed first, so atoms outside the pi system end with
-                        // charge 0.
+                        // charge 0, and loses the orbitals of an earlier calculation (MOPAC's),
+                        // so that AddOM's pz coefficients below are its only ones.
                         at.ChargePartielle = 0;
+                        at.EffacerOA();
                     }
                     if (resultat)
                     {//on stocke les infos dans geometrie
