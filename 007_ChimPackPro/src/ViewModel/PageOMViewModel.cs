@@ -27,7 +27,7 @@ namespace ChimPackPro.ViewModel
     /// View model for the molecular-orbital page: holds up to two molecules, the one in the base
     /// class and a second one in the field ei, each with its own view, graph, orbital index and
     /// orbital drawing settings. reactifEnCours, set by the ribbon, decides which of the two a new
-    /// structure goes to.
+    /// structure goes to; it starts on the first (a molecule transferred from another page lands there).
     /// </summary>
     public class PageOMViewModel : PageOrbitalesViewModel
     {
@@ -388,7 +388,7 @@ namespace ChimPackPro.ViewModel
                     break;
             }
         }
-        private int reactifEnCours;
+        private int reactifEnCours = 1;
         /// <summary>
         /// The ribbon messages "OM1" and "OM2" choose which molecule later inputs (SMILES, name,
         /// database entry, geometry) go to.
