@@ -351,9 +351,11 @@ namespace ChimPackPro
 
 		private void doCalculer()
 		{
-            // Each run starts from a fresh Geometrie named by identificateur, so a failed run
-            // never leaves the previous result's atoms in localeGeometrie.
-            localeGeometrie = new Geometrie(identificateur);
+            // Each run starts afresh, so a failed run never leaves the previous result's atoms in
+            // localeGeometrie: on a copy of the molecule the dialog is opened for (its atoms, in
+            // order, are those of the imported input), or, with "Nouvelle géométrie", on an empty
+            // Geometrie named by identificateur that the output's atoms fill.
+            localeGeometrie = NouvelleGeometrie ? new Geometrie(identificateur) : new Geometrie((Parametre.Sender as PageOMViewModel).Mol.Geometrie);
             // outputText is passed by ref, so the OutputText setter is bypassed and the change has
             // to be announced by hand on the next line.
             Tuple<bool, string> r = MopacUtil.ExecuteMopac(InputText, ref outputText, ref localeGeometrie, NouvelleGeometrie);   
