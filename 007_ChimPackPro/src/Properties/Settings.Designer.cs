@@ -133,7 +133,7 @@ namespace ChimPackPro.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("mopac")]
         public string CheminMopac {
             get {
                 return ((string)(this["CheminMopac"]));
@@ -181,7 +181,7 @@ namespace ChimPackPro.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("MOPAC7")]
+        [global::System.Configuration.DefaultSettingValueAttribute("MOPAC2012")]
         public global::JalteNex.MOTEUR Moteur {
             get {
                 return ((global::JalteNex.MOTEUR)(this["Moteur"]));
