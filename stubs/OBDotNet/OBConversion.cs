@@ -27,7 +27,10 @@ namespace OpenBabel
 
         public bool ReadString(OBMol mol, string input)
         {
-            return mol.FromMolfile(Babel.Run("obabel", "-i" + inFormat + " -omol" + opts, input + "\n"));
+            // A SMILES is read with 2D coordinates (--gen2d): their wedges keep its @/@@ and the layout its / \, which a
+            // molfile without coordinates would lose on its way to --gen3d.
+            string gen = inFormat == "smi" && !options.Any(o => o.StartsWith("--gen")) ? " --gen2d" : "";
+            return mol.FromMolfile(Babel.Run("obabel", "-i" + inFormat + " -omol" + opts + gen, input + "\n"));
         }
 
         public string WriteString(OBMol mol)

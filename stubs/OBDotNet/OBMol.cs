@@ -10,7 +10,9 @@ namespace OpenBabel
 {
     public class OBAtom
     {
-        internal int AtomicNum, Charge;
+        // Parity and Valence: the molfile's atom stereo parity and valence columns (Open Babel writes a radical's valence
+        // there, so that adding hydrogens leaves it as it is).
+        internal int AtomicNum, Charge, Parity, Valence;
         internal double X, Y, Z;
         public void SetAtomicNum(int z) { AtomicNum = z; }
         public uint GetAtomicNum() { return (uint)AtomicNum; }
@@ -25,7 +27,8 @@ namespace OpenBabel
 
     public class OBBond
     {
-        internal int Begin, End, Order;
+        // Stereo: the molfile's bond stereo column (1 wedge, 6 hash from Begin), which holds the chirality of 2D coordinates.
+        internal int Begin, End, Order, Stereo;
         public uint GetBeginAtomIdx() { return (uint)Begin; }
         public uint GetEndAtomIdx() { return (uint)End; }
         public uint GetBondOrder() { return (uint)Order; }
@@ -48,7 +51,7 @@ namespace OpenBabel
         public void ReserveAtoms(int n) { Atoms.Capacity = Math.Max(Atoms.Capacity, n); }
         public bool AddAtom(OBAtom atom)
         {
-            Atoms.Add(new OBAtom { AtomicNum = atom.AtomicNum, Charge = atom.Charge, X = atom.X, Y = atom.Y, Z = atom.Z });
+            Atoms.Add(new OBAtom { AtomicNum = atom.AtomicNum, Charge = atom.Charge, X = atom.X, Y = atom.Y, Z = atom.Z, Parity = atom.Parity, Valence = atom.Valence });
             return true;
         }
         /// <summary>Atom numbers start at 1.</summary>
@@ -137,9 +140,9 @@ namespace OpenBabel
             sb.Append("\n OBDotNet\n\n");
             sb.AppendFormat("{0,3}{1,3}  0  0  0  0  0  0  0  0999 V2000\n", Atoms.Count, Bonds.Count);
             foreach (OBAtom a in Atoms)
-                sb.AppendFormat("{0,10}{1,10}{2,10} {3,-3} 0  0  0  0  0  0  0  0  0  0  0  0\n", Babel.F(a.X), Babel.F(a.Y), Babel.F(a.Z),
-                    a.AtomicNum > 0 && a.AtomicNum < Symbols.Length ? Symbols[a.AtomicNum] : "*");
-            foreach (OBBond b in Bonds) sb.AppendFormat("{0,3}{1,3}{2,3}  0  0  0  0\n", b.Begin, b.End, b.Order);
+                sb.AppendFormat("{0,10}{1,10}{2,10} {3,-3} 0  0{4,3}  0  0{5,3}  0  0  0  0  0  0\n", Babel.F(a.X), Babel.F(a.Y), Babel.F(a.Z),
+                    a.AtomicNum > 0 && a.AtomicNum < Symbols.Length ? Symbols[a.AtomicNum] : "*", a.Parity, a.Valence);
+            foreach (OBBond b in Bonds) sb.AppendFormat("{0,3}{1,3}{2,3}{3,3}  0  0  0\n", b.Begin, b.End, b.Order, b.Stereo);
             for (int i = 0; i < Atoms.Count; i++)
                 if (Atoms[i].Charge != 0) sb.AppendFormat("M  CHG  1 {0,3} {1,3}\n", i + 1, Atoms[i].Charge);
             sb.Append("M  END\n");
@@ -164,13 +167,15 @@ namespace OpenBabel
                 atoms.Add(new OBAtom
                 {
                     X = double.Parse(l.Substring(0, 10), inv), Y = double.Parse(l.Substring(10, 10), inv), Z = double.Parse(l.Substring(20, 10), inv),
-                    AtomicNum = Math.Max(0, Array.IndexOf(Symbols, symbol)), Charge = ccc == 0 ? 0 : 4 - ccc
+                    AtomicNum = Math.Max(0, Array.IndexOf(Symbols, symbol)), Charge = ccc == 0 ? 0 : 4 - ccc,
+                    Parity = l.Length >= 42 ? int.Parse(l.Substring(39, 3).Trim()) : 0, Valence = l.Length >= 51 ? int.Parse(l.Substring(48, 3).Trim()) : 0
                 });
             }
             for (int i = 0; i < nBonds; i++)
             {
                 string l = lines[start + 1 + nAtoms + i];
-                bonds.Add(new OBBond { Begin = int.Parse(l.Substring(0, 3).Trim()), End = int.Parse(l.Substring(3, 3).Trim()), Order = int.Parse(l.Substring(6, 3).Trim()) });
+                bonds.Add(new OBBond { Begin = int.Parse(l.Substring(0, 3).Trim()), End = int.Parse(l.Substring(3, 3).Trim()), Order = int.Parse(l.Substring(6, 3).Trim()),
+                    Stereo = l.Length >= 12 ? int.Parse(l.Substring(9, 3).Trim()) : 0 });
             }
             for (int i = start + 1 + nAtoms + nBonds; i < lines.Length && !lines[i].StartsWith("M  END"); i++)
             {
