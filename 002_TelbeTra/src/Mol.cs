@@ -1173,13 +1173,18 @@ namespace TelbeTra
 		/// <returns></returns>
 		public bool Update3DFrom(TelriTia.TelbeTra mol2D)
 		{
-			if (this.Geometrie2D == null)
+			// The "_2D" geometry is built from the sketch each time (Update2D always leaves one), so
+			// the sketch's edits reach the 3D geometry; it replaces the previous one in its place.
+			Geometrie.Geometrie ancien2D = this.Geometrie2D;
+			if (ancien2D == null)
 			{
 				// The new 2D geometry gets the "_2D" suffix, so that Geometrie2D finds it
 				// afterwards.
 				Geometrie.Geometrie geom2D = new Geometrie.Geometrie(this.Geometrie.Identificateur + "_2D", mol2D);
 				this.Geometries.Add(geom2D);
 			}
+			else
+				this.Geometries[this.Geometries.IndexOf(ancien2D)] = new Geometrie.Geometrie(ancien2D.Identificateur, mol2D);
 			return Geometrie.Update3DFrom(this.Geometrie2D);
 		}
 
