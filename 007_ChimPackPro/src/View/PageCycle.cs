@@ -26,7 +26,7 @@ namespace ChimPackPro.View
 
         public PageCycle()
             :
-            base(ViewModelLocator.PageCycleViewModel, "Cycle", true, true)
+            base(ViewModelLocator.PageCycleViewModel, "Cycle", true, false)
         {
             // construct creates the molecule views without a DataContext, so the view models are
             // attached here after the base constructor has built them.
