@@ -303,9 +303,10 @@ namespace ChimPackPro.DataBase
         }
 
         /// <summary>
-        /// Fills the libraries whose entries the code holds (the seeders of RegenereDB that need
-        /// neither data files nor outside programs) on the database built from data/ChimPackPro.sql, then
-        /// keeps their first state in the _origine tables that Reinitialise copies back.
+        /// Fills the libraries whose entries the code holds (the seeders of RegenereDB that need no
+        /// outside program; the documents are the files copied beside the executable) on the database
+        /// built from data/ChimPackPro.sql, then keeps their first state in the _origine tables that
+        /// Reinitialise copies back. prepareDBMol needs Open Babel: the rows it writes ship in the SQL.
         /// </summary>
         static void prepareDB()
         {
@@ -333,6 +334,7 @@ namespace ChimPackPro.DataBase
             prepareDBEpotCR();
             prepareDBCycle();
             prepareDBOrbitalesFrontieres();
+            prepareDBDocuments();
 
             transfert(TableDosage, "TableDosage_origine");
             transfert(TableCinetique, "TableCinetique_origine");
