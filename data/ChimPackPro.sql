@@ -123,6 +123,3681 @@ INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
 (4,1,2,1),
 (4,1,3,1),
 (4,1,4,1);
+-- The molecules ChimPackDB.prepareDBMol seeds, as its createAndSaveMol writes them (the first start runs no Open Babel;
+-- RegenereDB runs prepareDBMol): built from their SMILES by Geometrie.BuildFromSmile through Open Babel 3.1.1 (--gen2d, -h,
+-- --gen3d, MMFF94 conjugate gradients, atoms centred; coordinates to 0.1 mÅ), or read from the program's fixed geometries
+-- (Fragments, Fe(CO)5, ML6 d8 octa, Modèle Wilkinson: OrigineGeometrie 1 = BLOC). Not here: HO-, O2 and HF (Open Babel
+-- reads no molecule from their SMILES), LiH, Ni(CO)4, (CuCl4)2- and Ferrocène (their metal atom sends the optimisation to
+-- MOPAC); Ethanol, Buta-1,3-diène and Benzène are the rows above.
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (5,'Méthane','Alcanes','AD',1,'','','?','C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (5,5,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(5,0.0000,0.0000,0.0000,6,0),
+(5,-0.3641,-0.2151,1.0070,1,0),
+(5,-0.3641,0.9797,-0.3173,1,0),
+(5,-0.3641,-0.7645,-0.6898,1,0),
+(5,1.0922,0.0000,0.0000,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(5,0,1,1),
+(5,0,2,1),
+(5,0,3,1),
+(5,0,4,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (6,'Ethane','Alcanes','AD',1,'','','?','CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (6,6,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(6,0.2520,0.5160,0.4918,6,0),
+(6,-0.2520,-0.5159,-0.4918,6,0),
+(6,-0.1028,0.2897,1.5017,1,0),
+(6,-0.1027,1.5139,0.2175,1,0),
+(6,1.3459,0.5310,0.5062,1,0),
+(6,0.1028,-1.5138,-0.2175,1,0),
+(6,-1.3459,-0.5310,-0.5062,1,0),
+(6,0.1028,-0.2896,-1.5017,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(6,0,1,1),
+(6,0,2,1),
+(6,0,3,1),
+(6,0,4,1),
+(6,1,5,1),
+(6,1,6,1),
+(6,1,7,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (7,'Butane','Alcanes','AD',1,'','','?','CCCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (7,7,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(7,0.2534,-0.4844,-1.8571,6,0),
+(7,-0.2472,-0.5844,-0.4251,6,0),
+(7,0.2531,0.5805,0.4266,6,0),
+(7,-0.2589,0.4880,1.8557,6,0),
+(7,-0.1321,0.4174,-2.3436,1,0),
+(7,-0.0793,-1.3510,-2.4358,1,0),
+(7,1.3469,-0.4523,-1.8906,1,0),
+(7,-1.3433,-0.6037,-0.4266,1,0),
+(7,0.0930,-1.5326,0.0085,1,0),
+(7,1.3493,0.5867,0.4380,1,0),
+(7,-0.0717,1.5315,-0.0114,1,0),
+(7,0.0387,-0.4580,2.3196,1,0),
+(7,0.1491,1.3054,2.4577,1,0),
+(7,-1.3506,0.5569,1.8843,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(7,0,1,1),
+(7,0,4,1),
+(7,0,5,1),
+(7,0,6,1),
+(7,1,2,1),
+(7,1,7,1),
+(7,1,8,1),
+(7,2,3,1),
+(7,2,9,1),
+(7,2,10,1),
+(7,3,11,1),
+(7,3,12,1),
+(7,3,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (8,'Ethène','Alcenes','AD',1,'','','?','C=C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (8,8,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(8,0.3340,0.5317,-0.2277,6,0),
+(8,-0.3340,-0.5318,0.2277,6,0),
+(8,-0.1917,1.4047,-0.6015,1,0),
+(8,1.4193,0.5498,-0.2354,1,0),
+(8,-1.4193,-0.5498,0.2354,1,0),
+(8,0.1917,-1.4047,0.6016,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(8,0,1,2),
+(8,0,2,1),
+(8,0,3,1),
+(8,1,4,1),
+(8,1,5,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (9,'Propène','Alcenes','AD',1,'','','?','CC=C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (9,9,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(9,0.5410,-0.4849,-0.8718,6,0),
+(9,0.0219,-0.2268,0.5045,6,0),
+(9,-0.7499,0.8180,0.8285,6,0),
+(9,0.2166,0.2798,-1.5845,1,0),
+(9,0.1858,-1.4565,-1.2284,1,0),
+(9,1.6350,-0.4997,-0.8613,1,0),
+(9,0.2989,-0.9423,1.2754,1,0),
+(9,-1.0994,0.9567,1.8469,1,0),
+(9,-1.0498,1.5554,0.0905,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(9,0,1,1),
+(9,0,3,1),
+(9,0,4,1),
+(9,0,5,1),
+(9,1,2,2),
+(9,1,6,1),
+(9,2,7,1),
+(9,2,8,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (10,'Enol','Alcenes','AD',1,'','','?','C=CO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (10,10,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(10,0.6791,-0.4994,0.2471,6,0),
+(10,0.0002,0.5291,-0.2618,6,0),
+(10,-1.3611,0.6124,-0.3032,8,0),
+(10,0.1876,-1.3652,0.6755,1,0),
+(10,1.7647,-0.4911,0.2430,1,0),
+(10,0.4653,1.4063,-0.6959,1,0),
+(10,-1.7356,-0.1922,0.0952,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(10,0,1,2),
+(10,0,3,1),
+(10,0,4,1),
+(10,1,2,1),
+(10,1,5,1),
+(10,2,6,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (11,'Enolate','Ions','AD',1,'','','?','C=C[O-]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (11,11,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(11,0.3783,-0.5028,0.2915,6,0),
+(11,-0.3639,0.4625,-0.2682,6,0),
+(11,-1.6100,0.5951,-0.3451,8,-1),
+(11,-0.1016,-1.3438,0.7792,1,0),
+(11,1.4590,-0.4617,0.2677,1,0),
+(11,0.2383,1.2506,-0.7252,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(11,0,1,2),
+(11,0,3,1),
+(11,0,4,1),
+(11,1,2,1),
+(11,1,5,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (12,'Méthanol','Alcools','AD',1,'','','?','CO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (12,12,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(12,0.0419,-0.2340,0.2851,6,0),
+(12,-0.4326,0.1875,-0.9804,8,0),
+(12,-0.3247,-1.2439,0.4837,1,0),
+(12,-0.3278,0.4440,1.0582,1,0),
+(12,1.1346,-0.2394,0.2823,1,0),
+(12,-0.0915,1.0859,-1.1288,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(12,0,1,1),
+(12,0,2,1),
+(12,0,3,1),
+(12,0,4,1),
+(12,1,5,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (13,'Méthanolate','Alcools','AD',1,'','','?','C[O-]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (13,13,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(13,-0.0128,0.0331,0.0145,6,0),
+(13,-0.4543,1.1769,0.5159,8,-1),
+(13,-0.3066,-0.2121,-1.0203,1,0),
+(13,-0.3066,-0.8940,0.5354,1,0),
+(13,1.0802,-0.1040,-0.0456,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(13,0,1,1),
+(13,0,2,1),
+(13,0,3,1),
+(13,0,4,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (14,'Butan-1-ol','Alcools','AD',1,'','','71-36-3','CCCCO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (14,14,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(14,0.3191,1.6227,1.3556,6,0),
+(14,-0.2180,0.2654,0.9302,6,0),
+(14,0.2277,-0.0945,-0.4848,6,0),
+(14,-0.2934,-1.4630,-0.9054,6,0),
+(14,0.1366,-1.7573,-2.2279,8,0),
+(14,1.4135,1.6276,1.3579,1,0),
+(14,-0.0237,1.8653,2.3665,1,0),
+(14,-0.0276,2.4115,0.6806,1,0),
+(14,0.1309,-0.4970,1.6361,1,0),
+(14,-1.3127,0.2791,0.9820,1,0),
+(14,-0.1216,0.6640,-1.1963,1,0),
+(14,1.3225,-0.0877,-0.5529,1,0),
+(14,0.0914,-2.2451,-0.2438,1,0),
+(14,-1.3871,-1.4993,-0.8800,1,0),
+(14,-0.2579,-1.0924,-2.8176,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(14,0,1,1),
+(14,0,5,1),
+(14,0,6,1),
+(14,0,7,1),
+(14,1,2,1),
+(14,1,8,1),
+(14,1,9,1),
+(14,2,3,1),
+(14,2,10,1),
+(14,2,11,1),
+(14,3,4,1),
+(14,3,12,1),
+(14,3,13,1),
+(14,4,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (15,'Butan-2-ol','Alcools','AD',1,'','','78-92-2','CCC(O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (15,15,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(15,0.2243,-1.0362,1.6110,6,0),
+(15,-0.2488,0.1561,0.7907,6,0),
+(15,0.2497,0.1213,-0.6570,6,0),
+(15,-0.2453,-1.0343,-1.3267,8,0),
+(15,-0.2318,1.3420,-1.4291,6,0),
+(15,-0.1905,-1.9742,1.2297,1,0),
+(15,-0.1008,-0.9295,2.6510,1,0),
+(15,1.3166,-1.1112,1.6023,1,0),
+(15,-1.3453,0.1655,0.8063,1,0),
+(15,0.0955,1.0777,1.2753,1,0),
+(15,1.3449,0.0885,-0.6843,1,0),
+(15,0.2102,-1.8094,-0.9573,1,0),
+(15,0.1311,2.2697,-0.9768,1,0),
+(15,0.1172,1.2995,-2.4667,1,0),
+(15,-1.3265,1.3745,-1.4684,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(15,0,1,1),
+(15,0,5,1),
+(15,0,6,1),
+(15,0,7,1),
+(15,1,2,1),
+(15,1,8,1),
+(15,1,9,1),
+(15,2,3,1),
+(15,2,4,1),
+(15,2,10,1),
+(15,3,11,1),
+(15,4,12,1),
+(15,4,13,1),
+(15,4,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (16,'3-méthylpentan-3-ol','Alcools','AD',1,'','','77-74-7','CCC(O)(C)CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (16,16,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(16,-0.6330,-0.1262,-2.0028,6,0),
+(16,-0.9784,0.5365,-0.6762,6,0),
+(16,-0.3963,-0.1479,0.5792,6,0),
+(16,-0.8245,0.6032,1.7236,8,0),
+(16,-0.9873,-1.5521,0.7617,6,0),
+(16,1.1451,-0.2368,0.5976,6,0),
+(16,1.8703,1.1011,0.5059,6,0),
+(16,0.4461,-0.1345,-2.1800,1,0),
+(16,-1.0978,0.4263,-2.8263,1,0),
+(16,-1.0018,-1.1534,-2.0494,1,0),
+(16,-0.6600,1.5860,-0.7093,1,0),
+(16,-2.0717,0.5845,-0.5817,1,0),
+(16,-0.5407,1.5253,1.6076,1,0),
+(16,-0.6924,-2.2342,-0.0411,1,0),
+(16,-0.6637,-1.9886,1.7138,1,0),
+(16,-2.0822,-1.5114,0.8011,1,0),
+(16,1.4617,-0.7084,1.5373,1,0),
+(16,1.4969,-0.8863,-0.2126,1,0),
+(16,1.6098,1.7590,1.3402,1,0),
+(16,2.9532,0.9391,0.5420,1,0),
+(16,1.6469,1.6197,-0.4308,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(16,0,1,1),
+(16,0,7,1),
+(16,0,8,1),
+(16,0,9,1),
+(16,1,2,1),
+(16,1,10,1),
+(16,1,11,1),
+(16,2,3,1),
+(16,2,4,1),
+(16,2,5,1),
+(16,3,12,1),
+(16,4,13,1),
+(16,4,14,1),
+(16,4,15,1),
+(16,5,6,1),
+(16,5,16,1),
+(16,5,17,1),
+(16,6,18,1),
+(16,6,19,1),
+(16,6,20,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (17,'Méthylamine','Amines','AD',1,'','','?','CN','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (17,17,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(17,0.2513,-0.4874,0.1717,6,0),
+(17,-0.2260,0.6577,-0.5827,7,0),
+(17,-0.1033,-1.4153,-0.2856,1,0),
+(17,-0.1080,-0.4453,1.2038,1,0),
+(17,1.3446,-0.5042,0.1813,1,0),
+(17,-1.2447,0.6785,-0.5588,1,0),
+(17,0.0858,1.5157,-0.1297,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(17,0,1,1),
+(17,0,2,1),
+(17,0,3,1),
+(17,0,4,1),
+(17,1,5,1),
+(17,1,6,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (18,'Triméthylamine','Amines','AD',1,'','','?','CN(C)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (18,18,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(18,0.6675,0.7764,-0.9366,6,0),
+(18,0.1682,0.3136,0.3577,7,0),
+(18,-1.2940,0.3302,0.3768,6,0),
+(18,0.6677,-1.0301,0.6472,6,0),
+(18,0.3281,1.7989,-1.1364,1,0),
+(18,0.3367,0.1357,-1.7622,1,0),
+(18,1.7629,0.8036,-0.9389,1,0),
+(18,-1.7265,-0.3338,-0.3806,1,0),
+(18,-1.6693,0.0230,1.3594,1,0),
+(18,-1.6695,1.3445,0.2010,1,0),
+(18,0.3370,-1.7648,-0.0960,1,0),
+(18,1.7631,-1.0357,0.6739,1,0),
+(18,0.3284,-1.3620,1.6348,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(18,0,1,1),
+(18,0,4,1),
+(18,0,5,1),
+(18,0,6,1),
+(18,1,2,1),
+(18,1,3,1),
+(18,2,7,1),
+(18,2,8,1),
+(18,2,9,1),
+(18,3,10,1),
+(18,3,11,1),
+(18,3,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (19,'Méthanal','Aldehydes','AD',1,'','','?','C=O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (19,19,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(19,0.0062,0.0081,0.0071,6,0),
+(19,-0.6061,-0.7875,-0.6943,8,0),
+(19,-0.5071,0.7392,0.6518,1,0),
+(19,1.1070,0.0403,0.0355,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(19,0,1,2),
+(19,0,2,1),
+(19,0,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (20,'Ethanal','Aldehydes','AD',1,'','','?','CC=O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (20,20,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(20,0.2246,-0.4251,0.4386,6,0),
+(20,-0.2891,0.5582,-0.5674,6,0),
+(20,-0.9963,0.2444,-1.5191,8,0),
+(20,-0.1237,-1.4308,0.1909,1,0),
+(20,-0.1416,-0.1475,1.4297,1,0),
+(20,1.3169,-0.4067,0.4316,1,0),
+(20,0.0093,1.6075,-0.4040,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(20,0,1,1),
+(20,0,3,1),
+(20,0,4,1),
+(20,0,5,1),
+(20,1,2,2),
+(20,1,6,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (21,'Propanone','Cetones','AD',1,'','','?','CC(=O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (21,21,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(21,0.1646,0.4607,-1.1964,6,0),
+(21,-0.3569,0.4600,0.2153,6,0),
+(21,-1.0640,1.3716,0.6418,8,0),
+(21,0.0287,-0.7099,1.0796,6,0),
+(21,-0.1831,1.3570,-1.7174,1,0),
+(21,-0.2064,-0.4212,-1.7245,1,0),
+(21,1.2572,0.4611,-1.1835,1,0),
+(21,-0.3473,-1.6344,0.6345,1,0),
+(21,1.1165,-0.7521,1.1756,1,0),
+(21,-0.4095,-0.5931,2.0747,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(21,0,1,1),
+(21,0,4,1),
+(21,0,5,1),
+(21,0,6,1),
+(21,1,2,2),
+(21,1,3,1),
+(21,3,7,1),
+(21,3,8,1),
+(21,3,9,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (22,'Acroléine','Aldehydes','AD',1,'','','?','C=CC=O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (22,22,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(22,0.9708,-0.2268,0.7140,6,0),
+(22,0.3104,0.1253,-0.3943,6,0),
+(22,-1.1652,0.1359,-0.4282,6,0),
+(22,-1.7755,0.4580,-1.4394,8,0),
+(22,0.4652,-0.5175,1.6295,1,0),
+(22,2.0570,-0.2299,0.7243,1,0),
+(22,0.8168,0.4154,-1.3074,1,0),
+(22,-1.6793,-0.1602,0.5012,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(22,0,1,2),
+(22,0,4,1),
+(22,0,5,1),
+(22,1,2,1),
+(22,1,6,1),
+(22,2,3,2),
+(22,2,7,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (23,'Ethanoate d''éthyle','Acides_carboxyliques','AD',1,'','','?','CC(=O)OCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (23,23,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(23,0.3139,-2.0826,-1.1533,6,0),
+(23,-0.3460,-0.8457,-0.6250,6,0),
+(23,-1.2952,-0.2907,-1.1586,8,0),
+(23,0.2472,-0.4634,0.5389,8,0),
+(23,-0.3156,0.6945,1.1735,6,0),
+(23,0.2444,1.9636,0.5582,6,0),
+(23,0.0067,-2.2408,-2.1910,1,0),
+(23,0.0135,-2.9446,-0.5530,1,0),
+(23,1.4006,-1.9646,-1.1374,1,0),
+(23,-1.4107,0.6743,1.1301,1,0),
+(23,-0.0348,0.6457,2.2308,1,0),
+(23,-0.0449,2.0522,-0.4938,1,0),
+(23,-0.1184,2.8460,1.0928,1,0),
+(23,1.3388,1.9558,0.5878,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(23,0,1,1),
+(23,0,6,1),
+(23,0,7,1),
+(23,0,8,1),
+(23,1,2,2),
+(23,1,3,1),
+(23,3,4,1),
+(23,4,5,1),
+(23,4,9,1),
+(23,4,10,1),
+(23,5,11,1),
+(23,5,12,1),
+(23,5,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (24,'Chlorure d''éthanoyle','Acides_carboxyliques','AD',1,'','','?','CC(=O)Cl','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (24,24,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(24,0.2017,0.2000,-0.6134,6,0),
+(24,-0.3288,-0.0954,0.7634,6,0),
+(24,-1.0337,0.7066,1.3690,8,0),
+(24,0.1764,-1.6552,1.3384,17,0),
+(24,-0.1411,1.1887,-0.9322,1,0),
+(24,-0.1696,-0.5429,-1.3244,1,0),
+(24,1.2949,0.1981,-0.6010,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(24,0,1,1),
+(24,0,4,1),
+(24,0,5,1),
+(24,0,6,1),
+(24,1,2,2),
+(24,1,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (25,'Chlorométhane','Halogenoalcanes','AD',1,'','','?','CCl','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (25,25,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(25,0.0464,0.1040,-0.0799,6,0),
+(25,-0.5426,-1.2172,0.9348,17,0),
+(25,-0.3212,1.0519,0.3192,1,0),
+(25,-0.3212,-0.0370,-1.0987,1,0),
+(25,1.1385,0.0981,-0.0754,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(25,0,1,1),
+(25,0,2,1),
+(25,0,3,1),
+(25,0,4,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (26,'Iodométhane','Halogenoalcanes','AD',1,'','','?','CI','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (26,26,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(26,0.0620,0.1656,-0.0584,6,0),
+(26,-0.6420,-1.7123,0.6042,53,0),
+(26,-0.2880,0.9703,0.5952,1,0),
+(26,-0.2880,0.3819,-1.0723,1,0),
+(26,1.1558,0.1947,-0.0687,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(26,0,1,1),
+(26,0,2,1),
+(26,0,3,1),
+(26,0,4,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (27,'Chloroéthane','Halogenoalcanes','AD',1,'','','?','CCCl','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (27,27,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(27,0.2246,0.7462,0.1281,6,0),
+(27,-0.2804,-0.6331,-0.2401,6,0),
+(27,0.2966,-1.8396,0.9296,17,0),
+(27,-0.1300,1.0465,1.1196,1,0),
+(27,-0.1338,1.4849,-0.5956,1,0),
+(27,1.3191,0.7801,0.1302,1,0),
+(27,-1.3736,-0.6591,-0.2405,1,0),
+(27,0.0774,-0.9259,-1.2313,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(27,0,1,1),
+(27,0,3,1),
+(27,0,4,1),
+(27,0,5,1),
+(27,1,2,1),
+(27,1,6,1),
+(27,1,7,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (28,'2-chlorobutane','Halogenoalcanes','AD',1,'','','?','CC(Cl)CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (28,28,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(28,1.3459,-0.6310,0.6512,6,0),
+(28,0.7510,-0.0789,-0.6381,6,0),
+(28,1.3163,-1.0837,-2.0120,17,0),
+(28,-0.7813,-0.0508,-0.6432,6,0),
+(28,-1.3726,0.8238,0.4534,6,0),
+(28,0.9588,-1.6310,0.8753,1,0),
+(28,1.1170,0.0187,1.5016,1,0),
+(28,2.4375,-0.6972,0.5836,1,0),
+(28,1.1409,0.9291,-0.8150,1,0),
+(28,-1.1328,0.3297,-1.6103,1,0),
+(28,-1.1815,-1.0673,-0.5394,1,0),
+(28,-0.9773,1.8431,0.3999,1,0),
+(28,-2.4611,0.8759,0.3454,1,0),
+(28,-1.1607,0.4199,1.4474,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(28,0,1,1),
+(28,0,5,1),
+(28,0,6,1),
+(28,0,7,1),
+(28,1,2,1),
+(28,1,3,1),
+(28,1,8,1),
+(28,3,4,1),
+(28,3,9,1),
+(28,3,10,1),
+(28,4,11,1),
+(28,4,12,1),
+(28,4,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (29,'2-bromo-3-chlorobutane','Halogenoalcanes','AD',1,'','','?','CC(Br)C(Cl)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (29,29,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(29,1.3174,-0.1653,1.4554,6,0),
+(29,0.7628,0.0185,0.0433,6,0),
+(29,1.5077,-1.4630,-1.0315,35,0),
+(29,-0.7732,0.0042,-0.0312,6,0),
+(29,-1.4576,1.3226,0.9886,17,0),
+(29,-1.3276,0.1951,-1.4430,6,0),
+(29,0.9553,-1.0942,1.9107,1,0),
+(29,1.0338,0.6643,2.1112,1,0),
+(29,2.4114,-0.2033,1.4487,1,0),
+(29,1.1733,0.9290,-0.4069,1,0),
+(29,-1.1662,-0.9320,0.3824,1,0),
+(29,-1.0573,-0.6357,-2.1017,1,0),
+(29,-2.4225,0.2388,-1.4295,1,0),
+(29,-0.9579,1.1209,-1.8970,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(29,0,1,1),
+(29,0,6,1),
+(29,0,7,1),
+(29,0,8,1),
+(29,1,2,1),
+(29,1,3,1),
+(29,1,9,1),
+(29,3,4,1),
+(29,3,5,1),
+(29,3,10,1),
+(29,5,11,1),
+(29,5,12,1),
+(29,5,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (30,'2,3-dichlorobutane','Halogenoalcanes','AD',1,'','','?','CC(Cl)C(Cl)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (30,30,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(30,1.3173,-0.7506,-1.2523,6,0),
+(30,0.7717,-0.0234,-0.0242,6,0),
+(30,1.4516,1.6436,-0.0391,17,0),
+(30,-0.7695,0.0164,0.0291,6,0),
+(30,-1.4455,-1.6524,0.0609,17,0),
+(30,-1.3191,0.7563,1.2477,6,0),
+(30,0.9482,-0.2996,-2.1796,1,0),
+(30,1.0353,-1.8077,-1.2553,1,0),
+(30,2.4127,-0.7152,-1.2728,1,0),
+(30,1.1659,-0.5011,0.8796,1,0),
+(30,-1.1641,0.4834,-0.8803,1,0),
+(30,-1.0421,1.8146,1.2368,1,0),
+(30,-2.4143,0.7167,1.2683,1,0),
+(30,-0.9480,0.3190,2.1812,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(30,0,1,1),
+(30,0,6,1),
+(30,0,7,1),
+(30,0,8,1),
+(30,1,2,1),
+(30,1,3,1),
+(30,1,9,1),
+(30,3,4,1),
+(30,3,5,1),
+(30,3,10,1),
+(30,5,11,1),
+(30,5,12,1),
+(30,5,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (31,'Cyclohexane','Alcanes_cycliques','AD',1,'','','?','C1CCCCC1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (31,31,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(31,-1.4207,0.3273,-0.2231,6,0),
+(31,-0.4253,1.3943,0.2232,6,0),
+(31,0.9948,1.0646,-0.2296,6,0),
+(31,1.4200,-0.3296,0.2258,6,0),
+(31,0.4242,-1.3930,-0.2303,6,0),
+(31,-0.9923,-1.0652,0.2334,6,0),
+(31,-1.5060,0.3419,-1.3169,1,0),
+(31,-2.4143,0.5577,0.1778,1,0),
+(31,-0.7236,2.3691,-0.1788,1,0),
+(31,-0.4479,1.4790,1.3166,1,0),
+(31,1.6922,1.8108,0.1672,1,0),
+(31,1.0516,1.1228,-1.3235,1,0),
+(31,1.4973,-0.3479,1.3200,1,0),
+(31,2.4148,-0.5604,-0.1696,1,0),
+(31,0.7242,-2.3719,0.1603,1,0),
+(31,0.4430,-1.4650,-1.3246,1,0),
+(31,-1.0399,-1.1206,1.3282,1,0),
+(31,-1.6915,-1.8137,-0.1555,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(31,0,5,1),
+(31,0,1,1),
+(31,0,6,1),
+(31,0,7,1),
+(31,1,2,1),
+(31,1,8,1),
+(31,1,9,1),
+(31,2,3,1),
+(31,2,10,1),
+(31,2,11,1),
+(31,3,4,1),
+(31,3,12,1),
+(31,3,13,1),
+(31,4,5,1),
+(31,4,14,1),
+(31,4,15,1),
+(31,5,16,1),
+(31,5,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (32,'Phénol','Aromatiques','AD',1,'','','108-95-2','c1c(O)cccc1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (32,32,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(32,0.4234,-1.1547,0.0036,6,0),
+(32,1.1290,0.0454,0.0094,6,0),
+(32,2.4926,0.0673,0.0146,8,0),
+(32,0.4618,1.2650,0.0090,6,0),
+(32,-0.9328,1.2889,-0.0012,6,0),
+(32,-1.6501,0.0919,-0.0095,6,0),
+(32,-0.9724,-1.1286,-0.0059,6,0),
+(32,0.9368,-2.1105,0.0069,1,0),
+(32,2.8152,-0.8482,-0.0092,1,0),
+(32,1.0258,2.1930,0.0151,1,0),
+(32,-1.4586,2.2398,-0.0032,1,0),
+(32,-2.7367,0.1106,-0.0184,1,0),
+(32,-1.5336,-2.0594,-0.0116,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(32,0,6,2),
+(32,0,1,1),
+(32,0,7,1),
+(32,1,2,1),
+(32,1,3,2),
+(32,2,8,1),
+(32,3,4,1),
+(32,3,9,1),
+(32,4,5,2),
+(32,4,10,1),
+(32,5,6,1),
+(32,5,11,1),
+(32,6,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (33,'Anisole','Aromatiques','AD',1,'','','100-66-3','c1c(OC)cccc1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (33,33,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(33,0.5279,-0.7600,0.0246,6,0),
+(33,0.0609,0.5545,-0.0099,6,0),
+(33,0.8314,1.6827,-0.0716,8,0),
+(33,2.2411,1.4974,-0.1009,6,0),
+(33,-1.3173,0.7903,0.0125,6,0),
+(33,-2.2207,-0.2733,0.0583,6,0),
+(33,-1.7494,-1.5833,0.0816,6,0),
+(33,-0.3766,-1.8263,0.0661,6,0),
+(33,1.5871,-0.9914,0.0156,1,0),
+(33,2.5983,1.0916,0.8511,1,0),
+(33,2.5473,0.8654,-0.9412,1,0),
+(33,2.7036,2.4785,-0.2433,1,0),
+(33,-1.6886,1.8114,-0.0096,1,0),
+(33,-3.2890,-0.0755,0.0705,1,0),
+(33,-2.4493,-2.4141,0.1115,1,0),
+(33,-0.0073,-2.8482,0.0853,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(33,0,7,2),
+(33,0,1,1),
+(33,0,8,1),
+(33,1,2,1),
+(33,1,4,2),
+(33,2,3,1),
+(33,3,9,1),
+(33,3,10,1),
+(33,3,11,1),
+(33,4,5,1),
+(33,4,12,1),
+(33,5,6,2),
+(33,5,13,1),
+(33,6,7,1),
+(33,6,14,1),
+(33,7,15,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (34,'Aniline','Aromatiques','AD',1,'','','62-53-3','c1c(N)cccc1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (34,34,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(34,0.2123,1.2014,-0.0310,6,0),
+(34,0.9246,-0.0007,-0.0051,6,0),
+(34,2.3132,-0.0016,-0.1876,7,0),
+(34,0.2108,-1.2016,-0.0326,6,0),
+(34,-1.1861,-1.2038,0.0112,6,0),
+(34,-1.8840,0.0013,0.0403,6,0),
+(34,-1.1844,1.2054,0.0127,6,0),
+(34,0.7411,2.1488,-0.0871,1,0),
+(34,2.7673,-0.8453,0.1473,1,0),
+(34,2.7685,0.8408,0.1486,1,0),
+(34,0.7377,-2.1499,-0.0905,1,0),
+(34,-1.7271,-2.1461,0.0039,1,0),
+(34,-2.9703,0.0021,0.0626,1,0),
+(34,-1.7240,2.1486,0.0076,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(34,0,6,2),
+(34,0,1,1),
+(34,0,7,1),
+(34,1,2,1),
+(34,1,3,2),
+(34,2,8,1),
+(34,2,9,1),
+(34,3,4,1),
+(34,3,10,1),
+(34,4,5,2),
+(34,4,11,1),
+(34,5,6,1),
+(34,5,12,1),
+(34,6,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (35,'Toluène','Aromatiques','AD',1,'','','108-88-3','c1c(C)cccc1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (35,35,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(35,0.0106,1.2112,0.0034,6,0),
+(35,0.7218,0.0053,0.0025,6,0),
+(35,2.2214,-0.0060,-0.0080,6,0),
+(35,0.0129,-1.2032,0.0042,6,0),
+(35,-1.3829,-1.2046,0.0048,6,0),
+(35,-2.0817,0.0012,0.0037,6,0),
+(35,-1.3853,1.2084,0.0041,6,0),
+(35,0.5388,2.1618,0.0030,1,0),
+(35,2.6020,-0.5345,0.8719,1,0),
+(35,2.5878,-0.5015,-0.9128,1,0),
+(35,2.6306,1.0095,0.0079,1,0),
+(35,0.5467,-2.1509,0.0043,1,0),
+(35,-1.9247,-2.1465,0.0050,1,0),
+(35,-3.1683,0.0002,0.0020,1,0),
+(35,-1.9293,2.1492,0.0041,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(35,0,6,2),
+(35,0,1,1),
+(35,0,7,1),
+(35,1,2,1),
+(35,1,3,2),
+(35,2,8,1),
+(35,2,9,1),
+(35,2,10,1),
+(35,3,4,1),
+(35,3,11,1),
+(35,4,5,2),
+(35,4,12,1),
+(35,5,6,1),
+(35,5,13,1),
+(35,6,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (36,'Nitrobenzène','Aromatiques','AD',1,'','','98-95-3','c1ccccc1[N+](=O)[O-]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (36,36,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(36,1.1991,0.2787,0.0017,6,0),
+(36,0.6788,1.5739,0.0174,6,0),
+(36,-0.7030,1.7733,0.0232,6,0),
+(36,-1.5729,0.6812,0.0102,6,0),
+(36,-1.0645,-0.6187,-0.0077,6,0),
+(36,0.3231,-0.8153,-0.0108,6,0),
+(36,0.8645,-2.1797,-0.0267,7,1),
+(36,2.0969,-2.3119,-0.0290,8,0),
+(36,0.0577,-3.1208,-0.0365,8,-1),
+(36,2.2782,0.1402,-0.0007,1,0),
+(36,1.3506,2.4296,0.0253,1,0),
+(36,-1.1039,2.7846,0.0379,1,0),
+(36,-2.6484,0.8443,0.0144,1,0),
+(36,-1.7558,-1.4588,-0.0187,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(36,0,5,2),
+(36,0,1,1),
+(36,0,9,1),
+(36,1,2,2),
+(36,1,10,1),
+(36,2,3,1),
+(36,2,11,1),
+(36,3,4,2),
+(36,3,12,1),
+(36,4,5,1),
+(36,4,13,1),
+(36,5,6,1),
+(36,6,7,2),
+(36,6,8,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (37,'Limonène','Alcenes','AD',1,'','','?','C1(C)=CCC(C(C)=C)CC1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (37,37,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(37,1.5587,0.1910,-0.9301,6,0),
+(37,3.0583,0.1690,-0.9218,6,0),
+(37,0.8657,1.3427,-1.0071,6,0),
+(37,-0.6292,1.4137,-0.8740,6,0),
+(37,-1.2703,0.1440,-0.2671,6,0),
+(37,-1.2404,0.0390,1.2622,6,0),
+(37,-2.3251,-0.7945,1.8963,6,0),
+(37,-0.3486,0.6462,2.0627,6,0),
+(37,-0.6526,-1.0943,-0.9395,6,0),
+(37,0.8735,-1.1480,-0.7946,6,0),
+(37,3.4204,-0.2968,0.0012,1,0),
+(37,3.4396,-0.4015,-1.7747,1,0),
+(37,3.4848,1.1765,-0.9698,1,0),
+(37,1.3863,2.2908,-1.1141,1,0),
+(37,-0.9012,2.2920,-0.2756,1,0),
+(37,-1.0430,1.5826,-1.8763,1,0),
+(37,-2.3317,0.1878,-0.5505,1,0),
+(37,-1.8970,-1.6737,2.3868,1,0),
+(37,-2.8732,-0.2042,2.6391,1,0),
+(37,-3.0540,-1.1442,1.1590,1,0),
+(37,0.4626,1.2563,1.6813,1,0),
+(37,-0.3889,0.5301,3.1427,1,0),
+(37,-1.0917,-2.0201,-0.5475,1,0),
+(37,-0.9015,-1.0702,-2.0094,1,0),
+(37,1.2663,-1.8333,-1.5587,1,0),
+(37,1.1318,-1.5809,0.1798,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(37,0,9,1),
+(37,0,1,1),
+(37,0,2,2),
+(37,1,10,1),
+(37,1,11,1),
+(37,1,12,1),
+(37,2,3,1),
+(37,2,13,1),
+(37,3,4,1),
+(37,3,14,1),
+(37,3,15,1),
+(37,4,5,1),
+(37,4,8,1),
+(37,4,16,1),
+(37,5,6,1),
+(37,5,7,2),
+(37,6,17,1),
+(37,6,18,1),
+(37,6,19,1),
+(37,7,20,1),
+(37,7,21,1),
+(37,8,9,1),
+(37,8,22,1),
+(37,8,23,1),
+(37,9,24,1),
+(37,9,25,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (38,'p-Anisaldéhyde','Aromatiques','AD',1,'','','123-11-5','COC1=CC=C(C=C1)C=O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (38,38,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(38,-0.0143,-0.2002,-3.1664,6,0),
+(38,-0.9781,-0.3710,-2.1328,8,0),
+(38,-0.5164,-0.2009,-0.8564,6,0),
+(38,-1.4767,0.2048,0.0741,6,0),
+(38,-1.1263,0.4024,1.4118,6,0),
+(38,0.1877,0.1736,1.8213,6,0),
+(38,1.1489,-0.2544,0.9027,6,0),
+(38,0.7938,-0.4422,-0.4375,6,0),
+(38,0.5752,0.3747,3.2299,6,0),
+(38,-0.2203,0.7608,4.0775,8,0),
+(38,-0.5400,-0.2539,-4.1246,1,0),
+(38,0.7316,-1.0006,-3.1575,1,0),
+(38,0.4623,0.7839,-3.0983,1,0),
+(38,-2.5011,0.3776,-0.2461,1,0),
+(38,-1.8793,0.7306,2.1264,1,0),
+(38,2.1714,-0.4506,1.2138,1,0),
+(38,1.5537,-0.7972,-1.1256,1,0),
+(38,1.6275,0.1621,3.4871,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(38,0,1,1),
+(38,0,10,1),
+(38,0,11,1),
+(38,0,12,1),
+(38,1,2,1),
+(38,2,7,1),
+(38,2,3,2),
+(38,3,4,1),
+(38,3,13,1),
+(38,4,5,2),
+(38,4,14,1),
+(38,5,6,1),
+(38,5,8,1),
+(38,6,7,2),
+(38,6,15,1),
+(38,7,16,1),
+(38,8,9,2),
+(38,8,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (39,'H+','Chimie minérale','AD',1,'','','?','[H+]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (39,39,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(39,0.0000,0.0000,0.0000,1,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (40,'H-','Chimie minérale','AD',1,'','','?','[H-]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (40,40,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(40,0.0000,0.0000,0.0000,1,-1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (41,'H2O','Chimie minérale','AD',1,'','','?','O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (41,41,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(41,-0.2296,-0.2960,0.1337,8,0),
+(41,-0.5085,0.5498,-0.2482,1,0),
+(41,0.7382,-0.2537,0.1146,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(41,0,1,1),
+(41,0,2,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (42,'H2S','Chimie minérale','AD',1,'','','?','S','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (42,42,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(42,-0.3541,-0.3943,-0.3086,16,0),
+(42,-0.6197,0.6407,0.5016,1,0),
+(42,0.9737,-0.2465,-0.1929,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(42,0,1,1),
+(42,0,2,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (43,'BH3','Chimie minérale','AD',1,'','','?','B','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (43,43,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(43,0.0000,0.0000,0.0000,5,0),
+(43,-0.5905,0.6139,0.8182,1,0),
+(43,-0.5905,-0.6139,-0.8181,1,0),
+(43,1.1811,0.0000,0.0000,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(43,0,1,1),
+(43,0,2,1),
+(43,0,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (44,'NH3','Chimie minérale','AD',1,'','','?','N','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (44,44,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(44,-0.0985,0.1315,-0.2457,7,0),
+(44,-0.4101,-0.8352,-0.1640,1,0),
+(44,-0.4101,0.5998,0.6040,1,0),
+(44,0.9188,0.1040,-0.1943,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(44,0,1,1),
+(44,0,2,1),
+(44,0,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (45,'PH3','Chimie minérale','AD',1,'','','?','P','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (45,45,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(45,-0.1877,-0.2441,0.4713,15,0),
+(45,-0.5029,1.0957,0.1431,1,0),
+(45,-0.5029,-0.7492,-0.8123,1,0),
+(45,1.1935,-0.1025,0.1980,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(45,0,1,1),
+(45,0,2,1),
+(45,0,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (46,'CO','Diatomiques','AD',1,'','','?','[C]#[O]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (46,46,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(46,-0.5285,0.0000,0.0000,6,0),
+(46,0.5285,0.0000,0.0000,8,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(46,0,1,3);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (47,'CN-','Diatomiques','AD',1,'','','?','[C-]#[N]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (47,47,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(47,-0.5567,0.0000,0.0000,6,-1),
+(47,0.5567,0.0000,0.0000,7,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(47,0,1,3);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (48,'SCN-','Chimie minérale','AD',1,'','','?','[S-][C]#[N]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (48,48,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(48,-1.5602,0.0000,0.0000,16,-1),
+(48,0.2001,0.0000,0.0000,6,0),
+(48,1.3601,0.0000,0.0000,7,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(48,0,1,1),
+(48,1,2,3);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (49,'NO2+','Chimie minérale','AD',1,'','','?','[O]=[N+]=[O]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (49,49,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(49,-1.3359,0.0000,0.0000,8,0),
+(49,0.0000,0.0000,0.0000,7,1),
+(49,1.3360,0.0000,0.0000,8,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(49,0,1,2),
+(49,1,2,2);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (50,'NO2-','Chimie minérale','AD',1,'','','?','[O]=[N-][O]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (50,50,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(50,-1.0717,0.2180,-0.2823,8,0),
+(50,0.2621,0.2634,-0.3411,7,-1),
+(50,0.8095,-0.4814,0.6235,8,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(50,0,1,2),
+(50,1,2,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (51,'NO3-','Chimie minérale','AD',1,'','','?','[O]=[N]([O])([O-])','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (51,51,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(51,-1.2422,0.0000,0.0000,8,0),
+(51,0.0000,0.0000,0.0000,7,0),
+(51,0.6211,-1.0045,-0.3850,8,0),
+(51,0.6211,1.0045,0.3850,8,-1);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(51,0,1,2),
+(51,1,2,1),
+(51,1,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (52,'Chlorure de chloroéthanoyle','Chlorure_acides','AD',1,'','','?','ClCC(=O)Cl','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (52,52,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(52,-1.8992,0.5146,-0.3791,17,0),
+(52,-0.1281,0.5545,-0.3218,6,0),
+(52,0.3827,-0.7470,0.2476,6,0),
+(52,0.6325,-1.7146,-0.4689,8,0),
+(52,0.5617,-0.7000,1.9798,17,0),
+(52,0.2569,0.6832,-1.3373,1,0),
+(52,0.1937,1.4092,0.2794,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(52,0,1,1),
+(52,1,2,1),
+(52,1,5,1),
+(52,1,6,1),
+(52,2,3,2),
+(52,2,4,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (53,'Cl2','Diatomiques','AD',1,'','','?','ClCl','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (53,53,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(53,-1.0060,0.0000,0.0000,17,0),
+(53,1.0060,0.0000,0.0000,17,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(53,0,1,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (54,'ICl','Diatomiques','AD',1,'','','?','ICl','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (54,54,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(54,-1.2092,0.0000,0.0000,53,0),
+(54,1.2092,0.0000,0.0000,17,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(54,0,1,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (55,'Ethanoate','Ions','AD',1,'','','?','CC(=O)[O-]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (55,55,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(55,0.2073,-0.5857,-0.1564,6,0),
+(55,-0.2872,0.8031,0.2087,6,0),
+(55,-1.0069,1.3654,-0.6626,8,0),
+(55,0.0870,1.2178,1.3415,8,-1),
+(55,-0.1488,-0.8883,-1.1458,1,0),
+(55,-0.1529,-1.3124,0.5779,1,0),
+(55,1.3013,-0.5998,-0.1633,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(55,0,1,1),
+(55,0,4,1),
+(55,0,5,1),
+(55,0,6,1),
+(55,1,2,2),
+(55,1,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (56,'Propanone protonée','Ions','AD',1,'','','?','CC(=O[H+])C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (56,56,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(56,0.2766,0.5957,1.0956,6,0),
+(56,-0.2142,-0.3059,0.0104,6,0),
+(56,-0.9572,-1.3239,0.2859,8,0),
+(56,-1.1496,-1.4262,1.2493,1,1),
+(56,0.1415,-0.0529,-1.4168,6,0),
+(56,-0.0823,0.2559,2.0692,1,0),
+(56,-0.0799,1.6120,0.9088,1,0),
+(56,1.3697,0.6033,1.0912,1,0),
+(56,-0.2225,0.9345,-1.7116,1,0),
+(56,1.2284,-0.0752,-1.5290,1,0),
+(56,-0.3100,-0.8170,-2.0532,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(56,0,1,1),
+(56,0,5,1),
+(56,0,6,1),
+(56,0,7,1),
+(56,1,2,2),
+(56,1,4,1),
+(56,2,3,1),
+(56,4,8,1),
+(56,4,9,1),
+(56,4,10,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (57,'Cation méthyle','Ions','AD',1,'','','?','[H][C+]([H])[H]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (57,57,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(57,-1.0206,0.0692,0.3542,1,0),
+(57,0.0000,0.0000,0.0000,6,1),
+(57,0.5103,-0.9547,0.0027,1,0),
+(57,0.5103,0.8856,-0.3568,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(57,0,1,1),
+(57,1,2,1),
+(57,1,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (58,'Anion méthyle','Ions','AD',1,'','','?','[H][C-]([H])[H]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (58,58,-1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(58,-1.0207,0.2297,0.2783,1,0),
+(58,0.0000,0.0000,0.0000,6,-1),
+(58,0.5103,-0.8378,0.4577,1,0),
+(58,0.5103,0.6082,-0.7359,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(58,0,1,1),
+(58,1,2,1),
+(58,1,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (59,'Radical méthyle','Ions','AD',1,'','','?','[H][C]([H])[H]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (59,59,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(59,-1.0207,0.3491,-0.0914,1,0),
+(59,0.0000,0.0000,0.0000,6,0),
+(59,0.5103,0.0628,0.9527,1,0),
+(59,0.5103,-0.4118,-0.8613,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(59,0,1,1),
+(59,1,2,1),
+(59,1,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (60,'H4 plan carré','Fragments','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (60,60,0,'','','',0,0,0,1,5,'H1$H2$H3$H4$-0.53244#0.50000#0.50000#0.50000#0.50000_-0.40216#0.00000#0.70711#-0.70711#0.00000_-0.40216#0.70711#0.00000#0.00000#-0.70711_-0.33851#0.50000#-0.50000#-0.50000#0.50000');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(60,2.16,0.0,0.0,1,0),
+(60,0.0,-2.16,0.0,1,0),
+(60,0.0,2.16,0.0,1,0),
+(60,-2.16,0.0,0.0,1,0);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (61,'H4 tétraédrique','Fragments','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (61,61,0,'','','',0,0,0,1,5,'H1$H2$H3$H4$-0.54887#0.50000#0.50000#0.50000#0.50000_-0.37583#0.70711#0.70711#0.00000#0.00000_-0.37583#0.00000#0.00000#0.70711#0.70711_-0.37474#0.50000#0.50000#-0.50000#-0.50000');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(61,1.602752,0.0,1.12226,1,0),
+(61,-1.602752,0.0,1.12226,1,0),
+(61,0.0,-1.602752,-1.12226,1,0),
+(61,0.0,1.602752,-1.12226,1,0);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (62,'H6 octaédrique','Fragments','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (62,62,0,'','','',0,0,0,1,7,'H1$H2$H3$H4$H5$H6$-0.63238#0.40683#0.40895#0.40895#0.40683#0.40895#0.40895_-0.40216#0.70711#0.00000#0.00000#0.70711#0.00000#0.00000_-0.40162#0.00000#0.70711#0.00000#0.00000#0.00000#0.70711_-0.40162#0.00000#0.00000#0.70711#0.00000#0.70711#0.00000_-0.33804#0.57835#-0.28767#-0.28767#0.57835#-0.28767#-0.28767_-0.33709#0.00000#0.50000#-0.50000#0.00000#-0.50000#0.50000');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(62,0.0,0.0,2.16,1,0),
+(62,2.16,0.0,0.0,1,0),
+(62,0.0,-2.16,0.0,1,0),
+(62,0.0,0.0,-2.16,1,0),
+(62,0.0,2.16,0.0,1,0),
+(62,-2.16,0.0,0.0,1,0);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (63,'CH2','Fragments','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (63,63,0,'','','',0,0,0,1,3,'C$H1$H2$-0.99403#0.86172/0.05497/0.00000/0.03174#0.35595#0.35595_-0.52777#0.00000/-0.36570/0.00000/0.63340#0.48222#-0.48222_-0.42277#-0.27377/0.77378/0.00000/0.44674#0.25172#0.25172_-0.37827#0.00000/0.00000/1.00000/0.00000#0.00000#0.00000_0.14997#-0.42718/-0.38501/0.00000/-0.22229#0.55672#0.55672_0.16403#0.00000/-0.34098/0.00000/0.59059#-0.51717#0.51717');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(63,0.0,0.0,0.0,6,0),
+(63,0.0,0.0,1.08,1,0),
+(63,0.935,0.0,-0.54,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(63,0,1,1),
+(63,0,2,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (64,'CH3','Fragments','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (64,64,0,'','','',0,0,0,1,2,'C$H1$H2$H3$-1.04519#0.81544/0.00000/0.00000/-0.05813#0.33250#0.33250#0.33250_-0.50567#0.00000/0.00000/0.72707/0.00000#0.00000#-0.48548#0.48547_-0.50567#0.00000/0.72707/0.00000/0.00000#0.56058#-0.28029#-0.28029_-0.39211#0.24084/0.00000/0.00000/0.93881#-0.14217#-0.14217#-0.14217_0.16447#0.00000/0.68656/0.00000/0.00000#-0.59365#0.29682#0.29682_0.16447#0.00000/0.00000/0.68656/0.00000#0.00000#0.51412#-0.51412_0.17570#0.52636/0.00000/0.00000/-0.33950#-0.45007#-0.45007#-0.45007');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(64,0.0,0.0,0.0,6,0),
+(64,1.018053,0.0,-0.360511,1,0),
+(64,-0.509026,-0.88166,-0.360511,1,0),
+(64,-0.509026,0.88166,-0.360511,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(64,0,1,1),
+(64,0,2,1),
+(64,0,3,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (65,'Chrome','Fragments','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (65,65,0,'','','',0,0,0,1,7,'Cr$-2.85#1/0/0/0/0/0/0/0/0_-1.630#0/1/0/0/0/0/0/0/0_-1.630#0/0/1/0/0/0/0/0/0_-1.630#0/0/0/1/0/0/0/0/0_0.396#0/0/0/0/1/0/0/0/0_0.396#0/0/0/0/0/1/0/0/0_0.396#0/0/0/0/0/0/1/0/0_0.396#0/0/0/0/0/0/0/1/0_0.396#0/0/0/0/0/0/0/0/1');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(65,0.0,0.0,0.0,24,0);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (66,'Fe(CO)5','Organométalliques','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (66,66,0,'','','',0,0,0,1,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(66,0.0,0.0,1.805745,6,0),
+(66,0.0,0.0,2.967979,8,0),
+(66,0.0,0.0,0.0,26,0),
+(66,0.0,1.803641,0.0,6,0),
+(66,0.0,2.968916,0.0,8,0),
+(66,0.0,0.0,-1.805745,6,0),
+(66,0.0,0.0,-2.967979,8,0),
+(66,1.561999,-0.901821,0.0,6,0),
+(66,2.571157,-1.484458,0.0,8,0),
+(66,-1.561999,-0.901821,0.0,6,0),
+(66,-2.571157,-1.484458,0.0,8,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(66,0,1,3),
+(66,3,4,3),
+(66,5,6,3),
+(66,7,8,3),
+(66,9,10,3),
+(66,0,2,1),
+(66,3,2,1),
+(66,5,2,1),
+(66,7,2,1),
+(66,9,2,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (67,'2,4-pentandione','Carbonyles','AD',1,'','','123-54-6','CC(=O)CC(=O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (67,67,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(67,-1.3411,1.4160,-0.8215,6,0),
+(67,0.1178,1.2364,-0.4952,6,0),
+(67,1.0010,1.6809,-1.2299,8,0),
+(67,0.4650,0.4941,0.7660,6,0),
+(67,0.0029,-0.9358,0.7374,6,0),
+(67,-1.1158,-1.2490,1.1450,8,0),
+(67,0.9321,-1.9511,0.1288,6,0),
+(67,-1.4424,2.0437,-1.7107,1,0),
+(67,-1.8469,1.9068,0.0134,1,0),
+(67,-1.8001,0.4457,-1.0246,1,0),
+(67,1.5491,0.5183,0.9212,1,0),
+(67,0.0132,1.0067,1.6215,1,0),
+(67,1.1267,-1.6950,-0.9153,1,0),
+(67,1.8675,-1.9767,0.6932,1,0),
+(67,0.4703,-2.9417,0.1706,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(67,0,1,1),
+(67,0,7,1),
+(67,0,8,1),
+(67,0,9,1),
+(67,1,2,2),
+(67,1,3,1),
+(67,3,4,1),
+(67,3,10,1),
+(67,3,11,1),
+(67,4,5,2),
+(67,4,6,1),
+(67,6,12,1),
+(67,6,13,1),
+(67,6,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (68,'3-oxobutanoate d''éthyle','Carbonyles','AD',1,'','','141-97-9','CC(=O)CC(=O)CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (68,68,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(68,-1.3575,0.2241,-2.2140,6,0),
+(68,0.1100,0.4049,-1.9186,6,0),
+(68,0.9736,-0.0199,-2.6873,8,0),
+(68,0.4874,1.1521,-0.6704,6,0),
+(68,-0.0187,0.4876,0.5799,6,0),
+(68,-1.1511,0.7338,0.9995,8,0),
+(68,0.8993,-0.5216,1.2453,6,0),
+(68,0.2656,-1.1519,2.4735,6,0),
+(68,-1.4777,-0.2961,-3.1684,1,0),
+(68,-1.8426,1.2009,-2.2825,1,0),
+(68,-1.8262,-0.3780,-1.4322,1,0),
+(68,1.5772,1.2444,-0.6141,1,0),
+(68,0.0868,2.1696,-0.7266,1,0),
+(68,1.1452,-1.3015,0.5173,1,0),
+(68,1.8211,-0.0061,1.5345,1,0),
+(68,-0.6409,-1.7050,2.2059,1,0),
+(68,0.9623,-1.8475,2.9509,1,0),
+(68,-0.0135,-0.3890,3.2080,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(68,0,1,1),
+(68,0,8,1),
+(68,0,9,1),
+(68,0,10,1),
+(68,1,2,2),
+(68,1,3,1),
+(68,3,4,1),
+(68,3,11,1),
+(68,3,12,1),
+(68,4,5,2),
+(68,4,6,1),
+(68,6,7,1),
+(68,6,13,1),
+(68,6,14,1),
+(68,7,15,1),
+(68,7,16,1),
+(68,7,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (69,'Ibuprofène','Bio','AD',1,'','','15687-27-1','CC(C)CC1=CC=C(C=C1)C(C)C(=O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (69,69,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(69,1.9914,2.6379,-0.3805,6,0),
+(69,1.7465,2.4377,1.1183,6,0),
+(69,2.2059,3.6790,1.8855,6,0),
+(69,0.2650,2.1374,1.4350,6,0),
+(69,-0.2509,0.8800,0.7746,6,0),
+(69,-1.2906,0.9446,-0.1602,6,0),
+(69,-1.7034,-0.2019,-0.8438,6,0),
+(69,-1.0851,-1.4372,-0.6071,6,0),
+(69,-0.0856,-1.5095,0.3732,6,0),
+(69,0.3239,-0.3643,1.0587,6,0),
+(69,-1.4774,-2.6517,-1.4275,6,0),
+(69,-0.2916,-3.2050,-2.2230,6,0),
+(69,-2.0896,-3.7454,-0.5752,6,0),
+(69,-1.4946,-4.6078,0.0531,8,0),
+(69,-3.4367,-3.6966,-0.5518,8,0),
+(69,1.3981,3.4708,-0.7724,1,0),
+(69,1.7374,1.7403,-0.9529,1,0),
+(69,3.0479,2.8543,-0.5727,1,0),
+(69,2.3668,1.5959,1.4512,1,0),
+(69,1.6470,4.5682,1.5748,1,0),
+(69,2.0641,3.5463,2.9629,1,0),
+(69,3.2701,3.8704,1.7101,1,0),
+(69,0.1301,2.0296,2.5191,1,0),
+(69,-0.3523,2.9955,1.1373,1,0),
+(69,-1.7712,1.8944,-0.3843,1,0),
+(69,-2.4992,-0.1146,-1.5806,1,0),
+(69,0.4008,-2.4567,0.6004,1,0),
+(69,1.1170,-0.4479,1.7982,1,0),
+(69,-2.2342,-2.3604,-2.1692,1,0),
+(69,0.5138,-3.5613,-1.5709,1,0),
+(69,-0.6036,-4.0529,-2.8427,1,0),
+(69,0.1288,-2.4380,-2.8828,1,0),
+(69,-3.6886,-4.4319,0.0464,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(69,0,1,1),
+(69,0,15,1),
+(69,0,16,1),
+(69,0,17,1),
+(69,1,2,1),
+(69,1,3,1),
+(69,1,18,1),
+(69,2,19,1),
+(69,2,20,1),
+(69,2,21,1),
+(69,3,4,1),
+(69,3,22,1),
+(69,3,23,1),
+(69,4,9,1),
+(69,4,5,2),
+(69,5,6,1),
+(69,5,24,1),
+(69,6,7,2),
+(69,6,25,1),
+(69,7,8,1),
+(69,7,10,1),
+(69,8,9,2),
+(69,8,26,1),
+(69,9,27,1),
+(69,10,11,1),
+(69,10,12,1),
+(69,10,28,1),
+(69,11,29,1),
+(69,11,30,1),
+(69,11,31,1),
+(69,12,13,2),
+(69,12,14,1),
+(69,14,32,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (70,'(+)-ibuprofène','Bio','AD',1,'','','51146-56-6','C[C@@H](C1=CC=C(C=C1)CC(C)C)C(=O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (70,70,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(70,-0.8903,-3.4368,-2.1948,6,0),
+(70,-1.2464,-3.0911,-0.7491,6,0),
+(70,-0.7628,-1.7062,-0.3447,6,0),
+(70,0.1237,-1.5532,0.7323,6,0),
+(70,0.5097,-0.2805,1.1683,6,0),
+(70,0.0216,0.8683,0.5360,6,0),
+(70,-0.8292,0.7169,-0.5649,6,0),
+(70,-1.2127,-0.5532,-1.0021,6,0),
+(70,0.3279,2.2478,1.0701,6,0),
+(70,1.8151,2.6471,1.0905,6,0),
+(70,2.4332,2.6458,-0.3089,6,0),
+(70,1.9582,4.0377,1.7178,6,0),
+(70,-2.7438,-3.2771,-0.5535,6,0),
+(70,-3.6343,-2.4540,-0.7083,8,0),
+(70,-3.0646,-4.5499,-0.2324,8,0),
+(70,-1.3287,-2.7279,-2.9055,1,0),
+(70,0.1947,-3.4340,-2.3415,1,0),
+(70,-1.2658,-4.4311,-2.4613,1,0),
+(70,-0.7516,-3.8233,-0.0961,1,0),
+(70,0.5061,-2.4234,1.2617,1,0),
+(70,1.1729,-0.1946,2.0259,1,0),
+(70,-1.2290,1.5893,-1.0773,1,0),
+(70,-1.9053,-0.6281,-1.8384,1,0),
+(70,-0.2370,2.9955,0.4971,1,0),
+(70,-0.0753,2.2963,2.0910,1,0),
+(70,2.3778,1.9407,1.7130,1,0),
+(70,1.8382,3.2420,-1.0087,1,0),
+(70,3.4462,3.0623,-0.2874,1,0),
+(70,2.5074,1.6278,-0.7044,1,0),
+(70,1.5703,4.0440,2.7421,1,0),
+(70,3.0090,4.3432,1.7578,1,0),
+(70,1.4087,4.7917,1.1433,1,0),
+(70,-4.0431,-4.5309,-0.1685,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(70,0,15,1),
+(70,0,16,1),
+(70,0,17,1),
+(70,1,0,1),
+(70,1,2,1),
+(70,1,12,1),
+(70,1,18,1),
+(70,2,7,1),
+(70,2,3,2),
+(70,3,4,1),
+(70,3,19,1),
+(70,4,5,2),
+(70,4,20,1),
+(70,5,6,1),
+(70,5,8,1),
+(70,6,7,2),
+(70,6,21,1),
+(70,7,22,1),
+(70,8,9,1),
+(70,8,23,1),
+(70,8,24,1),
+(70,9,10,1),
+(70,9,11,1),
+(70,9,25,1),
+(70,10,26,1),
+(70,10,27,1),
+(70,10,28,1),
+(70,11,29,1),
+(70,11,30,1),
+(70,11,31,1),
+(70,12,13,2),
+(70,12,14,1),
+(70,14,32,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (71,'Acétate d''éthyle','Esters','AD',1,'','','141-78-6','CC(=O)OCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (71,71,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(71,0.3139,-2.0826,-1.1533,6,0),
+(71,-0.3460,-0.8457,-0.6250,6,0),
+(71,-1.2952,-0.2907,-1.1586,8,0),
+(71,0.2472,-0.4634,0.5389,8,0),
+(71,-0.3156,0.6945,1.1735,6,0),
+(71,0.2444,1.9636,0.5582,6,0),
+(71,0.0067,-2.2408,-2.1910,1,0),
+(71,0.0135,-2.9446,-0.5530,1,0),
+(71,1.4006,-1.9646,-1.1374,1,0),
+(71,-1.4107,0.6743,1.1301,1,0),
+(71,-0.0348,0.6457,2.2308,1,0),
+(71,-0.0449,2.0522,-0.4938,1,0),
+(71,-0.1184,2.8460,1.0928,1,0),
+(71,1.3388,1.9558,0.5878,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(71,0,1,1),
+(71,0,6,1),
+(71,0,7,1),
+(71,0,8,1),
+(71,1,2,2),
+(71,1,3,1),
+(71,3,4,1),
+(71,4,5,1),
+(71,4,9,1),
+(71,4,10,1),
+(71,5,11,1),
+(71,5,12,1),
+(71,5,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (72,'Benzoate d''éthyle','Esters','AD',1,'','','93-89-0','c1(C(OCC)=O)ccccc1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (72,72,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(72,-0.7068,0.4703,0.2262,6,0),
+(72,0.7701,0.3546,0.3632,6,0),
+(72,1.1688,-0.9297,0.1743,8,0),
+(72,2.5642,-1.1913,0.3856,6,0),
+(72,3.3474,-1.0005,-0.8998,6,0),
+(72,1.4994,1.2999,0.6229,8,0),
+(72,-1.2902,1.7402,0.3388,6,0),
+(72,-2.6747,1.8925,0.2310,6,0),
+(72,-3.4832,0.7776,0.0130,6,0),
+(72,-2.9122,-0.4895,-0.0972,6,0),
+(72,-1.5276,-0.6451,0.0087,6,0),
+(72,2.9656,-0.5679,1.1924,1,0),
+(72,2.6476,-2.2319,0.7138,1,0),
+(72,3.1638,-0.0149,-1.3381,1,0),
+(72,4.4202,-1.1117,-0.7157,1,0),
+(72,3.0459,-1.7440,-1.6450,1,0),
+(72,-0.6684,2.6166,0.5139,1,0),
+(72,-3.1216,2.8797,0.3196,1,0),
+(72,-4.5613,0.8959,-0.0690,1,0),
+(72,-3.5439,-1.3581,-0.2633,1,0),
+(72,-1.1039,-1.6428,-0.0753,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(72,0,10,2),
+(72,0,1,1),
+(72,0,6,1),
+(72,1,2,1),
+(72,1,5,2),
+(72,2,3,1),
+(72,3,4,1),
+(72,3,11,1),
+(72,3,12,1),
+(72,4,13,1),
+(72,4,14,1),
+(72,4,15,1),
+(72,6,7,2),
+(72,6,16,1),
+(72,7,8,1),
+(72,7,17,1),
+(72,8,9,2),
+(72,8,18,1),
+(72,9,10,1),
+(72,9,19,1),
+(72,10,20,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (73,'Eugénol','Divers','AD',1,'','','97-53-0','c1(cc(ccc1O)CC=C)OC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (73,73,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(73,1.2420,-0.8356,-0.3438,6,0),
+(73,-0.1640,-0.8113,-0.3748,6,0),
+(73,-0.8925,0.3875,-0.3694,6,0),
+(73,-0.1921,1.5948,-0.3184,6,0),
+(73,1.2007,1.5923,-0.2762,6,0),
+(73,1.9153,0.3888,-0.2933,6,0),
+(73,3.2704,0.5428,-0.2513,8,0),
+(73,-2.4020,0.3712,-0.3698,6,0),
+(73,-2.9695,0.3850,1.0217,6,0),
+(73,-3.7820,1.3370,1.5014,6,0),
+(73,1.7262,-2.1091,-0.3604,8,0),
+(73,3.1149,-2.3607,-0.2713,6,0),
+(73,-0.6989,-1.7610,-0.3972,1,0),
+(73,-0.7266,2.5427,-0.3018,1,0),
+(73,1.7384,2.5365,-0.2356,1,0),
+(73,3.6611,-0.1190,-0.8415,1,0),
+(73,-2.7733,1.2194,-0.9586,1,0),
+(73,-2.7607,-0.5281,-0.8871,1,0),
+(73,-2.6941,-0.4456,1.6692,1,0),
+(73,-4.1566,1.2855,2.5187,1,0),
+(73,-4.0862,2.1859,0.8974,1,0),
+(73,3.6154,-2.0770,-1.2016,1,0),
+(73,3.5655,-1.8800,0.6015,1,0),
+(73,3.2478,-3.4413,-0.1580,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(73,0,5,2),
+(73,0,1,1),
+(73,0,10,1),
+(73,1,2,2),
+(73,1,12,1),
+(73,2,3,1),
+(73,2,7,1),
+(73,3,4,2),
+(73,3,13,1),
+(73,4,5,1),
+(73,4,14,1),
+(73,5,6,1),
+(73,6,15,1),
+(73,7,8,1),
+(73,7,16,1),
+(73,7,17,1),
+(73,8,9,2),
+(73,8,18,1),
+(73,9,19,1),
+(73,9,20,1),
+(73,10,11,1),
+(73,11,21,1),
+(73,11,22,1),
+(73,11,23,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (74,'1,1-diéthoxyéthane','Carbonyles','AD',1,'','','105-57-7','CCOC(C)OCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (74,74,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(74,-3.0446,0.9404,-0.8287,6,0),
+(74,-1.7616,1.3863,-0.1542,6,0),
+(74,-0.7804,0.3679,-0.3273,8,0),
+(74,0.5109,0.7426,0.1481,6,0),
+(74,0.5775,0.7761,1.6733,6,0),
+(74,1.5288,-0.1054,-0.3901,8,0),
+(74,1.3204,-1.4954,-0.1652,6,0),
+(74,2.5073,-2.2403,-0.7515,6,0),
+(74,-2.8924,0.8288,-1.9069,1,0),
+(74,-3.8441,1.6682,-0.6614,1,0),
+(74,-3.3665,-0.0347,-0.4468,1,0),
+(74,-1.4175,2.3249,-0.6037,1,0),
+(74,-1.9502,1.5455,0.9116,1,0),
+(74,0.7520,1.7423,-0.2312,1,0),
+(74,0.0958,-0.1051,2.1106,1,0),
+(74,1.6148,0.8110,2.0245,1,0),
+(74,0.0492,1.6496,2.0678,1,0),
+(74,1.2536,-1.7105,0.9045,1,0),
+(74,0.4021,-1.8263,-0.6612,1,0),
+(74,3.4391,-1.9139,-0.2786,1,0),
+(74,2.4005,-3.3198,-0.6112,1,0),
+(74,2.6043,-2.0319,-1.8230,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(74,0,1,1),
+(74,0,8,1),
+(74,0,9,1),
+(74,0,10,1),
+(74,1,2,1),
+(74,1,11,1),
+(74,1,12,1),
+(74,2,3,1),
+(74,3,4,1),
+(74,3,5,1),
+(74,3,13,1),
+(74,4,14,1),
+(74,4,15,1),
+(74,4,16,1),
+(74,5,6,1),
+(74,6,7,1),
+(74,6,17,1),
+(74,6,18,1),
+(74,7,19,1),
+(74,7,20,1),
+(74,7,21,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (75,'Cyclopentène','Cycles','AD',1,'','','142-29-0','C1C=CCC1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (75,75,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(75,1.2418,-0.0230,-0.0971,6,0),
+(75,0.4907,1.2582,0.0359,6,0),
+(75,-0.8316,1.0637,0.0562,6,0),
+(75,-1.1848,-0.3806,-0.0594,6,0),
+(75,0.1618,-1.0866,0.1012,6,0),
+(75,2.0249,-0.1116,0.6616,1,0),
+(75,1.7002,-0.0957,-1.0885,1,0),
+(75,0.9688,2.2274,0.0811,1,0),
+(75,-1.5671,1.8537,0.1197,1,0),
+(75,-1.6329,-0.5875,-1.0363,1,0),
+(75,-1.8855,-0.6877,0.7231,1,0),
+(75,0.2730,-1.9155,-0.6065,1,0),
+(75,0.2405,-1.5146,1.1084,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(75,0,4,1),
+(75,0,1,1),
+(75,0,5,1),
+(75,0,6,1),
+(75,1,2,2),
+(75,1,7,1),
+(75,2,3,1),
+(75,2,8,1),
+(75,3,4,1),
+(75,3,9,1),
+(75,3,10,1),
+(75,4,11,1),
+(75,4,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (76,'Cyclopenténone','Carbonyles','AD',1,'','','930-30-3','C1C=CC(=O)C1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (76,76,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(76,0.9917,0.5403,0.1124,6,0),
+(76,0.8428,-0.9474,0.0884,6,0),
+(76,-0.4160,-1.3779,-0.0242,6,0),
+(76,-1.2495,-0.1716,-0.1034,6,0),
+(76,-2.4667,-0.2122,-0.1883,8,0),
+(76,-0.4209,1.0797,-0.0839,6,0),
+(76,1.6590,0.8836,-0.6845,1,0),
+(76,1.4080,0.8683,1.0707,1,0),
+(76,1.6937,-1.6125,0.1666,1,0),
+(76,-0.7980,-2.3824,-0.0578,1,0),
+(76,-0.7239,1.7277,0.7424,1,0),
+(76,-0.5203,1.6047,-1.0383,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(76,0,5,1),
+(76,0,1,1),
+(76,0,6,1),
+(76,0,7,1),
+(76,1,2,2),
+(76,1,8,1),
+(76,2,3,1),
+(76,2,9,1),
+(76,3,4,2),
+(76,3,5,1),
+(76,5,10,1),
+(76,5,11,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (77,'Butanoate d''éthyle','Esters','AD',1,'','','105-54-4','CCCC(=O)OCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (77,77,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(77,-0.0863,2.0260,-1.6190,6,0),
+(77,-0.3947,0.6936,-2.2876,6,0),
+(77,0.2090,-0.4974,-1.5485,6,0),
+(77,-0.3540,-0.6926,-0.1595,6,0),
+(77,-1.4885,-0.4019,0.1881,8,0),
+(77,0.5869,-1.2838,0.6308,8,0),
+(77,0.1845,-1.5837,1.9748,6,0),
+(77,0.3508,-0.3669,2.8645,6,0),
+(77,-0.6222,2.1270,-0.6702,1,0),
+(77,-0.3974,2.8521,-2.2665,1,0),
+(77,0.9850,2.1336,-1.4228,1,0),
+(77,-1.4804,0.5773,-2.3808,1,0),
+(77,0.0141,0.7110,-3.3049,1,0),
+(77,0.0142,-1.4182,-2.1103,1,0),
+(77,1.2950,-0.3660,-1.4823,1,0),
+(77,-0.8415,-1.9687,2.0044,1,0),
+(77,0.8395,-2.3875,2.3288,1,0),
+(77,-0.3265,0.4375,2.5611,1,0),
+(77,0.1427,-0.6196,3.9083,1,0),
+(77,1.3693,0.0287,2.7923,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(77,0,1,1),
+(77,0,8,1),
+(77,0,9,1),
+(77,0,10,1),
+(77,1,2,1),
+(77,1,11,1),
+(77,1,12,1),
+(77,2,3,1),
+(77,2,13,1),
+(77,2,14,1),
+(77,3,4,2),
+(77,3,5,1),
+(77,5,6,1),
+(77,6,7,1),
+(77,6,15,1),
+(77,6,16,1),
+(77,7,17,1),
+(77,7,18,1),
+(77,7,19,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (78,'1-bromobutane','RX','AD',1,'','','109-65-9','CCCCBr','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (78,78,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(78,0.2610,-1.5913,0.5021,6,0),
+(78,-0.2475,-0.2489,1.0045,6,0),
+(78,0.2102,0.9371,0.1527,6,0),
+(78,-0.3005,0.8785,-1.2775,6,0),
+(78,0.2602,2.4780,-2.2399,35,0),
+(78,-0.1757,-1.8475,-0.4676,1,0),
+(78,-0.0119,-2.3837,1.2065,1,0),
+(78,1.3509,-1.5870,0.4018,1,0),
+(78,-1.3425,-0.2703,1.0548,1,0),
+(78,0.1136,-0.0996,2.0292,1,0),
+(78,-0.1430,1.8588,0.6323,1,0),
+(78,1.3067,0.9877,0.1588,1,0),
+(78,0.1106,0.0336,-1.8351,1,0),
+(78,-1.3926,0.8542,-1.3230,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(78,0,1,1),
+(78,0,5,1),
+(78,0,6,1),
+(78,0,7,1),
+(78,1,2,1),
+(78,1,8,1),
+(78,1,9,1),
+(78,2,3,1),
+(78,2,10,1),
+(78,2,11,1),
+(78,3,4,1),
+(78,3,12,1),
+(78,3,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (79,'3-bromopropène','Alcenes','AD',1,'','','106-95-6','C=CCBr','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (79,79,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(79,1.1769,0.6456,0.5224,6,0),
+(79,0.4549,-0.2926,-0.1046,6,0),
+(79,-1.0366,-0.3380,-0.1113,6,0),
+(79,-1.6420,-0.2168,-1.9541,35,0),
+(79,0.7098,1.4582,1.0702,1,0),
+(79,2.2623,0.6210,0.4946,1,0),
+(79,0.9762,-1.0873,-0.6346,1,0),
+(79,-1.4059,-1.2850,0.2893,1,0),
+(79,-1.4953,0.4947,0.4283,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(79,0,1,2),
+(79,0,4,1),
+(79,0,5,1),
+(79,1,2,1),
+(79,1,6,1),
+(79,2,3,1),
+(79,2,7,1),
+(79,2,8,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (80,'4-méthylpentan-2-one','Carbonyles','AD',1,'','','108-10-1','CC(C)CC(=O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (80,80,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(80,1.6107,-0.4512,0.7054,6,0),
+(80,0.9357,0.0946,-0.5555,6,0),
+(80,1.3437,-0.7574,-1.7597,6,0),
+(80,-0.5965,0.1193,-0.4350,6,0),
+(80,-1.1181,0.9857,0.6989,6,0),
+(80,-0.5218,1.9860,1.0913,8,0),
+(80,-2.4255,0.5663,1.3252,6,0),
+(80,1.1675,-1.4029,1.0167,1,0),
+(80,1.5239,0.2541,1.5376,1,0),
+(80,2.6800,-0.6176,0.5331,1,0),
+(80,1.3011,1.1160,-0.7217,1,0),
+(80,1.0077,-1.7938,-1.6435,1,0),
+(80,0.9115,-0.3609,-2.6841,1,0),
+(80,2.4326,-0.7681,-1.8782,1,0),
+(80,-1.0354,0.5190,-1.3589,1,0),
+(80,-0.9767,-0.8999,-0.3047,1,0),
+(80,-3.0979,0.1640,0.5636,1,0),
+(80,-2.2369,-0.1890,2.0908,1,0),
+(80,-2.9062,1.4365,1.7796,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(80,0,1,1),
+(80,0,7,1),
+(80,0,8,1),
+(80,0,9,1),
+(80,1,2,1),
+(80,1,3,1),
+(80,1,10,1),
+(80,2,11,1),
+(80,2,12,1),
+(80,2,13,1),
+(80,3,4,1),
+(80,3,14,1),
+(80,3,15,1),
+(80,4,5,2),
+(80,4,6,1),
+(80,6,16,1),
+(80,6,17,1),
+(80,6,18,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (81,'6-méthyl-5-heptén-2-one','Carbonyles','AD',1,'','','110-93-0','CC(=O)CCC=C(C)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (81,81,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(81,-0.3658,-1.4680,3.7113,6,0),
+(81,-0.8829,-1.3088,2.3045,6,0),
+(81,-1.8038,-2.0123,1.8887,8,0),
+(81,-0.2470,-0.2131,1.4717,6,0),
+(81,-0.8589,-0.1156,0.0744,6,0),
+(81,-0.2067,0.9907,-0.7131,6,0),
+(81,0.4331,0.8740,-1.8931,6,0),
+(81,1.0821,2.0657,-2.5431,6,0),
+(81,0.5563,-0.4216,-2.6456,6,0),
+(81,-0.6078,-2.4692,4.0788,1,0),
+(81,-0.8293,-0.7187,4.3574,1,0),
+(81,0.7210,-1.3521,3.7266,1,0),
+(81,-0.3751,0.7341,2.0091,1,0),
+(81,0.8257,-0.4274,1.3972,1,0),
+(81,-0.7691,-1.0820,-0.4339,1,0),
+(81,-1.9323,0.0963,0.1513,1,0),
+(81,-0.2763,1.9774,-0.2558,1,0),
+(81,2.1455,1.8676,-2.7152,1,0),
+(81,0.6066,2.2833,-3.5046,1,0),
+(81,1.0127,2.9651,-1.9220,1,0),
+(81,1.1192,-1.1578,-2.0638,1,0),
+(81,-0.4326,-0.8269,-2.8848,1,0),
+(81,1.0847,-0.2804,-3.5951,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(81,0,1,1),
+(81,0,9,1),
+(81,0,10,1),
+(81,0,11,1),
+(81,1,2,2),
+(81,1,3,1),
+(81,3,4,1),
+(81,3,12,1),
+(81,3,13,1),
+(81,4,5,1),
+(81,4,14,1),
+(81,4,15,1),
+(81,5,6,2),
+(81,5,16,1),
+(81,6,7,1),
+(81,6,8,1),
+(81,7,17,1),
+(81,7,18,1),
+(81,7,19,1),
+(81,8,20,1),
+(81,8,21,1),
+(81,8,22,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (82,'Butanone','Carbonyles','AD',1,'','','78-92-3','CCC(=O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (82,82,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(82,0.2269,-0.7423,1.7396,6,0),
+(82,-0.2286,0.2194,0.6568,6,0),
+(82,0.2407,-0.1953,-0.7247,6,0),
+(82,0.9402,-1.1877,-0.9201,8,0),
+(82,-0.1861,0.6878,-1.8672,6,0),
+(82,-0.1138,-1.7619,1.5309,1,0),
+(82,-0.1729,-0.4403,2.7125,1,0),
+(82,1.3196,-0.7625,1.8103,1,0),
+(82,-1.3227,0.2647,0.6459,1,0),
+(82,0.1618,1.2210,0.8664,1,0),
+(82,-1.2769,0.7528,-1.8939,1,0),
+(82,0.2493,1.6825,-1.7435,1,0),
+(82,0.1628,0.2621,-2.8124,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(82,0,1,1),
+(82,0,5,1),
+(82,0,6,1),
+(82,0,7,1),
+(82,1,2,1),
+(82,1,8,1),
+(82,1,9,1),
+(82,2,3,2),
+(82,2,4,1),
+(82,4,10,1),
+(82,4,11,1),
+(82,4,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (83,'Malonate d''éthyle','Esters','AD',1,'','','105-53-3','CCOC(=O)CC(=O)OCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (83,83,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(83,-1.4040,1.9298,-2.1181,6,0),
+(83,-1.3188,0.6248,-2.8914,6,0),
+(83,-0.8148,-0.4022,-2.0273,8,0),
+(83,0.5399,-0.4532,-1.8999,6,0),
+(83,1.3419,0.0939,-2.6467,8,0),
+(83,0.9293,-1.2698,-0.7109,6,0),
+(83,0.4029,-0.6909,0.5676,6,0),
+(83,-0.2266,0.3531,0.6718,8,0),
+(83,0.7360,-1.4989,1.6141,8,0),
+(83,0.2181,-1.0906,2.8909,6,0),
+(83,1.0589,0.0185,3.4975,6,0),
+(83,-2.0006,1.7996,-1.2101,1,0),
+(83,-1.8530,2.7198,-2.7268,1,0),
+(83,-0.4097,2.2596,-1.7971,1,0),
+(83,-2.3213,0.3182,-3.2079,1,0),
+(83,-0.7076,0.7291,-3.7947,1,0),
+(83,0.5554,-2.2891,-0.8487,1,0),
+(83,2.0232,-1.2965,-0.6554,1,0),
+(83,-0.8339,-0.7955,2.8037,1,0),
+(83,0.2506,-1.9708,3.5415,1,0),
+(83,1.0294,0.9237,2.8831,1,0),
+(83,0.6965,0.2722,4.4980,1,0),
+(83,2.1081,-0.2854,3.5657,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(83,0,1,1),
+(83,0,11,1),
+(83,0,12,1),
+(83,0,13,1),
+(83,1,2,1),
+(83,1,14,1),
+(83,1,15,1),
+(83,2,3,1),
+(83,3,4,2),
+(83,3,5,1),
+(83,5,6,1),
+(83,5,16,1),
+(83,5,17,1),
+(83,6,7,2),
+(83,6,8,1),
+(83,8,9,1),
+(83,9,10,1),
+(83,9,18,1),
+(83,9,19,1),
+(83,10,20,1),
+(83,10,21,1),
+(83,10,22,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (84,'Méthacrylate de méthyle','Alcenes','AD',1,'','','80-62-6','C=C(C)C(=O)OC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (84,84,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(84,0.5759,-1.0116,1.9966,6,0),
+(84,-0.0935,-0.4849,0.9571,6,0),
+(84,-1.5886,-0.4523,0.8928,6,0),
+(84,0.7065,0.0835,-0.1648,6,0),
+(84,1.9281,0.1016,-0.2000,8,0),
+(84,-0.1147,0.5720,-1.1294,8,0),
+(84,0.5807,1.1360,-2.2422,6,0),
+(84,0.0575,-1.4425,2.8468,1,0),
+(84,1.6628,-1.0267,2.0263,1,0),
+(84,-1.9511,0.5786,0.8279,1,0),
+(84,-1.9511,-1.0097,0.0232,1,0),
+(84,-2.0422,-0.9030,1.7824,1,0),
+(84,1.1952,1.9831,-1.9216,1,0),
+(84,1.1952,0.3762,-2.7359,1,0),
+(84,-0.1613,1.4990,-2.9589,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(84,0,1,2),
+(84,0,7,1),
+(84,0,8,1),
+(84,1,2,1),
+(84,1,3,1),
+(84,2,9,1),
+(84,2,10,1),
+(84,2,11,1),
+(84,3,4,2),
+(84,3,5,1),
+(84,5,6,1),
+(84,6,12,1),
+(84,6,13,1),
+(84,6,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (85,'Pentan-2-one','Carbonyles','AD',1,'','','107-87-9','CC(=O)CCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (85,85,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(85,0.5143,-1.0164,-2.0821,6,0),
+(85,-0.4010,-0.3934,-1.0627,6,0),
+(85,-1.5338,-0.8324,-0.8716,8,0),
+(85,0.1470,0.8060,-0.3097,6,0),
+(85,-0.4569,0.9828,1.0805,6,0),
+(85,-0.0713,-0.1407,2.0326,6,0),
+(85,-0.0555,-1.6898,-2.7290,1,0),
+(85,1.2960,-1.5827,-1.5699,1,0),
+(85,0.9622,-0.2358,-2.7032,1,0),
+(85,1.2351,0.7043,-0.2267,1,0),
+(85,-0.0610,1.6916,-0.9194,1,0),
+(85,-0.0993,1.9323,1.4968,1,0),
+(85,-1.5496,1.0501,1.0205,1,0),
+(85,1.0144,-0.2775,2.0633,1,0),
+(85,-0.4122,0.0904,3.0466,1,0),
+(85,-0.5282,-1.0891,1.7339,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(85,0,1,1),
+(85,0,6,1),
+(85,0,7,1),
+(85,0,8,1),
+(85,1,2,2),
+(85,1,3,1),
+(85,3,4,1),
+(85,3,9,1),
+(85,3,10,1),
+(85,4,5,1),
+(85,4,11,1),
+(85,4,12,1),
+(85,5,13,1),
+(85,5,14,1),
+(85,5,15,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (86,'Pentan-3-one','Carbonyles','AD',1,'','','96-22-0','CCC(=O)CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (86,86,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(86,-2.1365,-0.5013,-1.2865,6,0),
+(86,-0.6240,-0.4782,-1.1562,6,0),
+(86,-0.1694,0.0766,0.1827,6,0),
+(86,-0.9693,0.4407,1.0451,8,0),
+(86,1.3330,0.1546,0.3918,6,0),
+(86,1.6963,0.7023,1.7608,6,0),
+(86,-2.5897,-1.1086,-0.4957,1,0),
+(86,-2.4324,-0.9210,-2.2525,1,0),
+(86,-2.5512,0.5095,-1.2103,1,0),
+(86,-0.2307,-1.4952,-1.2570,1,0),
+(86,-0.1969,0.1443,-1.9498,1,0),
+(86,1.7494,-0.8515,0.2769,1,0),
+(86,1.7539,0.8006,-0.3855,1,0),
+(86,1.3037,0.0597,2.5560,1,0),
+(86,2.7827,0.7627,1.8742,1,0),
+(86,1.2804,1.7050,1.9059,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(86,0,1,1),
+(86,0,6,1),
+(86,0,7,1),
+(86,0,8,1),
+(86,1,2,1),
+(86,1,9,1),
+(86,1,10,1),
+(86,2,3,2),
+(86,2,4,1),
+(86,4,5,1),
+(86,4,11,1),
+(86,4,12,1),
+(86,5,13,1),
+(86,5,14,1),
+(86,5,15,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (87,'Acétate de vinyle','Alcenes','AD',1,'','','108-05-4','C=COC(C)=O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (87,87,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(87,-0.3106,-2.2234,0.5545,6,0),
+(87,0.7332,-1.4143,0.3528,6,0),
+(87,0.7439,-0.0519,0.0129,8,0),
+(87,-0.3730,0.7178,-0.1789,6,0),
+(87,0.0410,2.1191,-0.5285,6,0),
+(87,-1.5431,0.3705,-0.0924,8,0),
+(87,-1.3404,-1.8961,0.4728,1,0),
+(87,-0.1490,-3.2651,0.8144,1,0),
+(87,1.7606,-1.7518,0.4369,1,0),
+(87,-0.3466,2.3740,-1.5181,1,0),
+(87,-0.3466,2.8089,0.2253,1,0),
+(87,1.1309,2.2125,-0.5518,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(87,0,1,2),
+(87,0,6,1),
+(87,0,7,1),
+(87,1,2,1),
+(87,1,8,1),
+(87,2,3,1),
+(87,3,4,1),
+(87,3,5,2),
+(87,4,9,1),
+(87,4,10,1),
+(87,4,11,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (88,'Aspirine','Drogues','AD',1,'','','50-78-2','CC(=O)OC1=CC=CC=C1C(=O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (88,88,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(88,2.3969,-0.3492,-2.5175,6,0),
+(88,1.5143,-0.7873,-1.3863,6,0),
+(88,1.4839,-1.9289,-0.9456,8,0),
+(88,0.7671,0.2970,-0.9385,8,0),
+(88,0.1018,0.1240,0.2863,6,0),
+(88,0.8816,-0.1749,1.4150,6,0),
+(88,0.2947,-0.2463,2.6762,6,0),
+(88,-1.0670,0.0002,2.8202,6,0),
+(88,-1.8430,0.3128,1.7010,6,0),
+(88,-1.2696,0.3833,0.4183,6,0),
+(88,-2.1880,0.7485,-0.6920,6,0),
+(88,-3.3570,1.0657,-0.5590,8,0),
+(88,-1.6404,0.6956,-1.9169,8,0),
+(88,3.3338,-0.9131,-2.4749,1,0),
+(88,2.6519,0.7096,-2.4121,1,0),
+(88,1.8968,-0.5216,-3.4717,1,0),
+(88,1.9496,-0.3520,1.3166,1,0),
+(88,0.9035,-0.4861,3.5446,1,0),
+(88,-1.5255,-0.0438,3.8050,1,0),
+(88,-2.9055,0.5120,1.8374,1,0),
+(88,-2.3799,0.9535,-2.5064,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(88,0,1,1),
+(88,0,13,1),
+(88,0,14,1),
+(88,0,15,1),
+(88,1,2,2),
+(88,1,3,1),
+(88,3,4,1),
+(88,4,9,1),
+(88,4,5,2),
+(88,5,6,1),
+(88,5,16,1),
+(88,6,7,2),
+(88,6,17,1),
+(88,7,8,1),
+(88,7,18,1),
+(88,8,9,2),
+(88,8,19,1),
+(88,9,10,1),
+(88,10,11,2),
+(88,10,12,1),
+(88,12,20,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (89,'Paracétamol','Drogues','AD',1,'','','103-90-2','CC(=O)NC1=CC=C(C=C1)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (89,89,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(89,-2.4853,0.5868,2.6942,6,0),
+(89,-1.7353,-0.2036,1.6538,6,0),
+(89,-2.0489,-1.3607,1.4007,8,0),
+(89,-0.6995,0.5190,1.0889,7,0),
+(89,0.1116,0.1214,0.0059,6,0),
+(89,1.2443,0.8966,-0.2792,6,0),
+(89,2.0896,0.5641,-1.3453,6,0),
+(89,1.7875,-0.5396,-2.1363,6,0),
+(89,0.6613,-1.3075,-1.8775,6,0),
+(89,-0.1744,-0.9783,-0.8055,6,0),
+(89,2.5738,-0.9042,-3.1863,8,0),
+(89,-3.3913,0.0453,2.9794,1,0),
+(89,-2.7792,1.5596,2.2884,1,0),
+(89,-1.8571,0.7256,3.5785,1,0),
+(89,-0.4559,1.3946,1.5358,1,0),
+(89,1.4932,1.7613,0.3297,1,0),
+(89,2.9692,1.1685,-1.5383,1,0),
+(89,0.4249,-2.1612,-2.5051,1,0),
+(89,-1.0544,-1.5938,-0.6438,1,0),
+(89,3.3260,-0.2934,-3.2371,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(89,0,1,1),
+(89,0,11,1),
+(89,0,12,1),
+(89,0,13,1),
+(89,1,2,2),
+(89,1,3,1),
+(89,3,4,1),
+(89,3,14,1),
+(89,4,9,1),
+(89,4,5,2),
+(89,5,6,1),
+(89,5,15,1),
+(89,6,7,2),
+(89,6,16,1),
+(89,7,8,1),
+(89,7,10,1),
+(89,8,9,2),
+(89,8,17,1),
+(89,9,18,1),
+(89,10,19,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (90,'L(-)-Proline','Bio','AD',1,'','','147-85-3','C1C[C@H](NC1)C(=O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (90,90,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(90,1.6371,0.5584,-0.3011,6,0),
+(90,0.8751,-0.7083,0.0260,6,0),
+(90,-0.5116,-0.4107,-0.5073,6,0),
+(90,-0.7242,1.0234,-0.1768,7,0),
+(90,0.5959,1.6639,-0.2150,6,0),
+(90,-1.5592,-1.3132,0.1332,6,0),
+(90,-1.8331,-2.4514,-0.2136,8,0),
+(90,-2.1497,-0.7773,1.2262,8,0),
+(90,2.4777,0.7201,0.3803,1,0),
+(90,2.0331,0.4984,-1.3221,1,0),
+(90,0.8613,-0.8740,1.1109,1,0),
+(90,1.3235,-1.5906,-0.4411,1,0),
+(90,-0.5690,-0.5253,-1.5956,1,0),
+(90,-1.0848,1.0552,0.7830,1,0),
+(90,0.7424,2.2704,0.6853,1,0),
+(90,0.6684,2.3325,-1.0791,1,0),
+(90,-2.7826,-1.4709,1.5075,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(90,0,4,1),
+(90,0,1,1),
+(90,0,8,1),
+(90,0,9,1),
+(90,1,2,1),
+(90,1,10,1),
+(90,1,11,1),
+(90,2,3,1),
+(90,2,12,1),
+(90,2,5,1),
+(90,3,4,1),
+(90,3,13,1),
+(90,4,14,1),
+(90,4,15,1),
+(90,5,6,2),
+(90,5,7,1),
+(90,7,16,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (91,'L(+)-Alanine','Bio','AD',1,'','','56-41-7','C[C@@H](C(=O)O)N','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (91,91,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(91,-1.3546,-0.5237,-0.1367,6,0),
+(91,0.1676,-0.5018,-0.1357,6,0),
+(91,0.6934,0.9321,-0.2563,6,0),
+(91,1.4043,1.5140,0.5498,8,0),
+(91,0.3295,1.5379,-1.4037,8,0),
+(91,0.6612,-1.1258,1.1130,7,0),
+(91,-1.7651,0.0766,0.6835,1,0),
+(91,-1.7521,-0.1130,-1.0712,1,0),
+(91,-1.7343,-1.5463,-0.0360,1,0),
+(91,0.5602,-1.0775,-0.9806,1,0),
+(91,0.7491,2.4224,-1.3508,1,0),
+(91,1.6806,-1.0466,1.1245,1,0),
+(91,0.3596,-0.5477,1.9006,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(91,0,6,1),
+(91,0,7,1),
+(91,0,8,1),
+(91,1,0,1),
+(91,1,2,1),
+(91,1,5,1),
+(91,1,9,1),
+(91,2,3,2),
+(91,2,4,1),
+(91,4,10,1),
+(91,5,11,1),
+(91,5,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (92,'L(+)-Valine','Bio','AD',1,'','','72-18-4','CC(C)[C@@H](C(=O)O)N','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (92,92,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(92,1.3217,-1.1982,-0.2065,6,0),
+(92,0.7362,0.2150,-0.0937,6,0),
+(92,1.2605,1.0549,-1.2668,6,0),
+(92,-0.8097,0.2027,-0.0469,6,0),
+(92,-1.3312,-0.5996,1.1552,6,0),
+(92,-1.5660,-0.1598,2.2709,8,0),
+(92,-1.5470,-1.8991,0.8741,8,0),
+(92,-1.3351,1.5885,0.0520,7,0),
+(92,0.9275,-1.7221,-1.0843,1,0),
+(92,1.0971,-1.7962,0.6815,1,0),
+(92,2.4131,-1.1604,-0.2975,1,0),
+(92,1.1200,0.6552,0.8372,1,0),
+(92,0.8998,0.6631,-2.2240,1,0),
+(92,0.9481,2.1008,-1.1868,1,0),
+(92,2.3558,1.0469,-1.2904,1,0),
+(92,-1.2221,-0.2376,-0.9624,1,0),
+(92,-1.8824,-2.2739,1.7156,1,0),
+(92,-2.3529,1.5471,0.1203,1,0),
+(92,-1.0337,1.9728,0.9518,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(92,0,1,1),
+(92,0,8,1),
+(92,0,9,1),
+(92,0,10,1),
+(92,1,2,1),
+(92,1,3,1),
+(92,1,11,1),
+(92,2,12,1),
+(92,2,13,1),
+(92,2,14,1),
+(92,3,4,1),
+(92,3,7,1),
+(92,3,15,1),
+(92,4,5,2),
+(92,4,6,1),
+(92,6,16,1),
+(92,7,17,1),
+(92,7,18,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (93,'4-bromoaniline','Aromatiques','AD',1,'','','106-40-1','C1=CC(=CC=C1N)Br','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (93,93,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(93,-0.2762,-1.2005,-0.0325,6,0),
+(93,1.1211,-1.2162,0.0148,6,0),
+(93,1.8227,-0.0142,0.0434,6,0),
+(93,1.1398,1.1986,0.0133,6,0),
+(93,-0.2574,1.2045,-0.0341,6,0),
+(93,-0.9793,0.0076,-0.0078,6,0),
+(93,-2.3664,0.0183,-0.1935,7,0),
+(93,3.7120,-0.0287,0.0891,35,0),
+(93,-0.8123,-2.1440,-0.0909,1,0),
+(93,1.6465,-2.1671,0.0113,1,0),
+(93,1.6799,2.1412,0.0086,1,0),
+(93,-0.7790,2.1563,-0.0938,1,0),
+(93,-2.8194,0.8648,0.1355,1,0),
+(93,-2.8326,-0.8208,0.1362,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(93,0,5,1),
+(93,0,1,2),
+(93,0,8,1),
+(93,1,2,1),
+(93,1,9,1),
+(93,2,3,2),
+(93,2,7,1),
+(93,3,4,1),
+(93,3,10,1),
+(93,4,5,2),
+(93,4,11,1),
+(93,5,6,1),
+(93,6,12,1),
+(93,6,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (94,'Anhydride éthanoïque','Anhydrides_acides','AD',1,'','','108-24-7','CC(=O)OC(=O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (94,94,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(94,0.3520,-1.4102,1.8447,6,0),
+(94,-0.2625,-1.1621,0.4966,6,0),
+(94,-0.9506,-1.9939,-0.0744,8,0),
+(94,0.0816,0.0844,0.0798,8,0),
+(94,-0.3861,0.4901,-1.1298,6,0),
+(94,-1.0905,-0.1209,-1.9181,8,0),
+(94,0.1054,1.8839,-1.3984,6,0),
+(94,0.0787,-2.4130,2.1868,1,0),
+(94,-0.0275,-0.6831,2.5670,1,0),
+(94,1.4411,-1.3538,1.7742,1,0),
+(94,-0.2709,2.5663,-0.6322,1,0),
+(94,1.1978,1.8956,-1.4251,1,0),
+(94,-0.2680,2.2167,-2.3717,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(94,0,1,1),
+(94,0,7,1),
+(94,0,8,1),
+(94,0,9,1),
+(94,1,2,2),
+(94,1,3,1),
+(94,3,4,1),
+(94,4,5,2),
+(94,4,6,1),
+(94,6,10,1),
+(94,6,11,1),
+(94,6,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (95,'1,3-diméthylbenzène (méta xylène)','Aromatiques','AD',1,'','','108-38-3','CC1=CC(=CC=C1)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (95,95,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(95,2.5120,0.8921,0.0077,6,0),
+(95,1.2196,0.1302,0.0022,6,0),
+(95,-0.0021,0.8189,-0.0022,6,0),
+(95,-1.2201,0.1236,-0.0035,6,0),
+(95,-1.2053,-1.2749,-0.0035,6,0),
+(95,0.0054,-1.9671,0.0010,6,0),
+(95,1.2126,-1.2683,0.0046,6,0),
+(95,-2.5170,0.8778,-0.0082,6,0),
+(95,2.5790,1.5301,-0.8792,1,0),
+(95,2.5798,1.5137,0.9062,1,0),
+(95,3.3748,0.2177,0.0008,1,0),
+(95,-0.0049,1.9073,-0.0040,1,0),
+(95,-2.1367,-1.8362,-0.0062,1,0),
+(95,0.0084,-3.0535,0.0017,1,0),
+(95,2.1467,-1.8247,0.0090,1,0),
+(95,-2.5788,1.5283,0.8703,1,0),
+(95,-2.5969,1.4864,-0.9145,1,0),
+(95,-3.3759,0.1992,0.0179,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(95,0,1,1),
+(95,0,8,1),
+(95,0,9,1),
+(95,0,10,1),
+(95,1,6,1),
+(95,1,2,2),
+(95,2,3,1),
+(95,2,11,1),
+(95,3,4,2),
+(95,3,7,1),
+(95,4,5,1),
+(95,4,12,1),
+(95,5,6,2),
+(95,5,13,1),
+(95,6,14,1),
+(95,7,15,1),
+(95,7,16,1),
+(95,7,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (96,'1,2-diméthylbenzène (ortho xylène)','Aromatiques','AD',1,'','','95-47-6','CC1=CC=CC=C1C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (96,96,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(96,1.5024,1.5323,-0.0081,6,0),
+(96,0.2395,0.7163,-0.0003,6,0),
+(96,-0.9982,1.3823,0.0051,6,0),
+(96,-2.1974,0.6701,0.0029,6,0),
+(96,-2.1773,-0.7197,-0.0061,6,0),
+(96,-0.9576,-1.3953,-0.0062,6,0),
+(96,0.2601,-0.6924,-0.0005,6,0),
+(96,1.5307,-1.4978,0.0100,6,0),
+(96,2.0959,1.3237,0.8876,1,0),
+(96,2.0924,1.3088,-0.9027,1,0),
+(96,1.2889,2.6066,-0.0177,1,0),
+(96,-1.0358,2.4700,0.0104,1,0),
+(96,-3.1448,1.2013,0.0070,1,0),
+(96,-3.1089,-1.2786,-0.0110,1,0),
+(96,-0.9580,-2.4836,-0.0111,1,0),
+(96,1.5624,-2.1298,0.9039,1,0),
+(96,1.5756,-2.1352,-0.8793,1,0),
+(96,2.4305,-0.8782,0.0156,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(96,0,1,1),
+(96,0,8,1),
+(96,0,9,1),
+(96,0,10,1),
+(96,1,6,1),
+(96,1,2,2),
+(96,2,3,1),
+(96,2,11,1),
+(96,3,4,2),
+(96,3,12,1),
+(96,4,5,1),
+(96,4,13,1),
+(96,5,6,2),
+(96,5,14,1),
+(96,6,7,1),
+(96,7,15,1),
+(96,7,16,1),
+(96,7,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (97,'1,4-diméthylbenzène (para xylène)','Aromatiques','AD',1,'','','106-42-3','CC1=CC=C(C=C1)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (97,97,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(97,2.9081,-0.0049,0.0038,6,0),
+(97,1.4085,0.0079,0.0007,6,0),
+(97,0.6990,-1.1984,0.0008,6,0),
+(97,-0.6978,-1.1991,-0.0007,6,0),
+(97,-1.4086,0.0064,-0.0016,6,0),
+(97,-0.6994,1.2121,-0.0015,6,0),
+(97,0.6981,1.2129,-0.0001,6,0),
+(97,-2.9081,-0.0079,-0.0032,6,0),
+(97,3.2790,-0.5074,0.9029,1,0),
+(97,3.2827,-0.5279,-0.8821,1,0),
+(97,3.3187,1.0101,-0.0075,1,0),
+(97,1.2316,-2.1467,0.0020,1,0),
+(97,-1.2293,-2.1480,-0.0009,1,0),
+(97,-1.2285,2.1622,-0.0024,1,0),
+(97,1.2262,2.1635,0.0003,1,0),
+(97,-3.2796,-0.5177,-0.8979,1,0),
+(97,-3.2814,-0.5241,0.8871,1,0),
+(97,-3.3197,1.0068,0.0003,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(97,0,1,1),
+(97,0,8,1),
+(97,0,9,1),
+(97,0,10,1),
+(97,1,6,1),
+(97,1,2,2),
+(97,2,3,1),
+(97,2,11,1),
+(97,3,4,2),
+(97,3,12,1),
+(97,4,5,1),
+(97,4,7,1),
+(97,5,6,2),
+(97,5,13,1),
+(97,6,14,1),
+(97,7,15,1),
+(97,7,16,1),
+(97,7,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (98,'Styrène','Aromatiques','AD',1,'','','100-42-5','C=CC1=CC=CC=C1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (98,98,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(98,2.6782,-0.8756,-0.4426,6,0),
+(98,1.9198,0.1698,-0.0872,6,0),
+(98,0.4525,0.1538,0.0048,6,0),
+(98,-0.2505,1.3490,-0.2008,6,0),
+(98,-1.6437,1.3868,-0.0942,6,0),
+(98,-2.3497,0.2304,0.2295,6,0),
+(98,-1.6628,-0.9608,0.4515,6,0),
+(98,-0.2697,-0.9977,0.3453,6,0),
+(98,2.2591,-1.8406,-0.7065,1,0),
+(98,3.7581,-0.7771,-0.4923,1,0),
+(98,2.4033,1.1179,0.1389,1,0),
+(98,0.2805,2.2640,-0.4545,1,0),
+(98,-2.1757,2.3193,-0.2627,1,0),
+(98,-3.4327,0.2585,0.3136,1,0),
+(98,-2.2096,-1.8632,0.7135,1,0),
+(98,0.2424,-1.9352,0.5436,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(98,0,1,2),
+(98,0,8,1),
+(98,0,9,1),
+(98,1,2,1),
+(98,1,10,1),
+(98,2,7,1),
+(98,2,3,2),
+(98,3,4,1),
+(98,3,11,1),
+(98,4,5,2),
+(98,4,12,1),
+(98,5,6,1),
+(98,5,13,1),
+(98,6,7,2),
+(98,6,14,1),
+(98,7,15,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (99,'(2E)-2-Buténoate de méthyle','Esters','AD',1,'','','18707-60-3','C/C=C/C(=O)OC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (99,99,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(99,1.1188,0.7631,2.5158,6,0),
+(99,0.6182,0.5175,1.1287,6,0),
+(99,-0.1562,-0.5276,0.7976,6,0),
+(99,-0.6795,-0.8200,-0.5552,6,0),
+(99,-1.3815,-1.7960,-0.7772,8,0),
+(99,-0.2874,0.1039,-1.4650,8,0),
+(99,-0.7745,-0.1464,-2.7842,6,0),
+(99,0.7807,-0.0043,3.2197,1,0),
+(99,0.7642,1.7340,2.8751,1,0),
+(99,2.2131,0.7720,2.5226,1,0),
+(99,0.9173,1.2437,0.3759,1,0),
+(99,-0.4587,-1.2564,1.5430,1,0),
+(99,-0.3985,-1.1042,-3.1579,1,0),
+(99,-1.8691,-0.1278,-2.8001,1,0),
+(99,-0.4065,0.6481,-3.4393,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(99,0,1,1),
+(99,0,7,1),
+(99,0,8,1),
+(99,0,9,1),
+(99,1,2,2),
+(99,1,10,1),
+(99,2,3,1),
+(99,2,11,1),
+(99,3,4,2),
+(99,3,5,1),
+(99,5,6,1),
+(99,6,12,1),
+(99,6,13,1),
+(99,6,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (100,'Pentan-1,5-diol','Alcools','AD',1,'','','111-29-5','OCCCCCO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (100,100,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(100,-1.1425,2.1472,-1.3645,8,0),
+(100,-1.4633,1.8599,-0.0099,6,0),
+(100,-0.9223,0.4917,0.3892,6,0),
+(100,0.6051,0.4120,0.3052,6,0),
+(100,1.1680,-0.9479,0.7375,6,0),
+(100,0.7004,-2.1318,-0.1046,6,0),
+(100,1.0510,-1.9554,-1.4714,8,0),
+(100,-0.2056,2.3993,-1.4000,1,0),
+(100,-1.0661,2.6561,0.6284,1,0),
+(100,-2.5537,1.8659,0.0813,1,0),
+(100,-1.2468,0.2608,1.4104,1,0),
+(100,-1.3625,-0.2585,-0.2768,1,0),
+(100,0.9423,0.6355,-0.7122,1,0),
+(100,1.0383,1.1859,0.9513,1,0),
+(100,2.2607,-0.8847,0.6693,1,0),
+(100,0.9193,-1.1314,1.7889,1,0),
+(100,1.1896,-3.0447,0.2471,1,0),
+(100,-0.3785,-2.2934,-0.0309,1,0),
+(100,0.4675,-1.2670,-1.8380,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(100,0,1,1),
+(100,0,7,1),
+(100,1,2,1),
+(100,1,8,1),
+(100,1,9,1),
+(100,2,3,1),
+(100,2,10,1),
+(100,2,11,1),
+(100,3,4,1),
+(100,3,12,1),
+(100,3,13,1),
+(100,4,5,1),
+(100,4,14,1),
+(100,4,15,1),
+(100,5,6,1),
+(100,5,16,1),
+(100,5,17,1),
+(100,6,18,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (101,'2_bromo-2-methylpropane','Halogenoalcanes','AD',1,'','','507-19-7','CC(C)(Br)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (101,101,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(101,0.1273,-1.2805,0.6877,6,0),
+(101,-0.3403,0.0001,0.0002,6,0),
+(101,0.1280,0.0443,-1.4526,6,0),
+(101,-2.3118,0.0001,0.0000,35,0),
+(101,0.1274,1.2359,0.7649,6,0),
+(101,-0.2326,-2.1737,0.1647,1,0),
+(101,-0.2327,-1.3375,1.7217,1,0),
+(101,1.2217,-1.3303,0.7147,1,0),
+(101,-0.2324,-0.8223,-2.0189,1,0),
+(101,-0.2324,0.9443,-1.9648,1,0),
+(101,1.2219,0.0461,-1.5096,1,0),
+(101,-0.2327,1.2296,1.8003,1,0),
+(101,1.2216,1.2841,0.7948,1,0),
+(101,-0.2327,2.1597,0.2974,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(101,0,1,1),
+(101,0,5,1),
+(101,0,6,1),
+(101,0,7,1),
+(101,1,2,1),
+(101,1,3,1),
+(101,1,4,1),
+(101,2,8,1),
+(101,2,9,1),
+(101,2,10,1),
+(101,4,11,1),
+(101,4,12,1),
+(101,4,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (102,'2-bromobutane','Halogenoalcanes','AD',1,'','','78-76-2','CC(Br)CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (102,102,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(102,1.3453,0.4752,-0.7661,6,0),
+(102,0.7447,0.1794,0.5997,6,0),
+(102,1.3562,1.5676,1.8497,35,0),
+(102,-0.7849,0.1601,0.6193,6,0),
+(102,-1.3810,-0.8934,-0.3031,6,0),
+(102,0.9681,1.4191,-1.1752,1,0),
+(102,1.1131,-0.3204,-1.4799,1,0),
+(102,2.4376,0.5493,-0.7113,1,0),
+(102,1.1474,-0.7583,0.9959,1,0),
+(102,-1.1345,-0.0378,1.6406,1,0),
+(102,-1.1851,1.1430,0.3405,1,0),
+(102,-0.9986,-1.8898,-0.0601,1,0),
+(102,-2.4713,-0.9122,-0.1983,1,0),
+(102,-1.1566,-0.6813,-1.3518,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(102,0,1,1),
+(102,0,5,1),
+(102,0,6,1),
+(102,0,7,1),
+(102,1,2,1),
+(102,1,3,1),
+(102,1,8,1),
+(102,3,4,1),
+(102,3,9,1),
+(102,3,10,1),
+(102,4,11,1),
+(102,4,12,1),
+(102,4,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (103,'2-bromopropane','Halogenoalcanes','AD',1,'','','75-26-3','CC(Br)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (103,103,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(103,0.8688,-0.7019,-0.6492,6,0),
+(103,0.3291,0.2679,0.3876,6,0),
+(103,0.9964,2.0622,-0.0160,35,0),
+(103,-1.1892,0.3006,0.4056,6,0),
+(103,0.5319,-0.4431,-1.6594,1,0),
+(103,0.5332,-1.7220,-0.4340,1,0),
+(103,1.9645,-0.7057,-0.6554,1,0),
+(103,0.7184,0.0221,1.3806,1,0),
+(103,-1.5927,-0.6863,0.6556,1,0),
+(103,-1.5611,1.0117,1.1514,1,0),
+(103,-1.5990,0.5950,-0.5671,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(103,0,1,1),
+(103,0,4,1),
+(103,0,5,1),
+(103,0,6,1),
+(103,1,2,1),
+(103,1,3,1),
+(103,1,7,1),
+(103,3,8,1),
+(103,3,9,1),
+(103,3,10,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (104,'2-méthylbutan-2-ol','Alcools','AD',1,'','','75-85-4','CC(C)(O)CC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (104,104,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(104,0.3017,0.7990,-1.2776,6,0),
+(104,-0.1755,0.4318,0.1294,6,0),
+(104,0.3122,1.4802,1.1347,6,0),
+(104,-1.6046,0.4420,0.1409,8,0),
+(104,0.3012,-0.9678,0.5634,6,0),
+(104,-0.1802,-2.1037,-0.3334,6,0),
+(104,-0.0266,1.8093,-1.5479,1,0),
+(104,-0.1286,0.1342,-2.0338,1,0),
+(104,1.3931,0.7603,-1.3542,1,0),
+(104,-0.0544,2.4785,0.8684,1,0),
+(104,-0.0735,1.2687,2.1384,1,0),
+(104,1.4056,1.5156,1.1818,1,0),
+(104,-1.9018,1.3289,-0.1244,1,0),
+(104,1.3969,-0.9932,0.6093,1,0),
+(104,-0.0684,-1.1744,1.5756,1,0),
+(104,0.2215,-2.0152,-1.3463,1,0),
+(104,0.1545,-3.0650,0.0701,1,0),
+(104,-1.2734,-2.1293,-0.3936,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(104,0,1,1),
+(104,0,6,1),
+(104,0,7,1),
+(104,0,8,1),
+(104,1,2,1),
+(104,1,3,1),
+(104,1,4,1),
+(104,2,9,1),
+(104,2,10,1),
+(104,2,11,1),
+(104,3,12,1),
+(104,4,5,1),
+(104,4,13,1),
+(104,4,14,1),
+(104,5,15,1),
+(104,5,16,1),
+(104,5,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (105,'2-methylpropan-1-ol','Alcools','AD',1,'','','78-83-1','OCC(C)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (105,105,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(105,-0.2685,-0.8706,2.1123,8,0),
+(105,-0.7089,-0.8408,0.7610,6,0),
+(105,-0.1841,0.4020,0.0341,6,0),
+(105,1.3447,0.4513,0.0119,6,0),
+(105,-0.7323,0.4492,-1.3915,6,0),
+(105,0.6796,-1.0823,2.1089,1,0),
+(105,-0.3875,-1.7649,0.2678,1,0),
+(105,-1.8036,-0.8347,0.7758,1,0),
+(105,-0.5320,1.2920,0.5742,1,0),
+(105,1.7625,-0.4335,-0.4800,1,0),
+(105,1.6956,1.3372,-0.5282,1,0),
+(105,1.7559,0.5046,1.0249,1,0),
+(105,-1.8273,0.4593,-1.3885,1,0),
+(105,-0.3914,1.3512,-1.9107,1,0),
+(105,-0.4031,-0.4196,-1.9721,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(105,0,1,1),
+(105,0,5,1),
+(105,1,2,1),
+(105,1,6,1),
+(105,1,7,1),
+(105,2,3,1),
+(105,2,4,1),
+(105,2,8,1),
+(105,3,9,1),
+(105,3,10,1),
+(105,3,11,1),
+(105,4,12,1),
+(105,4,13,1),
+(105,4,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (106,'But-3-en-1-ol','Alcools','AD',1,'','','627-27-0','OCCC=C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (106,106,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(106,-2.3034,-0.5563,-0.9938,8,0),
+(106,-0.8817,-0.4773,-0.9838,6,0),
+(106,-0.3837,-0.0537,0.3967,6,0),
+(106,1.1148,0.0154,0.4616,6,0),
+(106,1.8024,1.1316,0.7361,6,0),
+(106,-2.5597,-1.2827,-0.4003,1,0),
+(106,-0.4818,-1.4554,-1.2721,1,0),
+(106,-0.5813,0.2498,-1.7451,1,0),
+(106,-0.8393,0.9075,0.6659,1,0),
+(106,-0.7396,-0.7687,1.1486,1,0),
+(106,1.6614,-0.9086,0.2831,1,0),
+(106,2.8868,1.1210,0.7754,1,0),
+(106,1.3045,2.0771,0.9272,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(106,0,1,1),
+(106,0,5,1),
+(106,1,2,1),
+(106,1,6,1),
+(106,1,7,1),
+(106,2,3,1),
+(106,2,8,1),
+(106,2,9,1),
+(106,3,4,2),
+(106,3,10,1),
+(106,4,11,1),
+(106,4,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (107,'2-méthyl-3-butyn-2-ol','Alcools','AD',1,'','','115-19-5','CC(C)(C#C)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (107,107,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(107,0.7133,-0.3284,-1.3439,6,0),
+(107,0.1971,-0.2363,0.0891,6,0),
+(107,0.7147,1.0284,0.7717,6,0),
+(107,-1.3229,-0.2363,0.0891,6,0),
+(107,-2.6267,-0.2363,0.0891,6,0),
+(107,0.6624,-1.3739,0.8072,8,0),
+(107,0.3756,0.5185,-1.9539,1,0),
+(107,0.3702,-1.2508,-1.8271,1,0),
+(107,1.8091,-0.3544,-1.3645,1,0),
+(107,0.3776,1.9344,0.2563,1,0),
+(107,0.3705,1.0835,1.8116,1,0),
+(107,1.8095,1.0349,0.8047,1,0),
+(107,-3.6924,-0.2409,0.0855,1,0),
+(107,0.2422,-1.3427,1.6845,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(107,0,1,1),
+(107,0,6,1),
+(107,0,7,1),
+(107,0,8,1),
+(107,1,2,1),
+(107,1,3,1),
+(107,1,5,1),
+(107,2,9,1),
+(107,2,10,1),
+(107,2,11,1),
+(107,3,4,3),
+(107,4,12,1),
+(107,5,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (108,'Acétonitrile','Nitriles','AD',1,'','','75-05-8','CC#N','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (108,108,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(108,0.1617,-0.1390,-0.4359,6,0),
+(108,-0.3332,0.2864,0.8980,6,0),
+(108,-0.7200,0.6188,1.9401,7,0),
+(108,-0.1842,0.5355,-1.2317,1,0),
+(108,-0.1843,-1.1496,-0.6942,1,0),
+(108,1.2599,-0.1519,-0.4765,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(108,0,1,1),
+(108,0,3,1),
+(108,0,4,1),
+(108,0,5,1),
+(108,1,2,3);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (109,'Acétophénone','Aromatiques','AD',1,'','','98-86-2','CC(=O)C1=CC=CC=C1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (109,109,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(109,0.2105,2.6433,-0.5992,6,0),
+(109,-0.7880,1.6135,-0.1419,6,0),
+(109,-1.9609,1.9162,0.0712,8,0),
+(109,-0.3354,0.2032,0.0428,6,0),
+(109,-1.2678,-0.7464,0.4832,6,0),
+(109,-0.8878,-2.0773,0.6630,6,0),
+(109,0.4253,-2.4671,0.4061,6,0),
+(109,1.3593,-1.5287,-0.0304,6,0),
+(109,0.9825,-0.1956,-0.2132,6,0),
+(109,-0.2720,3.6250,-0.6272,1,0),
+(109,0.5601,2.4045,-1.6069,1,0),
+(109,1.0475,2.7009,0.1017,1,0),
+(109,-2.2961,-0.4524,0.6877,1,0),
+(109,-1.6174,-2.8079,1.0033,1,0),
+(109,0.7210,-3.5039,0.5463,1,0),
+(109,2.3834,-1.8356,-0.2295,1,0),
+(109,1.7350,0.5079,-0.5562,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(109,0,1,1),
+(109,0,9,1),
+(109,0,10,1),
+(109,0,11,1),
+(109,1,2,2),
+(109,1,3,1),
+(109,3,8,1),
+(109,3,4,2),
+(109,4,5,1),
+(109,4,12,1),
+(109,5,6,2),
+(109,5,13,1),
+(109,6,7,1),
+(109,6,14,1),
+(109,7,8,2),
+(109,7,15,1),
+(109,8,16,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (110,'Acide benzoïque','Aromatiques','AD',1,'','','65-85-0','C1=CC=CC=C1C(=O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (110,110,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(110,1.1697,0.5339,0.0103,6,0),
+(110,0.6779,1.8407,0.0289,6,0),
+(110,-0.6984,2.0676,0.0293,6,0),
+(110,-1.5853,0.9913,0.0110,6,0),
+(110,-1.0975,-0.3169,-0.0078,6,0),
+(110,0.2834,-0.5507,-0.0081,6,0),
+(110,0.8464,-1.9229,-0.0268,6,0),
+(110,2.0290,-2.2098,-0.0294,8,0),
+(110,-0.1034,-2.8751,-0.0417,8,0),
+(110,2.2449,0.3646,0.0103,1,0),
+(110,1.3677,2.6809,0.0431,1,0),
+(110,-1.0810,3.0854,0.0441,1,0),
+(110,-2.6578,1.1698,0.0114,1,0),
+(110,-1.8008,-1.1457,-0.0221,1,0),
+(110,0.4051,-3.7124,-0.0526,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(110,0,5,1),
+(110,0,1,2),
+(110,0,9,1),
+(110,1,2,1),
+(110,1,10,1),
+(110,2,3,2),
+(110,2,11,1),
+(110,3,4,1),
+(110,3,12,1),
+(110,4,5,2),
+(110,4,13,1),
+(110,5,6,1),
+(110,6,7,2),
+(110,6,8,1),
+(110,8,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (111,'Acide propanoïque','Acides_carboxyliques','AD',1,'','','79-09-4','CCC(=O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (111,111,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(111,0.1437,0.1528,1.4500,6,0),
+(111,-0.3327,0.5233,0.0566,6,0),
+(111,0.1454,-0.4612,-0.9746,6,0),
+(111,0.8440,-1.4435,-0.7978,8,0),
+(111,-0.2940,-0.1478,-2.2096,8,0),
+(111,-0.2083,-0.8445,1.7340,1,0),
+(111,-0.2313,0.8709,2.1856,1,0),
+(111,1.2375,0.1483,1.5024,1,0),
+(111,-1.4274,0.5400,0.0392,1,0),
+(111,0.0458,1.5160,-0.2074,1,0),
+(111,0.0777,-0.8546,-2.7780,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(111,0,1,1),
+(111,0,5,1),
+(111,0,6,1),
+(111,0,7,1),
+(111,1,2,1),
+(111,1,8,1),
+(111,1,9,1),
+(111,2,3,2),
+(111,2,4,1),
+(111,4,10,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (112,'Prop-2-en-1-ol','Alcools','AD',1,'','','107-18-6','C=CCO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (112,112,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(112,1.2701,-0.7974,0.3789,6,0),
+(112,0.5472,0.0758,-0.3336,6,0),
+(112,-0.9443,0.1026,-0.3788,6,0),
+(112,-1.3823,1.3638,0.0980,8,0),
+(112,0.8035,-1.5631,0.9907,1,0),
+(112,2.3559,-0.7643,0.3596,1,0),
+(112,1.0594,0.8220,-0.9383,1,0),
+(112,-1.2939,-0.0208,-1.4077,1,0),
+(112,-1.3971,-0.6813,0.2363,1,0),
+(112,-1.0185,1.4628,0.9945,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(112,0,1,2),
+(112,0,4,1),
+(112,0,5,1),
+(112,1,2,1),
+(112,1,6,1),
+(112,2,3,1),
+(112,2,7,1),
+(112,2,8,1),
+(112,3,9,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (113,'3-méthylbutan-1-ol (alcool isoamylique)','Alcools','AD',1,'','','123-51-3','CC(C)CCO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (113,113,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(113,1.2981,-0.0330,-1.1532,6,0),
+(113,0.7174,0.1296,0.2524,6,0),
+(113,1.1866,1.4587,0.8505,6,0),
+(113,-0.8188,0.0624,0.2679,6,0),
+(113,-1.3837,-1.2593,-0.2415,6,0),
+(113,-2.8032,-1.2450,-0.1465,8,0),
+(113,0.8916,0.7175,-1.8395,1,0),
+(113,1.0816,-1.0242,-1.5626,1,0),
+(113,2.3877,0.0776,-1.1381,1,0),
+(113,1.1101,-0.6800,0.8810,1,0),
+(113,0.8292,2.3084,0.2585,1,0),
+(113,0.8169,1.5787,1.8742,1,0),
+(113,2.2804,1.5064,0.8837,1,0),
+(113,-1.1798,0.2251,1.2922,1,0),
+(113,-1.2425,0.8851,-0.3225,1,0),
+(113,-1.1335,-1.4222,-1.2936,1,0),
+(113,-1.0053,-2.1062,0.3398,1,0),
+(113,-3.0323,-1.1792,0.7966,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(113,0,1,1),
+(113,0,6,1),
+(113,0,7,1),
+(113,0,8,1),
+(113,1,2,1),
+(113,1,3,1),
+(113,1,9,1),
+(113,2,10,1),
+(113,2,11,1),
+(113,2,12,1),
+(113,3,4,1),
+(113,3,13,1),
+(113,3,14,1),
+(113,4,5,1),
+(113,4,15,1),
+(113,4,16,1),
+(113,5,17,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (114,'Cumène (isopropylbenzène)','Aromatiques','AD',1,'','','98-82-8','C1=CC=CC=C1C(C)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (114,114,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(114,1.0623,1.2959,0.0368,6,0),
+(114,0.5849,2.6085,0.0600,6,0),
+(114,-0.7863,2.8531,0.0648,6,0),
+(114,-1.6812,1.7861,0.0474,6,0),
+(114,-1.2047,0.4738,0.0242,6,0),
+(114,0.1737,0.2106,0.0188,6,0),
+(114,0.7133,-1.2085,-0.0147,6,0),
+(114,0.2612,-2.0162,1.2049,6,0),
+(114,0.3275,-1.9190,-1.3143,6,0),
+(114,2.1369,1.1281,0.0315,1,0),
+(114,1.2849,3.4396,0.0729,1,0),
+(114,-1.1570,3.8746,0.0826,1,0),
+(114,-2.7515,1.9744,0.0506,1,0),
+(114,-1.9228,-0.3428,0.0070,1,0),
+(114,1.8099,-1.1666,0.0173,1,0),
+(114,-0.8264,-2.1427,1.2346,1,0),
+(114,0.7109,-3.0149,1.1937,1,0),
+(114,0.5652,-1.5221,2.1345,1,0),
+(114,0.6787,-1.3562,-2.1864,1,0),
+(114,0.7773,-2.9171,-1.3567,1,0),
+(114,-0.7573,-2.0387,-1.4098,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(114,0,5,1),
+(114,0,1,2),
+(114,0,9,1),
+(114,1,2,1),
+(114,1,10,1),
+(114,2,3,2),
+(114,2,11,1),
+(114,3,4,1),
+(114,3,12,1),
+(114,4,5,2),
+(114,4,13,1),
+(114,5,6,1),
+(114,6,7,1),
+(114,6,8,1),
+(114,6,14,1),
+(114,7,15,1),
+(114,7,16,1),
+(114,7,17,1),
+(114,8,18,1),
+(114,8,19,1),
+(114,8,20,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (115,'Cyclopropylméthylcétone','Carbonyles','AD',1,'','','765-43-5','CC(=O)C1CC1','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (115,115,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(115,-0.0158,2.0843,0.6241,6,0),
+(115,-0.5228,0.8477,-0.0629,6,0),
+(115,-1.5303,0.8381,-0.7595,8,0),
+(115,0.3203,-0.3711,0.1057,6,0),
+(115,-0.3082,-1.7403,0.1945,6,0),
+(115,0.4599,-1.3494,-1.0356,6,0),
+(115,-0.8328,2.8013,0.7384,1,0),
+(115,0.7820,2.5312,0.0256,1,0),
+(115,0.3622,1.8345,1.6191,1,0),
+(115,1.2042,-0.2234,0.7201,1,0),
+(115,0.1417,-2.4663,0.8621,1,0),
+(115,-1.3871,-1.8210,0.1129,1,0),
+(115,-0.1085,-1.1737,-1.9433,1,0),
+(115,1.4347,-1.7919,-1.2010,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(115,0,1,1),
+(115,0,6,1),
+(115,0,7,1),
+(115,0,8,1),
+(115,1,2,2),
+(115,1,3,1),
+(115,3,5,1),
+(115,3,4,1),
+(115,3,9,1),
+(115,4,5,1),
+(115,4,10,1),
+(115,4,11,1),
+(115,5,12,1),
+(115,5,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (116,'Diéthyléther','Alcools','AD',1,'','','60-29-7','CCOCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (116,116,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(116,-2.2041,0.9508,-0.3721,6,0),
+(116,-0.6917,0.9517,-0.4754,6,0),
+(116,-0.1920,-0.2373,0.1327,8,0),
+(116,1.2323,-0.2855,0.0991,6,0),
+(116,1.6888,-1.5856,0.7305,6,0),
+(116,-2.6246,0.0667,-0.8622,1,0),
+(116,-2.6261,1.8466,-0.8369,1,0),
+(116,-2.5189,0.9153,0.6759,1,0),
+(116,-0.3907,0.9801,-1.5285,1,0),
+(116,-0.2850,1.8297,0.0382,1,0),
+(116,1.5808,-0.2341,-0.9383,1,0),
+(116,1.6418,0.5631,0.6582,1,0),
+(116,1.2812,-2.4431,0.1851,1,0),
+(116,2.7803,-1.6554,0.7318,1,0),
+(116,1.3284,-1.6626,1.7616,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(116,0,1,1),
+(116,0,5,1),
+(116,0,6,1),
+(116,0,7,1),
+(116,1,2,1),
+(116,1,8,1),
+(116,1,9,1),
+(116,2,3,1),
+(116,3,4,1),
+(116,3,10,1),
+(116,3,11,1),
+(116,4,12,1),
+(116,4,13,1),
+(116,4,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (117,'Phenylacétylène','Alcynes','AD',1,'','','536-74-3','C1=CC=CC=C1C#C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (117,117,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(117,-0.0102,-1.2162,-0.0291,6,0),
+(117,1.3858,-1.2006,0.0049,6,0),
+(117,2.0701,0.0148,0.0269,6,0),
+(117,1.3611,1.2156,0.0033,6,0),
+(117,-0.0345,1.2012,-0.0308,6,0),
+(117,-0.7219,-0.0158,-0.0375,6,0),
+(117,-2.1532,-0.0224,-0.0266,6,0),
+(117,-3.3525,-0.0116,0.0114,6,0),
+(117,-0.5359,-2.1677,-0.0408,1,0),
+(117,1.9391,-2.1360,0.0200,1,0),
+(117,3.1566,0.0269,0.0646,1,0),
+(117,1.8933,2.1631,0.0175,1,0),
+(117,-0.5809,2.1412,-0.0439,1,0),
+(117,-4.4165,0.0077,0.0605,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(117,0,5,1),
+(117,0,1,2),
+(117,0,8,1),
+(117,1,2,1),
+(117,1,9,1),
+(117,2,3,2),
+(117,2,10,1),
+(117,3,4,1),
+(117,3,11,1),
+(117,4,5,2),
+(117,4,12,1),
+(117,5,6,1),
+(117,6,7,3),
+(117,7,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (118,'Propan-1-ol','Alcools','AD',1,'','','71-23-8','CCCO','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (118,118,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(118,0.2501,-0.1119,-1.4959,6,0),
+(118,-0.2523,-0.4863,-0.1134,6,0),
+(118,0.2701,0.4649,0.9538,6,0),
+(118,-0.2295,0.0840,2.2286,8,0),
+(118,-0.1018,0.8839,-1.7828,1,0),
+(118,-0.1142,-0.8279,-2.2387,1,0),
+(118,1.3438,-0.1130,-1.5304,1,0),
+(118,-1.3487,-0.4883,-0.1037,1,0),
+(118,0.0528,-1.5110,0.1300,1,0),
+(118,1.3636,0.4356,0.9987,1,0),
+(118,-0.0359,1.4974,0.7542,1,0),
+(118,-1.1981,0.1721,2.1992,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(118,0,1,1),
+(118,0,4,1),
+(118,0,5,1),
+(118,0,6,1),
+(118,1,2,1),
+(118,1,7,1),
+(118,1,8,1),
+(118,2,3,1),
+(118,2,9,1),
+(118,2,10,1),
+(118,3,11,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (119,'Propanal','Carbonyles','AD',1,'','','123-38-6','CCC=O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (119,119,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(119,0.1605,1.0660,0.4419,6,0),
+(119,-0.3354,-0.0135,-0.5006,6,0),
+(119,0.1178,-1.3929,-0.0902,6,0),
+(119,0.8238,-1.6354,0.8824,8,0),
+(119,-0.1908,0.8874,1.4636,1,0),
+(119,-0.2003,2.0484,0.1225,1,0),
+(119,1.2550,1.0936,0.4650,1,0),
+(119,-1.4297,-0.0153,-0.5273,1,0),
+(119,0.0325,0.1726,-1.5147,1,0),
+(119,-0.2333,-2.2112,-0.7427,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(119,0,1,1),
+(119,0,4,1),
+(119,0,5,1),
+(119,0,6,1),
+(119,1,2,1),
+(119,1,7,1),
+(119,1,8,1),
+(119,2,3,2),
+(119,2,9,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (120,'2-méthylpropan-2-ol (tertiobutanol)','Alcools','AD',1,'','','75-65-0','CC(C)(O)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (120,120,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(120,0.2424,0.7138,-1.2309,6,0),
+(120,-0.2389,-0.0564,-0.0021,6,0),
+(120,0.2426,0.6135,1.2836,6,0),
+(120,-1.6670,-0.0677,-0.0026,8,0),
+(120,0.2338,-1.5077,-0.0602,6,0),
+(120,-0.1306,1.7443,-1.2176,1,0),
+(120,-0.1403,0.2581,-2.1512,1,0),
+(120,1.3354,0.7424,-1.2856,1,0),
+(120,-0.1304,1.6418,1.3526,1,0),
+(120,-0.1397,0.0859,2.1649,1,0),
+(120,1.3358,0.6377,1.3404,1,0),
+(120,-1.9743,0.8545,0.0342,1,0),
+(120,-0.1476,-2.0070,-0.9582,1,0),
+(120,1.3264,-1.5763,-0.0628,1,0),
+(120,-0.1477,-2.0769,0.7953,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(120,0,1,1),
+(120,0,5,1),
+(120,0,6,1),
+(120,0,7,1),
+(120,1,2,1),
+(120,1,3,1),
+(120,1,4,1),
+(120,2,8,1),
+(120,2,9,1),
+(120,2,10,1),
+(120,3,11,1),
+(120,4,12,1),
+(120,4,13,1),
+(120,4,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (121,'Acroleine protonée','Ions','AD',1,'','','?','C=CC=O[H+]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (121,121,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(121,1.1187,-0.6768,-0.7478,6,0),
+(121,0.4565,0.1037,0.1148,6,0),
+(121,-1.0262,0.1246,0.1383,6,0),
+(121,-1.7105,0.8609,0.9503,8,0),
+(121,-1.1487,1.4055,1.5507,1,1),
+(121,0.6331,-1.3299,-1.4698,1,0),
+(121,2.2085,-0.6856,-0.7575,1,0),
+(121,0.9897,0.7368,0.8147,1,0),
+(121,-1.5207,-0.5391,-0.5937,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(121,0,1,2),
+(121,0,5,1),
+(121,0,6,1),
+(121,1,2,1),
+(121,1,7,1),
+(121,2,3,2),
+(121,2,8,1),
+(121,3,4,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (122,'Méthanal protoné','Ions','AD',1,'','','?','C=O[H+]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (122,122,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(122,0.0303,-0.1349,-0.3736,6,0),
+(122,-0.6422,0.2400,0.6650,8,0),
+(122,-0.0571,0.5103,1.4141,1,1),
+(122,-0.4645,-0.4697,-1.3015,1,0),
+(122,1.1336,-0.1459,-0.4041,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(122,0,1,2),
+(122,0,3,1),
+(122,0,4,1),
+(122,1,2,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (123,'Isoprène','Alcenes','AD',1,'','','78-79-5','C=CC(C)=C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (123,123,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(123,1.8840,-0.0987,-0.9672,6,0),
+(123,1.0878,-0.0939,0.1093,6,0),
+(123,-0.3624,-0.0622,0.0886,6,0),
+(123,-1.0368,0.6323,1.2411,6,0),
+(123,-1.0996,-0.6699,-0.8560,6,0),
+(123,1.4933,-0.0854,-1.9792,1,0),
+(123,2.9632,-0.1130,-0.8526,1,0),
+(123,1.5551,-0.0934,1.0940,1,0),
+(123,-1.6720,1.4478,0.8789,1,0),
+(123,-1.6589,-0.0733,1.8025,1,0),
+(123,-0.3176,1.0663,1.9443,1,0),
+(123,-0.6514,-1.2123,-1.6820,1,0),
+(123,-2.1843,-0.6442,-0.8216,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(123,0,1,2),
+(123,0,5,1),
+(123,0,6,1),
+(123,1,2,1),
+(123,1,7,1),
+(123,2,3,1),
+(123,2,4,2),
+(123,3,8,1),
+(123,3,9,1),
+(123,3,10,1),
+(123,4,11,1),
+(123,4,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (124,'Isoprène protoné sur C1','Ions','AD',1,'','','?','C=C[C+](C)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (124,124,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(124,1.9609,-0.0913,0.8639,6,0),
+(124,1.1358,0.4587,-0.0350,6,0),
+(124,-0.2786,0.1849,-0.1431,6,1),
+(124,-0.9251,0.3485,-1.4829,6,0),
+(124,-1.0461,-0.5080,0.9371,6,0),
+(124,1.6258,-0.8115,1.6012,1,0),
+(124,3.0166,0.1608,0.8646,1,0),
+(124,1.5534,1.1518,-0.7635,1,0),
+(124,-0.7703,-0.5524,-2.0858,1,0),
+(124,-2.0026,0.5118,-1.3830,1,0),
+(124,-0.5135,1.2041,-2.0278,1,0),
+(124,-0.9154,-1.5918,0.8649,1,0),
+(124,-0.7260,-0.1794,1.9313,1,0),
+(124,-2.1155,-0.2865,0.8585,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(124,0,1,2),
+(124,0,5,1),
+(124,0,6,1),
+(124,1,2,1),
+(124,1,7,1),
+(124,2,3,1),
+(124,2,4,1),
+(124,3,8,1),
+(124,3,9,1),
+(124,3,10,1),
+(124,4,11,1),
+(124,4,12,1),
+(124,4,13,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (125,'Isoprène protonée sur C4bis','Ions','AD',1,'','','?','CC=C(C)[C+]','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (125,125,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(125,0.9192,-1.1764,1.2729,6,0),
+(125,0.3616,-0.0125,0.5112,6,0),
+(125,-0.4156,-0.0237,-0.5885,6,0),
+(125,-0.8846,1.2591,-1.2222,6,0),
+(125,-0.8121,-1.3648,-1.1805,6,1),
+(125,0.6441,-2.1506,0.8612,1,0),
+(125,0.5655,-1.1401,2.3082,1,0),
+(125,2.0122,-1.1164,1.2855,1,0),
+(125,0.6402,0.9533,0.9277,1,0),
+(125,-0.5286,1.3255,-2.2561,1,0),
+(125,-1.9794,1.3017,-1.2306,1,0),
+(125,-0.5224,2.1446,-0.6893,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(125,0,1,1),
+(125,0,5,1),
+(125,0,6,1),
+(125,0,7,1),
+(125,1,2,2),
+(125,1,8,1),
+(125,2,3,1),
+(125,2,4,1),
+(125,3,9,1),
+(125,3,10,1),
+(125,3,11,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (126,'Isoprène protonée sur C4ter','Ions','AD',1,'','','?','C[C+]C(C)=C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (126,126,1,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(126,-0.2881,-0.6787,-2.1435,6,0),
+(126,-0.1539,-0.1582,-0.7834,6,1),
+(126,-0.0136,0.3292,0.5483,6,0),
+(126,0.7778,-0.4627,1.5469,6,0),
+(126,-0.6045,1.4849,0.8803,6,0),
+(126,-1.1741,-1.3136,-2.2304,1,0),
+(126,0.5868,-1.2765,-2.4156,1,0),
+(126,-0.3806,0.1380,-2.8651,1,0),
+(126,1.7100,0.0558,1.7942,1,0),
+(126,0.2036,-0.6163,2.4673,1,0),
+(126,1.0391,-1.4520,1.1553,1,0),
+(126,-1.1807,2.0593,0.1613,1,0),
+(126,-0.5218,1.8902,1.8838,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(126,0,1,1),
+(126,0,5,1),
+(126,0,6,1),
+(126,0,7,1),
+(126,1,2,1),
+(126,2,3,1),
+(126,2,4,2),
+(126,3,8,1),
+(126,3,9,1),
+(126,3,10,1),
+(126,4,11,1),
+(126,4,12,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (127,'Isoprène addition 1-2 de HCl','Alcenes','AD',1,'','','?','C=CC(C)(Cl)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (127,127,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(127,1.9886,0.2695,-0.7221,6,0),
+(127,1.1700,0.3008,0.3396,6,0),
+(127,-0.3472,0.2843,0.3419,6,0),
+(127,-0.8459,-0.9340,1.1272,6,0),
+(127,-0.8831,1.7711,1.2126,17,0),
+(127,-0.9919,0.3000,-1.0492,6,0),
+(127,1.6264,0.2279,-1.7437,1,0),
+(127,3.0666,0.2919,-0.5858,1,0),
+(127,1.6357,0.3469,1.3250,1,0),
+(127,-0.4671,-0.9389,2.1563,1,0),
+(127,-1.9411,-0.9554,1.1786,1,0),
+(127,-0.5208,-1.8678,0.6533,1,0),
+(127,-0.6880,1.1804,-1.6277,1,0),
+(127,-0.7158,-0.5911,-1.6251,1,0),
+(127,-2.0863,0.3149,-0.9812,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(127,0,1,2),
+(127,0,6,1),
+(127,0,7,1),
+(127,1,2,1),
+(127,1,8,1),
+(127,2,3,1),
+(127,2,4,1),
+(127,2,5,1),
+(127,3,9,1),
+(127,3,10,1),
+(127,3,11,1),
+(127,5,12,1),
+(127,5,13,1),
+(127,5,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (128,'Isoprène addition 1-4 de HCl','Alcenes','AD',1,'','','?','ClCC=C(C)C','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (128,128,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(128,-2.8504,-1.6982,-0.3180,17,0),
+(128,-1.0759,-1.7492,-0.2578,6,0),
+(128,-0.5193,-0.4500,-0.7543,6,0),
+(128,0.2600,0.4077,-0.0662,6,0),
+(128,0.7565,1.6841,-0.6888,6,0),
+(128,0.6843,0.1703,1.3562,6,0),
+(128,-0.7867,-1.9780,0.7708,1,0),
+(128,-0.7393,-2.5695,-0.8984,1,0),
+(128,-0.7847,-0.2072,-1.7828,1,0),
+(128,0.3977,2.5477,-0.1195,1,0),
+(128,1.8512,1.7010,-0.6959,1,0),
+(128,0.4152,1.8018,-1.7226,1,0),
+(128,-0.1884,0.0985,2.0134,1,0),
+(128,1.2730,-0.7495,1.4354,1,0),
+(128,1.3074,0.9899,1.7290,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(128,0,1,1),
+(128,1,2,1),
+(128,1,6,1),
+(128,1,7,1),
+(128,2,3,2),
+(128,2,8,1),
+(128,3,4,1),
+(128,3,5,1),
+(128,4,9,1),
+(128,4,10,1),
+(128,4,11,1),
+(128,5,12,1),
+(128,5,13,1),
+(128,5,14,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (129,'Triphénylphosphine','Chimie minérale','AD',1,'','','603-35-0','C1=CC=C(C=C1)P(C2=CC=CC=C2)C3=CC=CC=C3','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (129,129,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(129,4.0937,-0.3440,1.1452,6,0),
+(129,3.5023,0.4490,2.1243,6,0),
+(129,2.1390,0.7461,2.0526,6,0),
+(129,1.3450,0.2573,1.0015,6,0),
+(129,1.9624,-0.5222,0.0124,6,0),
+(129,3.3254,-0.8273,0.0884,6,0),
+(129,-0.4349,0.6425,1.0256,15,0),
+(129,-0.6318,1.5324,-0.5541,6,0),
+(129,-0.5005,2.9335,-0.5246,6,0),
+(129,-0.6805,3.7051,-1.6768,6,0),
+(129,-0.9956,3.0888,-2.8828,6,0),
+(129,-1.1134,1.7031,-2.9386,6,0),
+(129,-0.9224,0.9304,-1.7857,6,0),
+(129,-1.2656,-0.9680,0.8287,6,0),
+(129,-2.5692,-1.0412,0.3110,6,0),
+(129,-3.2443,-2.2632,0.2078,6,0),
+(129,-2.6361,-3.4355,0.6474,6,0),
+(129,-1.3598,-3.3834,1.1967,6,0),
+(129,-0.6878,-2.1615,1.2962,6,0),
+(129,5.1518,-0.5847,1.2058,1,0),
+(129,4.0975,0.8328,2.9485,1,0),
+(129,1.6988,1.3607,2.8356,1,0),
+(129,1.3855,-0.9202,-0.8191,1,0),
+(129,3.7850,-1.4481,-0.6763,1,0),
+(129,-0.2592,3.4439,0.4058,1,0),
+(129,-0.5780,4.7859,-1.6260,1,0),
+(129,-1.1472,3.6879,-3.7772,1,0),
+(129,-1.3577,1.2182,-3.8801,1,0),
+(129,-1.0134,-0.1491,-1.8732,1,0),
+(129,-3.0853,-0.1405,-0.0183,1,0),
+(129,-4.2492,-2.2941,-0.2047,1,0),
+(129,-3.1617,-4.3835,0.5768,1,0),
+(129,-0.8864,-4.2910,1.5629,1,0),
+(129,0.2951,-2.1600,1.7638,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(129,0,5,1),
+(129,0,1,2),
+(129,0,19,1),
+(129,1,2,1),
+(129,1,20,1),
+(129,2,3,2),
+(129,2,21,1),
+(129,3,4,1),
+(129,3,6,1),
+(129,4,5,2),
+(129,4,22,1),
+(129,5,23,1),
+(129,6,7,1),
+(129,6,13,1),
+(129,7,12,1),
+(129,7,8,2),
+(129,8,9,1),
+(129,8,24,1),
+(129,9,10,2),
+(129,9,25,1),
+(129,10,11,1),
+(129,10,26,1),
+(129,11,12,2),
+(129,11,27,1),
+(129,12,28,1),
+(129,13,18,1),
+(129,13,14,2),
+(129,14,15,1),
+(129,14,29,1),
+(129,15,16,2),
+(129,15,30,1),
+(129,16,17,1),
+(129,16,31,1),
+(129,17,18,2),
+(129,17,32,1),
+(129,18,33,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (130,'ML6 d8 octa','Organométalliques','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (130,130,-4,'','','',0,0,0,1,3,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(130,0.0,0.0,0.0,28,0),
+(130,-1.5,0.0,0.0,1,0),
+(130,1.5,0.0,0.0,1,0),
+(130,0.0,-1.5,0.0,1,0),
+(130,0.0,1.5,0.0,1,0),
+(130,0.0,0.0,-1.5,1,0),
+(130,0.0,0.0,1.5,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(130,0,1,1),
+(130,0,2,1),
+(130,0,3,1),
+(130,0,4,1),
+(130,0,5,1),
+(130,0,6,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (131,'Modèle Wilkinson','Organométalliques','AD',1,'','','','','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (131,131,-2,'','','',0,0,0,1,0,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(131,0.0,0.0,0.0,45,0),
+(131,1.72,0.0,0.0,1,0),
+(131,0.0,1.94,0.0,1,0),
+(131,0.0,-1.94,0.0,1,0),
+(131,0.0,0.0,-1.98,1,0),
+(131,0.0,0.0,1.98,1,0),
+(131,-2.42,0.68,0.0,6,0),
+(131,-2.42,-0.68,0.0,6,0),
+(131,-2.35,1.26,-0.9,1,0),
+(131,-2.35,1.26,0.9,1,0),
+(131,-2.35,-1.26,0.9,1,0),
+(131,-2.35,-1.26,-0.9,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(131,0,1,1),
+(131,0,2,1),
+(131,0,3,1),
+(131,0,4,1),
+(131,0,5,1),
+(131,6,7,2),
+(131,6,8,1),
+(131,6,9,1),
+(131,7,10,1),
+(131,7,11,1),
+(131,0,0,-1);
+INSERT INTO TableDummys (GeometryIdx,X,Y,Z) VALUES
+(131,-2.42,0.0,0.0);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (132,'Acétyl-CoA','Bio','AD',1,'','','1420-36-6','O=C(C)CC(=O)SCCNC(=O)CCNC(=O)[C@H](O)C(C)(C)COP(=O)(O)OP(=O)(O)OC[C@H]3O[C@@H](n2cnc1c(ncnc12)N)[C@H](O)[C@@H]3OP(=O)(O)O','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (132,132,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(132,1.4630,13.5768,5.2668,8,0),
+(132,1.3965,12.5399,4.6087,6,0),
+(132,2.4435,12.2236,3.5710,6,0),
+(132,0.3331,11.5156,4.9124,6,0),
+(132,0.0218,10.5908,3.7737,6,0),
+(132,-0.5236,10.9634,2.7415,8,0),
+(132,0.5808,8.9293,3.9760,16,0),
+(132,-0.2003,8.1906,2.5098,6,0),
+(132,0.1724,6.7186,2.3492,6,0),
+(132,-0.4657,6.1476,1.1721,7,0),
+(132,-0.7156,4.7932,1.0664,6,0),
+(132,-0.5293,3.9937,1.9746,8,0),
+(132,-1.2643,4.4145,-0.2916,6,0),
+(132,-1.5786,2.9286,-0.3866,6,0),
+(132,-2.1720,2.5825,-1.6670,7,0),
+(132,-1.4525,2.5742,-2.8423,6,0),
+(132,-0.2499,2.7921,-2.9072,8,0),
+(132,-2.3171,2.2271,-4.0748,6,0),
+(132,-3.6563,2.7025,-3.8701,8,0),
+(132,-2.3427,0.6889,-4.4378,6,0),
+(132,-3.1323,0.5650,-5.7604,6,0),
+(132,-0.8737,0.3288,-4.8169,6,0),
+(132,-3.0069,-0.1543,-3.1904,6,0),
+(132,-3.7157,-1.4144,-3.3453,8,0),
+(132,-3.4971,-2.8084,-2.5128,15,0),
+(132,-3.3822,-3.9727,-3.4491,8,0),
+(132,-2.0148,-2.6018,-1.9026,8,0),
+(132,-4.4558,-3.1931,-1.1291,8,0),
+(132,-3.3248,-4.2010,-0.2937,15,0),
+(132,-4.1118,-4.0109,1.0049,8,0),
+(132,-4.0077,-5.5261,-0.9614,8,0),
+(132,-2.1938,-5.2089,0.5417,8,0),
+(132,-1.1128,-5.5611,-0.2978,6,0),
+(132,-0.1625,-6.5304,0.3927,6,0),
+(132,0.9805,-6.6758,-0.4545,8,0),
+(132,2.1709,-6.6671,0.3473,6,0),
+(132,3.0612,-5.6607,-0.1786,7,0),
+(132,2.7069,-4.4662,-0.7465,6,0),
+(132,3.7515,-3.7090,-0.9912,7,0),
+(132,4.8317,-4.4588,-0.5706,6,0),
+(132,6.2036,-4.1976,-0.5387,6,0),
+(132,7.0420,-5.1519,-0.0925,7,0),
+(132,6.5128,-6.3231,0.3440,6,0),
+(132,5.1913,-6.6713,0.3857,7,0),
+(132,4.4238,-5.6970,-0.0866,6,0),
+(132,6.7444,-2.9802,-0.9790,7,0),
+(132,1.7994,-6.3933,1.8098,6,0),
+(132,2.1797,-7.4927,2.6247,8,0),
+(132,0.3060,-6.0371,1.7595,6,0),
+(132,-0.5532,-6.4733,2.8067,8,0),
+(132,-0.4123,-7.9479,3.3940,15,0),
+(132,0.1893,-8.9671,2.4793,8,0),
+(132,0.3178,-7.7095,4.7877,8,0),
+(132,-1.8393,-8.4184,3.9127,8,0),
+(132,2.9930,11.3272,3.8650,1,0),
+(132,1.9840,12.0895,2.5889,1,0),
+(132,3.1480,13.0586,3.5034,1,0),
+(132,0.6394,10.9629,5.8049,1,0),
+(132,-0.5945,12.0469,5.1570,1,0),
+(132,-1.2874,8.2906,2.6015,1,0),
+(132,0.1123,8.7424,1.6161,1,0),
+(132,1.2530,6.6011,2.2069,1,0),
+(132,-0.1188,6.1387,3.2321,1,0),
+(132,-0.4401,6.6831,0.3122,1,0),
+(132,-2.1716,5.0017,-0.4783,1,0),
+(132,-0.5230,4.6968,-1.0479,1,0),
+(132,-0.6679,2.3332,-0.2580,1,0),
+(132,-2.2914,2.6269,0.3882,1,0),
+(132,-3.1808,2.6279,-1.7819,1,0),
+(132,-1.8978,2.8270,-4.8992,1,0),
+(132,-3.8992,3.2118,-4.6656,1,0),
+(132,-2.7184,1.2500,-6.5204,1,0),
+(132,-3.0606,-0.4415,-6.1828,1,0),
+(132,-4.1844,0.8296,-5.6391,1,0),
+(132,-0.1961,0.3171,-3.9599,1,0),
+(132,-0.7927,-0.6241,-5.3468,1,0),
+(132,-0.4672,1.0871,-5.5133,1,0),
+(132,-2.2684,-0.2283,-2.3888,1,0),
+(132,-3.8081,0.4923,-2.8239,1,0),
+(132,-1.3724,-3.0204,-2.5175,1,0),
+(132,-4.7489,-5.7960,-0.3861,1,0),
+(132,-1.4803,-6.0076,-1.2293,1,0),
+(132,-0.5864,-4.6430,-0.5840,1,0),
+(132,-0.6628,-7.4996,0.4803,1,0),
+(132,2.6549,-7.6410,0.2169,1,0),
+(132,1.6833,-4.1938,-0.9453,1,0),
+(132,7.2027,-7.0589,0.7062,1,0),
+(132,6.1091,-2.4760,-1.5873,1,0),
+(132,7.7072,-3.0608,-1.2554,1,0),
+(132,2.3540,-5.5440,2.2245,1,0),
+(132,1.7641,-8.3177,2.2843,1,0),
+(132,0.2530,-4.9385,1.7640,1,0),
+(132,-0.1871,-7.0690,5.3221,1,0),
+(132,-1.8110,-9.3926,4.0029,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(132,0,1,2),
+(132,1,2,1),
+(132,1,3,1),
+(132,2,54,1),
+(132,2,55,1),
+(132,2,56,1),
+(132,3,4,1),
+(132,3,57,1),
+(132,3,58,1),
+(132,4,5,2),
+(132,4,6,1),
+(132,6,7,1),
+(132,7,8,1),
+(132,7,59,1),
+(132,7,60,1),
+(132,8,9,1),
+(132,8,61,1),
+(132,8,62,1),
+(132,9,10,1),
+(132,9,63,1),
+(132,10,11,2),
+(132,10,12,1),
+(132,12,13,1),
+(132,12,64,1),
+(132,12,65,1),
+(132,13,14,1),
+(132,13,66,1),
+(132,13,67,1),
+(132,14,15,1),
+(132,14,68,1),
+(132,15,16,2),
+(132,17,19,1),
+(132,17,69,1),
+(132,17,18,1),
+(132,17,15,1),
+(132,18,70,1),
+(132,19,20,1),
+(132,19,21,1),
+(132,19,22,1),
+(132,20,71,1),
+(132,20,72,1),
+(132,20,73,1),
+(132,21,74,1),
+(132,21,75,1),
+(132,21,76,1),
+(132,22,23,1),
+(132,22,77,1),
+(132,22,78,1),
+(132,23,24,1),
+(132,24,25,2),
+(132,24,26,1),
+(132,24,27,1),
+(132,26,79,1),
+(132,27,28,1),
+(132,28,29,2),
+(132,28,30,1),
+(132,28,31,1),
+(132,30,80,1),
+(132,31,32,1),
+(132,32,81,1),
+(132,32,82,1),
+(132,33,34,1),
+(132,33,48,1),
+(132,33,83,1),
+(132,33,32,1),
+(132,34,35,1),
+(132,35,36,1),
+(132,35,46,1),
+(132,35,84,1),
+(132,36,44,1),
+(132,36,37,1),
+(132,37,38,2),
+(132,37,85,1),
+(132,38,39,1),
+(132,39,44,2),
+(132,39,40,1),
+(132,40,41,2),
+(132,40,45,1),
+(132,41,42,1),
+(132,42,43,2),
+(132,42,86,1),
+(132,43,44,1),
+(132,45,87,1),
+(132,45,88,1),
+(132,46,47,1),
+(132,46,48,1),
+(132,46,89,1),
+(132,47,90,1),
+(132,48,49,1),
+(132,48,91,1),
+(132,49,50,1),
+(132,50,51,2),
+(132,50,52,1),
+(132,50,53,1),
+(132,52,92,1),
+(132,53,93,1);
+INSERT INTO TableMol (Idx,Titre,Dossier,Auteur,Version,IUPAC,Synonyme,CAS,Smiles,Inchy,Formule,Info,Masse,TFusion,TEbullition,DeltaHFusion,DeltaHEbullition) VALUES (133,'Thioacétate d''éthyle','Esters','AD',1,'','','','CC(=O)SCC','','','',0,0,0,0,0);
+INSERT INTO TableGeometry (Idx,MolIdx,Charge,Smile,Name,PointGroup,DeltaFH0,LogP,P,OrigineGeometrie,Spin,OMImpose) VALUES (133,133,0,'','','',0,0,0,2,1,'');
+INSERT INTO TableAtoms (GeometryIdx,X,Y,Z,NumeroAtomique,Charge) VALUES
+(133,-0.0105,-2.6283,-0.9188,6,0),
+(133,-0.0188,-1.1294,-1.0122,6,0),
+(133,-0.5026,-0.5158,-1.9552,8,0),
+(133,0.6965,-0.3175,0.3749,16,0),
+(133,-0.1790,1.2696,0.2481,6,0),
+(133,0.2392,2.1884,1.3832,6,0),
+(133,-0.3003,-3.0519,-1.8845,1,0),
+(133,-0.7289,-2.9525,-0.1619,1,0),
+(133,0.9906,-2.9993,-0.6742,1,0),
+(133,0.0510,1.7446,-0.7109,1,0),
+(133,-1.2561,1.0887,0.2976,1,0),
+(133,1.3039,2.4392,1.3237,1,0),
+(133,-0.3247,3.1248,1.3290,1,0),
+(133,0.0401,1.7388,2.3614,1,0);
+INSERT INTO TableBonds (GeometryIdx,Idx1,Idx2,BondOrder) VALUES
+(133,0,1,1),
+(133,0,6,1),
+(133,0,7,1),
+(133,0,8,1),
+(133,1,2,2),
+(133,1,3,1),
+(133,3,4,1),
+(133,4,5,1),
+(133,4,9,1),
+(133,4,10,1),
+(133,5,11,1),
+(133,5,12,1),
+(133,5,13,1);
 -- Wilkinson's catalyst, RhCl(PPh3)3 (PH3 for the phosphines), hydrogenating ethene: the steps of CycleCatalytique.Wilkinson.
 INSERT INTO TableCycle (Idx,Titre,Dossier,Auteur,Version,Info,FlagExercice,EnonceExercice,ReponseExercice,Cache) VALUES (1,'Wilkinson : hydrogénation des alcènes','Cycles','AD',1,'',0,'','','');
 INSERT INTO TableStepCycle (CycleIdx,Entre,Sort,ModifGeometrie,Modif1,Modif2,Modif3,Modif4,Modif5,Modif6,ModifChaine,ModifCharge,NewMolEntry,Cache,Info,Optimise) VALUES

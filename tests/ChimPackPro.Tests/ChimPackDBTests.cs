@@ -89,6 +89,16 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void LaBibliothequeDesMoleculesEstSemeeAuDemarrage()
+        {
+            // the rows prepareDBMol writes ship in the SQL (the start runs no Open Babel): the orbitals tab's
+            // Fragments gallery and the molecule the spectroscopy exercises name
+            Assert.Equal(new[] { "CH2", "CH3", "Chrome", "H4 plan carré", "H4 tétraédrique", "H6 octaédrique" },
+                ChimPackDB.ListeMoleculesFragments.Cast<string>().OrderBy(t => t, StringComparer.Ordinal));
+            Assert.Contains("Butan-2-ol", ChimPackDB.ListeMoleculesAlcools.Cast<string>());
+        }
+
+        [Fact]
         public void SansBaseLesListesSontVides()
         {
             ChimPackDB.ConnectionString = null;

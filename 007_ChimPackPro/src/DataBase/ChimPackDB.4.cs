@@ -75,11 +75,12 @@ namespace ChimPackPro.DataBase
             createAndSaveMol(DossierAlcanesCycliques, "Cyclohexane", "C1CCCCC1", "?");
             #endregion cyclique
             #region aromatiques 20
-            createAndSaveMol(DossierAromatiques, "Benzène", "c1=cc=cc=c1", "?");
-            createAndSaveMol(DossierAromatiques, "Phénol", "c1=c(O)c=cc=c1", "108-95-2");
-            createAndSaveMol(DossierAromatiques, "Anisole", "c1=c(OC)c=cc=c1", "100-66-3");
-            createAndSaveMol(DossierAromatiques, "Aniline", "c1=c(N)c=cc=c1", "62-53-3");
-            createAndSaveMol(DossierAromatiques, "Toluène", "c1=c(C)c=cc=c1", "108-88-3");
+            // Aromatic (lowercase) atoms take no '=': Open Babel 3 reads c1=cc=cc=c1 as ring carbons without hydrogen.
+            createAndSaveMol(DossierAromatiques, "Benzène", "c1ccccc1", "?");
+            createAndSaveMol(DossierAromatiques, "Phénol", "c1c(O)cccc1", "108-95-2");
+            createAndSaveMol(DossierAromatiques, "Anisole", "c1c(OC)cccc1", "100-66-3");
+            createAndSaveMol(DossierAromatiques, "Aniline", "c1c(N)cccc1", "62-53-3");
+            createAndSaveMol(DossierAromatiques, "Toluène", "c1c(C)cccc1", "108-88-3");
             createAndSaveMol(DossierAromatiques, "Nitrobenzène", "c1ccccc1[N+](=O)[O-]", "98-95-3");
             #endregion aromatiques
             #region alcène
