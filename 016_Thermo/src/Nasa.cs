@@ -399,18 +399,21 @@ namespace Thermo
                 List<List<int>> testList = new List<List<int>>();
                 this.testUse2 = new List<List<int>>();
                 List<int> testList2 = new List<int>();
-                for (int j = 0; j < nbGaz; j++)
-                { testList2.Add(0); }
                 testUse2.Add(testList2);
-                // This relies on gases being the first nbGaz species in the list; a condensed
-                // species placed before a gas would be enumerated as a gas.
-                for (int j = nbGaz; j < nbEspeces; j++)
+                // A gas is 0 in every combination, a condensed species present or absent.
+                for (int j = 0; j < nbEspeces; j++)
                 {
                     testList = new List<List<int>>(testUse2);
                     testUse2.Clear();
                     for (int k = 0; k < testList.Count; k++)
                     {
                         testList2 = new List<int>(testList[k]);
+                        if (use[j] == 0)
+                        {
+                            testList2.Add(0);
+                            testUse2.Add(testList2);
+                            continue;
+                        }
                         if (imposeUse[j] <= 0)
                         {
                             List<int> testList3 = new List<int>(testList2);
@@ -801,13 +804,14 @@ namespace Thermo
                 for (int k = 0; k < this.nbElements; k++)
                 {
                     double value = 0.0;
-                    for (int l = 0; l < this.nbGaz; l++)
+                    for (int l = 0; l < this.nbEspeces; l++)
                     {
-                        value += this.stoechio[i, l] * this.stoechio[k, l] * this.n[l, 0];
+                        if (this.use[l] == 0)
+                        { value += this.stoechio[i, l] * this.stoechio[k, l] * this.n[l, 0]; }
                     }
                     left[irow, j++] = value;
                 }
-                for (int l = this.nbGaz; l < this.nbEspeces; l++)
+                for (int l = 0; l < this.nbEspeces; l++)
                 {
                     if (this.use[l] > 0)
                     {
@@ -818,21 +822,23 @@ namespace Thermo
                 if (this.useGaz)
                 {
                     double h26 = 0.0;
-                    for (int k = 0; k < this.nbGaz; k++)
+                    for (int k = 0; k < this.nbEspeces; k++)
                     {
-                        h26 += this.stoechio[i, k] * this.n[k, 0];
+                        if (this.use[k] == 0)
+                        { h26 += this.stoechio[i, k] * this.n[k, 0]; }
                     }
                     left[irow, this.dimensionMatrice - 1] = h26;
                 }
                 double l46 = b0[i, 0] - h25[i, 0];
-                for (int l = 0; l < nbGaz; l++)
+                for (int l = 0; l < nbEspeces; l++)
                 {
-                    l46 += this.stoechio[i, l] * this.n[l, 0] * this.mu[l, 0];
+                    if (this.use[l] == 0)
+                    { l46 += this.stoechio[i, l] * this.n[l, 0] * this.mu[l, 0]; }
                 }
                 this.right[irow, 0] = l46;
                 irow++;
             }
-            for (int k = this.nbGaz; k < this.nbEspeces; k++)
+            for (int k = 0; k < this.nbEspeces; k++)
             {
                 if (this.use[k] > 0)
                 {
@@ -852,27 +858,30 @@ namespace Thermo
                 for (int i = 0; i < this.nbElements; i++)
                 {
                     double value = 0.0;
-                    for (int k = 0; k < this.nbGaz; k++)
+                    for (int k = 0; k < this.nbEspeces; k++)
                     {
-                        value += this.stoechio[i, k] * this.n[k, 0];
+                        if (this.use[k] == 0)
+                        { value += this.stoechio[i, k] * this.n[k, 0]; }
                     }
                     this.left[irow, j++] = value;
                 }
                 if (this.nbGaz > 0)
                 {
                     double value = 0.0;
-                    for (int l = 0; l < this.nbGaz; l++)
+                    for (int l = 0; l < this.nbEspeces; l++)
                     {
-                        value += this.n[l, 0];
+                        if (this.use[l] == 0)
+                        { value += this.n[l, 0]; }
                     }
                     // The diagonal term is the gas sum minus the current gas total, which is zero
                     // once the two agree.
                     this.left[irow, this.dimensionMatrice - 1] = value - this.nGaz;
                 }
                 double l44 = this.nGaz;
-                for (int k = 0; k < nbGaz; k++)
+                for (int k = 0; k < nbEspeces; k++)
                 {
-                    l44 += this.n[k, 0] * (this.mu[k, 0] - 1);
+                    if (this.use[k] == 0)
+                    { l44 += this.n[k, 0] * (this.mu[k, 0] - 1); }
                 }
                 this.right[irow, 0] = l44;
                 irow++;
@@ -1425,11 +1434,13 @@ namespace Thermo
                 // The last unknown is the correction to the log of the gas total; it exists only
                 // at constant pressure with at least one gas, otherwise no such row is built.
                 double lambda = this.useGaz ? this.increment[this.dimensionMatrice - 1, 0] : 0.0;
-                Matrix delta_n_al = new Matrix(this.nbGaz, 1);
+                Matrix delta_n_al = new Matrix(this.nbEspeces, 1);
                 double max3 = 0.0;
                 double ynzj = 1.0;
-                for (int j = 0; j < this.nbGaz; j++)
+                for (int j = 0; j < this.nbEspeces; j++)
                 {
+                    if (this.use[j] != 0)
+                    { continue; }
                     double value = -this.mu[j, 0] + lambda;
                     for (int l = 0; l < this.nbElements; l++)
                     {

@@ -171,17 +171,17 @@ namespace ChimPackPro.DataBase
 
             // The species list is separated by ';', and a species can carry a qualifier after a
             // comma, as in "C4H10,n-butane". The initial quantity must use the same qualified
-            // name. Gases come before the condensed species, the order Nasa.compute2 enumerates.
+            // name.
             createAndAddEqs("Déshydrogénation du n-butane", "HomegeneGaz", "T=800#P=1", "C4H10,n-butane ; C4H8,1-butene ; C4H8,cis2-buten ; C4H8,tr2-butene ; H2", "", "C4H10,n-butane=1");
-            createAndAddEqs("Equilibres du carbone et de ses oxydes", "Heterogene", "T=1000#P=1", "CO; CO2; O2; C", "", "C=5#CO=0#CO2=0#O2=1");
+            createAndAddEqs("Equilibres du carbone et de ses oxydes", "Heterogene", "T=1000#P=1", "C; CO; CO2; O2", "", "C=5#CO=0#CO2=0#O2=1");
             // "H2=1:10" gives a range rather than a single value, unlike the other quantities.
             createAndAddEqs("Réduction des oxydes de fer", "Heterogene", "T=1000#V=10", "H2; H2O; Fe3O4; FeO; Fe", "", "H2=1:10#H2O=0#Fe3O4=1#FeO=0#Fe=0");
             // The imposed string may carry extra keys beyond T, P and V, such as USE=CaO.
-            createAndAddEqs("Dissociation de CaCO3 et Boudouard", "Heterogene", "T=1100#V=10#USE=CaO", "CO; CO2; C; CaO; CaCO3", "", "CO=0#CO2=0#C=0.2#CaO=0#CaCO3=0.5");
-            createAndAddEqs("FeO et Boudouard", "Heterogene", "T=950#V=10", "CO; CO2; C; Fe; FeO", "", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
+            createAndAddEqs("Dissociation de CaCO3 et Boudouard", "Heterogene", "T=1100#V=10#USE=CaO", "C; CO; CO2; CaO; CaCO3", "", "CO=0#CO2=0#C=0.2#CaO=0#CaCO3=0.5");
+            createAndAddEqs("FeO et Boudouard", "Heterogene", "T=950#V=10", "C; CO; CO2; Fe; FeO", "", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
             // When the species list is empty, reactions are given explicitly instead. Reactions
             // are separated by '$', and each one carries its constant after '#K='.
-            createAndAddEqs("FeO et Boudouard (react)", "Heterogene", "T=950#V=10", "", "2 CO = CO2 + C#K=2$FeO + CO = Fe + CO2#K=1.2", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
+            createAndAddEqs("FeO et Boudouard (react)", "Heterogene", "T=950#V=10", "", "2 CO = C + CO2#K=2$FeO + CO = Fe + CO2#K=1.2", "C=0#CO=0.2#CO2=0#Fe=0#FeO=0.1");
             // The pressure here is written with a comma as the decimal separator ("3,2"), unlike
             // the quantities, which use a point.
             createAndAddEqs("Conversion vapeur d'eau (C?)", "Heterogene", "T=900#P=3,2", "CH4 ; CO ; CO2 ; H2 ; H2O ; C", "", "H2O=4#CH4=1");
