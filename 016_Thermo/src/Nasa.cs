@@ -1555,7 +1555,8 @@ namespace Thermo
 
         /// <summary>
         /// Gibbs energy over RT of the current composition, as the sum of n times mu; amounts must
-        /// be positive for gases.
+        /// be positive for gases. At constant volume the gases' PV/RT (their amount) is taken off:
+        /// the Helmholtz energy is what an isochoric equilibrium minimises.
         /// </summary>
         private double calculG()
         {
@@ -1564,6 +1565,8 @@ namespace Thermo
             for (int i = 0; i < this.nbEspeces; i++)
             {
                 result += this.n[i, 0] * mu[i, 0];
+                if (!this.isoP && this.use[i] == 0)
+                { result -= this.n[i, 0]; }
             }
             return result;
         }
