@@ -555,7 +555,8 @@ namespace Spectrosopie
         public int id_O;
     }
     /// <summary>
-    /// id_alpha1A and 1B are the two substituents on id_C1; 2A and 2B those on id_C2.
+    /// id_alpha1A and 1B are the two substituents on id_C1; 2A and 2B those on id_C2. 2A is on the same
+    /// side of the double bond as 1A (cis), 2B on the same side as 1B.
     /// </summary>
     public struct Fonction_ethylenique
     {

@@ -87,6 +87,9 @@ namespace Spectrosopie
                     continue;
                 List<int> s1 = voisins(c1.Idx).Where(v => v != c2.Idx).ToList();
                 List<int> s2 = voisins(c2.Idx).Where(v => v != c1.Idx).ToList();
+                // 2A du même côté que 1A (cis) : C1→1A et C2→2A font un angle aigu (cos ≈ +0,5 en cis, -1 en trans)
+                if (s1.Count > 0 && s2.Count > 1 && new Vector3d(c1.Point3d, mol.Atoms[s1[0]].Point3d).dot(new Vector3d(c2.Point3d, mol.Atoms[s2[0]].Point3d)) < 0)
+                    s2.Reverse();
                 Fonction_ethylenique f = new Fonction_ethylenique();
                 f.id_C1 = c1.Idx; f.id_C2 = c2.Idx;
                 f.id_alpha1A = s1.Count > 0 ? s1[0] : -1; f.id_alpha1B = s1.Count > 1 ? s1[1] : -1;
