@@ -204,10 +204,10 @@ namespace Thermo
             // below use T. Format: entries separated by '#', each "key=value". A value "a:b" gives
             // a range whose current value starts at a. Keys T, P, V and USE are read; unknown keys
             // are ignored.
+            StringCollection use = new StringCollection();
             if (!string.IsNullOrEmpty(DataImposed))
             {
                 string[] imposed = DataImposed.Split('#');
-                StringCollection use = new StringCollection();
                 foreach (string s in imposed)
                 {
                     string[] bare = s.Split('=');
@@ -379,6 +379,10 @@ namespace Thermo
                     }
                 }
             }
+
+            // Species named by USE= are forced present (ImposeUse, handed to nasa.imposeUse).
+            foreach (QuantiteEspece q in Quantites)
+                q.ImposeUse = use.Contains(q.Espece);
 
             return true;
         }

@@ -488,9 +488,13 @@ namespace Thermo
             {
                 result = true;
                 this.canUseLastRes = true;
+                // nGaz, read by PFinal and VFinal, is the gas total of the kept phase set.
+                this.nGaz = 0.0;
                 for (int i = 0; i < this.nbEspeces; i++)
                 {
                     this.n[i, 0] = this.nOpt[i, 0];
+                    if (this.use_res[i] == 0)
+                    { this.nGaz += this.nOpt[i, 0]; }
                 }
 
             }
