@@ -295,6 +295,9 @@ namespace ChimSol
 
                 InitialiseMelangePourRedox(aBecherListe, lesConstantes, V0);
                 InitialiseMelangePourRedox(aBuretteListe, lesConstantes, V0);
+                // The solver is built from the couples kept here: GetS and GetBeta need two of
+                // them and the electron row plus two species rows.
+                FlagRedox = FlagRedox && redoxEntryListe.Count >= 2 && EspecePbListe.Count >= 3;
             }
 
             SetGrandeurDefaut(GRANDEUR.E, "E (V)", 0, "");
@@ -1289,8 +1292,9 @@ namespace ChimSol
             int NbEspeceLibreTotal = EspecePbListe.Count;
             int NbEspeceAcideFaibleLibreTotal = NbAcideFaible;
             // The water entry is counted in neither term: NbAcideFaible is Count-1, so this term
-            // equals 1 plus the count of the true complexes.
-            int NbEspeceComplexeTotal = CplxPbListe.Count - NbAcideFaible;
+            // equals 1 plus the count of the true complexes. A redox problem's complexes are its
+            // couples (GetBeta, GetS).
+            int NbEspeceComplexeTotal = (GrandeurDosage == DOSAGE.REDOX ? redoxEntryListe.Count : CplxPbListe.Count) - NbAcideFaible;
             int NbEspecePcptTotal = PcptPbListe.Count;
             int NbConstant = NbEspeceLibreTotal + NbEspeceAcideFaibleLibreTotal
                                 + NbEspeceComplexeTotal + NbEspecePcptTotal + 1;

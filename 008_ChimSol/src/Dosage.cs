@@ -928,7 +928,7 @@ namespace ChimSol
             else
             {
                 Constantes.Initialise(BecherListe, BuretteListe, true);
-                simuler(DOSAGE.AUTOMATIQUE, VBecher, VBurette, BecherListe, BuretteListe, false);
+                simuler(TypeDosage == TypeDosage.REDOX ? DOSAGE.REDOXSEUL : DOSAGE.AUTOMATIQUE, VBecher, VBurette, BecherListe, BuretteListe, false);
             }
             BuretteListe.Volume = VBurette; // VBurette a pu changer durant la phase de calcul
             Resultats.Titre = TitreGraphe;
@@ -1066,6 +1066,7 @@ namespace ChimSol
 
             // The arguments overwrite the instance state, so after the call the dosage holds the
             // lists and volumes that were simulated.
+            GrandeurSimulation2 = typeDosage;
             this.VBecher = aV0;
             this.VBurette = aVmax;
             this.BecherListe = aBecherListe;

@@ -35,6 +35,22 @@ namespace ChimPackPro.Tests
             }
         }
 
+        /// <summary>
+        /// PbRedox as PbRedox.Calcul runs it for one pass: log a(e-) is kept in column 2 of meme,
+        /// the potential -0.06 log a(e-) that calculRoche writes in the column Resultat.Get_E reads.
+        /// </summary>
+        class SolveurRedox : PbRedox
+        {
+            public void Simuler(double vBurette) { VMax = vBurette; simuler(8, 0, vBurette); }
+            public double E(double v)
+            {
+                int k = 1;
+                for (int i = 2; i <= nbpt; i++)
+                    if (Math.Abs(memvol[i] - v) < Math.Abs(memvol[k] - v)) k = i;
+                return -meme[k, 2] * 0.06;
+            }
+        }
+
         static readonly string cs = "Data Source=" + Path.GetTempFileName() + ";";
 
         static ChimSolTests()
@@ -81,6 +97,48 @@ namespace ChimPackPro.Tests
             Assert.Equal(4.76, solveur.PH(5), 2);      // demi-équivalence : pH = pKa
             Assert.InRange(solveur.PH(10), 8.0, 8.4);  // équivalence : acétate 0,005 M, pH ≈ 8,2
             Assert.InRange(solveur.PH(20), 11.4, 11.6);
+        }
+
+        [Fact]
+        public void DosageRedox_Fe2ParPermanganate_CourbeDePotentiel()
+        {
+            // Dosage.Simuler on a TypeDosage.REDOX titration ("Test Fe2+ permanganate"): simuler
+            // in REDOXSEUL, DataPb.InitialisePourRedox, MiseAJour, PbRedox. 1 mmol Fe2+ in 100 mL
+            // of H+ 1 M, (MnO4)- 0.2 M: equivalence at 1 mL.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 100, "Fe2+", 0.01);
+            becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("H+"), UNITE.CONCENTRATION_MOLAIRE, 1));
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 20, "(MnO4)-", 0.2);
+            var constantes = new Constantes();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPb();
+            pb.InitialisePourRedox(becher, burette, constantes, 100);
+            Assert.True(pb.FlagRedox);
+            Assert.Equal(GRANDEUR.E, pb.GrandeurDefaut);
+            // calculRoche writes V, two ordinates, the species after the electron, then a column
+            // per couple (Fe3+/Fe2+, (MnO4)-/MnO2, (MnO4)-/Mn2+).
+            var resultat = new Resultat();
+            pb.MiseAJour(resultat, 100);
+            Assert.True(resultat.Count >= 3 + pb.NbEspecePb - 1 + pb.GetBeta().Length);
+
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 100;
+            var solveur = new SolveurRedox();
+            solveur.Initialise(100, cBecher, pb.GetNburette(), pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
+                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, (int)RESULTAT.E_de_V);
+            solveur.Simuler(20);
+            Assert.Equal(0.77, solveur.E(0.5), 1);                   // half-way: E = E°(Fe3+/Fe2+)
+            Assert.Equal(0.77 + 0.06 * Math.Log10(9), solveur.E(0.9), 1);
+            Assert.InRange(solveur.E(1.1), 1.2, 1.3);                  // Mn2+ left: MnO2/Mn2+
+            Assert.InRange(solveur.E(3), 1.6, 1.7);                    // (MnO4)- in excess over MnO2
+
+            // An iodide/iodate mixture keeps one couple (that of its most oxidised form): the
+            // solver is not started, the curve stays empty instead of PbRedox reading a 1x1 S.
+            becher = Recipient(RECIPIENT.BECHER, 100, "I-", 0.01);
+            becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("(IO3)-"), UNITE.CONCENTRATION_MOLAIRE, 0.01));
+            burette = Recipient(RECIPIENT.BURETTE, 20, "H+", 0.1);
+            constantes.Initialise(becher, burette, true);
+            pb.InitialisePourRedox(becher, burette, constantes, 100);
+            Assert.False(pb.FlagRedox);
         }
 
         [Fact]
