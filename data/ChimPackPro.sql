@@ -405,6 +405,10 @@ INSERT INTO TableSaucesEspeces (Formule, Formule1, Formule2, Formule3, Formule4,
   ('(S2O3)2-',  '(HS2O3)-',   'H2S2O3',      '',        '', 112.13,  2, -2, 0, 1, 2, 0.6,  1.74,  0,     0, 17.00, 0,    0, 1, 2,   'S2O3'),
   ('(S4O6)2-',  '',           '',            '',        '', 224.26,  0, -2, 0, 1, 0, 0,    0,     0,     0, 0,     0,    0, 0, 2.5, 'S2O3');
 
+-- Copper(I), the degree of the copper halides CuCl and CuI (E-pCl and E-pI diagrams of copper).
+INSERT INTO TableSaucesEspeces (Formule, Masse, Nature, Charge, Etat, PropRedox, Degre, RefRedoxID) VALUES
+  ('Cu+', 63.546, 3, 1, 0, 1, 1, 'Cu');
+
 CREATE TABLE TableSaucesComposes (
   IDx INTEGER PRIMARY KEY, Formule TEXT NOT NULL, Placard INTEGER NOT NULL DEFAULT 0,
   Ligne INTEGER NOT NULL DEFAULT 0, Colonne INTEGER NOT NULL DEFAULT 0, NbEsp INTEGER NOT NULL DEFAULT 0,
@@ -496,6 +500,11 @@ INSERT INTO TableSaucesCplx (CplxID, FormuleCation, FormuleLigand, CoeffCationPc
   ('Au+#CN-',  'Au+',  'CN-', 0, 0, 0,     38.3, 0,    0, 1, 0),
   ('Zn2+#CN-', 'Zn2+', 'CN-', 0, 0, 0,     0,    16.7, 0, 0, 1);
 
+-- CuCl and CuI: pKs 6.73 and 11.96.
+INSERT INTO TableSaucesCplx (CplxID, FormuleCation, FormuleLigand, CoeffCationPcpt, CoeffLigandPcpt, PKs, AutoPcpt) VALUES
+  ('Cu+#Cl-',  'Cu+',  'Cl-', 1, 1, 6.73,  1),
+  ('Cu+#I-',   'Cu+',  'I-',  1, 1, 11.96, 1);
+
 CREATE TABLE TableSaucesSystemesRedox (
   EspeceRefID TEXT NOT NULL, Symbole TEXT NOT NULL, Formule TEXT NOT NULL);
 
@@ -584,6 +593,11 @@ INSERT INTO TableSaucesEquationsRedox (EquationRedoxID, RefRedoxID, E0, FormuleO
   (48, 'S',    0.113,  '(HSO4)-',   'H2SO3',    '(HSO4)- + 3H+ + 2e- = H2SO3 + H2O',          2,  1, 1, -3),
   (49, 'S',    0.337,  '(HSO4)-',   'S',        '(HSO4)- + 7H+ + 6e- = S + 4H2O',             6,  1, 1, -7),
   (50, 'S2O3', 0.08,   '(S4O6)2-',  '(S2O3)2-', '(S4O6)2- + 2e- = 2(S2O3)2-',                 2,  1, 2, 0);
+
+-- The copper(I) couples (CRC); Cu2+/Cu (0.34) is their mean.
+INSERT INTO TableSaucesEquationsRedox (EquationRedoxID, RefRedoxID, E0, FormuleOx, FormuleRed, DemiEquation, NNernst) VALUES
+  (51, 'Cu', 0.153, 'Cu2+', 'Cu+', 'Cu2+ + e- = Cu+', 1),
+  (52, 'Cu', 0.521, 'Cu+',  'Cu',  'Cu+ + e- = Cu',   1);
 
 CREATE TABLE TableHBCplx (
   IDx INTEGER PRIMARY KEY AUTOINCREMENT, Ligand TEXT NOT NULL, Metal TEXT NOT NULL,

@@ -182,8 +182,9 @@ namespace ChimPackPro.Tests
             constantes.Initialise(becher, burette, false);
             Assert.Equal(1, constantes.NbConstantesAcide);          // NH3/(NH4)+
             Assert.Equal(0, constantes.NbConstantesCplx);           // Cu2+ and NH3 are not mixed
-            // Cu2+/Cu, Cl2/Cl-, HClO/Cl2, Fe3+/Fe2+, Fe2+/Fe, N2/(NH4)+, NO3-/N2: each species brings its system's couples.
-            Assert.Equal(7, constantes.NbConstantesRedox);
+            // Cu2+/Cu, Cu2+/Cu+, Cu+/Cu, Cl2/Cl-, HClO/Cl2, Fe3+/Fe2+, Fe2+/Fe, N2/(NH4)+, NO3-/N2: each
+            // species brings its system's couples.
+            Assert.Equal(9, constantes.NbConstantesRedox);
             Assert.False(constantes.FlagH);
 
             constantes.Initialise(becher, burette, true);
@@ -194,7 +195,7 @@ namespace ChimPackPro.Tests
                 out logBeta4, out logBeta5, out logBeta6, out a1, out a2, out a3, out a4, out a5, out a6);
             Assert.Equal(12.59, logBeta4);
             string demiEquation; double e0; bool auto;
-            constantes.GetConstanteRedox(3, out demiEquation, out e0, out auto);
+            constantes.GetConstanteRedox(5, out demiEquation, out e0, out auto);
             Assert.Equal("Fe3+ + e- = Fe2+", demiEquation);
             Assert.Equal(0.77, e0);
 
