@@ -133,7 +133,8 @@ namespace ChimPackPro
             // the same "DATA", "_" and ":" separators that updateSystemeBox reads.
             string info = "DATA";
             string s = "";
-            foreach (ItemDegre item in DegreListe)
+            // The flags are written from the highest degree down, the order PotpH reads them in.
+            foreach (ItemDegre item in DegreListe.Reverse())
             {
                 if (!string.IsNullOrEmpty(s))
                 {
@@ -668,10 +669,11 @@ namespace ChimPackPro
             else
             {
                 string flag = "1";
-                // For sulfur the participation flags are given explicitly as seven values; every
+                // For sulfur the participation flags are given explicitly as seven values, from the
+                // highest degree down as PotpH reads them (the simplified sulfur diagram's); every
                 // other system starts with a single "1", and degrees beyond the stored flags
                 // default to participating in updateSystemeBox.
-                if (sysRedox.Symbole == "S") { flag = "1_1_0_1_0_0_0"; }
+                if (sysRedox.Symbole == "S") { flag = "0_0_0_1_0_1_1"; }
                 info = "DATA" + flag + "DATA";
                 EspeceListe el = ChimSolDB.GetEspeceListeByRefRedoxID(sysRedox.EspeceRefID);
                 foreach (var v in ChimSolDB.EquationRedoxListeByRefRedoxID(sysRedox.EspeceRefID, true))
@@ -748,8 +750,9 @@ namespace ChimPackPro
             foreach (Espece v in el)
             {
                 // A degree with no stored flag counts as participating, so an empty or short first
-                // section turns every degree on.
-                this.DegreListe.Add(new ItemDegre(v.Degre, v.Formule, ss0 != null && j < ss0.Count() ? ss0[j] == "1" : true));
+                // section turns every degree on. The flags run from the highest degree down, so
+                // the last one belongs to the lowest degree (as PotpH reads them).
+                this.DegreListe.Add(new ItemDegre(v.Degre, v.Formule, ss0 != null && j < ss0.Count() ? ss0[ss0.Count() - 1 - j] == "1" : true));
                 if (ss2 != null && j < ss2.Count())
                 {
                     string[] s = JalteNex.StringUtil.DecompileString(ss2[j],":");
