@@ -4198,6 +4198,9 @@ INSERT INTO TableSaucesSystemesRedox (EspeceRefID, Symbole, Formule) VALUES
   ('F', 'F', 'F'), ('I', 'I', 'I'), ('Mg', 'Mg', 'Mg'), ('Mn', 'Mn', 'Mn'), ('N', 'N', 'N'),
   ('Ni', 'Ni', 'Ni'), ('Os', 'Os', 'Os'), ('Pb', 'Pb', 'Pb'), ('S', 'S', 'S'), ('Sn', 'Sn', 'Sn');
 
+-- The iodometry system: its atoms are sulfur (DataPb counts the S of (S2O3)2- and (S4O6)2-).
+INSERT INTO TableSaucesSystemesRedox (EspeceRefID, Symbole, Formule) VALUES ('S2O3', 'S', 'S2O3');
+
 CREATE TABLE TableSaucesEquationsRedox (
   EquationRedoxID INTEGER PRIMARY KEY, RefRedoxID TEXT NOT NULL, E0 REAL NOT NULL DEFAULT 0,
   FormuleOx TEXT NOT NULL, FormuleRed TEXT NOT NULL, FormuleAutre TEXT NOT NULL DEFAULT '',
@@ -4241,7 +4244,6 @@ INSERT INTO TableSaucesEquationsRedox (EquationRedoxID, RefRedoxID, E0, FormuleO
   (21, 'Br',   1.066,  'Br2',       'Br-',      'Br2 + 2e- = 2Br-',                           2,  1, 2, 0),
   (22, 'Br',   1.482,  '(BrO3)-',   'Br2',      '2(BrO3)- + 12H+ + 10e- = Br2 + 6H2O',        10, 2, 1, -12),
   (23, 'I',    0.62,   'I2',        'I-',       'I2 + 2e- = 2I-',                             2,  1, 2, 0),
-  (24, 'I',    1.19,   '(IO3)-',    'I2',       '2(IO3)- + 12H+ + 10e- = I2 + 6H2O',          10, 2, 1, -12),
   (25, 'N',    0.274,  'N2',        '(NH4)+',   'N2 + 8H+ + 6e- = 2(NH4)+',                   6,  1, 2, -8),
   (26, 'N',    1.246,  'NO3-',      'N2',       '2NO3- + 12H+ + 10e- = N2 + 6H2O',            10, 2, 1, -12),
   (27, 'As',   0.240,  'H3AsO3',    'As',       'H3AsO3 + 3H+ + 3e- = As + 3H2O',             3,  1, 1, -3),
@@ -4273,6 +4275,11 @@ INSERT INTO TableSaucesEquationsRedox (EquationRedoxID, RefRedoxID, E0, FormuleO
 INSERT INTO TableSaucesEquationsRedox (EquationRedoxID, RefRedoxID, E0, FormuleOx, FormuleRed, DemiEquation, NNernst) VALUES
   (51, 'Cu', 0.153, 'Cu2+', 'Cu+', 'Cu2+ + e- = Cu+', 1),
   (52, 'Cu', 0.521, 'Cu+',  'Cu',  'Cu+ + e- = Cu',   1);
+
+-- (IO3)-/I2 stays out of the titrations (AutoRedox 0): a titration takes its element's most oxidised
+-- form among the couples it uses as the one form the others are reached from, and I- is reached from I2.
+INSERT INTO TableSaucesEquationsRedox (EquationRedoxID, RefRedoxID, E0, FormuleOx, FormuleRed, DemiEquation, NNernst, CoeffOx, CoeffRed, CoeffH, AutoRedox) VALUES
+  (24, 'I', 1.19, '(IO3)-', 'I2', '2(IO3)- + 12H+ + 10e- = I2 + 6H2O', 10, 2, 1, -12, 0);
 
 CREATE TABLE TableHBCplx (
   IDx INTEGER PRIMARY KEY AUTOINCREMENT, Ligand TEXT NOT NULL, Metal TEXT NOT NULL,

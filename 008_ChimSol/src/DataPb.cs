@@ -1013,10 +1013,9 @@ namespace ChimSol
                                     degreMax = aDegre;
                                     FormuleRed = FormuleThermo;
                                     bestEspeceOxFormule = FormuleRed;
-                                    // Coefficient that turns moles of the redox element into moles
-                                    // of the oxidised form. For instance, 2 atoms of the symbol in
-                                    // formuleOx with CoeffRed 1 gives 2.
-                                    coeffOx = ClassificationUtil.GetNbSymboleInFormule(symboleRedox,formuleOx) / unEquationRedox.CoeffRed;
+                                    // Atoms of the redox element in the oxidised form: moles of the
+                                    // element divided by it give moles of the oxidised form.
+                                    coeffOx = ClassificationUtil.GetNbSymboleInFormule(symboleRedox,formuleOx);
 
                                 }
                             }
@@ -1065,11 +1064,12 @@ namespace ChimSol
                             }
                         }
                         int nbSymbole = ClassificationUtil.GetNbSymboleInFormule(symboleRedox, unEspece.Formule);
-                        EspecePbListe.AddN(arrayPosition, aRecipient, aConcentration );
-                        // Electron balance for row 0 is the electrons the species is missing
-                        // compared with the most oxidised state: degreMax·coeffOx minus own degree
-                        // times atom count. If the species already is that state, the term is 0.
-                        EspecePbListe.AddN(0, aRecipient, aConcentration * (degreMax*coeffOx - unEspece.Degre*nbSymbole));
+                        // The row counts the species' atoms of the element in units of the
+                        // oxidised form (0.2 M (S2O3)2- is 0.1 M (S4O6)2-; 0.01 M I2 against (IO3)-
+                        // would be 0.02 M), row 0 the electrons those atoms miss compared with the
+                        // most oxidised state. If the species already is that state, the term is 0.
+                        EspecePbListe.AddN(arrayPosition, aRecipient, aConcentration * nbSymbole / coeffOx);
+                        EspecePbListe.AddN(0, aRecipient, aConcentration * nbSymbole * (degreMax - unEspece.Degre));
                     }
                 }
             }

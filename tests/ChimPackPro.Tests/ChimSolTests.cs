@@ -142,6 +142,36 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void DosageRedox_I2ParThiosulfate_CompteLesAtomesDeLElement()
+        {
+            // "Test I2 thiosulfate": each species enters its element's row in units of the form the
+            // others are reached from (I2; (S4O6)2- for the S of the S2O3 system), with the
+            // electrons its atoms miss: 0.2 M (S2O3)2- is 0.1 M (S4O6)2- and 0.2 M e-. 1 mmol I2
+            // takes 2 mmol thiosulfate: equivalence at 10 mL.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 100, "I2", 0.01);
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 20, "(S2O3)2-", 0.2);
+            var constantes = new Constantes();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPb();
+            pb.InitialisePourRedox(becher, burette, constantes, 100);
+            Assert.True(pb.FlagRedox);
+            double[] cBurette = pb.GetNburette();
+            Assert.Equal(0.2, cBurette[0], 9);
+            Assert.Equal(0.1, cBurette[2], 9);
+
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 100;
+            var solveur = new SolveurRedox();
+            solveur.Initialise(100, cBecher, cBurette, pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
+                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, (int)RESULTAT.E_de_V);
+            solveur.Simuler(20);
+            // Half-way: I2 0.5 mmol, I- 1 mmol in 105 mL, E = 0.62 + 0.03 log([I2]/[I-]²)
+            Assert.Equal(0.62 + 0.03 * Math.Log10(0.5 / 105 / Math.Pow(1.0 / 105, 2)), solveur.E(5), 2);
+            Assert.InRange(solveur.E(9), 0.6, 0.65);
+            Assert.InRange(solveur.E(15), 0.13, 0.17);                 // (S4O6)2-/(S2O3)2-, E° 0.08
+        }
+
+        [Fact]
         public void ChimSolDB_LitLesEspecesParToutesLeursFormules()
         {
             // An acid form is found through its Formule1 column and returns the base's row.
