@@ -73,6 +73,40 @@ namespace ChimPackPro.Tests
             return liste;
         }
 
+        /// <summary>
+        /// PbRedox on the problem as Dosage.simuler runs it in REDOXSEUL: the beaker amounts
+        /// scaled by 1000/VBecher, E read in the column Resultat.Get_E reads.
+        /// </summary>
+        static SolveurRedox TitrageRedox(DataPb pb, double vBecher, double vBurette)
+        {
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / vBecher;
+            var solveur = new SolveurRedox();
+            solveur.Initialise(vBecher, cBecher, pb.GetNburette(), pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
+                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, (int)RESULTAT.E_de_V);
+            solveur.Simuler(vBurette);
+            return solveur;
+        }
+
+        /// <summary>
+        /// Dosage.Analyse (the dosage editor): ConstantesNasa, DataPbNasa, then NasaqueuxSolver.Initialise
+        /// on the beaker amounts scaled by 1000/VBecher.
+        /// </summary>
+        static Tuple<bool, string> Analyse(TypeDosage type, SelectionListe becher, SelectionListe burette, double vBecher,
+            out List<QuantiteEspeceAq> quantites, out List<ReactionAqEntry> reactions)
+        {
+            var constantes = new ConstantesNasa();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPbNasa();
+            pb.Initialise(becher, burette, constantes, vBecher, false);
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / vBecher;
+            quantites = new List<QuantiteEspeceAq>();
+            reactions = new List<ReactionAqEntry>();
+            return new NasaqueuxSolver().Initialise(type, vBecher, cBecher, pb.GetNburette(), pb, constantes,
+                ref quantites, ref reactions, new StringCollection());
+        }
+
         [Fact]
         public void Dosage_AcideAcetiqueParLaSoude_CourbeDePH()
         {
@@ -120,12 +154,7 @@ namespace ChimPackPro.Tests
             pb.MiseAJour(resultat, 100);
             Assert.True(resultat.Count >= 3 + pb.NbEspecePb - 1 + pb.GetBeta().Length);
 
-            double[] cBecher = pb.GetNbecher();
-            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 100;
-            var solveur = new SolveurRedox();
-            solveur.Initialise(100, cBecher, pb.GetNburette(), pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
-                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, (int)RESULTAT.E_de_V);
-            solveur.Simuler(20);
+            SolveurRedox solveur = TitrageRedox(pb, 100, 20);
             Assert.Equal(0.77, solveur.E(0.5), 1);                   // half-way: E = E°(Fe3+/Fe2+)
             Assert.Equal(0.77 + 0.06 * Math.Log10(9), solveur.E(0.9), 1);
             Assert.InRange(solveur.E(1.1), 1.2, 1.3);                  // Mn2+ left: MnO2/Mn2+
@@ -159,12 +188,7 @@ namespace ChimPackPro.Tests
             Assert.Equal(0.2, cBurette[0], 9);
             Assert.Equal(0.1, cBurette[2], 9);
 
-            double[] cBecher = pb.GetNbecher();
-            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 100;
-            var solveur = new SolveurRedox();
-            solveur.Initialise(100, cBecher, cBurette, pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
-                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, (int)RESULTAT.E_de_V);
-            solveur.Simuler(20);
+            SolveurRedox solveur = TitrageRedox(pb, 100, 20);
             // Half-way: I2 0.5 mmol, I- 1 mmol in 105 mL, E = 0.62 + 0.03 log([I2]/[I-]²)
             Assert.Equal(0.62 + 0.03 * Math.Log10(0.5 / 105 / Math.Pow(1.0 / 105, 2)), solveur.E(5), 2);
             Assert.InRange(solveur.E(9), 0.6, 0.65);
@@ -241,20 +265,9 @@ namespace ChimPackPro.Tests
         [Fact]
         public void AnalyseDuDosage_ListeLesEspecesEtLesReactions()
         {
-            // Dosage.Analyse (the dosage editor): ConstantesNasa, DataPbNasa, NasaqueuxSolver.Initialise.
             SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "CH3COOH", 0.01);
             SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaOH", 0.01);
-            var constantes = new ConstantesNasa();
-            constantes.Initialise(becher, burette, true);
-            var pb = new DataPbNasa();
-            pb.Initialise(becher, burette, constantes, 10, false);
-            double[] cBecher = pb.GetNbecher();
-            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
-            var quantites = new List<QuantiteEspeceAq>();
-            var reactions = new List<ReactionAqEntry>();
-
-            var res = new NasaqueuxSolver().Initialise(TypeDosage.NOTREDOX, 10, cBecher, pb.GetNburette(), pb, constantes,
-                ref quantites, ref reactions, new StringCollection());
+            var res = Analyse(TypeDosage.NOTREDOX, becher, burette, 10, out var quantites, out var reactions);
 
             Assert.True(res.Item1, res.Item2);
             var especes = quantites.ConvertAll(q => q.Espece);
@@ -273,17 +286,7 @@ namespace ChimPackPro.Tests
             SelectionListe becher = Recipient(RECIPIENT.BECHER, 100, "Fe2+", 0.01);
             becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("H+"), UNITE.CONCENTRATION_MOLAIRE, 1));
             SelectionListe burette = Recipient(RECIPIENT.BURETTE, 20, "(MnO4)-", 0.2);
-            var constantes = new ConstantesNasa();
-            constantes.Initialise(becher, burette, true);
-            var pb = new DataPbNasa();
-            pb.Initialise(becher, burette, constantes, 100, false);
-            double[] cBecher = pb.GetNbecher();
-            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 100;
-            var quantites = new List<QuantiteEspeceAq>();
-            var reactions = new List<ReactionAqEntry>();
-
-            var res = new NasaqueuxSolver().Initialise(TypeDosage.REDOX, 100, cBecher, pb.GetNburette(), pb, constantes,
-                ref quantites, ref reactions, new StringCollection());
+            var res = Analyse(TypeDosage.REDOX, becher, burette, 100, out var quantites, out var reactions);
 
             Assert.True(res.Item1, res.Item2);
             // (MnO4)- + 5 Fe2+ + 8 H+ = Mn2+ + 5 Fe3+ + 4 H2O: log K = 5 (1.507 - 0.77) / 0.0592
