@@ -69,15 +69,17 @@ namespace OpenBabel
         public bool Build(OBMol mol) { return mol.Filter("--gen3d"); }
 
         /// <summary>
-        /// Swaps substituent b (on a) with substituent d (on c): both branches are mirrored through the plane through
-        /// a that exchanges the directions a→b and c→d, so a stereocentre a = c is inverted. Numbers start at 1.
+        /// Swaps substituent b (on a) with substituent d (on c): both branches turn by a half-turn about the axis through
+        /// a bisecting the directions a→b and c→d, which exchanges them; a stereocentre a = c is inverted and, the move
+        /// being a rotation, every other centre keeps its configuration. Numbers start at 1.
         /// </summary>
         public static bool Swap(OBMol mol, int a, int b, int c, int d)
         {
             if (mol.GetAtom(a) == null || mol.GetAtom(b) == null || mol.GetAtom(c) == null || mol.GetAtom(d) == null) return false;
             V3 pa = mol.GetAtom(a).Position, u = (mol.GetAtom(b).Position - pa).Unit, v = (mol.GetAtom(d).Position - mol.GetAtom(c).Position).Unit;
-            V3 n = u - v;
-            if (n.Length < 1e-8) return false;
+            if ((u - v).Length < 1e-8) return false;
+            // Opposite directions have no bisector: any axis normal to them exchanges them.
+            V3 n = (u + v).Length > 1e-8 ? u + v : V3.Cross(u, Math.Abs(u.X) < 0.9 ? new V3(1, 0, 0) : new V3(0, 1, 0));
             n = n.Unit;
             var moved = new VectorInt();
             mol.FindChildren(moved, a, b);
@@ -89,8 +91,7 @@ namespace OpenBabel
             foreach (int i in moved.Distinct())
             {
                 OBAtom at = mol.GetAtom(i);
-                V3 p = at.Position - pa;
-                at.Position = pa + p - (2 * V3.Dot(p, n)) * n;
+                at.Position = pa + (at.Position - pa).Rotate(n, Math.PI);
             }
             return true;
         }
