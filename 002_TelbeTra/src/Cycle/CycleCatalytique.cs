@@ -199,8 +199,8 @@ namespace TelbeTra.Cycle
         {
             get
             {
-                // Each step must keep the number of non-empty, non-"0" ligands compatible with its
-                // geometry, because Build places one site per substituent.
+                // Build places the sites of each step's geometry and substitutes only those: the last
+                // step's AX5 leaves out the CO that site 6 keeps from the AX6 step before it.
                 return new CycleCatalytique()
                 {
                     Titre = "Procédé Oxo : hydroformylation des alcènes",

@@ -437,7 +437,7 @@ namespace TelbeTra.Cycle
             {
                 MolDebut = null;
                 var _build = true;
-                int NbSubstituDentates = 0;
+                int NbSubstituDentates = 0, NbSites;
 
                 // With no previous step, this step is the start. Its Modif fields become its
                 // state, and ModifCharge is reset so that a later Incremente does not add it
@@ -460,7 +460,8 @@ namespace TelbeTra.Cycle
                     MolDebut = new Mol(s_titre);
                     // Builds the previous complex with "H" as a placeholder at every used site,
                     // then substitutes the real ligands. An empty or "0" substituent leaves its
-                    // site out, which shrinks the coordination number.
+                    // site out, which shrinks the coordination number. Only the sites placed are
+                    // substituted: past them, the index would reach an atom of a ligand.
                     MolDebut.Geometrie.BuildComplexe
                         (precedent.GeometrieComplexe, precedent.Metal, "H", "H",
                         (string.IsNullOrEmpty(precedent.Substituant3)) || precedent.Substituant3 == "0" ? "" : "H",
@@ -468,6 +469,7 @@ namespace TelbeTra.Cycle
                         (string.IsNullOrEmpty(precedent.Substituant5)) || precedent.Substituant5 == "0" ? "" : "H",
                         (string.IsNullOrEmpty(precedent.Substituant6)) || precedent.Substituant6 == "0" ? "" : "H",
                         precedent.Charge, true);
+                    NbSites = MolDebut.Geometrie.Atoms.Count - 1;
 
 
                     // Effectue la subtitution du premier leaving group
@@ -490,7 +492,7 @@ namespace TelbeTra.Cycle
                             ).Item3;
                     }
 
-                    if (!String.IsNullOrEmpty(precedent.Substituant3))
+                    if (!String.IsNullOrEmpty(precedent.Substituant3) && 3 <= NbSites)
                     {
                         NbSubstituDentates += MolDebut.Geometrie.SubstitueCplx(3 + NbSubstituDentates,
                                                 parseSubstituant(precedent.Substituant3, out _build),
@@ -498,7 +500,7 @@ namespace TelbeTra.Cycle
                         ).Item3;
                     }
 
-                    if (!String.IsNullOrEmpty(precedent.Substituant4))
+                    if (!String.IsNullOrEmpty(precedent.Substituant4) && 4 <= NbSites)
                     {
                         NbSubstituDentates += MolDebut.Geometrie.SubstitueCplx(4 + NbSubstituDentates,
                                                 parseSubstituant(precedent.Substituant4, out _build),
@@ -506,7 +508,7 @@ namespace TelbeTra.Cycle
                         ).Item3;
                     }
 
-                    if (!String.IsNullOrEmpty(precedent.Substituant5))
+                    if (!String.IsNullOrEmpty(precedent.Substituant5) && 5 <= NbSites)
                     {
                         NbSubstituDentates += MolDebut.Geometrie.SubstitueCplx(5 + NbSubstituDentates,
                                                 parseSubstituant(precedent.Substituant5, out _build),
@@ -514,7 +516,7 @@ namespace TelbeTra.Cycle
                         ).Item3;
                     }
 
-                    if (!String.IsNullOrEmpty(precedent.Substituant6))
+                    if (!String.IsNullOrEmpty(precedent.Substituant6) && 6 <= NbSites)
                     {
                         NbSubstituDentates += MolDebut.Geometrie.SubstitueCplx(6 + NbSubstituDentates,
                                                 parseSubstituant(precedent.Substituant6, out _build),
@@ -538,6 +540,7 @@ namespace TelbeTra.Cycle
                     (string.IsNullOrEmpty(Substituant5)) || Substituant5 == "0" ? "" : "H",
                     (string.IsNullOrEmpty(Substituant6)) || Substituant6 == "0" ? "" : "H",
                     Charge, true);
+                NbSites = MolFin.Geometrie.Atoms.Count - 1;
 
 
                 // Effectue la subtitution du premier leaving group
@@ -555,28 +558,28 @@ namespace TelbeTra.Cycle
                         ).Item3;
                 }
 
-                if (!String.IsNullOrEmpty(Substituant3))
+                if (!String.IsNullOrEmpty(Substituant3) && 3 <= NbSites)
                 {
                     NbSubstituDentates += MolFin.Geometrie.SubstitueCplx(3 + NbSubstituDentates, parseSubstituant(Substituant3, out _build),
                         (!String.IsNullOrEmpty(Modif3) && _build)
                         ).Item3;
                 }
 
-                if (!String.IsNullOrEmpty(Substituant4))
+                if (!String.IsNullOrEmpty(Substituant4) && 4 <= NbSites)
                 {
                     NbSubstituDentates += MolFin.Geometrie.SubstitueCplx(4 + NbSubstituDentates, parseSubstituant(Substituant4, out _build),
                         (!String.IsNullOrEmpty(Modif4) && _build)
                         ).Item3;
                 }
 
-                if (!String.IsNullOrEmpty(Substituant5))
+                if (!String.IsNullOrEmpty(Substituant5) && 5 <= NbSites)
                 {
                     NbSubstituDentates += MolFin.Geometrie.SubstitueCplx(5 + NbSubstituDentates, parseSubstituant(Substituant5, out _build),
                         (!String.IsNullOrEmpty(Modif5) && _build)
                         ).Item3;
                 }
 
-                if (!String.IsNullOrEmpty(Substituant6))
+                if (!String.IsNullOrEmpty(Substituant6) && 6 <= NbSites)
                 {
                     NbSubstituDentates += MolFin.Geometrie.SubstitueCplx(6 + NbSubstituDentates, parseSubstituant(Substituant6, out _build),
                         (!String.IsNullOrEmpty(Modif6) && _build)
