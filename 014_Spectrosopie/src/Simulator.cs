@@ -253,7 +253,8 @@ namespace Spectrosopie
 
         /// <summary>
         /// H sur carbone sp3 : valeur de référence selon le nombre d'H, plus l'incrément α de
-        /// chaque substituant et l'incrément β des hétéroatomes portés par les carbones voisins.
+        /// chaque substituant et l'incrément β des hétéroatomes portés par les carbones voisins
+        /// (pas par un carbonyle, dont l'incrément α compte déjà son hétéroatome : ester, acide, amide).
         /// </summary>
         private double deplacementAlcane(int p, List<int> lourds)
         {
@@ -262,7 +263,7 @@ namespace Spectrosopie
             foreach (int x in lourds)
             {
                 d += incrementAlpha(x, p);
-                if (mol.Atoms[x].IsCarbone())
+                if (mol.Atoms[x].IsCarbone() && !estCarbonyle(x))
                     foreach (int y in voisins(x).Where(v => v != p))
                     {
                         double[] t = tableHetero(y, x);
