@@ -371,6 +371,8 @@ namespace ChimPackPro.ViewModel
             CanUseItem = true;
             CanAfficheSpectre = true;
             CanAfficheIntegration = true;
+            CanAfficheMol = true;
+            CanForceD2O = true;
             Graphe2DVM.FlagHideImage = false;
             SimulationGraphe = null;
             goodEntry = ((Simulation.Simulation)newMol).Titre;
