@@ -526,14 +526,14 @@ namespace JalteNex
 
         /// <summary>
         /// Ordonnées IR en transmittance % : TRANSMITTANCE (0 à 1) × 100, ABSORBANCE 100·10^-A ;
-        /// une autre unité est gardée telle quelle.
+        /// une autre unité (%T, PERCENT TRANSMITTANCE) est gardée telle quelle.
         /// </summary>
         private static List<Point> pourcentT(JdxRec r, List<Point> p)
         {
             string u = r.yunits.ToUpperInvariant();
             if (u.Contains("ABSORBANCE"))
                 p = p.Select(q => new Point(q.X, 100 * Math.Pow(10, -q.Y))).ToList();
-            else if (u.Contains("TRANSMITTANCE"))
+            else if (u.Contains("TRANSMITTANCE") && !u.Contains("PERCENT"))
                 p = p.Select(q => new Point(q.X, 100 * q.Y)).ToList();
             else
                 return p;

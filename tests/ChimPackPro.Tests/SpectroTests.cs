@@ -60,6 +60,11 @@ namespace ChimPackPro.Tests
             Assert.Equal("", a.LitFichier(irAffn.Replace("YUNITS=TRANSMITTANCE", "YUNITS=ABSORBANCE").Replace("YFACTOR=0.01", "YFACTOR=0.0125"), new[] { "INFRARED", "IR" }, false, new StringCollection()));
             Assert.Equal(100 * Math.Pow(10, -1.125), a.Points[0].Y, 9);
             Assert.Equal(100 * Math.Pow(10, -0.75), a.Points[4].Y, 9);
+
+            // a file already in percent comes in unchanged
+            var pc = new JDXParser();
+            Assert.Equal("", pc.LitFichier(irAffn.Replace("YUNITS=TRANSMITTANCE", "YUNITS=PERCENT TRANSMITTANCE").Replace("YFACTOR=0.01", "YFACTOR=1"), new[] { "INFRARED", "IR" }, false, new StringCollection()));
+            Assert.Equal(new[] { 90.0, 88, 86, 84, 60, 61, 70, 70 }, pc.Points.Select(q => Math.Round(q.Y, 6)).ToArray());
         }
 
         [Fact]
