@@ -28,6 +28,8 @@ namespace ChimPackPro
             listeDossiers = ChimPackDB.ListeDossiersSpectresRMN;
             listeEntrees = ChimPackDB.ListeSpectresRMN();
         }
+        // The page's gallery lists these folders (Personnel among them) and no other: none is added.
+        public override void OnLoaded() { }
 
         private void populate(SpectreRMNEntryDB spRMN)
         {

@@ -33,6 +33,8 @@ namespace ChimPackPro
             listeDossiers = DataBase.ChimPackDB.ListeDossiersSpectresUV;
             listeEntrees  = DataBase.ChimPackDB.ListeSpectresUV();
         }
+        // The gallery lists these folders (Personnel among them) and no other: none is added.
+        public override void OnLoaded() { }
         #endregion
         #region méthodes annexes privées
 

@@ -42,6 +42,8 @@ namespace ChimPackPro
     
             listeEntrees = DataBase.ChimPackDB.ListeMecanisme;
         }
+        // The ribbon lists Mécanisme and Collection (the exercises' folder), not Personnel or Elève.
+        public override void OnLoaded() { if (forExercice) base.OnLoaded(); }
         private void populate(Cinetique.Mecanisme xo)
         {
             this.FileName = xo.Titre;

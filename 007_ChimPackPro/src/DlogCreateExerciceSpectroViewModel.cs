@@ -64,7 +64,7 @@ namespace ChimPackPro
         protected override void common()
         {
             base.common();
-            this.listeDossiers = new StringCollection() { "UV", "IR", "RMN", "Divers", "Personnel" };
+            this.listeDossiers = new StringCollection() { "UV", "IR", "RMN", "Divers" };
             this.listeEntrees = DataBase.ChimPackDB.ListeExercicesSpectro;
             this.ListeMolecules = DataBase.ChimPackDB.ListeMolecules;
             this.ListeMolecules.Insert(0, "Aucun");
@@ -75,6 +75,8 @@ namespace ChimPackPro
             this.ListeSpectresRMN = DataBase.ChimPackDB.ListeSpectresRMN();
             this.ListeSpectresRMN.Insert(0, "Aucun");
         }
+        // The ribbon's Exercices gallery lists these folders and no other: Collection is not added.
+        public override void OnLoaded() { }
         #endregion
         #region méthodes annexes privées
 

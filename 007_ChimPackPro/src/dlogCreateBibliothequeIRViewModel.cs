@@ -27,6 +27,8 @@ namespace ChimPackPro
       listeDossiers = ChimPackDB.ListeDossiersSpectresIR;
       listeEntrees = ChimPackDB.ListeSpectresIR();
     }
+    // The gallery lists these folders (Personnel among them) and no other: none is added.
+    public override void OnLoaded() { }
 
     private void populate(Spectrosopie.SpectreIREntryDB spIR)
     {

@@ -120,13 +120,24 @@ namespace ChimPackPro.Tests
             // the UV page hands its folders to PageMolViewModel.UpdateBibliotheque
             Assert.Contains("base.UpdateBibliotheque(dossier, name);", corps(src("007_ChimPackPro/src/ViewModel/PageUVViewModel.cs"), "void UpdateBibliotheque"));
             var uv = categories(src("007_ChimPackPro/src/ViewModel/PageMolViewModel.cs"), "UpdateBibliotheque", "007_ChimPackPro/src/Ribbon/RibbonMenuButtonChoixSpectreUV.xaml", "<RibbonGallery ");
-            foreach (var d in new[] { Tuple.Create("DlogCreateBibliothequeRMNViewModel.cs", rmn), Tuple.Create("dlogCreateBibliothequeIRViewModel.cs", ir), Tuple.Create("DlogCreateBibliothequeUVViewModel.cs", uv) })
+            // the spectroscopy exercises (always forExercice) and the ribbon's Exercices gallery
+            var exos = categories(src("007_ChimPackPro/src/ViewModel/PageSpectreViewModel.cs"), "UpdateBibliothequeExercice", "007_ChimPackPro/src/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixExerciceSpectro\"");
+            // the Mécanisme page's ribbon lists ChimPackDB.ListeMecanismePersonnel and ListeMecanisme, its exercises' gallery the same folders
+            string db = src("007_ChimPackPro/src/DataBase/ChimPackDB.2.cs");
+            var meca = new[] { "ListeMecanismePersonnel", "ListeMecanisme" }.Select(l => dossier(Regex.Match(db, l + @" \{ get \{ return Liste\(TableMecanisme, (\w+)\)").Groups[1].Value)).ToArray();
+            Assert.Equal(meca, categories(src("007_ChimPackPro/src/ViewModel/PageMecanismeViewModel.cs"), "UpdateBibliothequeExercice", "007_ChimPackPro/src/Ribbon/RibbonMenuButtonChoixExerciceMecanisme.xaml", "<RibbonGallery "));
+            foreach (var d in new[] { Tuple.Create("DlogCreateBibliothequeRMNViewModel.cs", false, rmn), Tuple.Create("dlogCreateBibliothequeIRViewModel.cs", false, ir),
+                Tuple.Create("DlogCreateBibliothequeUVViewModel.cs", false, uv), Tuple.Create("DlogCreateExerciceSpectroViewModel.cs", true, exos),
+                Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", false, meca), Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", true, meca) })
             {
-                var offerts = dossiers(Regex.Match(src("007_ChimPackPro/src/" + d.Item1), @"listeDossiers = [\w\.]*ChimPackDB\.(\w+);").Groups[1].Value);
+                var offerts = offertsApresChargement(d.Item1, d.Item2);
                 Assert.NotEmpty(offerts);
-                Assert.All(offerts, f => Assert.Contains(f, d.Item2));
+                Assert.Equal(offerts.Distinct(), offerts);
+                Assert.All(offerts, f => Assert.Contains(f, d.Item3));
             }
             Assert.Equal(new[] { "Inorganique", "Organique", "Personnel" }, uv);
+            // the "Personnel" case refreshes the UV list: the folders are the gallery's four
+            Assert.Equal(new[] { "UV", "IR", "RMN", "Divers" }, offertsApresChargement("DlogCreateExerciceSpectroViewModel.cs", true));
         }
 
         [Fact]
@@ -221,6 +232,25 @@ namespace ChimPackPro.Tests
             if (lecteur.LitFichier(File.ReadAllText(fichier), ir ? new[] { "INFRARED", "IR" } : new[] { "NMR", "RMN" }, !ir, textes) != "") return false;
             var p = new JDXParser();
             return p.Lit(textes[0].Replace(".", ",")) == "" && (!ir || (p.Points.Max(q => q.Y) > 50 && p.Points.Max(q => q.Y) <= 100));
+        }
+
+        /// <summary>
+        /// The folders a save dialog offers once loaded: the list its common() sets, then its
+        /// OnLoaded: DlogBaseBibliothequeViewModel's (its Add before "return;" for an exercise,
+        /// after it otherwise) unless overridden, an override calling it under "if (forExercice)"
+        /// or not at all. The dialogs' view models hold PresentationFramework types.
+        /// </summary>
+        static string[] offertsApresChargement(string vm, bool exercice)
+        {
+            string texte = src("007_ChimPackPro/src/" + vm);
+            var m = Regex.Match(texte, @"listeDossiers = (?:new StringCollection\(\) \{(.*?)\}|[\w\.]*ChimPackDB\.(\w+));");
+            var liste = m.Groups[2].Success ? dossiers(m.Groups[2].Value) : m.Groups[1].Value.Split(',').Select(a => litteral(a.Trim())).ToArray();
+            var charge = Regex.Match(texte, @"override void OnLoaded\(\) \{(.*)\}");
+            if (charge.Success && (!charge.Groups[1].Value.Contains("base.OnLoaded()") || !exercice && charge.Groups[1].Value.Contains("if (forExercice)")))
+                return liste;
+            string b = corps(src("007_ChimPackPro/src/DlogBaseBibliothequeViewModel.cs"), "void OnLoaded");
+            int r = b.IndexOf("return;");
+            return liste.Concat(Regex.Matches(exercice ? b.Substring(0, r) : b.Substring(r), @"listeDossiers\.Add\(""([^""]+)""\)").Cast<Match>().Select(a => a.Groups[1].Value)).ToArray();
         }
 
         /// <summary>The body of a method, up to the next member.</summary>
