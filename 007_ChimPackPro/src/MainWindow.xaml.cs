@@ -1433,6 +1433,7 @@ namespace ChimPackPro
                 var exo = new ExerciceSpectroEntryDB(d.Exo);
                 ((App)App.Current).ExerciceSpectro = new ExerciceSpectroEntryDB(exo);
                 ChimPackDB.Add(exo);
+                (parametre.Sender as PageSpectreViewModel).UpdateBibliothequeExercice(exo.Dossier);
             }
             DlogModelLocator.dlogCreateExerciceSpectroViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceSpectroViewModel = null;
         }

@@ -234,8 +234,12 @@ namespace ChimPackPro.ViewModel
                         // middle of the view.
                         Mol.Geometrie.Center();
                         Mol.Geometrie.Render(MolVM);
-                        CanAfficheMol = true;
-                        FlagAfficheMol = true;
+                        // An exercise keeps the molecule hidden when it says so.
+                        if (!FlagExercice)
+                        {
+                            CanAfficheMol = true;
+                            FlagAfficheMol = true;
+                        }
 
                         if (firstSimulation)
                             checkTransfert("UV");
@@ -247,6 +251,33 @@ namespace ChimPackPro.ViewModel
                     }
                 }
             }
+
+            // Outside exercise mode the spectrum shown is recorded for an exercise made from the
+            // page, as the IR page records its own.
+            if (!FlagExercice)
+            {
+                if (((App)App.Current).ExerciceSpectro == null)
+                    ((App)App.Current).ExerciceSpectro = new ExerciceSpectroEntryDB();
+                ((App)App.Current).ExerciceSpectro.CASMol = Mol == null ? "" : Mol.CAS;
+                ((App)App.Current).ExerciceSpectro.SpectreUVName = SimulationGraphe.Titre;
+            }
+        }
+
+        /// <summary>
+        /// An exercise naming a UV spectrum shows it with the exercise's text, as the IR page
+        /// shows its own; the others are left to the other pages.
+        /// </summary>
+        protected override void updateExerciceSpectro(ExerciceSpectroEntryDB exo)
+        {
+            if (string.IsNullOrEmpty(exo.SpectreUVName))
+                return;
+            FlagExercice = true;
+            base.updateExerciceSpectro(exo);
+            SimulationGraphe = ChimPackDB.SpectreUVByTitre(exo.SpectreUVName);
+            SimulationGraphe.EnonceExercice = exo.EnonceExercice;
+            SimulationGraphe.ReponseExercice = exo.ReponseExercice;
+            goodEntry = exo.SpectreUVName;
+            UpdateSimulation();
         }
 
         private bool afficheCouleurSolution;
