@@ -1127,8 +1127,9 @@ namespace ChimSol
                         // Each boundary inside one degree has to lie to the right of the one
                         // before it. If it lies to the left, minX is pushed one unit below it and
                         // the pass is abandoned so that calculFrontieres can retry on the wider
-                        // axis.
-                        if (limitSup < limitInf)
+                        // axis. In a pX diagram a boundary left of the previous one is kept: the
+                        // species between them never predominates and is removed below.
+                        if (limitSup < limitInf && (j == 0 || XID == "OH-" || XID == "HO-"))
                         {
                             minX = limitSup - 1;
                             return false;
