@@ -473,11 +473,11 @@ namespace ChimPackPro
                     this.SystemeListe.Clear();
                     // Contenu holds one entry per system separated by "$"; each entry is
                     // symbol#concentration with an optional third "#" field holding the Info
-                    // string.
+                    // string, whose constants' keys hold "#" too (Fe3+#Fe2+).
                     string[] sa = this.DiagrammeEpH.Contenu.Split('$');
                     foreach (string str in sa)
                     {
-                        string[] sa2 = str.Split('#');
+                        string[] sa2 = str.Split(new[] { '#' }, 3);
                         // The stored concentration is parsed after turning "." into ",", so
                         // parsing relies on a culture whose decimal separator is a comma.
                         double val = double.Parse(sa2[1].Replace(".", ","));
@@ -765,14 +765,14 @@ namespace ChimPackPro
                     this.AcideBaseListe.Add(new ItemAcideBase(v.Formule, v.Formule, v.PKa1, v.PKa2, v.PKa3, v.PKa4));
                 }
                 // Complex rows exist only for species that have a complex with the current xID,
-                // yet ss3 is indexed by the species counter j, which also counts species without a
-                // complex.
+                // and ss3 holds one entry per row: a row reads the entry at the number of rows
+                // made so far.
                 if (!string.IsNullOrEmpty(ChimSolDB.ExisteCplxByID(v.Formule, this.xID, true)))
                 {
                     Cplx cpx = ChimSolDB.GetCplxByID(v.Formule, this.xID, true);
-                    if (ss3 != null && j < ss3.Count())
+                    if (ss3 != null && this.CplxPcptListe.Count < ss3.Count())
                     {
-                        string[] s = JalteNex.StringUtil.DecompileString(ss3[j],":");
+                        string[] s = JalteNex.StringUtil.DecompileString(ss3[this.CplxPcptListe.Count],":");
                         // Fields 1 to 7 are pKs and logBeta1 to logBeta6, in the order
                         // ExecuteValiderModif writes them.
                         this.CplxPcptListe.Add(new ItemCplxPcpt(cpx.CplxID , v.Formule, double.Parse(s[1]), double.Parse(s[2]), double.Parse(s[3]), double.Parse(s[4]), double.Parse(s[5]), double.Parse(s[6]), double.Parse(s[7])));

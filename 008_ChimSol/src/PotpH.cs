@@ -1298,7 +1298,7 @@ namespace ChimSol
                 double emax = 0.0;
                 // A standard potential stored in Info under the couple key overrides the database
                 // E0.
-                limitSup = dicoE0.TryGetValue(ChimSolUtil.CalculRedoxID(equationRedox.FormuleOx, equationRedox.FormuleRed, ""), out emax) ? emax : equationRedox.E0;
+                limitSup = dicoE0.TryGetValue(ChimSolUtil.CalculRedoxID(equationRedox.FormuleRed, equationRedox.FormuleOx, ""), out emax) ? emax : equationRedox.E0;
                 // Concentration shift of the standard potential. With num = 0.5 and n = 1, this
                 // adds 0.06 × (−0.301) ≈ −0.018.
                 limitSup += RTsurF * Math.Log10(num) / equationRedox.NNernst;

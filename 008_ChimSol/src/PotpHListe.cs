@@ -576,7 +576,7 @@ namespace ChimSol
             for (int j = 0, lenj = substrPoints.Count(); j < lenj; j++)
             {
                 //découpe les points :
-                string[] substrPoint = StringUtil.DecompileString(substrPoints[j], "#", true);
+                string[] substrPoint = substrPoints[j].Split(new[] { '#' }, 3);
                 //1ère partie les symboles
                 string symbole = substrPoint[0];
                 //2ième partie les concentrations
