@@ -334,10 +334,11 @@ namespace ChimPackPro
                 // page share the new copy rather than the object the dialog edited.
                 var d1 = new Dosage(d.Exo);
                 // The entry is stored first; the library tree is refreshed afterwards with its
-                // Dossier and Titre, so the new node can be located.
+                // Dossier and Titre, so the new node can be located. The page takes d1 before,
+                // since UpdateBibliotheque stores the page's titration under that title.
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageDosageViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageDosageViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageDosageViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageDosageViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateExerciceDosageViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceDosageViewModel = null;
