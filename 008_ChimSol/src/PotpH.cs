@@ -1127,8 +1127,9 @@ namespace ChimSol
                         // Each boundary inside one degree has to lie to the right of the one
                         // before it. If it lies to the left, minX is pushed one unit below it and
                         // the pass is abandoned so that calculFrontieres can retry on the wider
-                        // axis.
-                        if (limitSup < limitInf)
+                        // axis. In a pX diagram a boundary left of the previous one is kept: the
+                        // species between them never predominates and is removed below.
+                        if (limitSup < limitInf && (j == 0 || XID == "OH-" || XID == "HO-"))
                         {
                             minX = limitSup - 1;
                             return false;
@@ -1297,7 +1298,7 @@ namespace ChimSol
                 double emax = 0.0;
                 // A standard potential stored in Info under the couple key overrides the database
                 // E0.
-                limitSup = dicoE0.TryGetValue(ChimSolUtil.CalculRedoxID(equationRedox.FormuleOx, equationRedox.FormuleRed, ""), out emax) ? emax : equationRedox.E0;
+                limitSup = dicoE0.TryGetValue(ChimSolUtil.CalculRedoxID(equationRedox.FormuleRed, equationRedox.FormuleOx, ""), out emax) ? emax : equationRedox.E0;
                 // Concentration shift of the standard potential. With num = 0.5 and n = 1, this
                 // adds 0.06 × (−0.301) ≈ −0.018.
                 limitSup += RTsurF * Math.Log10(num) / equationRedox.NNernst;
