@@ -343,6 +343,8 @@ namespace ChimPackPro.DataBase
             transfert(TableEpotCR, "TableEpotCR_origine");
             transfert(TableDocuments, "TableDocuments_origine");
             transfert(TableVibration, "TableVibration_origine");
+            transfert(TableSpectresUV, "TableSpectresUV_origine");
+            transfert(TableExercicesSpectro, "TableExercicesSpectro_origine");
         }
 
         #endregion
@@ -498,6 +500,10 @@ namespace ChimPackPro.DataBase
                     break;
                 case TABLE.MOL: res = transfert("TableMol_origine", TableMol);
                     break;
+                case TABLE.EXO_UV: res = transfert("TableSpectresUV_origine", TableSpectresUV);
+                    break;
+                case TABLE.EXO_SPECTRO: res = transfert("TableExercicesSpectro_origine", TableExercicesSpectro);
+                    break;
                 case TABLE.BARRIERE: res = transfert("TableBarriereRotation_origine", TableBarriereRotation);
                     break;
                 case TABLE.EPOTCR: res = transfert("TableEpotCR_origine", TableEpotCR);
@@ -543,6 +549,10 @@ namespace ChimPackPro.DataBase
                 case TABLE.CINETIQUE: cmd += TableCinetique;
                     break;
                 case TABLE.MOL: cmd += TableMol;
+                    break;
+                case TABLE.EXO_UV: cmd += TableSpectresUV;
+                    break;
+                case TABLE.EXO_SPECTRO: cmd += TableExercicesSpectro;
                     break;
                 case TABLE.BARRIERE: cmd += TableBarriereRotation;
                     break;
@@ -633,6 +643,10 @@ namespace ChimPackPro.DataBase
                         break;
                     case TABLE.MOL: cmd += TableMol;
                         break;
+                    case TABLE.EXO_UV: cmd += TableSpectresUV;
+                        break;
+                    case TABLE.EXO_SPECTRO: cmd += TableExercicesSpectro;
+                        break;
                     case TABLE.BARRIERE: cmd += TableBarriereRotation;
                         break;
                     case TABLE.EPOTCR: cmd += TableEpotCR;
@@ -651,10 +665,6 @@ namespace ChimPackPro.DataBase
         }
 
         #region table locale pour selectionner les entrées à supprimer
-        /// <summary>
-        /// Unlike the deletion methods, this has no MOL case, so TABLE.MOL leads to an invalid
-        /// query that throws to the caller.
-        /// </summary>
         public static DataTable DataTable(TABLE table)
         {
             DataTable dataTable = new DataTable();
@@ -668,6 +678,12 @@ namespace ChimPackPro.DataBase
                     case TABLE.DOSAGE: cmdStr += TableDosage;
                         break;
                     case TABLE.CINETIQUE: cmdStr += TableCinetique;
+                        break;
+                    case TABLE.MOL: cmdStr += TableMol;
+                        break;
+                    case TABLE.EXO_UV: cmdStr += TableSpectresUV;
+                        break;
+                    case TABLE.EXO_SPECTRO: cmdStr += TableExercicesSpectro;
                         break;
                     case TABLE.BARRIERE: cmdStr += TableBarriereRotation;
                         break;
