@@ -3950,18 +3950,19 @@ INSERT INTO TableMolecularCrossReference (CAS, Name, Smiles, InChiKey, InChi) VA
 -- INSERT INTO ... SELECT * FROM ..., so each copy has its table's columns in the same order. The
 -- TableMol and TableEpotCR copies take them from data/002_TelbeTra.sql, which runs before this file;
 -- data/009_Cinetique.sql makes the TableCinetique ones.
+-- The full reinitialisation runs this file again over the _reserve copies it keeps (IF NOT EXISTS).
 CREATE TABLE TableDosage_origine AS SELECT * FROM TableDosage WHERE 0;
-CREATE TABLE TableDosage_reserve AS SELECT * FROM TableDosage WHERE 0;
+CREATE TABLE IF NOT EXISTS TableDosage_reserve AS SELECT * FROM TableDosage WHERE 0;
 CREATE TABLE TableDocuments_origine AS SELECT * FROM TableDocuments WHERE 0;
-CREATE TABLE TableDocuments_reserve AS SELECT * FROM TableDocuments WHERE 0;
+CREATE TABLE IF NOT EXISTS TableDocuments_reserve AS SELECT * FROM TableDocuments WHERE 0;
 CREATE TABLE TableVibration_origine AS SELECT * FROM TableVibration WHERE 0;
-CREATE TABLE TableVibration_reserve AS SELECT * FROM TableVibration WHERE 0;
+CREATE TABLE IF NOT EXISTS TableVibration_reserve AS SELECT * FROM TableVibration WHERE 0;
 CREATE TABLE TableBarriereRotation_origine AS SELECT * FROM TableBarriereRotation WHERE 0;
-CREATE TABLE TableBarriereRotation_reserve AS SELECT * FROM TableBarriereRotation WHERE 0;
+CREATE TABLE IF NOT EXISTS TableBarriereRotation_reserve AS SELECT * FROM TableBarriereRotation WHERE 0;
 CREATE TABLE TableMol_origine AS SELECT * FROM TableMol WHERE 0;
-CREATE TABLE TableMol_reserve AS SELECT * FROM TableMol WHERE 0;
+CREATE TABLE IF NOT EXISTS TableMol_reserve AS SELECT * FROM TableMol WHERE 0;
 CREATE TABLE TableEpotCR_origine AS SELECT * FROM TableEpotCR WHERE 0;
-CREATE TABLE TableEpotCR_reserve AS SELECT * FROM TableEpotCR WHERE 0;
+CREATE TABLE IF NOT EXISTS TableEpotCR_reserve AS SELECT * FROM TableEpotCR WHERE 0;
 
 -- 008_ChimSol: the solution-chemistry reference tables read by ChimSolDB and HBDB.
 -- Species: Formule is the base form, Formule1..4 carry 1..4 more H+; PKa1 belongs to the most
@@ -4332,7 +4333,7 @@ INSERT INTO TableCinetique (Titre, Dossier, Auteur, EquationReaction, PhaseStrin
 
 -- Copies used by ChimPackDB.Sauvegarde/Restaure/Reinitialise (INSERT INTO ... SELECT * FROM ...).
 CREATE TABLE TableCinetique_origine AS SELECT * FROM TableCinetique;
-CREATE TABLE TableCinetique_reserve AS SELECT * FROM TableCinetique WHERE 0;
+CREATE TABLE IF NOT EXISTS TableCinetique_reserve AS SELECT * FROM TableCinetique WHERE 0;
 
 -- Reactions, Constantes (one k per step) and Concentrations (one C0 per species, in order of first
 -- appearance) are '#'-separated, as Mecanisme.Set...SousFormeCompilee reads them.

@@ -86,7 +86,7 @@ namespace ChimPackPro
             if (!File.Exists(fichier))
             {
                 Directory.CreateDirectory(Global.CheminDataSource);
-                global::DataBase.BaseDB.Execute(connectionString, File.ReadAllText(Path.Combine(Global.CheminApp, "data", "ChimPackPro.sql")));
+                ChimPackDB.ConstruitBase(connectionString);
                 // a new file has not been through ChimPackDB's preparation yet
                 Settings.Default.Initialized = false;
             }

@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Data;
+using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using ChimPackPro.DataBase;
 using ChimSol;
 using Classification;
@@ -86,6 +90,55 @@ namespace ChimPackPro.Tests
             ChimPackDB.Restaure();
             Assert.Equal(avant.Count, ChimPackDB.ListeMolecules.Count);
             Assert.Contains(avant[0], ChimPackDB.ListeMolecules.Cast<string>());
+        }
+
+        /// <summary>
+        /// Every table but the _reserve copies, its rows in order (blobs in base 64).
+        /// </summary>
+        static SortedDictionary<string, string> contenu(string connexion)
+        {
+            var tables = new SortedDictionary<string, string>(StringComparer.Ordinal);
+            using (var cnn = new SQLiteConnection(connexion).OpenAndReturn())
+            {
+                var noms = new List<string>();
+                using (var r = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE '%_reserve'", cnn).ExecuteReader())
+                    while (r.Read()) noms.Add(r.GetString(0));
+                foreach (string nom in noms)
+                {
+                    var lignes = new StringBuilder();
+                    using (var r = new SQLiteCommand("SELECT * FROM " + nom + " ORDER BY rowid", cnn).ExecuteReader())
+                        while (r.Read())
+                            for (int i = 0; i < r.FieldCount; i++)
+                                lignes.Append(r.GetValue(i) is byte[] b ? Convert.ToBase64String(b) : r.GetValue(i)).Append(i + 1 < r.FieldCount ? '|' : '\n');
+                    tables[nom] = lignes.ToString();
+                }
+            }
+            return tables;
+        }
+
+        [Fact]
+        public void LaReinitialisationRendLaBaseDuPremierDemarrage()
+        {
+            // a teacher's titration and a renamed kinetics preset, in the _reserve copies the preferences take on opening
+            Assert.True(BaseDB.Execute(Connexion, "INSERT INTO TableDosage (Titre, Dossier, Auteur) VALUES ('Dosage ajouté', 'Acide', 'PROF')"));
+            Assert.True(BaseDB.Execute(Connexion, "UPDATE TableCinetique SET Titre = 'N2O5' WHERE Titre = 'Décomposition de N2O5'"));
+            ChimPackDB.Sauvegarde();
+
+            // Reinitialise() builds the tables again, then runs OnStartup's prepareDB (its seeders need PresentationCore)
+            seme("reconstruit");
+
+            string neuve = Path.Combine(Path.GetTempPath(), "chimpack_" + Guid.NewGuid().ToString("N") + ".db");
+            try
+            {
+                BaseDB.Execute("Data Source=" + neuve, Sql);
+                Assert.Equal(contenu("Data Source=" + neuve), contenu(Connexion));
+            }
+            finally { File.Delete(neuve); }
+
+            // Revenir gives back what the reserve held
+            ChimPackDB.Restaure();
+            Assert.Equal("PROF/Dosage ajouté", string.Join(";", ChimPackDB.DataTable(ChimPackPro.DataBase.TABLE.DOSAGE).Rows.Cast<DataRow>().Select(r => r["Auteur"] + "/" + r["Titre"])));
+            Assert.Contains("N2O5", ChimPackDB.DataTable(ChimPackPro.DataBase.TABLE.CINETIQUE).Rows.Cast<DataRow>().Select(r => (string)r["Titre"]));
         }
 
         [Fact]

@@ -257,7 +257,7 @@ namespace ChimPackPro.DataBase
                 Auteur = AuteurOrigine;
                 ConnectionString = connectionString;
                 DbError = DBERROR.AUCUNE;
-                // The preparation runs once, on the database the start has just built: it
+                // The preparation runs once, on the database the start (or Reinitialise) has just built: it
                 // empties and reseeds the libraries, so running it again would drop the entries
                 // saved since.
                 if (!Settings.Default.Initialized)
@@ -291,6 +291,15 @@ namespace ChimPackPro.DataBase
             // on failure.
             DataBaseInstallError = errorWriter.ToString();
             return ret;
+        }
+
+        /// <summary>
+        /// Builds the tables and reference rows of data/ChimPackPro.sql (copied beside the program): the
+        /// start on a new file, the full reinitialisation.
+        /// </summary>
+        public static void ConstruitBase(string connectionString)
+        {
+            BaseDB.Execute(connectionString, File.ReadAllText(Path.Combine(JalteNex.Global.CheminApp, "data", "ChimPackPro.sql")));
         }
 
         public static void Close()
@@ -456,8 +465,7 @@ namespace ChimPackPro.DataBase
         /// <returns></returns>
         public static bool Sauvegarde()
         {
-            // transfert results are ignored, so Sauvegarde, Restaure and Reinitialise() always
-            // return true.
+            // transfert results are ignored, so Sauvegarde and Restaure always return true.
             bool ret = true;
             transfert(TableDosage, "TableDosage_reserve");
             transfert(TableCinetique, "TableCinetique_reserve");
@@ -517,20 +525,25 @@ namespace ChimPackPro.DataBase
             return res;
         }
 
+        /// <summary>
+        /// The base is built again as the first start builds it: the tables from data/ChimPackPro.sql,
+        /// then OnStartup's preparation of a new base (prepareDB under AuteurOrigine).
+        /// </summary>
         public static bool Reinitialise()
         {
-            bool res = true;
-            transfert("TableDosage_origine", TableDosage);
-            transfert("TableCinetique_origine", TableCinetique);
-            transfert("TableMol_origine", TableMol);
-            transfert("TableBarriereRotation_origine", TableBarriereRotation);
-            transfert("TableEpotCR_origine", TableEpotCR);
-            transfert("TableDocuments_origine", TableDocuments);
-            transfert("TableVibration_origine", TableVibration);
-            // After copying back the original tables, every table is rebuilt from the data
-            // folders, including tables not covered by these copies.
-            RegenereDB();
-            return res;
+            reconstruit();
+            Settings.Default.Initialized = false;
+            return OnStartup(ConnectionString);
+        }
+
+        /// <summary>
+        /// Drops every table but the _reserve copies that Restaure reads, then runs the start's SQL again.
+        /// </summary>
+        static void reconstruit()
+        {
+            foreach (DataRow r in executeQuery("SELECT name FROM sqlite_master WHERE type = 'table' AND name <> 'sqlite_sequence' AND name NOT LIKE '%_reserve'", new StringCollection(), new List<object>()).Rows)
+                execute("DROP TABLE " + r["name"]);
+            ConstruitBase(ConnectionString);
         }
         #endregion
 
