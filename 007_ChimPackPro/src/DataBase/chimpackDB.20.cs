@@ -257,7 +257,7 @@ namespace ChimPackPro.DataBase
                 Auteur = AuteurOrigine;
                 ConnectionString = connectionString;
                 DbError = DBERROR.AUCUNE;
-                // The preparation runs once, on the database the start has just built: it
+                // The preparation runs once, on the database the start (or Reinitialise) has just built: it
                 // empties and reseeds the libraries, so running it again would drop the entries
                 // saved since.
                 if (!Settings.Default.Initialized)
@@ -291,6 +291,15 @@ namespace ChimPackPro.DataBase
             // on failure.
             DataBaseInstallError = errorWriter.ToString();
             return ret;
+        }
+
+        /// <summary>
+        /// Builds the tables and reference rows of data/ChimPackPro.sql (copied beside the program): the
+        /// start on a new file, the full reinitialisation.
+        /// </summary>
+        public static void ConstruitBase(string connectionString)
+        {
+            BaseDB.Execute(connectionString, File.ReadAllText(Path.Combine(JalteNex.Global.CheminApp, "data", "ChimPackPro.sql")));
         }
 
         public static void Close()
@@ -343,6 +352,8 @@ namespace ChimPackPro.DataBase
             transfert(TableEpotCR, "TableEpotCR_origine");
             transfert(TableDocuments, "TableDocuments_origine");
             transfert(TableVibration, "TableVibration_origine");
+            transfert(TableSpectresUV, "TableSpectresUV_origine");
+            transfert(TableExercicesSpectro, "TableExercicesSpectro_origine");
         }
 
         #endregion
@@ -454,8 +465,7 @@ namespace ChimPackPro.DataBase
         /// <returns></returns>
         public static bool Sauvegarde()
         {
-            // transfert results are ignored, so Sauvegarde, Restaure and Reinitialise() always
-            // return true.
+            // transfert results are ignored, so Sauvegarde and Restaure always return true.
             bool ret = true;
             transfert(TableDosage, "TableDosage_reserve");
             transfert(TableCinetique, "TableCinetique_reserve");
@@ -498,6 +508,10 @@ namespace ChimPackPro.DataBase
                     break;
                 case TABLE.MOL: res = transfert("TableMol_origine", TableMol);
                     break;
+                case TABLE.EXO_UV: res = transfert("TableSpectresUV_origine", TableSpectresUV);
+                    break;
+                case TABLE.EXO_SPECTRO: res = transfert("TableExercicesSpectro_origine", TableExercicesSpectro);
+                    break;
                 case TABLE.BARRIERE: res = transfert("TableBarriereRotation_origine", TableBarriereRotation);
                     break;
                 case TABLE.EPOTCR: res = transfert("TableEpotCR_origine", TableEpotCR);
@@ -511,20 +525,25 @@ namespace ChimPackPro.DataBase
             return res;
         }
 
+        /// <summary>
+        /// The base is built again as the first start builds it: the tables from data/ChimPackPro.sql,
+        /// then OnStartup's preparation of a new base (prepareDB under AuteurOrigine).
+        /// </summary>
         public static bool Reinitialise()
         {
-            bool res = true;
-            transfert("TableDosage_origine", TableDosage);
-            transfert("TableCinetique_origine", TableCinetique);
-            transfert("TableMol_origine", TableMol);
-            transfert("TableBarriereRotation_origine", TableBarriereRotation);
-            transfert("TableEpotCR_origine", TableEpotCR);
-            transfert("TableDocuments_origine", TableDocuments);
-            transfert("TableVibration_origine", TableVibration);
-            // After copying back the original tables, every table is rebuilt from the data
-            // folders, including tables not covered by these copies.
-            RegenereDB();
-            return res;
+            reconstruit();
+            Settings.Default.Initialized = false;
+            return OnStartup(ConnectionString);
+        }
+
+        /// <summary>
+        /// Drops every table but the _reserve copies that Restaure reads, then runs the start's SQL again.
+        /// </summary>
+        static void reconstruit()
+        {
+            foreach (DataRow r in executeQuery("SELECT name FROM sqlite_master WHERE type = 'table' AND name <> 'sqlite_sequence' AND name NOT LIKE '%_reserve'", new StringCollection(), new List<object>()).Rows)
+                execute("DROP TABLE " + r["name"]);
+            ConstruitBase(ConnectionString);
         }
         #endregion
 
@@ -543,6 +562,10 @@ namespace ChimPackPro.DataBase
                 case TABLE.CINETIQUE: cmd += TableCinetique;
                     break;
                 case TABLE.MOL: cmd += TableMol;
+                    break;
+                case TABLE.EXO_UV: cmd += TableSpectresUV;
+                    break;
+                case TABLE.EXO_SPECTRO: cmd += TableExercicesSpectro;
                     break;
                 case TABLE.BARRIERE: cmd += TableBarriereRotation;
                     break;
@@ -633,6 +656,10 @@ namespace ChimPackPro.DataBase
                         break;
                     case TABLE.MOL: cmd += TableMol;
                         break;
+                    case TABLE.EXO_UV: cmd += TableSpectresUV;
+                        break;
+                    case TABLE.EXO_SPECTRO: cmd += TableExercicesSpectro;
+                        break;
                     case TABLE.BARRIERE: cmd += TableBarriereRotation;
                         break;
                     case TABLE.EPOTCR: cmd += TableEpotCR;
@@ -651,10 +678,6 @@ namespace ChimPackPro.DataBase
         }
 
         #region table locale pour selectionner les entrées à supprimer
-        /// <summary>
-        /// Unlike the deletion methods, this has no MOL case, so TABLE.MOL leads to an invalid
-        /// query that throws to the caller.
-        /// </summary>
         public static DataTable DataTable(TABLE table)
         {
             DataTable dataTable = new DataTable();
@@ -668,6 +691,12 @@ namespace ChimPackPro.DataBase
                     case TABLE.DOSAGE: cmdStr += TableDosage;
                         break;
                     case TABLE.CINETIQUE: cmdStr += TableCinetique;
+                        break;
+                    case TABLE.MOL: cmdStr += TableMol;
+                        break;
+                    case TABLE.EXO_UV: cmdStr += TableSpectresUV;
+                        break;
+                    case TABLE.EXO_SPECTRO: cmdStr += TableExercicesSpectro;
                         break;
                     case TABLE.BARRIERE: cmdStr += TableBarriereRotation;
                         break;
