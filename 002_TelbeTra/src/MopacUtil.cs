@@ -395,7 +395,7 @@ namespace TelbeTra
                     case MOPAC_CALCUL.ENERGIE_OPTIMISEE:
                         if (Global.UseMopac2012)
                         {
-                            sw.Write("EF GNORM=0.010 MMOK GEO-OK VECTORS ");
+                            sw.Write("EF GNORM=0.1 LET MMOK GEO-OK VECTORS ");
                         }
                         else
                         {
@@ -416,7 +416,7 @@ namespace TelbeTra
                         {
                             if (Global.UseMopac2012)
                             {
-                                sw.Write("EF GNORM=0.0100 MMOK GEO-OK VECTORS  ");
+                                sw.Write("EF GNORM=0.1 LET MMOK GEO-OK VECTORS  ");
                             }
                             else
                             {
@@ -1196,6 +1196,11 @@ namespace TelbeTra
                 message = "Erreur dans l'interprétation du fichier résultat : ligne : " + (index < tableau.Length ? tableau[index] : "") + " routine : " + message;
             }
 
+            // MOPAC writes its final block (COMPUTATION TIME, or a FORCE run's NORMAL COORDINATE
+            // ANALYSIS) only for a run that ended well; without it (EXCESS NUMBER OF OPTIMIZATION
+            // CYCLES, no atom read, run stopped at 30 s) nothing counts as read.
+            if (!fileStr.Contains("COMPUTATION TIME") && !fileStr.Contains("NORMAL COORDINATE ANALYSIS"))
+                return new Tuple<bool, string>(false, "Calcul MOPAC sans résultat final : voir la fin du fichier résultat");
             return new Tuple<bool, string>(resultat, message);
         }
 
