@@ -465,6 +465,10 @@ namespace TelbeTra
                         sw.Write(" PM7");
                         break;
 
+                    case MOPAC_METHODE.MNDO:
+                        sw.Write(" MNDO");
+                        break;
+
                     case MOPAC_METHODE.MINDO:
                         sw.Write(" MINDO/2");
                         break;
