@@ -818,7 +818,7 @@ namespace TelbeTra
                         }
                     }
 
-                    if (ligne.Contains("ALPHA  ELECTRONS"))
+                    if (ligne.Contains("ALPHA ELECTRONS"))
                     {
                         message = "FILLED LEVELS";
                         int nb;
