@@ -353,12 +353,15 @@ namespace ChimPackPro
 		{
             // Each run starts afresh, so a failed run never leaves the previous result's atoms in
             // localeGeometrie: on a copy of the molecule the dialog is opened for (its atoms, in
-            // order, are those of the imported input), or, with "Nouvelle géométrie", on an empty
-            // Geometrie named by identificateur that the output's atoms fill.
-            localeGeometrie = NouvelleGeometrie ? new Geometrie(identificateur) : new Geometrie((Parametre.Sender as PageOMViewModel).Mol.Geometrie);
+            // order, are those of the imported input), or, with "Nouvelle géométrie" or no
+            // molecule on the page, on an empty Geometrie named by identificateur that the
+            // output's atoms fill.
+            Mol molPage = (Parametre.Sender as PageOMViewModel).Mol;
+            bool nouvelle = NouvelleGeometrie || molPage == null;
+            localeGeometrie = nouvelle ? new Geometrie(identificateur) : new Geometrie(molPage.Geometrie);
             // outputText is passed by ref, so the OutputText setter is bypassed and the change has
             // to be announced by hand on the next line.
-            Tuple<bool, string> r = MopacUtil.ExecuteMopac(InputText, ref outputText, ref localeGeometrie, NouvelleGeometrie);   
+            Tuple<bool, string> r = MopacUtil.ExecuteMopac(InputText, ref outputText, ref localeGeometrie, nouvelle);   
             RaisePropertyChanged("OutputText");
             if (r.Item1)
             {
