@@ -1055,7 +1055,11 @@ namespace TelbeTra
 			// geometries read from the file remain.
 			this.Effacer();
 			this.Geometries.Clear();
-			while (reader.Read())
+			// The reader starts on the molecule's own element and stops on its end element, which
+			// is consumed below, so that the members written after the molecule (a rotation
+			// barrier's dihedral and curve) are left to their reader.
+			int profondeur = reader.Depth;
+			while (reader.Read() && !(reader.NodeType == System.Xml.XmlNodeType.EndElement && reader.Depth == profondeur))
 			{
 				if (reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
@@ -1159,6 +1163,7 @@ namespace TelbeTra
 					}
 				}
 			}
+			reader.Read();
 		}
 
 		public virtual System.Xml.Schema.XmlSchema GetSchema() { return null; }
