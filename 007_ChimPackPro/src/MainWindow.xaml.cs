@@ -415,8 +415,8 @@ namespace ChimPackPro
             {
                 var d1 = new Repartition(d.Exo);
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageRepartitionViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageRepartitionViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageRepartitionViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageRepartitionViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateExerciceRepartitionViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceRepartitionViewModel = null;
@@ -491,8 +491,8 @@ namespace ChimPackPro
             {
                 var d1 = new DiagrammeEpH(d.Exo);
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageEpHViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageEpHViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageEpHViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageEpHViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateExerciceEpHViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceEpHViewModel = null;
@@ -567,8 +567,8 @@ namespace ChimPackPro
             {
                 var d1 = new EtudeCinRedox(d.Exo);
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageCinRedoxViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageCinRedoxViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageCinRedoxViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageCinRedoxViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateExerciceCinRedoxViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceCinRedoxViewModel = null;
@@ -645,6 +645,7 @@ namespace ChimPackPro
             {
                 var c = new CinetiqueEntry(d.Exo);
                 ChimPackDB.Add(c);
+                (parametre.Sender as PageCinetiqueViewModel).CinetiqueEntry = c;
                 (parametre.Sender as PageCinetiqueViewModel).UpdateBibliotheque(c.Dossier, c.Titre);
                 (parametre.Sender as PageCinetiqueViewModel).UpdateSimulation(c);
             }
@@ -717,8 +718,8 @@ namespace ChimPackPro
             {
                 var d1 = new Mecanisme(d.Exo);
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageMecanismeViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageMecanismeViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageMecanismeViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageMecanismeViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateExerciceMecanismeViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceMecanismeViewModel = null;
@@ -940,8 +941,8 @@ namespace ChimPackPro
             {
                 var d1 = new DiagrammeEllingham(d.Exo);
                 ChimPackDB.Add(d1);
-                (parametre.Sender as PageEllinghamViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageEllinghamViewModel).SimulationGraphe = d1;
+                (parametre.Sender as PageEllinghamViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageEllinghamViewModel).UpdateSimulation();
             }
             DlogModelLocator.dlogCreateExerciceEllinghamViewModel.Cleanup(); DlogModelLocator.dlogCreateExerciceEllinghamViewModel = null;
@@ -1016,6 +1017,7 @@ namespace ChimPackPro
             {
                 var d1 = new Binaire(d.Exo);
                 ChimPackDB.Add(d1);
+                (parametre.Sender as PageBinaireViewModel).SimulationGraphe = d1;
                 (parametre.Sender as PageBinaireViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageBinaireViewModel).Initialise(d1);
             }
@@ -1602,6 +1604,7 @@ namespace ChimPackPro
             {
                 var d1 = new OrbitalesFrontieres(d.Exo);
                 ChimPackDB.Add(d1);
+                (parametre.Sender as PageOFViewModel).OrbitalesFrontieres = d1;
                 (parametre.Sender as PageOFViewModel).UpdateBibliotheque(d1.Dossier, d1.Titre);
                 (parametre.Sender as PageOFViewModel).Initialise(d1);
             }
