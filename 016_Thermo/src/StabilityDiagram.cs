@@ -144,11 +144,13 @@ namespace Thermo
                 string[] par2 = par1.Split(':');
                 bool NASA = (par2.Count() == 2 && par2[1].ToUpper() == "NASA");
                 ThermoPackEntryList thList = null;
-                // With no species stored, the list is taken from every entry containing the
-                // system's atoms, using the abscissa text as an extra filter.
+                // With no species stored, the system's species are found as the editor finds them
+                // (ItemStability.UpdateDataBase): the system's element with the element of the
+                // abscissa gas (O2 -> O, Cl2 -> Cl), at the diagram's temperature (-1: any).
                 if (string.IsNullOrEmpty(Especes))
                 {
-                    thList = ThermoPack.GetDataThermoWithAtomes(!NASA, NASA, false, par2[0], Abscisse, "", true);  //au format DB nécessairement
+                    thList = ThermoPack.GetDataThermoForStability(!NASA, NASA, false, par2[0], Abscisse.TrimEnd('2'), "", T);
+                    thList.Systeme = par2[0];
                 }
                 else
                 {

@@ -54,6 +54,19 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void Stability_graine_sans_especes_plomb_nasa()
+        {
+            // « Ellingham du plomb (nasa) » (Reference "Pb:NASA", Abscisse "O2", T = -1, aucune
+            // espèce) : StabilityDiagram.CompleteLoad cherche ses espèces dans TableThermoData par
+            // la requête de l'éditeur, avec l'élément du gaz de l'abscisse (O).
+            var especes = ThermoPack.GetDataThermoForStability(false, true, false, "Pb", "O", "", -1);
+            Assert.Equal(new[] { "Pb(l)", "Pb(s)", "Pb3O4(s)", "PbO(I-y)", "PbO(II-r)", "PbO2(s)" }, especes.Select(e => e.Formule).ToArray());
+            // 2 Pb(l) + O2 = 2 PbO(jaune) à 980 K : ΔrG° ≈ -242 kJ (NASA Glenn / Gurvich)
+            Func<string, double> mu0 = nom => ThermoDataDB.GetThermoDataByName(nom).Mu0(980) / 1000;
+            Assert.InRange(2 * mu0("PbO(I-y)") - 2 * mu0("Pb(l)") - mu0("O2"), -243, -241.5);
+        }
+
+        [Fact]
         public void Stability_editeur_metal_choisi_avec_ses_especes()
         {
             // Ce que fait SelectMetal pour un métal cliqué : les espèces du système pour les axes
