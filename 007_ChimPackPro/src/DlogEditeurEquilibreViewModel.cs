@@ -100,6 +100,15 @@ namespace ChimPackPro
                 {
                     foreach (EspeceReaction i in value.Reaction)
                         addDataThermo(i);
+
+                    // The species are rebuilt from their data: the reaction handed over keeps its
+                    // starting amounts and conditions (T through T, which recalculates at T0).
+                    for (int i = 0; i < reaction.Count && i < value.Reaction.Count; i++)
+                        reaction[i].N0 = value.Reaction[i].N0;
+                    reaction.P0 = value.Reaction.P0;
+                    reaction.V0 = value.Reaction.V0;
+                    reaction.FlagIsoP = value.Reaction.FlagIsoP;
+                    T = value.Reaction.T0;
                 }
 
                 Modif = false;
@@ -1760,6 +1769,9 @@ namespace ChimPackPro
                     // The coefficients are indexed in the same order as the entries of reaction,
                     // because both lists are appended together.
                     reaction[i].Nu = t2.Item3[i];
+                    // Starting amounts as CompileEquationBilan gives them: reactants at |Nu|,
+                    // products at 0.
+                    reaction[i].N0 = t2.Item3[i] < 0 ? -t2.Item3[i] : 0;
                 }
 
                 reaction.ResetData();
