@@ -145,7 +145,11 @@ namespace ChimPackPro
         /// <param name="e"></param>
         private void SplitButtonDB_Opened(object sender, RoutedEventArgs e)
         {
-            (DataContext as DlogEditeurStabilityViewModel).SplitButtonDB(true);
+            // A click on the menu does not select its row (the menu handles the click): the row
+            // whose list opens is made the selected one, which SplitButtonDB updates.
+            var vm = DataContext as DlogEditeurStabilityViewModel;
+            vm.SelectedSystemeIndex = vm.SystemeListe.IndexOf((sender as MenuItem).DataContext as ItemStability);
+            vm.SplitButtonDB(true);
         }
         /// <summary>
         /// quand la liste est refermée, on valide la liste
