@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using System.Windows.Input;
 
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 
 using GalaSoft.MvvmLight.Messaging;
 
