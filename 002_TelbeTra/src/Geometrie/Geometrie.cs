@@ -949,8 +949,18 @@ namespace TelbeTra.Geometrie
             return this.Bonds.addBond(liaison, idx1, idx2);
         }
 
+        /// <summary>
+        /// The bonds and their orders, from the atoms' positions, as Open Babel finds them when it
+        /// reads the atoms as an XYZ file; the atoms and the charge stay as they are.
+        /// </summary>
         public void ConnectBonds()
         {
+            var obMol = new OpenBabel.OBMol();
+            convert_geometrie_to_obMol(this, ref obMol);
+            var conv = new OpenBabel.OBConversion();
+            conv.SetInAndOutFormats("xyz", "xyz");
+            var geo = new Geometrie(this.Identificateur);
+            if (conv.ReadString(obMol, conv.WriteString(obMol)) && convert_obMol_to_geometrie(this.Identificateur, obMol, ref geo)) this.Bonds = geo.Bonds;
         }
         public int NbHNonAcide
         {
