@@ -1132,7 +1132,7 @@ namespace Thermo
         }
         /// <summary>
         /// A cell whose four corners show exactly three distinct values holds a triple point where
-        /// three domains meet. Cells with two or four values are ignored.
+        /// three domains meet. Cells with two or four values, or with a -1 node (no data), are ignored.
         /// </summary>
         private bool thirdPassGrid()
         {
@@ -1208,7 +1208,7 @@ namespace Thermo
                             {
                                 listIndex.Add(grid[j + 1, k + 1]);
                             }
-                            if (listIndex.Count == 3)
+                            if (listIndex.Count == 3 && !listIndex.Contains(-1))
                             {
                                 // on calcule => 2 x 2
                                 double x0 = flagInverseT ? 1000.0 / (MinX + k * stepX) : MinX + k * stepX;
@@ -1285,7 +1285,7 @@ namespace Thermo
                             {
                                 listIndex.Add(grid[j + 1, k + 1]);
                             }
-                            if (listIndex.Count == 3)
+                            if (listIndex.Count == 3 && !listIndex.Contains(-1))
                             {
                                 // on calcule => 2 x 2
                                 double x0 = flagInverseT ? 1000.0 / (MinX + k * stepX) : MinX + k * stepX;
