@@ -1243,7 +1243,7 @@ namespace ChimPackPro.ViewModel
                 }
                 SelectedItemChoixEspece = ListeHelper.ListeUtil.Count > 0 ? ListeHelper.ListeUtil[0] : "";
 
-                // Passing true resets the initial amounts to the stoichiometric defaults.
+                // Passing true shows the reaction's initial amounts in the Nk boxes.
                 updateTableauReactif(true);
 
                 Temperature = Equilibre.Reaction.T0;
@@ -1368,14 +1368,11 @@ namespace ChimPackPro.ViewModel
                 {
                     FlagGaz = true;
                 }
-                // Default initial state: reactants (Nu < 0) start at |Nu| and products at 0.
-                // Example: for 2 H2 + O2 = 2 H2O this gives N1 = 2, N2 = 1, N3 = 0.
+                // The boxes show the initial amounts the model computes with (N0 of the loaded
+                // reaction). Example: "Dissociation de PCl5" gives N1 = 0.5, N2 = 0, N3 = 0.
                 if (updateNi)
                 {
-                    if (Equilibre.Reaction[0].Nu < 0)
-                        N1 = -Equilibre.Reaction[0].Nu;
-                    else
-                        N1 = 0;
+                    N1 = Equilibre.Reaction.GetN0(0);
 
                 }
             }
@@ -1393,10 +1390,7 @@ namespace ChimPackPro.ViewModel
                 }
                 if (updateNi)
                 {
-                    if (Equilibre.Reaction[1].Nu < 0)
-                        N2 = -Equilibre.Reaction[1].Nu;
-                    else
-                        N2 = 0;
+                    N2 = Equilibre.Reaction.GetN0(1);
                 }
             }
 
@@ -1414,10 +1408,7 @@ namespace ChimPackPro.ViewModel
                 }
                 if (updateNi)
                 {
-                    if (Equilibre.Reaction[2].Nu < 0)
-                        N3 = -Equilibre.Reaction[2].Nu;
-                    else
-                        N3 = 0;
+                    N3 = Equilibre.Reaction.GetN0(2);
                 }
             }
 
@@ -1434,10 +1425,7 @@ namespace ChimPackPro.ViewModel
                 }
                 if (updateNi)
                 {
-                    if (Equilibre.Reaction[3].Nu < 0)
-                        N4 = -Equilibre.Reaction[3].Nu;
-                    else
-                        N4 = 0;
+                    N4 = Equilibre.Reaction.GetN0(3);
                 }
             }
             #endregion
@@ -1453,10 +1441,7 @@ namespace ChimPackPro.ViewModel
                 }
                 if (updateNi)
                 {
-                    if (Equilibre.Reaction[4].Nu < 0)
-                        N5 = -Equilibre.Reaction[4].Nu;
-                    else
-                        N5 = 0;
+                    N5 = Equilibre.Reaction.GetN0(4);
                 }
             }
             #endregion
@@ -1472,10 +1457,7 @@ namespace ChimPackPro.ViewModel
                 }
                 if (updateNi)
                 {
-                    if (Equilibre.Reaction[5].Nu < 0)
-                        N6 = -Equilibre.Reaction[5].Nu;
-                    else
-                        N6 = 0;
+                    N6 = Equilibre.Reaction.GetN0(5);
                 }
             }
             #endregion
