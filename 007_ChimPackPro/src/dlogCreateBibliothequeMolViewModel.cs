@@ -35,6 +35,8 @@ namespace ChimPackPro
       listeDossiers = ChimPackDB.ListeDossiersMol;
       listeEntrees = ChimPackDB.ListeMolecules;
     }
+    // The library button lists these folders (Personnel among them) and no other: none is added.
+    public override void OnLoaded() { }
 
     /// <summary>
     /// FileName and Titre both start from the Mol's title.

@@ -126,9 +126,12 @@ namespace ChimPackPro.Tests
             string db = src("007_ChimPackPro/src/DataBase/ChimPackDB.2.cs");
             var meca = new[] { "ListeMecanismePersonnel", "ListeMecanisme" }.Select(l => dossier(Regex.Match(db, l + @" \{ get \{ return Liste\(TableMecanisme, (\w+)\)").Groups[1].Value)).ToArray();
             Assert.Equal(meca, categories(src("007_ChimPackPro/src/ViewModel/PageMecanismeViewModel.cs"), "UpdateBibliothequeExercice", "007_ChimPackPro/src/Ribbon/RibbonMenuButtonChoixExerciceMecanisme.xaml", "<RibbonGallery "));
+            // the molecule library button (RibbonSplitButtonChoixMolecule), refreshed by PageMolViewModel.UpdateBibliotheque after a save
+            var mol = categories(src("007_ChimPackPro/src/ViewModel/PageMolViewModel.cs"), "UpdateBibliotheque", "007_ChimPackPro/src/Ribbon/RibbonSplitButtonChoixMolecule.xaml", "<RibbonGallery ");
             foreach (var d in new[] { Tuple.Create("DlogCreateBibliothequeRMNViewModel.cs", false, rmn), Tuple.Create("dlogCreateBibliothequeIRViewModel.cs", false, ir),
                 Tuple.Create("DlogCreateBibliothequeUVViewModel.cs", false, uv), Tuple.Create("DlogCreateExerciceSpectroViewModel.cs", true, exos),
-                Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", false, meca), Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", true, meca) })
+                Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", false, meca), Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", true, meca),
+                Tuple.Create("dlogCreateBibliothequeMolViewModel.cs", false, mol) })
             {
                 var offerts = offertsApresChargement(d.Item1, d.Item2);
                 Assert.NotEmpty(offerts);

@@ -261,6 +261,7 @@ namespace ChimPackPro.ViewModel
                     case "Alcanes_cycliques": ListeHelper.ListeAlcaneCyclique = ChimPackDB.ListeMoleculesInDossier("Alcanes_cycliques", (this is PageIRViewModel)); break;
                     case "Alcenes": ListeHelper.ListeAlcene = ChimPackDB.ListeMoleculesInDossier("Alcenes", (this is PageIRViewModel)); break;
                     case "Alcynes": ListeHelper.ListeAlcyne = ChimPackDB.ListeMoleculesInDossier("Alcynes", (this is PageIRViewModel)); break;
+                    case "Aromatiques": ListeHelper.ListeAromatique = ChimPackDB.ListeMoleculesInDossier("Aromatiques", (this is PageIRViewModel)); break;
                     case "Cycles": ListeHelper.ListeCycle = ChimPackDB.ListeMoleculesInDossier("Cycles", (this is PageIRViewModel)); break;
                     case "Alcools": ListeHelper.ListeAlcool = ChimPackDB.ListeMoleculesInDossier("Alcools", (this is PageIRViewModel)); break;
                     case "Amines": ListeHelper.ListeAmine = ChimPackDB.ListeMoleculesInDossier("Amines", (this is PageIRViewModel)); break;
@@ -269,6 +270,7 @@ namespace ChimPackPro.ViewModel
                     case "Composes_polycycliques": ListeHelper.ListeComposesPolycycliques = ChimPackDB.ListeMoleculesInDossier("Composes_polycycliques", (this is PageIRViewModel)); break;
                     case "Bases_nucleiques": ListeHelper.ListeBasesNucleiques = ChimPackDB.ListeMoleculesInDossier("Bases_nucleiques", (this is PageIRViewModel)); break;
                     case "Cetones": ListeHelper.ListeCetones = ChimPackDB.ListeMoleculesInDossier("Cetones", (this is PageIRViewModel)); break;
+                    case "Acides_carboxyliques": ListeHelper.ListeAcide = ChimPackDB.ListeMoleculesInDossier("Acides_carboxyliques", (this is PageIRViewModel)); break;
                     case "Derives_soufres": ListeHelper.ListeDerivesSoufres = ChimPackDB.ListeMoleculesInDossier("Derives_soufres", (this is PageIRViewModel)); break;
                     case "Drogues": ListeHelper.ListeDrogues = ChimPackDB.ListeMoleculesInDossier("Drogues", (this is PageIRViewModel)); break;
                     case "Esters": ListeHelper.ListeEsters = ChimPackDB.ListeMoleculesInDossier("Esters", (this is PageIRViewModel)); break;
