@@ -172,7 +172,7 @@ namespace ChimPackPro
             get { return selectedItem; }
             // A non-null value must be a string, otherwise the cast throws. Null or empty keeps
             // the current molecule. If the name is not found, MolName still changes, but the view
-            // and the spectrum folder do not.
+            // does not. The spectrum keeps its folder (Personnel for a new one), which the UV gallery lists.
             set
             {
                 selectedItem = value ;
@@ -188,8 +188,6 @@ namespace ChimPackPro
                         // The molecule is centred before rendering.
                         ((Mol)SimulationMol).Geometrie.Center();
                         ((Mol)SimulationMol).Geometrie.Render(MolVM);
-                        // The spectrum is filed in the same folder as its molecule.
-                        SpectreUV.Dossier = SimulationMol.Dossier;
                     }
                 }
  
