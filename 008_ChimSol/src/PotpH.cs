@@ -777,9 +777,9 @@ namespace ChimSol
             dicoE0 = new Dictionary<string, double>();
             dicoAcide = new Dictionary<string, List<double>>();
             dicoCplx = new Dictionary<string, List<double>>();
-            // All three constant tables are read only when Info holds at least four sections.
-            // Otherwise the dictionaries stay empty and every constant comes from the database.
-            if (tableauChaine != null && tableauChaine.Count() >= 4)
+            // The constants are read when Info holds three sections or more: the split drops the empty
+            // complex section of a system without complexes. Otherwise they come from the database.
+            if (tableauChaine != null && tableauChaine.Count() >= 3)
             {
                 string[] tableauChaine1 = StringUtil.DecompileString(tableauChaine[1], "_", true);
                 foreach (string chaine in tableauChaine1)
@@ -799,7 +799,7 @@ namespace ChimSol
                     dicoAcide.Add(tableauChaineResultat[0], new List<double>() { double.Parse(tableauChaineResultat[1]), double.Parse(tableauChaineResultat[2]),
                                                                                 double.Parse(tableauChaineResultat[3]), double.Parse(tableauChaineResultat[4])});
                 }
-                string[] tableauChaine3 = StringUtil.DecompileString(tableauChaine[3], "_", true);
+                string[] tableauChaine3 = StringUtil.DecompileString(tableauChaine.ElementAtOrDefault(3), "_", true);
                 foreach (string chaine in tableauChaine3)
                 {
                     string[] tableauChaineResultat = StringUtil.DecompileString(chaine, ":", true);
