@@ -82,9 +82,8 @@ namespace ChimSol
             get { return Cache.Contains("K"); }
             set
             {
-                // Any assignment, true or false, only adds the flag, and adds it at most once. It
-                // is cleared only by Effacer or by reading Cache from XML.
-                if (!Cache.Contains("K")) Cache += "K";
+                if (value && !Cache.Contains("K")) Cache += "K";
+                else if (!value) Cache = Cache.Replace("K", "");
             }
         }
         private StringCollection ResultatArray;

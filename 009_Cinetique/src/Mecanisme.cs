@@ -240,13 +240,10 @@ namespace Cinetique
                 // Cache is a set of letter flags; "K" marks hidden constants.
                 return Cache.Contains("K");
             }
-            // The setter only ever adds the flag; assigning false leaves it set.
             set
             {
-                if(!Cache.Contains("K"))
-                {
-                    Cache += "K";
-                }
+                if (value && !Cache.Contains("K")) Cache += "K";
+                else if (!value) Cache = Cache.Replace("K", "");
             }
         }
 
@@ -258,10 +255,8 @@ namespace Cinetique
             }
             set
             {
-                if(!Cache.Contains("M"))
-                {
-                    Cache += "M";
-                }
+                if (value && !Cache.Contains("M")) Cache += "M";
+                else if (!value) Cache = Cache.Replace("M", "");
             }
         }
 

@@ -680,12 +680,8 @@ namespace Thermo
             }
             set
             {
-                // The setter only ever adds "D". The assigned value is ignored, so it cannot clear
-                // the flag.
-                if (!Cache.Contains("D"))
-                {
-                    Cache += "D";
-                }
+                if (value && !Cache.Contains("D")) Cache += "D";
+                else if (!value) Cache = Cache.Replace("D", "");
             }
         }
 

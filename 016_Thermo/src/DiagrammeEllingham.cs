@@ -82,14 +82,13 @@ namespace Thermo
 		public bool CacheEspeces
 		{
 			get { return Cache.Contains("E"); }
-			// The setter only ever adds the letter, so assigning false leaves the flag set.
-			set { if (!Cache.Contains("E")) Cache += "E"; }
+			set { if (value && !Cache.Contains("E")) Cache += "E"; else if (!value) Cache = Cache.Replace("E", ""); }
 		}
 		
 		public bool CacheDefinitif
 		{
 			get { return Cache.Contains("D"); }
-			set { if (!Cache.Contains("D")) Cache += "D"; }
+			set { if (value && !Cache.Contains("D")) Cache += "D"; else if (!value) Cache = Cache.Replace("D", ""); }
 		}
 		
 		/// <summary>
