@@ -378,7 +378,10 @@ namespace ChimPackPro
 
         private void doImporterGeometrie()
         {
-            loadGeometrie((Parametre.Sender as PageOMViewModel).Mol.Geometrie);
+            // With no molecule on the page there is nothing to import: the dialog stays as it is.
+            Mol molPage = (Parametre.Sender as PageOMViewModel).Mol;
+            if (molPage != null)
+                loadGeometrie(molPage.Geometrie);
         }
 
         /// <summary>
