@@ -458,11 +458,11 @@ namespace TelbeTra
                         sw.Write(" PM3");
                         break;
 
-                    // DEFAUT and AUTO both ask for PM7 here, unlike PrepareMopac, where DEFAUT
-                    // adds no method.
+                    // DEFAUT and AUTO both ask for the preferences' default method here, unlike
+                    // PrepareMopac, where DEFAUT adds no method.
                     case MOPAC_METHODE.DEFAUT:
                     case MOPAC_METHODE.AUTO:
-                        sw.Write(" PM7");
+                        sw.Write(" " + Global.MethodeMopacDefaut);
                         break;
 
                     case MOPAC_METHODE.MNDO:

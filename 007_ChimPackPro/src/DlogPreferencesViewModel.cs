@@ -690,7 +690,7 @@ namespace ChimPackPro
             methodeMopacDefaut = Properties.Settings.Default.MethodeMopacDefaut;
             offsetMopac = Properties.Settings.Default.OffsetMopacDefaut;
             forceFieldDefaut = Properties.Settings.Default.ForceFieldDefaut;
-            listeMethodesMopac = new StringCollection() { "AM2", "PM3", "PM7" };
+            listeMethodesMopac = new StringCollection() { "AM1", "PM3", "PM7" };
             listeMethodesMM = new StringCollection() { "MMFF94", "Ghemical" };
             colorPlus = Properties.Settings.Default.MopacColorPlus;
             colorMoins = Properties.Settings.Default.MopacColorMoins;
@@ -708,7 +708,7 @@ namespace ChimPackPro
         private void executeInitCalculsOM()
         {
             UseMopac2012 = true;
-            CheminMopac2012 = @"C:\Users\Utilisateur\Documents\MOPAC\MOPAC2012.exe";
+            CheminMopac2012 = (string)Properties.Settings.Default.Properties["CheminMopac"].DefaultValue;
             MethodeMopacDefaut = "PM7";
             OffsetMopac = 5;
             ForceFieldDefaut = "MMFF94";
