@@ -4527,9 +4527,12 @@ CREATE TABLE IF NOT EXISTS TableExercicesSpectro (
   EnonceExercice TEXT, InfoExercice TEXT, ReponseExercice TEXT, Cache TEXT,
   CASMol TEXT, SpectreIRName TEXT, SpectreRMNSimuleName TEXT, SpectreRMNExpName TEXT, SpectreUVName TEXT
 );
--- Copies that Reinitialise(EXO_UV) and Reinitialise(EXO_SPECTRO) copy back (filled by prepareDB).
+-- Copies that Reinitialise(EXO_UV) and Reinitialise(EXO_SPECTRO) copy back (filled by prepareDB),
+-- and those of Sauvegarde/Restaure.
 CREATE TABLE TableSpectresUV_origine AS SELECT * FROM TableSpectresUV WHERE 0;
 CREATE TABLE TableExercicesSpectro_origine AS SELECT * FROM TableExercicesSpectro WHERE 0;
+CREATE TABLE IF NOT EXISTS TableSpectresUV_reserve AS SELECT * FROM TableSpectresUV WHERE 0;
+CREATE TABLE IF NOT EXISTS TableExercicesSpectro_reserve AS SELECT * FROM TableExercicesSpectro WHERE 0;
 
 -- 016_Thermo: thermodynamic reference data read by ThermoDB, ThermoDataDB, ThermoNASADB, BigThermoDB,
 -- CorpsPurDB, UnifacDB and AzeotropeDB. Energies in J/mol, entropies and Cp in J/(mol.K), T in K.

@@ -119,9 +119,10 @@ namespace ChimPackPro.Tests
         [Fact]
         public void LaReinitialisationRendLaBaseDuPremierDemarrage()
         {
-            // a teacher's titration and a renamed kinetics preset, in the _reserve copies the preferences take on opening
+            // a teacher's titration and UV spectrum and a renamed kinetics preset, in the _reserve copies the preferences take on opening
             Assert.True(BaseDB.Execute(Connexion, "INSERT INTO TableDosage (Titre, Dossier, Auteur) VALUES ('Dosage ajouté', 'Acide', 'PROF')"));
             Assert.True(BaseDB.Execute(Connexion, "UPDATE TableCinetique SET Titre = 'N2O5' WHERE Titre = 'Décomposition de N2O5'"));
+            Assert.True(BaseDB.Execute(Connexion, "INSERT INTO TableSpectresUV (Titre, Dossier, Auteur) VALUES ('Spectre ajouté', 'Colorants', 'PROF')"));
             ChimPackDB.Sauvegarde();
 
             // Reinitialise() builds the tables again, then runs OnStartup's prepareDB (its seeders need PresentationCore)
@@ -139,6 +140,7 @@ namespace ChimPackPro.Tests
             ChimPackDB.Restaure();
             Assert.Equal("PROF/Dosage ajouté", string.Join(";", ChimPackDB.DataTable(ChimPackPro.DataBase.TABLE.DOSAGE).Rows.Cast<DataRow>().Select(r => r["Auteur"] + "/" + r["Titre"])));
             Assert.Contains("N2O5", ChimPackDB.DataTable(ChimPackPro.DataBase.TABLE.CINETIQUE).Rows.Cast<DataRow>().Select(r => (string)r["Titre"]));
+            Assert.Contains("PROF/Spectre ajouté", ChimPackDB.DataTable(ChimPackPro.DataBase.TABLE.EXO_UV).Rows.Cast<DataRow>().Select(r => r["Auteur"] + "/" + r["Titre"]));
         }
 
         [Fact]

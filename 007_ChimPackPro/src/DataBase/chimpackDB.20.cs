@@ -474,6 +474,8 @@ namespace ChimPackPro.DataBase
             transfert(TableEpotCR, "TableEpotCR_reserve");
             transfert(TableDocuments, "TableDocuments_reserve");
             transfert(TableVibration, "TableVibration_reserve");
+            transfert(TableSpectresUV, "TableSpectresUV_reserve");
+            transfert(TableExercicesSpectro, "TableExercicesSpectro_reserve");
             return ret;
         }
 
@@ -491,6 +493,8 @@ namespace ChimPackPro.DataBase
             transfert("TableEpotCR_reserve", TableEpotCR);
             transfert("TableDocuments_reserve", TableDocuments);
             transfert("TableVibration_reserve", TableVibration);
+            transfert("TableSpectresUV_reserve", TableSpectresUV);
+            transfert("TableExercicesSpectro_reserve", TableExercicesSpectro);
             return ret;
         }
 
