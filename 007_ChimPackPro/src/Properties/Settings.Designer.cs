@@ -193,7 +193,7 @@ namespace ChimPackPro.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("#FF0000FF")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#FFFFFF00")]
         public global::System.Windows.Media.Color MopacColorPlus {
             get {
                 return ((global::System.Windows.Media.Color)(this["MopacColorPlus"]));
@@ -205,7 +205,7 @@ namespace ChimPackPro.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("#FFFF0000")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#FF800080")]
         public global::System.Windows.Media.Color MopacColorMoins {
             get {
                 return ((global::System.Windows.Media.Color)(this["MopacColorMoins"]));
