@@ -457,6 +457,7 @@ namespace Thermo
         }
         private bool compute()
         {
+            goodCourbes = new List<ADSerie>();
             if (ThermoListes == null)
             {
                 return false;
@@ -1362,7 +1363,6 @@ namespace Thermo
         }
         public bool complete_T()
         {
-            goodCourbes = new List<ADSerie>();
             int count1 = 0;
             foreach (PointCollection points in courbes)
             {
@@ -1423,7 +1423,6 @@ namespace Thermo
         /// </summary>
         private bool complete_isoT()
         {
-            goodCourbes = new List<ADSerie>();
             int count1 = 0;
             foreach (PointCollection points in courbes)
             {
