@@ -472,7 +472,7 @@ namespace ChimPackPro
 
                     this.SystemeListe.Clear();
                     // Contenu holds one entry per system separated by "$"; each entry is
-                    // symbol#concentration with an optional third "#" field holding the Info
+                    // systemID#concentration with an optional third "#" field holding the Info
                     // string, whose constants' keys hold "#" too (Fe3+#Fe2+).
                     string[] sa = this.DiagrammeEpH.Contenu.Split('$');
                     foreach (string str in sa)
@@ -481,7 +481,7 @@ namespace ChimPackPro
                         // The stored concentration is parsed after turning "." into ",", so
                         // parsing relies on a culture whose decimal separator is a comma.
                         double val = double.Parse(sa2[1].Replace(".", ","));
-                        SystemeRedox sred = ChimSolDB.SystemeRedoxBySymbole(sa2[0]);
+                        SystemeRedox sred = ChimSolDB.SystemeRedoxByID(sa2[0]);
                         string idv = sred.EspeceRefID;
                         ItemRedox ir = new ItemRedox(sred.Formule, val, idv);
                         // The third field is optional; an entry without it gets an empty Info,
@@ -561,9 +561,9 @@ namespace ChimPackPro
                         {
                             s += "$";
                         }
-                        // Systems are saved by symbol and reloaded by symbol in Prepare, so each
-                        // formula in the list must resolve to a redox system.
-                        s += ChimPackDB.SystemeRedoxByFormule(item.Systeme).Symbole;
+                        // Systems are saved by their ID and reloaded by it in Prepare (S2O3 shares
+                        // sulfur's symbol), so each formula in the list must resolve to a redox system.
+                        s += ChimPackDB.SystemeRedoxByFormule(item.Systeme).EspeceRefID;
                         s += "#";
                         s += item.Concentration.ToString();
                         if (!string.IsNullOrEmpty(item.Info)) { s += "#" + item.Info; }
@@ -632,7 +632,7 @@ namespace ChimPackPro
             {
                 // Systems rebuilt from a computed diagram get no Info, so their constants come
                 // from the database.
-                this.SystemeListe.Add(new ItemRedox(ChimSolDB.SystemeRedoxBySymbole(item.Label).Formule, item.C0, item.RefRedoxID));
+                this.SystemeListe.Add(new ItemRedox(ChimSolDB.SystemeRedoxByID(item.RefRedoxID).Formule, item.C0, item.RefRedoxID));
             }
         }
 

@@ -190,7 +190,7 @@ namespace ChimSol
         }
 
         /// <summary>
-        /// Builds the same symbole#concentration#participation text that FromCollection reads, but
+        /// Builds the same systemID#concentration#participation text that FromCollection reads, but
         /// items here are joined by "#" while FromCollection splits them on "$".
         /// </summary>
         public void GetDataForCollection(ref string typeStr, ref string contenuStr, out bool flagEau)
@@ -201,7 +201,7 @@ namespace ChimSol
             for (int i = 0; i < this.Count; i++)
             {
                 PotpH potpH = this[i];
-                contenuStr += ChimSolDB.GetSymboleOfRefRedoxID(potpH.RefRedoxID);
+                contenuStr += potpH.RefRedoxID;
                 contenuStr += "#";
                 // C0 is formatted with the current culture, which matches FromCollection turning
                 // dots into commas before parsing.
@@ -548,7 +548,7 @@ namespace ChimSol
 
         /// <summary>
         /// transforme une collection en diagramme
-        /// éléments séparés par $, chacun de la forme symbole#concentration#participation
+        /// éléments séparés par $, chacun de la forme ID du système#concentration#participation
         /// </summary>
         public bool FromCollection(string typeStr, string contenuStr, bool flagEau)
         {
@@ -581,8 +581,8 @@ namespace ChimSol
                 string symbole = substrPoint[0];
                 //2ième partie les concentrations
                 double concentration = Double.Parse(substrPoint[1]);
-                string refRedoxID = ChimSolDB.GetRefRedoxIDBySymbole(symbole);
-                // Symbols with no known redox couple are skipped silently, so the list can end up
+                string refRedoxID = ChimSolDB.SystemeRedoxByID(symbole).EspeceRefID;
+                // IDs with no known redox system are skipped silently, so the list can end up
                 // shorter than the number of items.
                 if (!String.IsNullOrEmpty(refRedoxID))
                 {

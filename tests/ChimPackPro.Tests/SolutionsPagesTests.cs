@@ -53,15 +53,15 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void LEditeurEpHEcritLeSymboleQueLeDiagrammeRelit()
+        public void LEditeurEpHEcritLIDQueLeDiagrammeRelit()
         {
-            // DlogEditeurEpHViewModel.Finalise writes the system's symbol into Contenu;
-            // DiagrammeEpH.FromCollection reads the couple back by that symbol.
+            // DlogEditeurEpHViewModel.Finalise writes the system's ID into Contenu;
+            // DiagrammeEpH.FromCollection reads the system back by that ID.
             SystemeRedox fer = ChimPackDB.SystemeRedoxByFormule("Fe");
-            Assert.Equal("Fe", fer.Symbole);
-            Assert.Equal("Fe", ChimSolDB.GetRefRedoxIDBySymbole(fer.Symbole));
+            Assert.Equal("Fe", fer.EspeceRefID);
+            Assert.Equal("Fe", ChimSolDB.SystemeRedoxByID(fer.EspeceRefID).EspeceRefID);
 
-            Assert.True(string.IsNullOrEmpty(ChimPackDB.SystemeRedoxByFormule("Xx").Symbole));
+            Assert.True(string.IsNullOrEmpty(ChimPackDB.SystemeRedoxByFormule("Xx").EspeceRefID));
         }
     }
 }
