@@ -281,6 +281,7 @@ namespace ChimSol
             // keeps the value set by the default constructor.
             while (reader.Read())
             {
+                if (reader.NodeType != XmlNodeType.Element || reader.IsEmptyElement) continue;
                 if (reader.Name == "Titre")
                 {
                     if (reader.Read() && reader.NodeType == XmlNodeType.Text)

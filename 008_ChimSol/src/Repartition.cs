@@ -1396,7 +1396,7 @@ namespace ChimSol
             // Unknown elements are skipped, and each value must be a single text node.
             while (reader.Read())
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
                 {
                     if (reader.Name == "Titre")
                     {

@@ -669,7 +669,7 @@ namespace Cinetique
             // are skipped, including Auteur, which is written but never read.
             while (reader.Read())
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
                 {
                     if (reader.Name == "Titre")
                     {

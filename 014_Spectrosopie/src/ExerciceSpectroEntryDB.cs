@@ -124,7 +124,7 @@ namespace Spectrosopie
             // does not matter and unknown elements are ignored.
             while (reader.Read())
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
                 {
                     if (reader.Name == "Titre")
                     {

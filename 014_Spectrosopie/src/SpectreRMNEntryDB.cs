@@ -378,7 +378,7 @@ namespace Spectrosopie
         {
             while (reader.Read())
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
                 {
                     switch (reader.Name)
                     {

@@ -2512,6 +2512,7 @@ namespace Thermo
             // Elements are matched by name wherever they appear. Unknown elements are skipped.
             while (reader.Read())
             {
+                if (reader.NodeType != XmlNodeType.Element || reader.IsEmptyElement) continue;
                 if (reader.Name == "Titre")
                 {
                     if (reader.Read() && reader.NodeType == XmlNodeType.Text)
@@ -2722,7 +2723,7 @@ namespace Thermo
                         FlagGenerique = Boolean.Parse(reader.Value);
                 }
 
-                // This re-parses the FactSage record after every node once FormatData and Data are
+                // This re-parses the FactSage record after every element once FormatData and Data are
                 // both set. An unparsable record leaves the previous FactSageRec in place.
                 if (FormatData == FORMAT_DATA.FACTSAGE && Data != null)
                 {

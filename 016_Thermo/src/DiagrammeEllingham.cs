@@ -325,6 +325,7 @@ namespace Thermo
 		{
 			while (reader.Read())
 			{
+				if (reader.NodeType != XmlNodeType.Element || reader.IsEmptyElement) continue;
 				if (reader.Name == "Titre")
 				{
 					if (reader.Read() && reader.NodeType == XmlNodeType.Text)

@@ -1324,7 +1324,7 @@ namespace Thermo
             // element with no text leaves its property unchanged.
             while (reader.Read())
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
                 {
                     if (reader.Name == "Titre")
                     {
