@@ -127,7 +127,7 @@ namespace Orbitales
             // value.
             while (reader.Read())
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
                 {
                     switch (reader.Name)
                     {
