@@ -45,9 +45,8 @@ namespace Orbitales
 
         public OrbitalesFrontieres(OrbitalesFrontieres other) : base(other)
         {
-            // Resets to the defaults first, then copies the fields. Format values are enum values,
-            // so they are copied by value.
-            this.Effacer();
+            // The base copies title, folder, Cache and Info; then the fields. Format values are
+            // enum values, so they are copied by value.
             this.FlagFragment = other.FlagFragment;
 
             this.Molecule1 = other.Molecule1;
