@@ -665,14 +665,15 @@ namespace ChimSol
             // decode Data.
             writer.WriteElementString("OrigineSimulation", ((int)this.OrigineSimulation).ToString());
             // Text Data is written as is only for ToolRun; every other case casts Data to byte[],
-            // so a string held in Data outside ToolRun would throw an invalid-cast exception.
+            // so a string held in Data outside ToolRun would throw an invalid-cast exception. A
+            // null Data (editor diagram, or <Data /> read back) is written empty.
             if (this.OrigineSimulation == ORIGINE_SIMULATION.CONSTRUCTION && this.Data != null && this.Data is string && !String.IsNullOrEmpty((string)this.Data))
             {
                 writer.WriteElementString("Data", this.Data.ToString());
             }
             else
             {
-                string dataStr = Util.ByteToString((byte[])this.Data);  //sérialisation en string
+                string dataStr = Util.ByteToString((byte[])this.Data ?? new byte[0]);  //sérialisation en string
                 writer.WriteElementString("Data", dataStr);
             }
             writer.WriteElementString("Grandeur", this.Grandeur);
@@ -704,6 +705,13 @@ namespace ChimSol
                         if (reader.Read() && reader.NodeType == System.Xml.XmlNodeType.Text)
                         {
                             this.Dossier = reader.Value;
+                        }
+                    }
+                    else if (reader.Name == "Auteur")
+                    {
+                        if (reader.Read() && reader.NodeType == System.Xml.XmlNodeType.Text)
+                        {
+                            this.Auteur = reader.Value;
                         }
                     }
                     else if (reader.Name == "Version")
