@@ -20,9 +20,10 @@ namespace EvroZa
           cpl = cpl.Replace(".", ",");
           String[] tab = cpl.Split('#');
           ptControle = new PointControle(new Point(Double.Parse(tab[1]), Double.Parse(tab[2])));
-          add(new Point(Double.Parse(tab[3]), Double.Parse(tab[4])));
+          Point pt2 = new Point(Double.Parse(tab[3]), Double.Parse(tab[4]));
+          if (!add(pt2)) { ptControle2 = new PointControle(snaps(pt2)); incrementeEtape(); }
           // complete() runs even when add() refuses a second point equal to the first. In that
-          // case ptControle2 stays null.
+          // case ptControle2 is set directly.
           complete();
         }
 
