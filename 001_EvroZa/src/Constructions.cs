@@ -651,16 +651,19 @@ namespace EvroZa
 		}
 
 		/// <summary>
-		/// The item's hit writes indiceControle directly on every call, whether or not that item
-		/// hits.
+		/// indiceControle is taken from the item's hit only when that item hits.
 		/// </summary>
 		public int hitLabel(GrapheViewModel gC, Point ptEcran, out int indiceControle)
 		{
 			int hit = -1;
 			indiceControle = 0;
+			int indiceC;
 			for (int i = 0; i < Labels.Count; i++)
-				if (Labels[i].hit(gC, ptEcran, out indiceControle))
+				if (Labels[i].hit(gC, ptEcran, out indiceC))
+				{
 					hit = i;
+					indiceControle = indiceC;
+				}
 			return hit;
 		}
 
@@ -688,16 +691,20 @@ namespace EvroZa
         }
 
         /// <summary>
-        /// indiceControle starts at -1 here, unlike the straight-line tools, and each Curve.hit
-        /// call overwrites it.
+        /// indiceControle starts at -1 here, unlike the straight-line tools, and is set only
+        /// when a curve hits.
         /// </summary>
         public int hitCurve(GrapheViewModel gC, Point ptEcran, out int indiceControle)
         {
             int hit = -1;
             indiceControle = -1;
+            int indiceC;
             for (int i = 0; i < Curves.Count; i++)
-                if (Curves[i].hit(gC, ptEcran, out indiceControle))
+                if (Curves[i].hit(gC, ptEcran, out indiceC))
+                {
                     hit = i;
+                    indiceControle = indiceC;
+                }
             return hit;
         }
 
@@ -705,9 +712,13 @@ namespace EvroZa
         {
             int hit = -1;
             indiceControle = -1;
+            int indiceC;
             for (int i = 0; i < Segmentss.Count; i++)
-                if (Segmentss[i].hit(gC, ptEcran, out indiceControle))
+                if (Segmentss[i].hit(gC, ptEcran, out indiceC))
+                {
                     hit = i;
+                    indiceControle = indiceC;
+                }
             return hit;
         }
 
@@ -715,9 +726,13 @@ namespace EvroZa
         {
             int hit = -1;
             indiceControle = -1;
+            int indiceC;
             for (int i = 0; i < Couplages.Count; i++)
-                if (Couplages[i].hit(gC, ptEcran, out indiceControle))
+                if (Couplages[i].hit(gC, ptEcran, out indiceC))
+                {
                     hit = i;
+                    indiceControle = indiceC;
+                }
             return hit;
         }
 
@@ -725,9 +740,13 @@ namespace EvroZa
         {
             int hit = -1;
             indiceControle = -1;
+            int indiceC;
             for (int i = 0; i < Ciseaus.Count; i++)
-                if (Ciseaus[i].hit(gC, ptEcran, out indiceControle))
+                if (Ciseaus[i].hit(gC, ptEcran, out indiceC))
+                {
                     hit = i;
+                    indiceControle = indiceC;
+                }
             return hit;
         }
 
