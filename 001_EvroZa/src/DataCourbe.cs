@@ -70,7 +70,7 @@ namespace EvroZa
         public DataCourbe(DataCourbe other)
         {
             LegendeCourbe = new GrapheLegende(other.LegendeCourbe);
-            courbes = new List<Courbe>(other.courbes);
+            courbes = other.courbes.ConvertAll( c => new Courbe( c ) );
             labels = new ArrayList(other.labels);
 
             indiceInGraphe = other.indiceInGraphe;
