@@ -35,8 +35,10 @@ namespace EvroZa
             ptControle = new PointControle(new Point(double.Parse(toks[1]), double.Parse(toks[2])));
 
             // Goes through add, so the second point is snapped and the step is incremented, as in
-            // interactive use. If it equals the first point, ptControle2 stays null.
-            add(new Point(double.Parse(toks[3]), double.Parse(toks[4])));
+            // interactive use. If it equals the first point, add refuses it and ptControle2 is set
+            // directly.
+            Point pt2 = new Point(double.Parse(toks[3]), double.Parse(toks[4]));
+            if (!add(pt2)) { ptControle2 = new PointControle(snaps(pt2)); incrementeEtape(); }
             complete();
             }
         public bool add(Point newPt)
