@@ -19,8 +19,10 @@ namespace EvroZa
     {
         private System.Windows.Media.Color gridLineColor ;
         public AXE Axe { get; set; }
-        public double Min { get; set; }
-        public double Max { get; set; }
+        private double min;
+        private double max;
+        public double Min { get { return min; } set { min = value; Dispatcher.BeginInvoke(new Action(update)); } }
+        public double Max { get { return max; } set { max = value; Dispatcher.BeginInvoke(new Action(update)); } }
         private Point optimalGridLineSpacing = new Point(100,75); // optimal spacing between gridlines in pixels for x and y
 
         public AxeCanvas()
@@ -30,6 +32,7 @@ namespace EvroZa
             this.Min = 0;
             this.Max = 10;
 
+            SizeChanged += (s, e) => update();
             update();
         }
 
@@ -49,7 +52,7 @@ namespace EvroZa
             Brush gridLineColor = new SolidColorBrush(this.gridLineColor);
 
             // pixels per unit
-            double pixpu = scaleSize.Width / (Max - Min);
+            double pixpu = (Axe == AXE.X ? scaleSize.Width : scaleSize.Height) / (Max - Min);
 
             // gridline frequency that will be visually pleasing and also well-spaced
             double freq = optimalGridLineSpacing.X / pixpu;
@@ -140,8 +143,8 @@ namespace EvroZa
                     // Update
                     maxWidth = Math.Max(maxWidth, textblock.DesiredSize.Width);
                 }
-                // Add some height to show all ticker labels
-                this.Height = maxWidth + 2;
+                // Add some width to show all ticker labels
+                this.Width = maxWidth + 2;
             }
 
             System.Windows.Shapes.Path p1 = new System.Windows.Shapes.Path();
