@@ -100,6 +100,7 @@ namespace EvroZa
             // A '#' inside the message would shift the fields, because the message sits in field
             // 3.
             string[] tok = cpl.Split('#');
+            GrapheIdentifier = gIdent;
             RTB = new RichTextBox();
             ptControle = new PointControle(new Point(double.Parse(tok[1]), double.Parse(tok[2])));
             Message = tok[3];
