@@ -153,7 +153,7 @@ namespace EvroZa
         // a singlet.
         double multEchelle = 1;
         switch (NbCouplage) {
-          case 0: prepareMultiplet(1, 1, ptControle.Position.X, delta); break;
+          case 0: prepareMultiplet(1, Math.Min(NbSousCouplage + 1, 4), ptControle.Position.X, delta2); break;
           case 1: 
             switch (NbSousCouplage) {
               case 0: prepareMultiplet(0.5, 1, ptControle.Position.X - delta, delta2);
