@@ -48,8 +48,8 @@ namespace EvroZa
                     double ps = (p2.Y - p1.Y) / (p2.X - p1.X); // pente sur le graph
                     double ordorg = ptControle.Position.Y - pente * ptControle.Position.X;
                     double teta = MathUtil.RadianToDegree(Math.Atan(ps));
-                    // Unlike the other equations, this one omits the " x " after the slope.
-                    string equation = "y = " + FormatUtil.Formate(pente, 3) + (ordorg == 0 ? "" : ordorg > 0 ? " + " + FormatUtil.Formate(ordorg, 3) : " - " + FormatUtil.Formate(Math.Abs(ordorg), 3));
+                    // Like the other equations, this one puts " x" after the slope.
+                    string equation = "y = " + FormatUtil.Formate(pente, 3) + " x" + (ordorg == 0 ? "" : ordorg > 0 ? " + " + FormatUtil.Formate(ordorg, 3) : " - " + FormatUtil.Formate(Math.Abs(ordorg), 3));
                     Size s = Util.SizeOfString(equation, new Typeface("Verdana"), 10);
                     // The label sits above the centre point, not at the midpoint.
                     Util.PrintString(dc, new Point(p1.X, p1.Y - 1.3 * s.Height), equation, new Typeface("Verdana"), 10, Couleur, TextAlignment.Center, teta);
