@@ -236,8 +236,8 @@ namespace TelbeTra
                 var blackBrush = new SolidColorBrush(gridLineLabelColor);
 
 
-                // Scale stays 0 when a range has zero width, and the step calculation below then
-                // divides by zero.
+                // Scale stays 0 when a range has zero width or the canvas has no size, and no
+                // grid is drawn in that case.
                 this.scaleX = 0;
                 this.scaleY = 0;
 
@@ -247,6 +247,8 @@ namespace TelbeTra
                 if (ptMaxY.Y != this.ptMinY.Y)
                     this.scaleY =
                       size.Height / (this.ptMaxY.Y - this.ptMinY.Y);
+                if (this.scaleX == 0 || this.scaleY == 0)
+                    return debordement;
 
                 // base unit on x-axis texts
 
