@@ -464,8 +464,8 @@ namespace TelbeTra.Geometrie
                     if (this.NumeroAtomique <= 18)
                     nb = this.NumeroAtomique - 10; // Na--Ar 8 p
                 else
-                    if (this.NumeroAtomique <= 20)
-                    nb = this.NumeroAtomique - 18; // K--Ca 8 p
+                    if (this.NumeroAtomique <= 29)
+                    nb = this.NumeroAtomique - 18; // K--Cu 8 p
                 else
                     if (this.NumeroAtomique <= 36)
                     nb = this.NumeroAtomique - 28;
