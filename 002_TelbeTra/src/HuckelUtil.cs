@@ -236,12 +236,18 @@ namespace TelbeTra
                     // charge 1. Ethylene gives two atoms and two electrons.
                     if (liaisons[i].Order > 1)
                     {//on a un atome intégré pour la liaison.
-                        atomHuckelListe.Add(liaisons[i].Atoms[0].Idx);
-                        chargeHuckelListe.Add(1);
-                        nElectron++;
-                        atomHuckelListe.Add(liaisons[i].Atoms[1].Idx);
-                        nElectron++;
-                        chargeHuckelListe.Add(1);
+                        if (!atomHuckelListe.Contains(liaisons[i].Atoms[0].Idx))
+                        {
+                            atomHuckelListe.Add(liaisons[i].Atoms[0].Idx);
+                            chargeHuckelListe.Add(1);
+                            nElectron++;
+                        }
+                        if (!atomHuckelListe.Contains(liaisons[i].Atoms[1].Idx))
+                        {
+                            atomHuckelListe.Add(liaisons[i].Atoms[1].Idx);
+                            nElectron++;
+                            chargeHuckelListe.Add(1);
+                        }
                     }
                 }
             }
@@ -537,9 +543,9 @@ namespace TelbeTra
                         retour = "Erreur dans la routine de calcul";
 
                 }
-                // resultat reports only that the process was started and awaited. A timeout or
-                // non-zero exit code shows up in retour alone.
-                resultat = true;
+                // resultat is true only when the process finished in time with exit code 0. A
+                // timeout or non-zero exit code is described in retour.
+                resultat = retour == "";
             }
             catch (Exception e)
             {

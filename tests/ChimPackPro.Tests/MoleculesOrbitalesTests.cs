@@ -94,7 +94,7 @@ namespace ChimPackPro.Tests
             Directory.CreateDirectory(Global.CheminTmp);
             File.Delete(Path.Combine(Global.CheminTmp, "calcul.huck"));
             Tuple<bool, string> run = HuckelUtil.ExecuteHuckel();
-            Assert.True(run.Item1);
+            Assert.False(run.Item1);
             Assert.Equal("Erreur dans la routine de calcul", run.Item2);
         }
 
