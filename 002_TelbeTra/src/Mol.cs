@@ -356,6 +356,7 @@ namespace TelbeTra
 			Geometries.Add(geom);
 		}
 		public Mol(string identificateur, string dossier, string name, string smile, string cas, string molFileString)
+			: base(identificateur)
 		{
 			Good = false;
 			IndiceGeometrie = 0;
@@ -406,8 +407,9 @@ namespace TelbeTra
 			DeltaHEbullition = 0;
 			Good = false;
 			Geometries = new Geometries();
-			// Here the only geometry is the "_2D" one, so it sits at index 0 and is both Geometrie
-			// and Geometrie2D when Update3DFrom runs.
+			// An empty 3D geometry sits at index 0 and the "_2D" one follows it, so Update3DFrom
+			// fills Geometrie from Geometrie2D.
+			Geometries.Add(new Geometrie.Geometrie(identificateur));
 			Geometries.Add(new Geometrie.Geometrie(identificateur + "_2D", mol2D));
 			Update3DFrom(mol2D);
 		}
@@ -745,7 +747,7 @@ namespace TelbeTra
 				res = doProcessMopac();
 				// This loop spins until the MOPAC process exits, so the call blocks the calling
 				// thread. The output must not be read before the process has finished.
-				while (!processMopac.HasExited)
+				while (res && !processMopac.HasExited)
 				{
 				}
 				if (res)
@@ -841,7 +843,7 @@ namespace TelbeTra
 				// This method has the same start-and-wait sequence as MomentDipolaireMopac and
 				// blocks until the process exits.
 				res = doProcessMopac();
-				while (!processMopac.HasExited)
+				while (res && !processMopac.HasExited)
 				{
 				}
 				if (res)
@@ -886,20 +888,27 @@ namespace TelbeTra
 							}
 						}
 						// The dipole is read even when fileTemp is empty or the energy parse
-						// failed. It is outside the try, so a bad value throws to the caller.
-						string strMomentDipolair = StringUtil.GetDelimitedField(fileTemp, "SUM", "CARTESIAN");
-						bool Fin = false;
-						while (!Fin)
+						// failed. A bad value makes the method return false.
+						try
 						{
-							strMomentDipolair = strMomentDipolair.Replace("  ", " ");
-							if (strMomentDipolair.IndexOf("  ") < 0)
+							string strMomentDipolair = StringUtil.GetDelimitedField(fileTemp, "SUM", "CARTESIAN");
+							bool Fin = false;
+							while (!Fin)
 							{
-								Fin = true;
+								strMomentDipolair = strMomentDipolair.Replace("  ", " ");
+								if (strMomentDipolair.IndexOf("  ") < 0)
+								{
+									Fin = true;
+								}
 							}
+							strMomentDipolair = strMomentDipolair.Replace(".", ",");
+							Geometries[0].VecteurMomentDipolaire = new Vector3D(Double.Parse(StringUtil.GetField(strMomentDipolair, " ", 1)),
+											Double.Parse(StringUtil.GetField(strMomentDipolair, " ", 2)), Double.Parse(StringUtil.GetField(strMomentDipolair, " ", 3)));
 						}
-						strMomentDipolair = strMomentDipolair.Replace(".", ",");
-						Geometries[0].VecteurMomentDipolaire = new Vector3D(Double.Parse(StringUtil.GetField(strMomentDipolair, " ", 1)),
-										Double.Parse(StringUtil.GetField(strMomentDipolair, " ", 2)), Double.Parse(StringUtil.GetField(strMomentDipolair, " ", 3)));
+						catch
+						{
+							res = false;
+						}
 					}
 				}
 			}
