@@ -16,7 +16,7 @@ namespace TelbeTra
     /// <summary>
     /// fact indexes this table by n, so n must lie in 0..6.
     /// </summary>
-    static double[] fact1 = new double[] { 1, 2, 24, 720, 40320, 362880, 8.71782912e10 };//(2n+1)
+    static double[] fact1 = new double[] { 1, 2, 24, 720, 40320, 3628800, 479001600 };//(2n+1)
     /// <summary>
     /// This table is indexed up to el + 1, so el may be at most 3.
     /// </summary>
@@ -81,7 +81,7 @@ namespace TelbeTra
       //      <PQ|PQ> = 16
       //    see D. Liotard, Int. J. of Quant. Chem., VOL 8, 285-298 (1974)
 
-      return fact(15 / (ex < 0 ? 12 : ey < 0 ? 4 : 1), zeta, n);
+      return fact(15.0 / (ex < 0 ? 12 : ey < 0 ? 4 : 1), zeta, n);
     }
 
   }
