@@ -75,8 +75,7 @@ namespace TelbeTra
                 processMopac.StartInfo.UseShellExecute = false;
                 processMopac.StartInfo.CreateNoWindow = true;
                 processMopac.Start();
-                // MOPAC gets 30 seconds. On timeout the process is killed, but flag stays true, so
-                // the caller goes on to read whatever result file exists.
+                // MOPAC gets 30 seconds. On timeout the process is killed and the run fails.
                 if (!processMopac.WaitForExit(30000))
                 {
                     if (!processMopac.HasExited)
@@ -89,10 +88,9 @@ namespace TelbeTra
                 {
                     item = "Erreur dans la routine de calcul";
                 }
-                // A non-zero exit code or a timeout also reaches this point with flag true. Only
-                // an exception makes ExecuteMopac report failure, and the message set above is
-                // then lost by the caller.
-                flag = true;
+                // flag is true only when MOPAC finished in time with exit code 0. A timeout or
+                // non-zero exit code is described in item, which the caller reports.
+                flag = item == "";
             }
             catch (Exception exception)
             {
@@ -270,13 +268,12 @@ namespace TelbeTra
                     if (calcul == MOPAC_CALCUL.OM_DIATOMIQUE_DE_R)
                     {
                         streamWriter.Write(r.ToString(numberFormatInfo));
-                        streamWriter.Write(" 0 ");
                     }
                     else
                     {
                         streamWriter.Write(atome.Position.X.ToString(numberFormatInfo));
                     }
-                    if (!blocIds.Contains(i))
+                    if (calcul != MOPAC_CALCUL.OM_DIATOMIQUE_DE_R && !blocIds.Contains(i))
                     {
                         streamWriter.Write(" 1 ");
                     }
@@ -686,8 +683,8 @@ namespace TelbeTra
 
         private static bool parse_MolecularPointGroup(string str, out string ptgr)
         {
-            string[] strArrays = str.Split(new char[] { '=' });
-            ptgr = strArrays[0];
+            string[] strArrays = str.Split(new char[] { '=', ':' });
+            ptgr = strArrays[strArrays.Length - 1].Trim();
             return true;
         }
 
@@ -1538,11 +1535,10 @@ namespace TelbeTra
                             if (((champ.Length > 0) & seekingFreqVibration))
                             {
                                 double frequence = double.Parse(champ);
-                                // Six Vibration entries are added only when the first frequency of
-                                // the row is positive. When it is not, none are added for that
-                                // block, but displacements are still written from decalage, which
-                                // then no longer matches the list.
-                                if (frequence > 0)
+                                // Six Vibration entries are added for each block whose modes are
+                                // not yet in the list, so displacements written from decalage
+                                // match the list.
+                                if (geometrie.Vibrations.Count <= decalage)
                                 {
                                     geometrie.Vibrations.Add(new Vibration(frequence));
                                     for (int i = 1; i <= 5; i++)
