@@ -53,17 +53,18 @@ namespace TelbeTra.Representation3D
 
             Color posColor = Colors.Red;
             Color negColor = Colors.Blue;
-            // Direction is a struct property, so Normalize here works on a returned copy and the
-            // stored value is left as it was.
-            Direction.Normalize();
+            // Direction is a struct property, so it is normalized on a local copy and stored back.
+            Vector3D unitDirection = Direction;
+            unitDirection.Normalize();
+            Direction = unitDirection;
             // A negative coefficient swaps the sides, so the red lobe always points along the sign
             // of coeff times the direction.
-            LobeP lobePos = new LobeP(source, indiceGraphique, origine, new Point3D( (coeff > 0) ? prolongation * Direction.X : -prolongation * Direction.X,
-                                                                                                 (coeff > 0) ? prolongation * Direction.Y : -prolongation * Direction.Y,
-                                                                                                 (coeff > 0) ? prolongation * Direction.Z : -prolongation * Direction.Z), ray, posColor);
-            LobeP lobeNeg = new LobeP(source, indiceGraphique, origine, new Point3D( (coeff > 0) ? -prolongation * Direction.X : prolongation * Direction.X,
-                                                                                                 (coeff > 0) ? -prolongation * Direction.Y : prolongation * Direction.Y,
-                                                                                                 (coeff > 0) ? -prolongation * Direction.Z : prolongation * Direction.Z) , ray, negColor);
+            LobeP lobePos = new LobeP(source, indiceGraphique, origine, new Point3D( origine.X + ((coeff > 0) ? prolongation * Direction.X : -prolongation * Direction.X),
+                                                                                                 origine.Y + ((coeff > 0) ? prolongation * Direction.Y : -prolongation * Direction.Y),
+                                                                                                 origine.Z + ((coeff > 0) ? prolongation * Direction.Z : -prolongation * Direction.Z)), ray, posColor);
+            LobeP lobeNeg = new LobeP(source, indiceGraphique, origine, new Point3D( origine.X + ((coeff > 0) ? -prolongation * Direction.X : prolongation * Direction.X),
+                                                                                                 origine.Y + ((coeff > 0) ? -prolongation * Direction.Y : prolongation * Direction.Y),
+                                                                                                 origine.Z + ((coeff > 0) ? -prolongation * Direction.Z : prolongation * Direction.Z)) , ray, negColor);
         }
     }
 }
