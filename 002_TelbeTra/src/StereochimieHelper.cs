@@ -228,7 +228,7 @@ namespace TelbeTra
                 }
                 result = (mi == mj) ? STEREOISOMERIE.RSRSi : STEREOISOMERIE.RSRSd;
             }
-            else if (StereochimieHelper.nbRS > 2 || StereochimieHelper.nbZE >= 2)
+            else if (StereochimieHelper.nbRS >= 2 || StereochimieHelper.nbZE >= 2)
                 result = STEREOISOMERIE.PLUS;
 
             return result;
@@ -570,6 +570,7 @@ namespace TelbeTra
             double yyy;
             double zzz;
             string name = "[";
+            bool[] fait = new bool[StereochimieHelper.nmax];
             try
             {
                 bool ok = false;
@@ -616,20 +617,22 @@ namespace TelbeTra
                         }
                         else
                         {
-                            for (j = 2; j <= 5; j++)
+                            for (j = 2; j <= 5 && !fait[StereochimieHelper.dbl[i, 0]]; j++)
                             {
                                 l = 1;
                                 while (StereochimieHelper.tab[StereochimieHelper.dbl[i, 0], j] != StereochimieHelper.tab[l, 9])
                                     l++;
                                 StereochimieHelper.tab[StereochimieHelper.dbl[i, 0], j] = StereochimieHelper.tab[l, 0];
                             }
-                            for (j = 2; j <= 5; j++)
+                            fait[StereochimieHelper.dbl[i, 0]] = true;
+                            for (j = 2; j <= 5 && !fait[StereochimieHelper.dbl[i, 1]]; j++)
                             {
                                 l = 1;
                                 while (StereochimieHelper.tab[StereochimieHelper.dbl[i, 1], j] != StereochimieHelper.tab[l, 9])
                                     l++;
                                 StereochimieHelper.tab[StereochimieHelper.dbl[i, 1], j] = StereochimieHelper.tab[l, 0];
                             }
+                            fait[StereochimieHelper.dbl[i, 1]] = true;
                             // ix and jx take the first neighbour on each side that is neither end
                             // of the bond; if the same neighbour appears again, for example
                             // through a multiple bond, no descriptor is set.
