@@ -147,7 +147,7 @@ namespace TelriTia
 
         public ADAtom(ADAtom other)
         {
-            // The fresh lists built here are replaced just below by the other atom's references.
+            // The fresh lists built here are replaced just below by copies of the other atom's lists.
             CommonConstruct();
 
             x = other.x;
@@ -161,11 +161,11 @@ namespace TelriTia
             canon_num = other.canon_num;
             valence = other.valence;
             aromatic = other.aromatic;
-            // The lists and the chemattr array are assigned by reference, so the copy and the
-            // original share them and a change through either is seen by both.
-            bonds = other.bonds;
-            neighbors = other.neighbors;
-            chemattr = other.chemattr;
+            // The lists and the chemattr array are copied, so a change through either atom is
+            // not seen by the other.
+            bonds = new List<Int32>(other.bonds);
+            neighbors = new List<Int32>(other.neighbors);
+            chemattr = (UInt32[])other.chemattr.Clone();
             formule = other.formule;
             alignement = other.alignement;
             flagGroupement = other._flagGroupement;

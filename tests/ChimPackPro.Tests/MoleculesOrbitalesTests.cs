@@ -229,5 +229,19 @@ namespace ChimPackPro.Tests
             Assert.Equal(new[] { 1, 14, 15, 16, 17, 8, 3 }, new[] { 1, 6, 7, 8, 17, 26, 71 }.Select(TelriTia.TelbeTraUtil.group));
             Assert.Equal("Br", TelriTia.TelbeTraUtil.symbol[35]);
         }
+
+        [Fact]
+        public void Editeur2D_copie_d_atome()
+        {
+            // la copie (pile d'annulation, fragments) a ses propres listes : la modifier ne touche pas l'original
+            var atome = new TelriTia.ADAtom();
+            atome._bonds.Add(0);
+            atome._neighbors.Add(1);
+            var copie = new TelriTia.ADAtom(atome);
+            copie._bonds[0] = 5;
+            copie._neighbors.Add(2);
+            Assert.Equal(new[] { 0 }, atome._bonds);
+            Assert.Equal(new[] { 1 }, atome._neighbors);
+        }
     }
 }
