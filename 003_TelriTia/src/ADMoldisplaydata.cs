@@ -35,10 +35,10 @@ namespace TelriTia
         public ADMoldisplaydata(ADMoldisplaydata other)
         {
             CommonConstruct();
-            // The point lists are shared with the source, not copied, and the colours are reset to
-            // black rather than copied.
-            ptX = other.ptX;
-            ptY = other.ptY;
+            // The point lists are copied, so an undo entry keeps the points of its molecules, and
+            // the colours are reset to black rather than copied.
+            ptX = new List<double>(other.ptX);
+            ptY = new List<double>(other.ptY);
             molrect = other.molrect;
             zoom = other.zoom;
             rotation = other.rotation;
@@ -61,13 +61,14 @@ namespace TelriTia
         public double RotateMol(double dx, double dy)
         {
             double rotation_old = rotation;
-            double angle_old = 180 * Math.Atan2(molrect.Height / 2, molrect.Width / 2) / Math.PI;
-            // Atan2 takes its arguments as (y, x), yet here the x offset goes with the height and
-            // the y offset with the width.
-            double angle_new = 180 * Math.Atan2(dx + molrect.Height / 2, dy + molrect.Width / 2) / Math.PI;
+            // The rotate handle sits at the top-right corner, above the centre (screen y grows
+            // downward). Atan2 takes its arguments as (y, x), so the y offset goes with the
+            // height and the x offset with the width; the angle grows clockwise on screen.
+            double angle_old = 180 * Math.Atan2(-molrect.Height / 2, molrect.Width / 2) / Math.PI;
+            double angle_new = 180 * Math.Atan2(dy - molrect.Height / 2, dx + molrect.Width / 2) / Math.PI;
             double d_angle = angle_new - angle_old;
             rotation = rotation + d_angle;
-            while (rotation <= -180)  { rotation += 180; };
+            while (rotation <= -180)  { rotation += 360; };
 
             return rotation_old;
         }
