@@ -75,7 +75,9 @@ namespace TelriTia
             PathGeometry pg1 = new PathGeometry(new PathFigure[] { pf1 });
             PathGeometry pg2 = new PathGeometry(new PathFigure[] { pf2 });
             
-            return pg1.FillContainsWithDetail(pg2) == IntersectionDetail.Intersects;
+            IntersectionDetail detail = pg1.FillContainsWithDetail(pg2);
+            return detail == IntersectionDetail.Intersects || detail == IntersectionDetail.FullyInside
+                || detail == IntersectionDetail.FullyContains;
         }
         
         /// <summary>
@@ -91,8 +93,8 @@ namespace TelriTia
         }
 
         /// <summary>
-        /// Tests the distance from hit to the ray starting at pt1 toward pt2; there is no test past
-        /// pt2.
+        /// Tests the distance from hit to the segment from pt1 to pt2; hits projecting past pt2 are
+        /// rejected.
         /// </summary>
         public static bool NearSegment(Point pt1, Point pt2, Point hit,
                                        double tolerance)
@@ -110,6 +112,7 @@ namespace TelriTia
             double cos = (dxseg * dxhit + dyseg * dyhit) / dseg / dhit;
             // A hit behind pt1, at an obtuse angle to the bond, is rejected.
             if (cos < 0) return false;
+            if (dhit * cos > dseg) return false;
 
             double sin = (double)Math.Sqrt(1 - cos * cos);
             // dhit*sin is the perpendicular distance to the bond line, e.g. dhit=5 at cos=0.8
