@@ -495,8 +495,13 @@ namespace TelriTia
                         vm.Capture = true;
                         ADTempbondinfo tbi;
                         tbi = mInfo._tbi;
-                        // Rings use the defBondLength left from the last bond or chain drag. The
-                        // first edge preview comes from tempcycle.
+                        // Rings use the default bond length, scaled by the zoom of the molecule
+                        // under the pointer. The first edge preview comes from tempcycle.
+                        defBondLength = 40.0;
+                        if (mInfo._ht._mol >= 0)
+                        {
+                            defBondLength *= mInfo._mddata[mInfo._ht._mol]._zoom;
+                        }
                         startnewcycle(ref tbi, mInfo._ht, point.X, point.Y);
                         mInfo._tbi = tbi;
                         break;
@@ -554,10 +559,9 @@ namespace TelriTia
         private void StoreUndoInfo()
         {
             ADUndo_node undo_node = new ADUndo_node();
-            // The molecule list is stored as a reference, while display data are copied item by
-            // item. Undo restores positions from copies, and the molecule state is whatever that
-            // shared list holds.
-            undo_node._mol_list = mInfo._mol_list;
+            // The molecule list is copied molecule by molecule, and display data are copied item
+            // by item. Undo restores both the molecules and the positions from these copies.
+            undo_node._mol_list = new TelbeTraList(mInfo._mol_list);
             undo_node._mddata.Clear();
             for (int i = 0; i < mInfo._mddata.Count; i++)
             {
@@ -835,6 +839,7 @@ namespace TelriTia
                 mInfo._mddata[tbi._startmol] = data;
             }
 
+            lastatom = tbi._endatom;
             double x1 = tbi._startpos.X, y1 = tbi._startpos.Y, dx = tbi._endpos.X - x1, dy = tbi._endpos.Y - y1;
             double l = Math.Sqrt(dx * dx + dy * dy);
             double lmax = defBondLength * 0.87f;
@@ -979,6 +984,7 @@ namespace TelriTia
                 if (tbi._endpos.X == tbi._startpos.X && tbi._endpos.Y == tbi._startpos.Y)
                 {
                     flag = mInfo._mol_list[tbi._startmol].sprout_atom(tbi._startatom, 6);
+                    tbi._endatom = flag;
                     tbi._endpos = new Point((int)(mInfo._mol_list[tbi._startmol]._atoms[flag]._x * scale + mInfo._mddata[tbi._startmol]._molrect.Left),
                         (int)(-mInfo._mol_list[tbi._startmol]._atoms[flag]._y * scale + mInfo._mddata[tbi._startmol]._molrect.Top));
                 }
@@ -1046,8 +1052,8 @@ namespace TelriTia
                 y3 = -ysen * dx + xsen * dy;
                 x4 = (x3 + x2);
                 y4 = (y3 + y2);
-                // The local end position is not advanced here, so every iteration converts the
-                // same end point. The geometry still advances through x2 and y2.
+                // tbi and mInfo._tbi are the same object (see OnLButtonUpMol2D), so this advances
+                // the local end position too. The geometry advances through x2 and y2.
                 tbi._startpos = tbi._endpos;
                 tbi._startatom = tbi._endatom;
                 mInfo._tbi._endpos = new Point(x4, y4);
@@ -1674,16 +1680,23 @@ namespace TelriTia
             if (CanUndoMol2D())
             {
                 ADUndo_node undo_node = new ADUndo_node();
-                // Undo puts the current top entry on the redo stack. Since entries are stored
-                // before each edit, this restores the state from before the last edit.
+                // Undo puts the current state on the redo stack and restores the top entry. Since
+                // entries are stored before each edit, this restores the state from before the
+                // last edit.
                 undo_node = mInfo._undo[mInfo._undo.Count - 1];
+                ADUndo_node redo_node = new ADUndo_node();
+                redo_node._mol_list = mInfo._mol_list;
+                for (int i = 0; i < mInfo._mddata.Count; i++)
+                {
+                    redo_node._mddata.Add(mInfo._mddata[i]);
+                }
                 mInfo._mol_list = undo_node._mol_list;
                 mInfo._mddata.Clear();
                 for (int i = 0; i < undo_node._mddata.Count; i++)
                 {
                     mInfo._mddata.Add(undo_node._mddata[i]);
                 }
-                mInfo._redo.Add(undo_node);
+                mInfo._redo.Add(redo_node);
                 mInfo._undo.RemoveAt(mInfo._undo.Count - 1);
                 vm.Invalidate();
                 vm.Focus();
@@ -1696,13 +1709,19 @@ namespace TelriTia
             {
                 ADUndo_node undo_node = new ADUndo_node();
                 undo_node = mInfo._redo[mInfo._redo.Count - 1];
+                ADUndo_node undo_entry = new ADUndo_node();
+                undo_entry._mol_list = mInfo._mol_list;
+                for (int i = 0; i < mInfo._mddata.Count; i++)
+                {
+                    undo_entry._mddata.Add(mInfo._mddata[i]);
+                }
                 mInfo._mol_list = undo_node._mol_list;
                 mInfo._mddata.Clear();
                 for (int i = 0; i < undo_node._mddata.Count; i++)
                 {
                     mInfo._mddata.Add(undo_node._mddata[i]);
                 }
-                mInfo._undo.Add(undo_node);
+                mInfo._undo.Add(undo_entry);
                 mInfo._redo.RemoveAt(mInfo._redo.Count - 1);
                 vm.Invalidate();
                 vm.Focus();
