@@ -116,8 +116,19 @@ namespace TelriTia
             Nfunc = other.Nfunc;
             Nring = other.Nring;
             Nmring = other.Nmring;
-            atoms = other.atoms;
-            bonds = other.bonds;
+            for (int i = 0; i < other.atoms.Count; i++)
+            {
+                atoms.Add(new ADAtom(other.atoms[i]));
+            }
+            for (int i = 0; i < other.bonds.Count; i++)
+            {
+                ADBond t_bond = new ADBond();
+                t_bond._a1 = other.bonds[i]._a1;
+                t_bond._a2 = other.bonds[i]._a2;
+                t_bond._order = other.bonds[i]._order;
+                t_bond._pos = other.bonds[i]._pos;
+                bonds.Add(t_bond);
+            }
             formula = other.formula;
             smiles = other.smiles;
             dbname = other.dbname;
@@ -496,7 +507,14 @@ namespace TelriTia
             // The bond must be in the list before _addbondtoatom, because that method reads the
             // bond's ends to find the neighbour. Nbond is still the new bond's index at this
             // point.
-            bonds.Add(bond);
+            if (bonds.Count > Nbond)
+            {
+                bonds[Nbond] = bond;
+            }
+            else
+            {
+                bonds.Add(bond);
+            }
             _addbondtoatom(a1, Nbond);
             _addbondtoatom(a2, Nbond);
 
@@ -669,7 +687,12 @@ namespace TelriTia
         /// </summary>
         public int setatomZ(int n_atom, int Z)
         {
-            if (TelbeTraUtil.valence(Z) >= atoms[n_atom]._Nbond)
+            int sumOrder = 0;
+            for (int j = 0; j < atoms[n_atom]._Nbond; j++)
+            {
+                sumOrder += bonds[atoms[n_atom]._bonds[j]]._order;
+            }
+            if (TelbeTraUtil.valence(Z) >= sumOrder)
             {
                 atoms[n_atom]._Z = Z;
                 int i = 0;
@@ -855,7 +878,7 @@ namespace TelriTia
                     meanbond += bondlength(i);
                 }
                 meanbond /= Nbond;
-                double scale = bondsize / meanbond;
+                double scale = (Nbond > 0) ? bondsize / meanbond : 1;
 
                 double leftx = atoms[0]._x;
                 double topy = atoms[0]._y;
@@ -1295,8 +1318,16 @@ namespace TelriTia
 
         protected void _addbondtoatom(int na, int nb)
         {
-            atoms[na]._bonds.Add(nb);
-            atoms[na]._neighbors.Add((bonds[nb]._a1 == na) ? bonds[nb]._a2 : bonds[nb]._a1);
+            if (atoms[na]._bonds.Count > atoms[na]._Nbond)
+            {
+                atoms[na]._bonds[atoms[na]._Nbond] = nb;
+                atoms[na]._neighbors[atoms[na]._Nbond] = (bonds[nb]._a1 == na) ? bonds[nb]._a2 : bonds[nb]._a1;
+            }
+            else
+            {
+                atoms[na]._bonds.Add(nb);
+                atoms[na]._neighbors.Add((bonds[nb]._a1 == na) ? bonds[nb]._a2 : bonds[nb]._a1);
+            }
             atoms[na]._Nbond++;
         }
 
