@@ -334,10 +334,8 @@ namespace JalteNex
 			if (string.IsNullOrEmpty(s)) return false;
 			try
 			{
-				// Every '.' in the whole text becomes ',' before splitting, text fields included,
-				// so a title or unit holding '.' does not come back as stored; the numeric parses
-				// then rely on a culture whose decimal separator is ','.
-				s = s.Replace(".", ",");
+				// Text fields are kept as stored; only the numeric fields get '.' -> ',' before
+				// double.Parse, which relies on a culture whose decimal separator is ','.
 				
 				string[] vals;
 				// Compile always writes 25 fields, indexes 0 to 24; fewer pieces throw
@@ -354,20 +352,20 @@ namespace JalteNex
 				paramss = vals[7];
 				xunits = vals[8];
 				yunits = vals[9];
-				xfactor = double.Parse(vals[10]);
-				yfactor = double.Parse(vals[11]);
-				firstx = double.Parse(vals[12]);
-				lastx = double.Parse(vals[13]);
+				xfactor = ParseNum(vals[10]);
+				yfactor = ParseNum(vals[11]);
+				firstx = ParseNum(vals[12]);
+				lastx = ParseNum(vals[13]);
 				npoints = int.Parse(vals[14]);
-				firsty = double.Parse(vals[15]);
-				maxy = double.Parse(vals[16]);
-				miny = double.Parse(vals[17]);
+				firsty = ParseNum(vals[15]);
+				maxy = ParseNum(vals[16]);
+				miny = ParseNum(vals[17]);
 				xyData = vals[18];
 				xypoints = vals[19];
 				peaktable = vals[20];
 				ntuples = vals[21];
 				ntcount = int.Parse(vals[22]);
-				frequence = double.Parse(vals[23]);
+				frequence = ParseNum(vals[23]);
 				solvant = vals[24];
 				res = true;
 			}
@@ -376,6 +374,11 @@ namespace JalteNex
 				res = false;
 			}
 			return res;
+		}
+
+		private static double ParseNum(string v)
+		{
+			return double.Parse(v.Replace(".", ","));
 		}
 
 
