@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
@@ -8,10 +9,9 @@ namespace JalteNex
     {
         /// <summary>
         /// Turns plain formula text into the &lt;[tag]text/&gt; markup that String2Paragraph reads.
-        /// Order matters: each Replace also sees the markup added by earlier ones. The single-digit
-        /// H rules run before H10–H29, so "H12" is already "H&lt;[down]1/&gt;2" by the time they
-        /// run and H10–H29 never match. Likewise "H2SO4" has been rewritten by the element rules
-        /// before its own rule runs.
+        /// Order matters: each Replace also sees the markup added by earlier ones. The H10–H29
+        /// rules run before the single-digit H rules, so "H12" becomes "H&lt;[down]12/&gt;".
+        /// "H2SO4" has been rewritten by the element rules before its own rule runs.
         /// </summary>
         private static string pretraite(string src)
         {
@@ -26,16 +26,6 @@ namespace JalteNex
             src = src.Replace("C8", "C<[down]8/>");
             src = src.Replace("C9", "C<[down]9/>");
 
-            src = src.Replace("H0", "H<[down]0/>");
-            src = src.Replace("H1", "H<[down]1/>");
-            src = src.Replace("H2", "H<[down]2/>");
-            src = src.Replace("H3", "H<[down]3/>");
-            src = src.Replace("H4", "H<[down]4/>");
-            src = src.Replace("H5", "H<[down]5/>");
-            src = src.Replace("H6", "H<[down]6/>");
-            src = src.Replace("H7", "H<[down]7/>");
-            src = src.Replace("H8", "H<[down]8/>");
-            src = src.Replace("H9", "H<[down]9/>");
             src = src.Replace("H10", "H<[down]10/>");
             src = src.Replace("H11", "H<[down]11/>");
             src = src.Replace("H12", "H<[down]12/>");
@@ -56,6 +46,16 @@ namespace JalteNex
             src = src.Replace("H27", "H<[down]27/>");
             src = src.Replace("H28", "H<[down]28/>");
             src = src.Replace("H29", "H<[down]29/>");
+            src = src.Replace("H0", "H<[down]0/>");
+            src = src.Replace("H1", "H<[down]1/>");
+            src = src.Replace("H2", "H<[down]2/>");
+            src = src.Replace("H3", "H<[down]3/>");
+            src = src.Replace("H4", "H<[down]4/>");
+            src = src.Replace("H5", "H<[down]5/>");
+            src = src.Replace("H6", "H<[down]6/>");
+            src = src.Replace("H7", "H<[down]7/>");
+            src = src.Replace("H8", "H<[down]8/>");
+            src = src.Replace("H9", "H<[down]9/>");
 
             src = src.Replace("O0", "O<[down]0/>");
             src = src.Replace("O1", "O<[down]1/>");
@@ -67,6 +67,7 @@ namespace JalteNex
             src = src.Replace("O7", "O<[down]7/>");
             src = src.Replace("O8", "O<[down]8/>");
             src = src.Replace("O9", "O<[down]9/>");
+            src = Regex.Replace(src, @"([CO])<\[down\](\d)/>(\d)", "$1<[down]$2$3/>");
 
             src = src.Replace("N0", "N<[down]0/>");
             src = src.Replace("N1", "N<[down]1/>");
