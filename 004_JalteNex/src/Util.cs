@@ -226,8 +226,11 @@ namespace JalteNex
             Dictionary<string, string> dico = new Dictionary<string, string>();
             s = s.Replace("[", "");
             var l = s.Split(new string[] { "]" }, StringSplitOptions.RemoveEmptyEntries);
-            for (int i = 0; i < l.Count()/2; i++)
-                dico.Add(l[2 * i], l[2 * i + 1]);
+            foreach (var e in l)
+            {
+                var kv = e.Split(new char[] { '=' }, 2);
+                dico.Add(kv[0], kv.Length > 1 ? kv[1] : "");
+            }
 
             return dico;
         }
