@@ -43,6 +43,7 @@ namespace Arduino
         {
              if (!arduinoBoard.IsOpen)
              {
+                 arduinoBoard.DataReceived -= arduinoBoard_DataReceived;
                  arduinoBoard.DataReceived += arduinoBoard_DataReceived;
                  arduinoBoard.PortName = port;
                  arduinoBoard.Open();
