@@ -9,8 +9,8 @@ namespace Arduino
     {
         private string message;
         private double time;
-        private List<double> temperatures;
-        private StringCollection adressesTemperature;
+        private List<double> temperatures = new List<double>();
+        private StringCollection adressesTemperature = new StringCollection();
           
 
         public string Message

@@ -26,6 +26,15 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void LastItemBeforeAnyDataHasNoSensor()
+        {
+            // traiteData reads the last item when the board answers before any data line
+            var item = new ArduinoConnection().LastItem();
+            Assert.Equal(0, item.NbTemperature);
+            Assert.Equal(-273.0, item.T1);
+        }
+
+        [Fact]
         public void TwoPointCalibrationGivesFourAndSevenAtTheBuffers()
         {
             var driver = new ArduinoDriver() { Tampon4 = 1.54, Tampon7 = 2.02 };
