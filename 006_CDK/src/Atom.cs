@@ -391,18 +391,18 @@ namespace CDK
 
 
         /// <summary>
-        /// Null or an object of another runtime type raises ArgumentException instead of returning
-        /// false. Even a subclass of Atom counts as another type.
+        /// Null or an object of another runtime type returns false. Even a subclass of Atom counts
+        /// as another type.
         /// </summary>
         public override bool Equals(Object obj)
         {
             if(obj == null)
             {
-                throw new ArgumentException("Objet non initialisé");
+                return false;
             }
             if(obj.GetType() != this.GetType())
             {
-                throw new ArgumentException("Comparaison non valide");
+                return false;
             }
             if(!base.Equals((Object)(AtomType)obj))
             {
