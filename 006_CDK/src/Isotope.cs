@@ -239,16 +239,16 @@ namespace CDK
 		/// <returns>bool true if the isotopes are equal</returns>
 		public override bool Equals(object obj)
 		{
-			// Equals throws ArgumentException for a null argument or any other runtime type,
-			// including subclasses, instead of returning false.
+			// Equals returns false for a null argument or any other runtime type,
+			// including subclasses.
 			if (obj == null)
 			{
-				throw new ArgumentException("Objet non initialisé");
+				return false;
 			}
 			// Vérification du type de l'objet
 			if (obj.GetType() != this.GetType())
 			{
-				throw new ArgumentException("Comparaison non valide");
+				return false;
 			}
 			// Doubles are compared exactly. Average mass, radii and colour take no part in
 			// equality.
