@@ -967,12 +967,11 @@ namespace CDK
                 Atom[] lstAtoms = getConnectedAtoms(Atoms[atomCourantID]);
                 for (int i = 0; i < lstAtoms.Length; i++)
                 {
-                    // A neighbour that is still pending gets retired here, so it is not queued a
+                    // A neighbour that is still pending is skipped here, so it is not queued a
                     // second time.
                     if (lstAtoms[i].getFlag(CDKConstants.ENCOURS))
                     {
-                        lstAtoms[i].setFlag(CDKConstants.ENCOURS, false);
-                        lstAtoms[i].setFlag(CDKConstants.VISITED, true);
+                        continue;
                     }
                     if (!lstAtoms[i].getFlag(CDKConstants.VISITED))
                     {
@@ -1390,9 +1389,9 @@ namespace CDK
             subStr = subStr.Replace(".", ",");
             for (int i = 0; i < fieldCount; i++)
             {
-                double x = double.Parse(StringUtil.GetField(subStr, "#", 3 + 5 * index));
-                double y = double.Parse(StringUtil.GetField(subStr, "#", 4 + 5 * index));
-                double z = double.Parse(StringUtil.GetField(subStr, "#", 5 + 5 * index));
+                double x = double.Parse(StringUtil.GetField(subStr, "#", 3 + 5 * index), nfi);
+                double y = double.Parse(StringUtil.GetField(subStr, "#", 4 + 5 * index), nfi);
+                double z = double.Parse(StringUtil.GetField(subStr, "#", 5 + 5 * index), nfi);
 
                 XYZ(i, x, y, z);
                 index++;
@@ -1414,10 +1413,10 @@ namespace CDK
             subStr2 = subStr2.Replace(".", ",");
             // In the text between SUM and CARTESIAN, fields 1 to 3 are the dipole components and
             // field 4 is the total.
-            momentDipolaire = double.Parse(StringUtil.GetField(subStr2, " ", 4));
+            momentDipolaire = double.Parse(StringUtil.GetField(subStr2, " ", 4), nfi);
             for (int i = 0; i < 3; i++)
             {
-                this.vecteurMomentDipolaire[i] = double.Parse(StringUtil.GetField(subStr2, " ", 1 + i));
+                this.vecteurMomentDipolaire[i] = double.Parse(StringUtil.GetField(subStr2, " ", 1 + i), nfi);
             }
             this.atomPorteurMomentDipolaire = AttacheMomentDipolaire();
             this.ShowMomentDipolaire = true;
@@ -1581,21 +1580,24 @@ namespace CDK
             }
             // Atoms in a CH3, NH2 or OH group lose their hydrogens first, so the substituent can
             // take that atom's place without leaving stray H atoms behind.
+            Atom atSubstitue = Atoms[indice];
             if (IsCDeCH3(indice))
             {
                 // on enleve les H
                 EnleveH(indice);
             }
-            if (IsNDeNH2(indice))
+            else if (IsNDeNH2(indice))
             {
                 // on enleve les H
                 EnleveH(indice);
             }
-            if (IsODeOH(indice))
+            else if (IsODeOH(indice))
             {
                 // on enleve les H
                 EnleveH(indice);
             }
+            ResetIdx();
+            indice = atSubstitue.Idx;
             if (grp != null)
             {
                 switch (grp)
