@@ -154,6 +154,16 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void LaCollectionDesDiagrammesDeStabiliteListeSonDossier()
+        {
+            Assert.True(BaseDB.Execute(Connexion, "INSERT INTO TableStability (Titre, Dossier, Auteur, FlagExercice) VALUES ('Stabilité du cuivre', 'Diagramme de stabilité', 'PROF', 1)"));
+            Assert.True(BaseDB.Execute(Connexion, "INSERT INTO TableStability (Titre, Dossier, Auteur, FlagExercice) VALUES ('Stabilité du fer', 'Collection', 'PROF', 1)"));
+
+            Assert.Equal(new[] { "Stabilité du cuivre" }, ChimPackDB.ListeExerciceStability.Cast<string>());
+            Assert.Equal(new[] { "Stabilité du fer" }, ChimPackDB.ListeExerciceStabilityCollection.Cast<string>());
+        }
+
+        [Fact]
         public void SansBaseLesListesSontVides()
         {
             ChimPackDB.ConnectionString = null;

@@ -38,6 +38,7 @@ namespace ChimPackPro.DataBase
             {
                 tabulation += "N";
                 tabulation += string.IsNullOrEmpty(dfGs) ? "N" : "Y";
+                if (!string.IsNullOrEmpty(dfGs)) double.TryParse(dfGs.Replace(".", ","), out dGfs);
             }
             else if (double.TryParse(dfHs.Replace(".", ","), out dHfs))
             {
@@ -63,6 +64,7 @@ namespace ChimPackPro.DataBase
             {
                 tabulation += "N";
                 tabulation += string.IsNullOrEmpty(dfGl) ? "N" : "Y";
+                if (!string.IsNullOrEmpty(dfGl)) double.TryParse(dfGl.Replace(".", ","), out dGfl);
             }
             else if (double.TryParse(dfHl.Replace(".", ","), out dHfl))
             {
@@ -84,6 +86,7 @@ namespace ChimPackPro.DataBase
             {
                 tabulation += "N";
                 tabulation += string.IsNullOrEmpty(dfGg) ? "N" : "Y";
+                if (!string.IsNullOrEmpty(dfGg)) double.TryParse(dfGg.Replace(".", ","), out dGfg);
             }
             else if (double.TryParse(dfHg.Replace(".", ","), out dHfg))
             {
@@ -508,7 +511,7 @@ namespace ChimPackPro.DataBase
 
         public static StringCollection ListeExerciceStability { get { return Liste(TableStability, DossierStability, true); } }
 
-        public static StringCollection ListeExerciceStabilityCollection { get { return Liste(TableStability, DossierStability, true); } }
+        public static StringCollection ListeExerciceStabilityCollection { get { return Liste(TableStability, DossierCollection, true); } }
 
         public static StringCollection ListeEllingham { get { return Liste(TableEllingham); } }
 
