@@ -374,12 +374,11 @@ CREATE TABLE [TableMolecularCrossReference] (
             fileStr = fileStr.Replace("\r", "\n");
             fileStr = fileStr.Replace("\t", "");
             fileStr = fileStr.Replace("\n\n", "\n");
-            fileStr = fileStr.Replace(".", ",");
             string[] totalList = fileStr.Split(new Char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var item in totalList)
             {
-                // Remove all the empty strings
-                string[] dataList = item.Split(new Char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                // Keep the empty strings so that each value stays in its column
+                string[] dataList = item.Split(new Char[] { ';' });
                 try
                 {
                     // Fields are passed positionally as cas, smiles, name, inchikey, inchi, which
