@@ -37,6 +37,7 @@ namespace ChimPackPro
         /// modified on the UI thread.
         /// </summary>
         private BackgroundWorker worker;
+        private readonly AutoResetEvent renduTermine = new AutoResetEvent(false);
         #region Variables
 
 		private Mol mol;
@@ -178,6 +179,7 @@ namespace ChimPackPro
             Angle = e.ProgressPercentage;
             updateMol();
             pts.Add((Point)e.UserState);
+            renduTermine.Set();
             }
         void worker_DoWork(object sender, DoWorkEventArgs e)
             {
@@ -225,8 +227,8 @@ namespace ChimPackPro
                             energie0 = energie;
                         energie = energie - energie0;
                         w.ReportProgress(per, new Point(i, energie));
-                        // The short pause gives the UI thread time to render each reported step.
-                        System.Threading.Thread.Sleep(10);
+                        // Wait until the UI thread has rendered the reported step before moving the geometry again.
+                        renduTermine.WaitOne();
                         writer.Write("énergie : ");
                         writer.Write(energie);
                         }
@@ -468,9 +470,8 @@ namespace ChimPackPro
                         message("Choisissez un exemple dans la bibliothèque", HelpIdentifier.DlogBarriereMol);
                         if (!string.IsNullOrEmpty(selectedItem))
                             {
-                            // The selected library title is passed to doOpen, which ignores its
-                            // argument and shows a file dialog.
-                            doOpen(selectedItem);
+                            // The selected library entry is loaded again.
+                            doCharge(selectedItem);
                             }
                         else
                             {
@@ -700,6 +701,8 @@ namespace ChimPackPro
                     break;
                     }
                 }
+            if (nbSel < 4)
+                CanDo = false;
             if (nbSel > 0)
                 NbSelPositif = true;
             else
