@@ -173,6 +173,7 @@ namespace ChimPackPro
             set
             {
                 deltaRef = value;
+                update();
                 RaisePropertyChanged("DeltaRef");
             }
         }
