@@ -468,7 +468,7 @@ namespace ChimPackPro
         {
             GrapheIdentifier = "EditeurCinRedox";
             // Calcul
-            Simulation = new DiagrammeEpH();
+            Simulation = new EtudeCinRedox();
             // Graphe
             Graphe2DVM = new Graphe2DViewModel(GrapheIdentifier,
                                                "Diagramme intensite-potentiel", "E (V)", new EchelleParam(-1, 2),
