@@ -143,6 +143,7 @@ namespace   ChimPackPro
             // A copy is edited, so the caller's entry is untouched until it is read back.
             cinetiqueEntry = new CinetiqueEntry(ce);
             prepare();
+            CinetiqueEntry = ce;
         }
 
         private void prepare()
@@ -306,7 +307,7 @@ namespace   ChimPackPro
                 //
                 //
                 //
-                comboEspeces.Clear();
+                comboEspeces = new List<ComboBoxItemEspece>();
                 //
                 //
                 //
@@ -342,6 +343,7 @@ namespace   ChimPackPro
                     //
                     //
                     //
+                    RaisePropertyChanged("ComboEspeces");
                     IndiceEspece            = 0;
                     Grandeur                = GRANDEUR.ABSORBANCE;
                 }
@@ -350,6 +352,7 @@ namespace   ChimPackPro
                     foreach (EspeceReaction er in equationReaction.EspecesReaction) {
                         ComboEspeces.Add(new ComboBoxItemEspece { ComboBoxItemIndice = id++, ComboBoxItemString = er.Name});
                     }
+                    RaisePropertyChanged("ComboEspeces");
                 }
             }
         }
@@ -897,12 +900,14 @@ namespace   ChimPackPro
             Grandeur                = cinetiqueEntry.GrandeurPhysique;
             //
             if (FlagUseReactionDosage) {
+                string reactifTitrant   = cinetiqueEntry.ReactifTitrant;
                 doValidationReactionDosage();
                 RaisePropertyChanged("FlagValidationReactionDosage");
                 RaisePropertyChanged("ComboEspeceDosantes");
-                // ReactifTitrant is assigned again after validation because validation replaces it
-                // with the first candidate.
-                ReactifTitrant      = cinetiqueEntry.ReactifTitrant;
+                // The saved titrant is put back after validation, which replaces it with the first
+                // candidate; an entry saved without one keeps that candidate.
+                if (!string.IsNullOrEmpty(reactifTitrant))
+                    ReactifTitrant  = reactifTitrant;
                 RaisePropertyChanged("ReactifTitrant");
             }
             //
