@@ -150,6 +150,7 @@ namespace ChimPackPro
                         EspecesString += s;
                         especesNames.Add(s);
                     }
+                    Valide = true;
                 }
 
                 if (equilibres.Reactions.Count > 0)
@@ -459,7 +460,9 @@ namespace ChimPackPro
         private void prepareCommand()
         {
             validationEspecesStringImpl = new RelayCommand(() => executeValidationEspecesString(), () => !string.IsNullOrEmpty(EspecesString));
-            testerImpl = new RelayCommand(() => executeTester(), () => Valide);
+            // Valide follows the species validation of tab 2; the reactions of tab 1 are tested
+            // as they stand.
+            testerImpl = new RelayCommand(() => executeTester(), () => Valide || Tab != 2);
 
             doEffacerToutImpl = new RelayCommand(() => ExecuteEffacerTout());
             doSupprimerLigneImpl = new RelayCommand(() => ExecuteSupprimerLigne(), () => SelectedIndex >= 0);
@@ -579,14 +582,15 @@ namespace ChimPackPro
                     }
                 }
 
-                if (!b)
-                    QuantiteListe.Clear();
-
-                ReactionListe = new ObservableCollection<ReactionEntry>(rTmp);
-                afficheTableEspeces2();
-
-                base.ExecuteValiderEtape1();
             }
+
+            if (!b)
+                QuantiteListe.Clear();
+
+            ReactionListe = new ObservableCollection<ReactionEntry>(rTmp);
+            afficheTableEspeces2();
+
+            base.ExecuteValiderEtape1();
         }
 
         void executeValidationEspecesString()
@@ -784,7 +788,7 @@ namespace ChimPackPro
         {
             switch (Tab)
             {
-                case 0:
+                case 2:
                     testNasaDB();
                     break;
                 case 1:
@@ -1123,7 +1127,7 @@ namespace ChimPackPro
             get { return valide; }
             set
             {
-                valide = true;
+                valide = value;
                 RaisePropertyChanged("Valide");
             }
         }
