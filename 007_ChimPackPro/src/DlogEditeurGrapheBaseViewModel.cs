@@ -392,7 +392,7 @@ namespace ChimPackPro
                 Messenger.Default.Send(new GenericMessage<GrapheMessage>(new GrapheMessage { Cible = GRAPHE_CIBLE.tool, Message = tool.ToString(), Info = tool, Identifier = GrapheIdentifier }));
     
             }
-            else if (tool != toolRef)
+            else if (tool != toolRef && newValue == true)
             {
                 // resetTool sets the previous tool's ShowTool property to false. That setter calls
                 // back into traiteTool with the old tool and false, which clears tool, so tool
