@@ -269,12 +269,13 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Undo takes the top of cm and saves the current Mol on cn, so redo can restore it.
+        /// Undo takes the top of cm and saves the current structure of the active tab on cn, so
+        /// redo can restore it.
         /// </summary>
         protected override void doUndo()
         {
             Mol mol = (Mol)cm.Pop();
-            cn.Push(new Mol(Mol));
+            cn.Push(Tab == 1 ? new Mol(Cplx) : new Mol(Mol));
             switch (Tab)
             {
                 case 0: // 3D
@@ -295,12 +296,12 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Mirror of doUndo: takes the top of cn and saves the current Mol back on cm.
+        /// Mirror of doUndo: takes the top of cn and saves the current structure back on cm.
         /// </summary>
         protected override void doRedo()
         {
             Mol mol = (Mol)cn.Pop();
-            cm.Push(new Mol(Mol));
+            cm.Push(Tab == 1 ? new Mol(Cplx) : new Mol(Mol));
             switch (Tab)
             {
                 case 0: // 3D
@@ -558,7 +559,7 @@ namespace ChimPackPro
                 case 1:
                     mol = new TelbeTra.Mol(Cplx);
                     mol.Geometrie.Atoms[0].NumeroAtomique = Z;
-                    cm.Push(new TelbeTra.Mol(Mol));
+                    cm.Push(new TelbeTra.Mol(Cplx));
                     Cplx = new Mol(mol);
                     updateCplx();
                     break;
@@ -956,10 +957,11 @@ namespace ChimPackPro
 
         /// <summary>
         /// "Simple" is enabled only when the bond order is above 1. "Isomerise" is enabled only for
-        /// a double bond. The bond menu always reads from Mol, whichever tab is active.
+        /// a double bond. The bond menu reads from the structure of the active tab.
         /// </summary>
         private void prepareContextMenuBond()
         {
+            TelbeTra.Mol mol = Tab == 0 ? Mol : Cplx;
             foreach (MenuItem item in contextMenuBond.Items)
             {
                 if (item == null)
@@ -967,16 +969,16 @@ namespace ChimPackPro
                 switch ((ContextMenuBondCommand)item.Tag)
                 {
                     case ContextMenuBondCommand.Simple:
-                        item.IsEnabled = Mol.Geometrie.Bonds[indiceBond].BondOrder > 1;
+                        item.IsEnabled = mol.Geometrie.Bonds[indiceBond].BondOrder > 1;
                         break;
                     case ContextMenuBondCommand.Double:
-                        item.IsEnabled = Mol.Geometrie.canMakeDoubleBond(indiceBond);
+                        item.IsEnabled = mol.Geometrie.canMakeDoubleBond(indiceBond);
                         break;
                     case ContextMenuBondCommand.Triple:
-                        item.IsEnabled = Mol.Geometrie.canMakeTripleBond(indiceBond);
+                        item.IsEnabled = mol.Geometrie.canMakeTripleBond(indiceBond);
                         break;
                     case ContextMenuBondCommand.Isomerise:
-                        item.IsEnabled = Mol.Geometrie.Bonds[indiceBond].BondOrder == 2;
+                        item.IsEnabled = mol.Geometrie.Bonds[indiceBond].BondOrder == 2;
                         break;
                 }
             }
@@ -1264,7 +1266,7 @@ namespace ChimPackPro
                         break;
 
                     case ContextMenuBondCommand.Isomerise:
-                        if (mol.Geometrie.Isomerise(indiceBond))
+                        if (!mol.Geometrie.Isomerise(indiceBond))
                         {
                             ok = false;
                             message("Modification de structure impossible, sur les composés cycliques en particulier", HelpIdentifier.DlogEditeur, 2);
