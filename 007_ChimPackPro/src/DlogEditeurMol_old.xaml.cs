@@ -169,6 +169,8 @@ namespace ChimPackPro
             {
                 Mol molecule = new Mol(dlogCreateBibliothequeMol.Mol);
 
+                (parametre.Sender as DlogEditeurMol_oldViewModel).Prepare(molecule);
+
                 // Once the user confirms the creation dialog, a separate save dialog asks for the
                 // file name.
                 this.dlogSaveMol(parametre);
