@@ -212,6 +212,7 @@ namespace ChimPackPro
                         }
                         else
                         {
+                            molecule1 = "";
                             // MAJ
                             mol1.MiseAJour();
 
@@ -237,6 +238,7 @@ namespace ChimPackPro
                         }
                         else
                         {
+                            molecule2 = "";
                             // MAJ
                             mol2.MiseAJour();
 
@@ -261,6 +263,7 @@ namespace ChimPackPro
                         }
                         else
                         {
+                            molecule3 = "";
                             mol3.MiseAJour();
 
                             // Mettre une coordonnee en (0,0), pour etre en accord avec FuseChem
@@ -287,6 +290,7 @@ namespace ChimPackPro
                         }
                         else
                         {
+                            molecule4 = "";
                             mol4.MiseAJour();
 
                             // Mettre une coordonnee en (0,0), pour etre en accord avec FuseChem
@@ -368,6 +372,7 @@ namespace ChimPackPro
                             }
                             else
                             {
+                                molecule1 = "";
                                 // MAJ
                                 mol1.MiseAJour();
 
@@ -392,6 +397,7 @@ namespace ChimPackPro
                             }
                             else
                             {
+                                molecule2 = "";
                                 // MAJ
                                 mol2.MiseAJour();
 
@@ -417,6 +423,7 @@ namespace ChimPackPro
                             }
                             else
                             {
+                                molecule3 = "";
                                 mol3.MiseAJour();
 
                                 // Mettre une coordonnee en (0,0), pour etre en accord avec FuseChem
@@ -442,6 +449,7 @@ namespace ChimPackPro
                             }
                             else
                             {
+                                molecule4 = "";
                                 mol4.MiseAJour();
 
                                 // Mettre une coordonnee en (0,0), pour etre en accord avec FuseChem
@@ -997,6 +1005,10 @@ namespace ChimPackPro
 
             // On affiche pour modification eventuelle
             Titre = of.Titre;
+            HO1 = of.OM1 != "BV";
+            HO2 = of.OM2 != "BV";
+            HO3 = of.OM3 != "BV";
+            HO4 = of.OM4 != "BV";
             // On affiche pour modification eventuelle
             if (!string.IsNullOrEmpty(of.Molecule1))
             {
