@@ -195,7 +195,7 @@ namespace ChimPackPro
         {
             // Turning CRLF into CR first lets one split on CR handle both CRLF and bare-CR
             // endings. Text that uses only LF stays one line.
-            FichierText = FichierText.Replace("\r\n", "\r");
+            FichierText = (FichierText ?? "").Replace("\r\n", "\r");
             string[] lignes = FichierText.Split(new string[] { "\r" }, StringSplitOptions.RemoveEmptyEntries);
             string data = "";
             bool premiereFois = true;
