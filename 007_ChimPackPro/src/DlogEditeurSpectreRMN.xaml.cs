@@ -24,7 +24,7 @@ namespace ChimPackPro
         TextBox[,] textBoxJ;
         /// <summary>
         /// Table size used by every array and grid loop; textBoxNbMassif_TextChanged may set it to
-        /// any parsed integer.
+        /// any parsed positive integer.
         /// </summary>
         int nbMassif;     // les dimensions utilisées dans la table
         /// <summary>
@@ -278,10 +278,10 @@ namespace ChimPackPro
 
             // This count can differ from nbMassif if the user has changed the number of types; the
             // arrays are sized by nbMassif.
-            int nb = (spectre == null) ? 1 : spectre.SimulatedSpectrum.Count;
+            int nb = (spectre == null || spectre.SimulatedSpectrum.Count == 0) ? 1 : spectre.SimulatedSpectrum.Count;
             for (int i = 0; i < nb; i++)
             {
-                Massif massif = (spectre == null) ? new Massif() : spectre.SimulatedSpectrum[i];
+                Massif massif = (spectre == null || i >= spectre.SimulatedSpectrum.Count) ? new Massif() : spectre.SimulatedSpectrum[i];
 
                 textBoxNbH[i] = new TextBox();
                 textBoxNbH[i].IsEnabled = true;
@@ -455,6 +455,7 @@ namespace ChimPackPro
         {
             if (withMolAuDepart)
             {
+                if (rb2.IsChecked.Value) { rb2.IsChecked = false; rb3.IsChecked = true; }
                 rb2.IsEnabled = false;
                 rb3.IsEnabled = true;
             }
@@ -473,7 +474,7 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Any integer is accepted; unparsable text is reverted to the last valid count, and
+        /// Any positive integer is accepted; other text is reverted to the last valid count, and
         /// setting that text raises this handler again.
         /// </summary>
         private void textBoxNbMassif_TextChanged(object sender, TextChangedEventArgs e)
@@ -481,9 +482,11 @@ namespace ChimPackPro
             try
             {
                 int nb = int.Parse(textBoxNbMassif.Text);
+                if (nb < 1) { textBoxNbMassif.Text = nbMassif.ToString(); return; }
                 nbMassif = nb;
                 if (withMolAuDepart)
                 {
+                    if (rb2.IsChecked.Value) { rb2.IsChecked = false; rb3.IsChecked = true; }
                     rb2.IsEnabled = false;
                     rb3.IsEnabled = true;
                 }
