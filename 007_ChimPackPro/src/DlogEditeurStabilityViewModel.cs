@@ -672,15 +672,24 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Loads the form from Stability and keeps a copy in _reserve for restaure. Selections,
-        /// temperature and isotherm flag are written to the fields, not the properties. This keeps
-        /// the setters from resetting the ranges just loaded, or rebuilding the choice lists.
+        /// Loads the form from Stability and keeps a copy in _reserve for restaure. The choice
+        /// lists are first matched to the diagram's mode; then selections, temperature and
+        /// isotherm flag are written to the fields, not the properties. This keeps the setters
+        /// from resetting the ranges just loaded.
         /// </summary>
         public void Prepare()
         {
             // The copy is taken before any field is changed, so it matches the diagram as it came
             // in.
             _reserve = new StabilityDiagram(Stability);
+
+            // The IsoT setter rebuilds the choice lists for the incoming mode; it also rewrites
+            // the axis types, so they are put back from the diagram.
+            STABILITY_X stabX = Stability.StabilityX;
+            STABILITY_Y stabY = Stability.StabilityY;
+            IsoT = stabX != STABILITY_X.T && stabX != STABILITY_X.INVERSET;
+            Stability.StabilityX = stabX;
+            Stability.StabilityY = stabY;
 
             TitreEquilibre = Stability.Titre;
 
