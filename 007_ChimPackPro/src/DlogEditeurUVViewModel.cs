@@ -243,7 +243,7 @@ namespace ChimPackPro
             }
             else 
             {
-                if (string.IsNullOrEmpty(MolName)) 
+                if (string.IsNullOrEmpty(MolName) || MolName == "Aucune" || MolName == "Inconnue") 
                 {
                     MolName = "Inconnue";
                     SpectreUV.MolName  = ""; 
