@@ -17,7 +17,7 @@ namespace ChimPackPro
 
         public DlogOutilLabelViewModel(LabelInfo info)
         {
-            labelInfo = new LabelInfo(info);
+            LabelInfo = info;
         }
 
         public LabelInfo LabelInfo
