@@ -9,10 +9,15 @@ namespace ChimPackPro
 {
     public class ListeDlogHelper : DependencyObject, INotifyPropertyChanged
     {
+        public ListeDlogHelper()
+        {
+            SetValue(ListeUtilProperty, new StringCollection());
+            SetValue(ListeDataCheckProperty, new List<DataCheck>());
+        }
+
         #region Public Property
         /// <summary>
-        /// The default collection is one object, shared by every instance that never assigns
-        /// ListeUtil.
+        /// Each instance receives its own collection in the constructor.
         /// </summary>
         public static DependencyProperty ListeUtilProperty = DependencyProperty.Register("ListeUtil", typeof(StringCollection), typeof(ListeDlogHelper), new PropertyMetadata(new StringCollection()));
 
