@@ -1331,9 +1331,11 @@ namespace ChimPackPro
             d.ShowDialog();
             if (d.DialogResult == true)
             {
-                // This copy is not used afterwards: the file is saved from the page's own current
-                // state through dlogSaveFichier.
+                // The page takes this copy before the save, so dlogSaveFichier writes the edited
+                // state.
                 var d1 = new SpectreRMNEntryDB(d.SpectreRMN);
+                if (parametre.Sender is PageRMNViewModel)
+                    (parametre.Sender as PageRMNViewModel).UpdateSimulation(d1);
                 dlogSaveFichier(parametre);
             }
             DlogModelLocator.dlogCreateBibliothequeRMNViewModel.Cleanup(); DlogModelLocator.dlogCreateBibliothequeRMNViewModel = null;
