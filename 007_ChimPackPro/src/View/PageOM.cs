@@ -44,8 +44,8 @@ namespace ChimPackPro.View
                 case "Fusionner":
                     // Merged mode collapses molView2, which leaves molView alone in the shared
                     // area.
-                    molView2.Visibility = !((PageOMViewModel)sender).Fusionner ? Visibility.Visible : Visibility.Collapsed;
-                    Grid.SetColumnSpan(molView, ((PageOMViewModel)sender).Separer ? 1 : 2);
+                    molView2.Visibility = !((PageOMViewModel)sender).Fusionner && ((PageOMViewModel)sender).Affiche2 ? Visibility.Visible : Visibility.Collapsed;
+                    Grid.SetColumnSpan(molView, !((PageOMViewModel)sender).Affiche2 ? 4 : (((PageOMViewModel)sender).Separer ? 1 : 2));
 
                     Grid.SetColumn(molView2, ((PageOMViewModel)sender).Separer ? 3 : 2);
                     Grid.SetColumnSpan(molView2, ((PageOMViewModel)sender).Separer ? 1 : 2);
