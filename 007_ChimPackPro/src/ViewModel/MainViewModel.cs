@@ -418,9 +418,9 @@ namespace ChimPackPro.ViewModel
         // Onglet actif
         private TAB currentTab;
         /// <summary>
-        /// Setting the tab also picks which page to show. Each Execute method assigns CurrentTab
-        /// only when it differs, so that re-entry into this setter happens once per change and does
-        /// not loop.
+        /// Setting the tab also picks which page to show. Most Execute methods assign the field
+        /// directly and raise the change; the others assign CurrentTab only when it differs, so that
+        /// re-entry into this setter happens once per change and does not loop.
         /// </summary>
         public TAB CurrentTab
         {
@@ -568,12 +568,13 @@ namespace ChimPackPro.ViewModel
                 pageDosage = new PageDosage();
             }
             CurrentPage = pageDosage;
-            // The flag is set before the tab changes, so the CurrentTab setter already sees this
-            // module as active.
+            // The tab field is assigned directly, so the CurrentTab setter does not pick another
+            // page of this tab.
             ModuleDosageActif = true;
             if (currentTab != TAB.SAUCES)
             {
-                CurrentTab = TAB.SAUCES;
+                currentTab = TAB.SAUCES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleDosageActif
@@ -602,7 +603,8 @@ namespace ChimPackPro.ViewModel
             ModuleRepartitionActif = true;
             if (currentTab != TAB.SAUCES)
             {
-                CurrentTab = TAB.SAUCES;
+                currentTab = TAB.SAUCES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleRepartitionActif
@@ -631,7 +633,8 @@ namespace ChimPackPro.ViewModel
             ModuleEpHActif = true;
             if (currentTab != TAB.SAUCES)
             {
-                CurrentTab = TAB.SAUCES;
+                currentTab = TAB.SAUCES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleEpHActif
@@ -659,7 +662,8 @@ namespace ChimPackPro.ViewModel
             ModuleCinRedoxActif = true;
             if (currentTab != TAB.SAUCES)
             {
-                CurrentTab = TAB.SAUCES;
+                currentTab = TAB.SAUCES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         private bool moduleCinRedoxActif;
@@ -689,7 +693,8 @@ namespace ChimPackPro.ViewModel
             ModuleCinetiqueActif = true;
             if (currentTab != TAB.CINETIQUE)
             {
-                CurrentTab = TAB.CINETIQUE;
+                currentTab = TAB.CINETIQUE;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         private bool moduleCinetiqueActif;
@@ -719,7 +724,8 @@ namespace ChimPackPro.ViewModel
             ModuleMecanismeActif = true;
             if (currentTab != TAB.CINETIQUE)
             {
-                CurrentTab = TAB.CINETIQUE;
+                currentTab = TAB.CINETIQUE;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleMecanismeActif
@@ -747,7 +753,8 @@ namespace ChimPackPro.ViewModel
             ModuleReacteurActif = true;
             if (currentTab != TAB.CINETIQUE)
             {
-                CurrentTab = TAB.CINETIQUE;
+                currentTab = TAB.CINETIQUE;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleReacteurActif
@@ -777,7 +784,8 @@ namespace ChimPackPro.ViewModel
             ModuleEquilibreActif = true;
             if (currentTab != TAB.THERMO)
             {
-                CurrentTab = TAB.THERMO;
+                currentTab = TAB.THERMO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleEquilibreActif
@@ -804,7 +812,8 @@ namespace ChimPackPro.ViewModel
             ModuleEllinghamActif = true;
             if (currentTab != TAB.THERMO)
             {
-                CurrentTab = TAB.THERMO;
+                currentTab = TAB.THERMO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleEllinghamActif
@@ -832,7 +841,8 @@ namespace ChimPackPro.ViewModel
             ModuleStabilityActif = true;
             if (currentTab != TAB.THERMO)
             {
-                CurrentTab = TAB.THERMO;
+                currentTab = TAB.THERMO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleStabilityActif
@@ -860,7 +870,8 @@ namespace ChimPackPro.ViewModel
             ModuleMelangeActif = true;
             if (currentTab != TAB.THERMO)
             {
-                CurrentTab = TAB.THERMO;
+                currentTab = TAB.THERMO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleMelangeActif
@@ -888,7 +899,8 @@ namespace ChimPackPro.ViewModel
             ModuleBinaireActif = true;
             if (currentTab != TAB.THERMO)
             {
-                CurrentTab = TAB.THERMO;
+                currentTab = TAB.THERMO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         public bool ModuleBinaireActif
@@ -954,7 +966,8 @@ namespace ChimPackPro.ViewModel
             ModuleOMActif = true;
             if (currentTab != TAB.ORBITALES)
             {
-                CurrentTab = TAB.ORBITALES;
+                currentTab = TAB.ORBITALES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Module OA
@@ -983,7 +996,8 @@ namespace ChimPackPro.ViewModel
             ModuleOAActif = true;
             if (currentTab != TAB.ORBITALES)
             {
-                CurrentTab = TAB.ORBITALES;
+                currentTab = TAB.ORBITALES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Module OF
@@ -1012,7 +1026,8 @@ namespace ChimPackPro.ViewModel
             ModuleOFActif = true;
             if (currentTab != TAB.ORBITALES)
             {
-                CurrentTab = TAB.ORBITALES;
+                currentTab = TAB.ORBITALES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Module Fragments
@@ -1041,7 +1056,8 @@ namespace ChimPackPro.ViewModel
             ModuleFragmentsActif = true;
             if (currentTab != TAB.ORBITALES)
             {
-                CurrentTab = TAB.ORBITALES;
+                currentTab = TAB.ORBITALES;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Module Cycle
@@ -1070,7 +1086,8 @@ namespace ChimPackPro.ViewModel
             ModuleCycleActif = true;
             if (currentTab != TAB.ORGA)
             {
-                CurrentTab = TAB.ORGA;
+                currentTab = TAB.ORGA;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1101,7 +1118,8 @@ namespace ChimPackPro.ViewModel
             ModuleStereochimieActif = true;
             if (currentTab != TAB.ORGA)
             {
-                CurrentTab = TAB.ORGA;
+                currentTab = TAB.ORGA;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         private bool moduleEpotCRActif;
@@ -1130,7 +1148,8 @@ namespace ChimPackPro.ViewModel
             ModuleEpotCRActif = true;
             if (currentTab != TAB.ORGA)
             {
-                CurrentTab = TAB.ORGA;
+                currentTab = TAB.ORGA;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1160,7 +1179,8 @@ namespace ChimPackPro.ViewModel
             ModuleRMNActif = true;
             if (currentTab != TAB.SPECTRO)
             {
-                CurrentTab = TAB.SPECTRO;
+                currentTab = TAB.SPECTRO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1190,7 +1210,8 @@ namespace ChimPackPro.ViewModel
             ModuleIRActif = true;
             if (currentTab != TAB.SPECTRO)
             {
-                CurrentTab = TAB.SPECTRO;
+                currentTab = TAB.SPECTRO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Page UV
@@ -1219,7 +1240,8 @@ namespace ChimPackPro.ViewModel
             ModuleUVActif = true;
             if (currentTab != TAB.SPECTRO)
             {
-                CurrentTab = TAB.SPECTRO;
+                currentTab = TAB.SPECTRO;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1249,7 +1271,8 @@ namespace ChimPackPro.ViewModel
             ModuleClassificationActif = true;
             if (currentTab != TAB.OUTILS)
             {
-                CurrentTab = TAB.OUTILS;
+                currentTab = TAB.OUTILS;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Page Documents
@@ -1278,7 +1301,8 @@ namespace ChimPackPro.ViewModel
             ModuleDocumentsActif = true;
             if (currentTab != TAB.OUTILS)
             {
-                CurrentTab = TAB.OUTILS;
+                currentTab = TAB.OUTILS;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1308,7 +1332,8 @@ namespace ChimPackPro.ViewModel
             ModuleCalculateurActif = true;
             if (currentTab != TAB.OUTILS)
             {
-                CurrentTab = TAB.OUTILS;
+                currentTab = TAB.OUTILS;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1338,7 +1363,8 @@ namespace ChimPackPro.ViewModel
             ModuleTableurActif = true;
             if (currentTab != TAB.EXPERIMENTAL)
             {
-                CurrentTab = TAB.EXPERIMENTAL;
+                currentTab = TAB.EXPERIMENTAL;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         // Page Grapheur
@@ -1367,7 +1393,8 @@ namespace ChimPackPro.ViewModel
             ModuleGrapheurActif = true;
             if (currentTab != TAB.EXPERIMENTAL)
             {
-                CurrentTab = TAB.EXPERIMENTAL;
+                currentTab = TAB.EXPERIMENTAL;
+                RaisePropertyChanged("CurrentTab");
             }
         }
 
@@ -1397,7 +1424,8 @@ namespace ChimPackPro.ViewModel
             ModuleArduinoActif = true;
             if (currentTab != TAB.EXPERIMENTAL)
             {
-                CurrentTab = TAB.EXPERIMENTAL;
+                currentTab = TAB.EXPERIMENTAL;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         #endregion
