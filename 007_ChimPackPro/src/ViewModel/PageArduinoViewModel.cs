@@ -51,6 +51,7 @@ namespace ChimPackPro.ViewModel
             ListeHelper.ListeUSBPorts = new StringCollection();
             data = new ObservableCollection<ArduinoDataItem>();
             arduinoDriver = new ArduinoDriver();
+            canA0 = true; canA1 = true; canA2 = true; canA3 = true; canA01 = true; canA23 = true;
             // Zero means no buffer calibration is running, so received items are treated as
             // measurements.
             waitTampon = 0;
@@ -398,40 +399,40 @@ namespace ChimPackPro.ViewModel
         {
             get { return arduinoDriver.A0; }
             // A single input A0 or A1 excludes the A01 pair: the pair is cleared and disabled.
-            set { arduinoDriver.A0 = value; if (value) { A01 = false; CanA01 = false; } RaisePropertyChanged("A0"); }
+            set { arduinoDriver.A0 = value; if (value) { A01 = false; CanA01 = false; } else if (!arduinoDriver.A1) { CanA01 = true; } RaisePropertyChanged("A0"); }
         }
 
         public bool A1
         {
             get { return arduinoDriver.A1; }
-            set { arduinoDriver.A1 = value; if (value) { A01 = false; CanA01 = false; } RaisePropertyChanged("A1"); }
+            set { arduinoDriver.A1 = value; if (value) { A01 = false; CanA01 = false; } else if (!arduinoDriver.A0) { CanA01 = true; } RaisePropertyChanged("A1"); }
         }
 
         public bool A2
         {
             get { return arduinoDriver.A2; }
             // A single input A2 or A3 excludes the A23 pair.
-            set { arduinoDriver.A2 = value; if (value) { A23 = false; CanA23 = false; } RaisePropertyChanged("A2"); }
+            set { arduinoDriver.A2 = value; if (value) { A23 = false; CanA23 = false; } else if (!arduinoDriver.A3) { CanA23 = true; } RaisePropertyChanged("A2"); }
         }
 
         public bool A3
         {
             get { return arduinoDriver.A3; }
-            set { arduinoDriver.A3 = value; if (value) { A23 = false; CanA23 = false; } RaisePropertyChanged("A3"); }
+            set { arduinoDriver.A3 = value; if (value) { A23 = false; CanA23 = false; } else if (!arduinoDriver.A2) { CanA23 = true; } RaisePropertyChanged("A3"); }
         }
 
         public bool A01
         {
             get { return arduinoDriver.A01; }
             // Choosing the A01 pair clears and disables the single inputs A0 and A1.
-            set { arduinoDriver.A01 = value; if (value) { A0 = false; A1 = false; CanA0 = false; CanA1 = false; } RaisePropertyChanged("A01"); }
+            set { arduinoDriver.A01 = value; if (value) { A0 = false; A1 = false; CanA0 = false; CanA1 = false; } else { CanA0 = true; CanA1 = true; } RaisePropertyChanged("A01"); }
         }
 
         public bool A23
         {
             get { return arduinoDriver.A23; }
             // Choosing the A23 pair clears and disables the single inputs A2 and A3.
-            set { arduinoDriver.A23 = value; if (value) { A2 = false; A3 = false; CanA2 = false; CanA3 = false; } RaisePropertyChanged("A23"); }
+            set { arduinoDriver.A23 = value; if (value) { A2 = false; A3 = false; CanA2 = false; CanA3 = false; } else { CanA2 = true; CanA3 = true; } RaisePropertyChanged("A23"); }
         }
 
         public bool CanA0
@@ -644,7 +645,7 @@ namespace ChimPackPro.ViewModel
         private ObservableCollection<ArduinoDataItem> data;
         private ArduinoDriver arduinoDriver;
         private DoubleCollection dataTampon;
-        private List<string> arduinoTempData;
+        private List<string> arduinoTempData = new List<string>();
         private bool waitProgram;
         private double waitTampon;
 
@@ -801,8 +802,8 @@ namespace ChimPackPro.ViewModel
                     if (arduinoDriver.A3) { U3 = lastData.U3; }
                     if (arduinoDriver.A01) { U01 = lastData.U01; }
                     if (arduinoDriver.A23) { U23 = lastData.U23; }
-                    // arduinoTempData is created when acquisition starts; items that arrive before
-                    // any start would find it null.
+                    // arduinoTempData is created with the view model and again when acquisition
+                    // starts.
                     arduinoTempData.Add(lastData.StringData);
                 }
                 else
