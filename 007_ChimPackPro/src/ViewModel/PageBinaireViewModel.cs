@@ -530,6 +530,7 @@ namespace ChimPackPro.ViewModel
                         // A new cooling curve starts at composition 0.5. Its marker sits at 95 %
                         // of the diagram's top temperature. For example, a top of 100 °C places it
                         // at 95 °C.
+                        (SimulationGraphe as Binaire).CalculerNewRefroidissement(0.5, RefroidissementListe.Count);
                         RefroidissementListe.Add(0.5);
                         Graphe2DVM.Constructions.AnalysesThermiques.Add(new AnalyseThermique(0.5, Graphe2DVM.ptMaxY.Y * 0.95));
                         // The right-hand plot is redrawn once per added curve, not once per batch.
