@@ -217,6 +217,7 @@ namespace ChimPackPro.ViewModel
             set
             {
                 valeurDosage = value;
+                RaisePropertyChanged("ValeurDosage");
                 // Every change rewrites InfoDosage as text and reruns the simulation, whatever the
                 // current study mode.
                 ((EtudeCinRedox)SimulationGraphe).InfoDosage = valeurDosage.ToString();
