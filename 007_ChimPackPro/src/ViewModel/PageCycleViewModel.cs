@@ -328,7 +328,7 @@ namespace ChimPackPro.ViewModel
             {
                 cache = value;
                 // Recomputes the whole step, so the Cache flags pick up the new value at once.
-                updateStep();
+                afficheStep();
                 RaisePropertyChanged("Cache");
             }
         }
