@@ -327,6 +327,8 @@ namespace ChimPackPro.ViewModel
             if (!string.IsNullOrEmpty(exo.SpectreIRName))
             {
                 SimulationGraphe = DataBase.ChimPackDB.SpectreIRByTitre(exo.SpectreIRName);
+                if (SimulationGraphe == null)
+                    return;
 
                 // The statement and the answer are copied onto the loaded entry, so the graph
                 // shows the exercise text; the entry must exist under that title.
