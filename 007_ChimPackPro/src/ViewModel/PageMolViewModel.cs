@@ -626,7 +626,7 @@ namespace ChimPackPro.ViewModel
             set
             {
                 spanV = value;
-                RaisePropertyChanged("spanV");
+                RaisePropertyChanged("SpanV");
             }
         }
         public int SpanV2
@@ -635,7 +635,7 @@ namespace ChimPackPro.ViewModel
             set
             {
                 spanV2 = value;
-                RaisePropertyChanged("spanV2");
+                RaisePropertyChanged("SpanV2");
             }
         }
         public bool AfficheEditeurMopac
