@@ -828,9 +828,9 @@ namespace ChimPackPro.ViewModel
         /// </summary>
         private void drawOA(MolViewModel mv, CHOIX_OA choixOA, double dimension = 1, int pts =25, double cutoff = 0.4)
         {
-            // The previous surfaces are removed first. Without this, each redraw would stack new
-            // surfaces and axes on top of the old ones in this panel.
-            mv.ClearSurface();
+            // The previous surfaces, axes and point clouds are removed first. Without this, each
+            // redraw would stack new surfaces and axes on top of the old ones in this panel.
+            mv.Clear();
 
             // The axis arrows are as long as the half-width of the box, so they reach its faces.
             mv.AddUIElement3D(new ADAxeArrow("x", new System.Windows.Media.Media3D.Vector3D(dimension, 0, 0)));
@@ -995,6 +995,8 @@ namespace ChimPackPro.ViewModel
             // centre à 0
 
             Random gen = new Random((int)DateTime.Today.Ticks);
+
+            mv.Clear();
 
             if (first)
             {
