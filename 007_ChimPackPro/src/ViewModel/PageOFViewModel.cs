@@ -915,7 +915,7 @@ namespace ChimPackPro.ViewModel
       set
         {
         dataOrbitale3.NbPts = value;
-        drawOM(MolVM3, Mol3, dataOrbitale3, Indice3, 1);
+        drawOM(MolVM3, Mol3, dataOrbitale3, Indice3, 3);
         RaisePropertyChanged("NbPts3");
         }
       }
@@ -1742,7 +1742,7 @@ namespace ChimPackPro.ViewModel
           if (indiceOM >= 0)
             {
             flag = true;
-            psi2 = Mol.Geometrie.Atoms[indiceAtome].PsiCarre(indiceOM);
+            psi2 = Mol.Geometrie.Atoms[indiceAtome].PsiCarre(Mol.Geometrie.DiagrammeOM.IndiceOM(indiceOM));
             }
           }
         else if (molName == Name2)
@@ -1754,7 +1754,7 @@ namespace ChimPackPro.ViewModel
           if (indiceOM >= 0)
             {
             flag = true;
-            psi2 = Mol2.Geometrie.Atoms[indiceAtome].PsiCarre(indiceOM);
+            psi2 = Mol2.Geometrie.Atoms[indiceAtome].PsiCarre(Mol2.Geometrie.DiagrammeOM.IndiceOM(indiceOM));
             }
           }
         else if (molName == Name3)
@@ -1766,7 +1766,7 @@ namespace ChimPackPro.ViewModel
           if (indiceOM >= 0)
             {
             flag = true;
-            psi2 = Mol3.Geometrie.Atoms[indiceAtome].PsiCarre(indiceOM);
+            psi2 = Mol3.Geometrie.Atoms[indiceAtome].PsiCarre(Mol3.Geometrie.DiagrammeOM.IndiceOM(indiceOM));
             }
           }
         else if (molName == Name4)
@@ -1778,7 +1778,7 @@ namespace ChimPackPro.ViewModel
           if (indiceOM >= 0)
             {
             flag = true;
-            psi2 = Mol4.Geometrie.Atoms[indiceAtome].PsiCarre(indiceOM);
+            psi2 = Mol4.Geometrie.Atoms[indiceAtome].PsiCarre(Mol4.Geometrie.DiagrammeOM.IndiceOM(indiceOM));
             }
           }
         return new Tuple<bool, double>(flag, psi2);
