@@ -277,11 +277,15 @@ namespace ChimPackPro.ViewModel
                 {
                     // indice de l'atome avec valeur non nulle pour les OM de Huckel
                     int index = 0;
+                    int indexHuckel = molecule.Geometrie.DiagrammeOM.IndiceOM(selectOM);
                     // index counts position in AtomHuckelListe, which is the order of the
                     // coefficients of the orbital.
-                    foreach (int indiceAtom in molecule.Geometrie.DiagrammeOM.AtomHuckelListe)
+                    if (indexHuckel >= 0)
                     {
-                        drawHuckel(mv, molecule, data, molecule.Geometrie.DiagrammeOM.IndiceOM(selectOM), indiceAtom, index++);
+                        foreach (int indiceAtom in molecule.Geometrie.DiagrammeOM.AtomHuckelListe)
+                        {
+                            drawHuckel(mv, molecule, data, indexHuckel, indiceAtom, index++);
+                        }
                     }
                 }
                 else
