@@ -302,14 +302,14 @@ namespace ChimPackPro.ViewModel
                 Mol.Geometrie.Render(MolVM);
                 if (firstSimulation)
                     checkTransfert("STEREOCHIMIE");
+                bloc = true;
+                DoNewman = false;
+                AfficheMomentDipolaire = false;
+                AfficheStereoDescripteur = false;
+                AfficheStereoisomeres = false;
+                Mol.Mode = MODE_MOL.SELECTION;
+                bloc = false;
             }
-            bloc = true;
-            DoNewman = false;
-            AfficheMomentDipolaire = false;
-            AfficheStereoDescripteur = false;
-            AfficheStereoisomeres = false;
-            Mol.Mode = MODE_MOL.SELECTION;
-            bloc = false;
         }
 
         private void miseAJour(object sender, DoWorkEventArgs e)
