@@ -174,6 +174,13 @@ namespace ChimPackPro
                         updateMolRes();
                         break;
                 }
+                RaisePropertyChanged("M");
+                RaisePropertyChanged("L1");
+                RaisePropertyChanged("L2");
+                RaisePropertyChanged("L3");
+                RaisePropertyChanged("L4");
+                RaisePropertyChanged("L5");
+                RaisePropertyChanged("L6");
             }
         }
 
