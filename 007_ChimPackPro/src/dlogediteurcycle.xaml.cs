@@ -19,6 +19,7 @@ namespace ChimPackPro
             // Each editor request arrives as a message; the sender identifies the diagram item
             // whose molecule should be edited.
             Messenger.Default.Register<GenericMessage<JalteNex.DlogMessage>>(this, (parametre) => parseDlog(parametre));
+            this.Closed += (s, e) => Messenger.Default.Unregister(this);
         }
 
 
