@@ -81,6 +81,8 @@ namespace ChimPackPro
 		}
 		public void Extinction()
 		{
+			indexVibration = -1;
+			indiceModeVibration = -1;
 			worker.CancelAsync();
 			worker.Dispose();
 		}
@@ -270,6 +272,13 @@ namespace ChimPackPro
 			const int MAXPOS = 10;
 			const int MINPOS = -10;
 			const double FREQ = 0.005;
+			Mol m;
+			Vibration vib;
+			lock (worker)
+			{
+				m = mol;
+				vib = vibration;
+			}
 			while (!worker.CancellationPending)
 			{
 				pos += dir;
@@ -279,14 +288,14 @@ namespace ChimPackPro
 				if ((pos == MAXPOS) || (pos == MINPOS))
 					dir *= -1;
 
-                for (int i = 0; i < mol.Geometrie.Atoms.Count; i++)
+                for (int i = 0; i < m.Geometrie.Atoms.Count; i++)
                 {
                     // Displacements holds x,y,z per atom in order, so atom i uses entries 3i,
                     // 3i+1, 3i+2; at pos 10 the step is 0.05 times the displacement.
-                    double x = mol.Geometrie.Atoms[i].Position.X + pos * FREQ * vibration.Deplacements[3 * i];
-                    double y = mol.Geometrie.Atoms[i].Position.Y + pos * FREQ * vibration.Deplacements[3 * i + 1];
-                    double z = mol.Geometrie.Atoms[i].Position.Z + pos * FREQ * vibration.Deplacements[3 * i + 2];
-                    mol.Geometrie.Atoms[i].Position = new System.Windows.Media.Media3D.Point3D(x, y, z);
+                    double x = m.Geometrie.Atoms[i].Position.X + pos * FREQ * vib.Deplacements[3 * i];
+                    double y = m.Geometrie.Atoms[i].Position.Y + pos * FREQ * vib.Deplacements[3 * i + 1];
+                    double z = m.Geometrie.Atoms[i].Position.Z + pos * FREQ * vib.Deplacements[3 * i + 2];
+                    m.Geometrie.Atoms[i].Position = new System.Windows.Media.Media3D.Point3D(x, y, z);
                 }
 				worker.ReportProgress(0);
 				Thread.Sleep(40);
@@ -327,8 +336,13 @@ namespace ChimPackPro
                 if (v != null)
                 {
                     message("", HelpIdentifier.DlogVibration, 0);
-                    mol = Mol.DeSerialise(v.MolDef);
-                    vibration = Vibration.DeSerialise(v.VibrationDef);
+                    Mol newMol = Mol.DeSerialise(v.MolDef);
+                    Vibration newVib = Vibration.DeSerialise(v.VibrationDef);
+                    lock (worker)
+                    {
+                        mol = newMol;
+                        vibration = newVib;
+                    }
                     go();
                 }
             }
