@@ -1361,7 +1361,7 @@ namespace ChimSol
                             }
                             else
                             {
-                                double num7 = num6 - this.pxpr[index4, index] * Math.Pow(10.0, this.meme[point, index4]);
+                                double num7 = num6 - Math.Pow(10.0, this.meme[point, index4]);
                                 int index5 = 1;
                                 while (index5 <= ncop)
                                 {
@@ -2446,12 +2446,15 @@ namespace ChimSol
                     }
                 }
                 this.pare = false;
+                bool avance;
                 do
                 {
+                    avance = false;
                     for (int index = 1; index <= nbr; ++index)
                     {
                         if (numArray[index] == 1 && !tampon[index])
                         {
+                            avance = true;
                             int index1 = 0;
                             // Finds the single still-unused active precipitate that contains this
                             // species. The counts in numArray guarantee that it exists.
@@ -2522,7 +2525,7 @@ namespace ChimSol
                         }
                     }
                 }
-                while (num3 != 0);
+                while (num3 != 0 && avance);
             }
         }
 
