@@ -676,7 +676,7 @@ namespace ChimSol
             if (strs.Count() < 2)
                 return (null);
 
-            return (GetEquationRedoxByRedOx(strs[1], strs[0]));
+            return (GetEquationRedoxByRedOx(strs[0], strs[1]));
         }
 
         /// <summary>
