@@ -230,6 +230,7 @@ namespace ChimSol
             NbConstantesPcpt = CplxListe.NbConstantesPcpt;
             NbConstantesCplx = CplxListe.NbConstantesCplx;
             NbConstantesRedox = EquationRedoxListe.Count;
+            FlagRedox = NbConstantesRedox > 0;
 
             // le tableau des constantes a été intialisé
             FlagInitialise = true;
