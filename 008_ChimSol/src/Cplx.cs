@@ -232,9 +232,8 @@ namespace ChimSol
                 int charge = chargeC + (indice * chargeL);
                 if (charge != 0) cplx = cplx + "(";
                 cplx = cplx + formuleC;
-                // Count() counts characters, so a one-character ligand gets neither parentheses
-                // nor a multiplier; its count is then absent from the formula even when indice >
-                // 1.
+                // Count() counts characters, so a one-character ligand gets no parentheses; its
+                // count is still written after it when indice > 1.
                 if (formuleL.Count() > 1) cplx = cplx + "(";
                 cplx = cplx + formuleL;
                 if (formuleL.Count() > 1)
@@ -242,6 +241,7 @@ namespace ChimSol
                     cplx = cplx + ")";
                     if (indice > 1) cplx = cplx + indice.ToString();
                 }
+                else if (indice > 1) cplx = cplx + indice.ToString();
                 if (charge != 0)
                 {
                     cplx = cplx + ")";
