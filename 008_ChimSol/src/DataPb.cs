@@ -150,6 +150,7 @@ namespace ChimSol
 
             FlagOHCplxListe = new List<bool>(other.FlagOHCplxListe);
             FlagOHPcptListe = new List<bool>(other.FlagOHPcptListe);
+            redoxEntryListe = (other.redoxEntryListe == null) ? null : new List<RedoxEntry>(other.redoxEntryListe);
 
             GroupeEspecesListe = new StringCollection();
             foreach (String s in other.GroupeEspecesListe)
@@ -394,7 +395,7 @@ namespace ChimSol
                 //ajout des complexes formes par les especes dosantes
                 for (int i = 0; i < lesConstantes.NbConstantesCplx; i++)
                 {
-                    Cplx unCplx = lesConstantes.CplxListe[i];
+                    Cplx unCplx = lesConstantes.CplxListe[lesConstantes.GetIndexOfCplx(i)];
                     String cationID = ChimSolUtil.GetCationID(unCplx.CplxID);
                     String ligandID = ChimSolUtil.GetLigandID(unCplx.CplxID);
 
@@ -421,7 +422,7 @@ namespace ChimSol
                 }
                 for (int i = 0; i < lesConstantes.NbConstantesPcpt; i++)
                 {
-                    Cplx unCplx = lesConstantes.CplxListe[i];
+                    Cplx unCplx = lesConstantes.CplxListe[lesConstantes.GetIndexOfPcpt(i)];
                     String cationID = ChimSolUtil.GetCationID(unCplx.CplxID);
                     String ligandID = ChimSolUtil.GetLigandID(unCplx.CplxID);
 
@@ -1407,7 +1408,7 @@ namespace ChimSol
             if (GrandeurDosage == DOSAGE.REDOX)
             {
                 int size = redoxEntryListe.Count;
-                if (size >= 2)
+                if (size >= 2 && EspecePbListe.Count >= 3)
                 {
                     var aArray = new double[size];
                     for (int i = 0; i < size; i++)
@@ -1656,7 +1657,7 @@ namespace ChimSol
 
                     double aConcentration = aMelange.GetN(i, j);
 
-                    if (FlagRedox)
+                    if (GrandeurDosage == DOSAGE.REDOX)
                     {
                         if (unEspece.PropRedox)
                         {

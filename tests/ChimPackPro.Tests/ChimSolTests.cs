@@ -263,6 +263,31 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void DosageAcideBase_GardeLesComplexesEtPrecipitesDuMelange()
+        {
+            // Dosage.simuler in ACIDEBASE: DataPb.InitialisePourAcide reads the complexes and the
+            // precipitates of Constantes.CplxListe by their rank among those of their kind.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "AgNO3", 0.01);
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NH3", 0.1);
+            burette.Add(new Selection(ChimSolDB.GetComposeIDByFormule("NaCl"), UNITE.CONCENTRATION_MOLAIRE, 0.1));
+            var constantes = new Constantes();
+            constantes.Initialise(becher, burette, true);
+            var pb = new DataPb();
+            pb.InitialisePourAcide(becher, burette, constantes, 10);
+            Assert.Equal("Cl-", Assert.Single(pb.PcptPbListe).LigandID);        // AgCl
+            Assert.Equal(4, pb.NbCplxPb);                                       // eau, (NH4)+, Ag(NH3)+, Ag(NH3)2+
+
+            // Cu(OH)2 listed before the copper ammines: the four complexes are kept.
+            becher = Recipient(RECIPIENT.BECHER, 10, "CuCl2", 0.01);
+            burette = Recipient(RECIPIENT.BURETTE, 25, "NaOH", 0.1);
+            burette.Add(new Selection(ChimSolDB.GetComposeIDByFormule("NH3"), UNITE.CONCENTRATION_MOLAIRE, 0.1));
+            constantes.Initialise(becher, burette, true);
+            pb.InitialisePourAcide(becher, burette, constantes, 10);
+            Assert.Equal(6, pb.NbCplxPb);
+            Assert.Equal("OH-", Assert.Single(pb.PcptPbListe).LigandID);
+        }
+
+        [Fact]
         public void AnalyseDuDosage_ListeLesEspecesEtLesReactions()
         {
             SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "CH3COOH", 0.01);
