@@ -1373,6 +1373,23 @@ namespace ChimSol
                                 break;
                         }
 
+                        if (e.Probleme == PROBLEME.BICHROMATE && (e.Nature == NATURE.BASEBRONSTED || e.Nature == NATURE.ACIDECONJUGUE))
+                        {
+                            Espece eCrO4 = ChimSolDB.EspeceByFormule("(CrO4)2-");
+                            Espece eCr2O7 = ChimSolDB.EspeceByFormule("(Cr2O7)2-");
+                            ID = EspecePbListe.VerifieExiste(eCrO4.Formule);
+                            if (e.Formule == eCr2O7.Formule)
+                            {
+                                EspecePbListe.AddN(ID, aRecipient, (Double)2 * N); // COTE CHROMAte
+                                EspecePbListe.AddN(0, aRecipient, (Double)2 * N); // COTE H+
+                            }
+                            else
+                            {
+                                EspecePbListe.AddN(ID, aRecipient, N);
+                            }
+                            continue;
+                        }
+
                         switch (e.Nature)
                         {
 
