@@ -90,6 +90,7 @@ namespace ChimSol
             XID = xID;
             RefRedoxID = refredoxID; C0 = C;
             Info = info;
+            NomDomaine = new StringCollection();
         }
         void commonConstruct()
         {
@@ -250,6 +251,7 @@ namespace ChimSol
         int prepareLabel(ref ADResultats resultats, double minX, double maxX, double minY, double maxY)
         {
             int nb = 0;
+            if (goodFrontieres == null) return nb;
             foreach (DataDegre dd in this)
             {
                 foreach (EspeceEpH eph in dd)
