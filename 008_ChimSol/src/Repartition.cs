@@ -1412,6 +1412,10 @@ namespace ChimSol
                     {
                         if (reader.Read() && reader.NodeType == XmlNodeType.Text) Version = Int32.Parse(reader.Value);
                     }
+                    else if (reader.Name == "Auteur")
+                    {
+                        if (reader.Read() && reader.NodeType == XmlNodeType.Text) Auteur = reader.Value;
+                    }
                     else if (reader.Name == "Info")
                     {
                         if (reader.Read() && reader.NodeType == XmlNodeType.Text) Info = reader.Value;
