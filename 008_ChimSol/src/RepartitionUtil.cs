@@ -471,7 +471,8 @@ namespace ChimSol
                     // ajoute du volume, donc diminue les c par rapport a la reference, et on met la c du nouveau
                     foreach (var s in this)
                     {
-                        var c = s.GetC();
+                        s.GetC(0, Volume); // met a jour la masse molaire
+                        var c = s.Quantite.GetC(Volume);
                         c = c * Volume / (Volume + q1);
                         s.SetQuantite(Simulation.UNITE.CONCENTRATION_MOLAIRE, c);
                     }
@@ -491,16 +492,24 @@ namespace ChimSol
                     break;
             }
 
-            // A compound already present is not added twice. Its first quantity is increased by q1
-            // and its unit is kept, which ignores the conversion done in n above.
+            // A compound already present is not added twice. Its quantity is increased by that of
+            // n, converted to a concentration when the units differ.
             if (vMaintenant < 0)
             {
                 Add(n);
             }
             else
             {
+                n.GetQuantite(out unite, out q1, out q2, out cache);
                 this[vMaintenant].GetQuantite(out mainUnite, out q4, out q5, out cache);
-                this[vMaintenant].SetQuantite(mainUnite, q1 + q4, 0, cache);
+                if (mainUnite == unite)
+                    this[vMaintenant].SetQuantite(mainUnite, q1 + q4, 0, cache);
+                else
+                {
+                    this[vMaintenant].GetC(0, Volume); // met a jour la masse molaire
+                    n.GetC(0, Volume);
+                    this[vMaintenant].SetQuantite(Simulation.UNITE.CONCENTRATION_MOLAIRE, this[vMaintenant].Quantite.GetC(Volume) + n.Quantite.GetC(Volume), 0, cache);
+                }
             }
         }
 
