@@ -97,6 +97,20 @@ namespace Cinetique
             equationReaction = new EquationReaction(other.equationReaction);
             grandeurPhysique = new GrandeurPhysique(other.grandeurPhysique);
             this.Name = other.Name;
+            reaction = other.reaction;
+            loiVitesse = other.loiVitesse;
+            loiVitesseCompilee = other.loiVitesseCompilee;
+            isIsoT = other.isIsoT;
+            Capacite = other.Capacite;
+            tInitiale = other.tInitiale;
+            tEncours = other.tEncours;
+            TempsMax = other.TempsMax;
+            typeCalcul = other.typeCalcul;
+            grandeurX = other.grandeurX;
+            grandeurY = other.grandeurY;
+            NbCourbes = other.NbCourbes;
+            UniteTemps = other.UniteTemps;
+            GoodInitialisation = other.GoodInitialisation;
         }
 
         private void defaut()
