@@ -76,13 +76,17 @@ namespace Cinetique
         /// <returns></returns>
         public double GetC(double x)
         {
-            // The solvent keeps its last Quantite (0 until first computed) regardless of x, since
+            // The solvent keeps its initial quantity regardless of x, since
             // it is treated as constant.
             if (!IsSolvant)
             {
                 // Amount at progress x: initial 1.0 and nu -2 at x 0.3 gives 0.4; the result may
                 // go negative and is not clamped here.
                 Quantite = QuantiteInitiale + NombreStoechiometrique * x;
+            }
+            else
+            {
+                Quantite = QuantiteInitiale;
             }
             return Quantite;
         }
