@@ -59,6 +59,18 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void DemiEquationAvecDeuxAtomesCommunsDeChaqueCote()
+        {
+            // frontière d'un diagramme E-pH (PotpH) : O2 + 2 H+ + 2 e- = H2O2
+            double coeffOx, coeffRed, n, coeffH, coeffH2, coeffO2, coeffH2O;
+            string demiCouple;
+            ClassificationUtil.AnalyseDemiCoupleRedox("O2", "H2O2", "O", 0, -1, out coeffOx, out coeffRed, out n, out coeffH, out coeffH2, out coeffO2, out coeffH2O, out demiCouple);
+            Assert.Equal(2, n);
+            Assert.Equal("O2 + 2 H+ + 2 e- == H2O2", demiCouple);
+            Assert.Equal(2, ClassificationUtil.GetNNernst("O2", "H2O2", "O", 0, -1));
+        }
+
+        [Fact]
         public void EquationImpossibleAAjuster()
         {
             Assert.False(ClassificationUtil.Equilibre(new StringCollection { "H2", "O2" }).Item1);

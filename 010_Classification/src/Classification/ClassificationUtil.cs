@@ -525,9 +525,9 @@ namespace Classification
                         coeffRed = 1d;
                         coeffOx = 1d;
                     }
-                    // Electrons are the coefficient product times the difference of oxidation
-                    // degrees. For Cr2O72-/Cr3+ this is 1*2*(6-3)=6.
-                    nNernst = coeffOx * coeffRed * (doOx - doRed);
+                    // Electrons are the oxidant coefficient times its atom count times the
+                    // difference of oxidation degrees. For Cr2O72-/Cr3+ this is 1*2*(6-3)=6.
+                    nNernst = coeffOx * Nox * (doOx - doRed);
                     var nuVecteur = new double[ZMax];
                     int i;
                     for (i = 0; i < ZMax; i++)
@@ -543,9 +543,15 @@ namespace Classification
                     {
                         if (nuVecteur[i] != 0d)
                         {
-                            if (premier)
+                            // H (index 0) and O (index 7) left over are balanced below by H+ and
+                            // H2O, not by the third species.
+                            if (i == 0 || i == 7)
                             {
-                                if (Zautre[i] != aMem * nuVecteur[i])
+                                continue;
+                            }
+                            if (premier || Zautre[i] == 0)
+                            {
+                                if (aMem * Zautre[i] != nuVecteur[i])
                                 {
                                     erreur = -3; // le 3ème corps n'a pas le bon nombre d'atome
                                 }
@@ -554,7 +560,8 @@ namespace Classification
                             {
                                 // Both operands are double, so this is a real division. aMem
                                 // becomes the third species' coefficient.
-                                aMem = Zautre[i] / nuVecteur[i];
+                                aMem = nuVecteur[i] / Zautre[i];
+                                premier = true;
                             }
                         }
                         else
@@ -782,7 +789,7 @@ namespace Classification
                         coeffOx = 1d;
                     }
 
-                    nNernst = coeffOx * coeffRed * (doOx - doRed);
+                    nNernst = coeffOx * Nox * (doOx - doRed);
 
 
 
@@ -964,9 +971,9 @@ namespace Classification
                         coeffRed = 1d;
                         coeffOx = 1d;
                     }
-                    // Uses the raw counts instead of the possibly reset coefficients. This differs
-                    // from them only when Nox equals Nred.
-                    nNernst = Nox * Nred * (doOx - doRed);
+                    // Electrons are the oxidant coefficient times its atom count times the
+                    // difference of oxidation degrees, as above.
+                    nNernst = coeffOx * Nox * (doOx - doRed);
                     // 100 acts as a sentinel meaning "not found". The smallest nonzero count of
                     // any element of X is kept.
                     int zOx = 100;
@@ -1297,7 +1304,7 @@ namespace Classification
                     int iaM = (int)aM;
                     double da = Math.Abs(ia - a);
                     double daM = Math.Abs(iaM - aM);
-                    if (Math.Abs((int)Math.Abs(alpha[i]) - Math.Abs(alpha[i])) >= 0.001)
+                    if (Math.Abs(Math.Round(alpha[i]) - alpha[i]) >= 0.001)
                     {
                         ok = false;
                     }
@@ -1351,7 +1358,7 @@ namespace Classification
                     // A magnitude of exactly 1 is not printed.
                     if (Math.Abs(a) != 1d)
                     {
-                        int aPlus = (int)(Math.Abs(a) * m);
+                        int aPlus = (int)Math.Round(Math.Abs(a) * m);
                         if (aPlus == 1)
                         {
                             if (m != 1)
@@ -1585,8 +1592,12 @@ namespace Classification
             {
                 if (formule.Contains(al))
                 {
+                    if (!string.IsNullOrEmpty(retour))
+                    {
+                        retour += "#";
+                    }
                     retour += al;
-                    retour += ":1#";
+                    retour += ":1";
                     formule = formule.Replace(al, "");
                 }
             }
