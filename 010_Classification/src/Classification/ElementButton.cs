@@ -27,9 +27,9 @@ namespace Classification
 
         public void colorByElectonegativite(double min, double max)
         {
-            // The value is divided by the span only, so with a span of 4.0 an electronegativity of
-            // 2.0 gives r = 0.5.
-            double r = ClassificationDB.Electronegativite(Z) / (max - min);
+            // The value minus min is divided by the span, so with min 0 and a span of 4.0 an
+            // electronegativity of 2.0 gives r = 0.5.
+            double r = (ClassificationDB.Electronegativite(Z) - min) / (max - min);
 
             // Casting truncates, so r = 0.5 gives 127 for both red and blue (255 × 0.5 = 127.5).
             // Red and blue always sum to 255 or 254, from blue at 0 to red at 1.
@@ -43,7 +43,7 @@ namespace Classification
 
         public void colorByRayon(double min, double max)
         {
-            double r = ClassificationDB.RayonByZ(Z) / (max - min);
+            double r = (ClassificationDB.RayonByZ(Z) - min) / (max - min);
 
             byte r1 = (byte)(255 * r);
             byte b1 = (byte)(255 * (1 - r));
