@@ -102,6 +102,7 @@ namespace Composants
         private void This_MouseUp(object sender, MouseButtonEventArgs e)
         {
             valueModifying = false;
+            this.ReleaseMouseCapture();
         }
 
         private void This_MouseDown(object sender, MouseButtonEventArgs e)
@@ -110,6 +111,7 @@ namespace Composants
             curPt.X -= this.Margin.Left + this.Width/2;
             curPt.Y -= this.Margin.Top + this.Height/2;
             valueModifying = true;
+            this.CaptureMouse();
         }
         private void sliderCirculaire_SizeChanged(object sender, SizeChangedEventArgs e)
         {
@@ -124,12 +126,12 @@ namespace Composants
             {
                 Track.Width = (e.NewSize.Width > 0) ? 0.8 * e.NewSize.Width:1;
             }
-            double angle = (Value + Minimum) * 360 / (Maximum - Minimum) * (Math.PI / 180);
+            double angle = (Value - Minimum) * 360 / (Maximum - Minimum) * (Math.PI / 180);
             double sin = Math.Sin(angle);
             double cos = Math.Cos(angle);
             Thumb.Height = 0.25 * (Math.Min(Track.Height, Track.Width));
             Thumb.Width = Thumb.Height;
-            Thumb.Margin = new Thickness(cos * Track.Width, sin * Track.Height, 0, 0);
+            Thumb.Margin = new Thickness(-sin * Track.Width, -cos * Track.Height, 0, 0);
         }
         public Brush ThumbBrush
         {
@@ -166,6 +168,8 @@ namespace Composants
                 // direct SetValue on ValueProperty skips the clamp.
                 SetValue(ValueProperty, (value > Maximum) ? Maximum : ((value < Minimum) ? Minimum : value));
                 RaisePropertyChangedEvent("Value");
+                if (valueChanged != null)
+                    valueChanged(this, EventArgs.Empty);
             }
         }
 
