@@ -14,6 +14,7 @@ namespace Composants
     {
         private BackgroundWorker worker;
         private GlobalMessageBoxController vm;
+        private GlobalMessage pending;
 
         public GlobalMessageBox()
         {
@@ -38,8 +39,19 @@ namespace Composants
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Clears the banner when a timed run ends, by timeout or by cancellation.
-            vm.Message = "";
+            // Starts the waiting message if one arrived during the run, else clears the banner.
+            if (pending != null)
+            {
+                GlobalMessage next = pending;
+                pending = null;
+                worker.RunWorkerAsync(next);
+                return;
+            }
+            // A run cancelled by an untimed message leaves that message in place.
+            if (!e.Cancelled)
+            {
+                vm.Message = "";
+            }
         }
 
         void worker_DoWork(object sender, DoWorkEventArgs e)
@@ -69,16 +81,23 @@ namespace Composants
             // Zero seconds shows the text without a timer; it stays until the next message.
             if (parametre.Content.Time.Seconds == 0)
             {
+                if (worker.IsBusy)
+                {
+                    pending = null;
+                    worker.CancelAsync();
+                }
                 vm.Message = parametre.Content.Message;
                 return;
             }
 
 
-            // A timed message starts only once the previous run has stopped, else it is dropped;
+            // A timed message starts only once the previous run has stopped, else it waits for its completion;
             // the catch covers RunWorkerAsync throwing while busy.
             if (worker.IsBusy)
             {
+                pending = parametre.Content;
                 worker.CancelAsync();
+                return;
             }
             
             System.Threading.Thread.Sleep(100);
