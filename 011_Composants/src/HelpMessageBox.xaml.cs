@@ -14,6 +14,7 @@ namespace Composants
     {
         private BackgroundWorker worker;
         private HelpMessageBoxController vm;
+        private HelpMessage pending;
         /// <summary>
         /// Global, the default, shows every help message; any other value shows only messages
         /// carrying the same identifier.
@@ -46,8 +47,19 @@ namespace Composants
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Clears the banner when a timed run ends, by timeout or by cancellation.
-            vm.Message = "";
+            // Starts a waiting timed message, otherwise clears the banner when a timed run ends by timeout.
+            // CancellationPending is already reset here, so the cancellation is read from e.Cancelled.
+            if (pending != null)
+            {
+                HelpMessage next = pending;
+                pending = null;
+                worker.RunWorkerAsync(next);
+                return;
+            }
+            if (!e.Cancelled)
+            {
+                vm.Message = "";
+            }
         }
 
         void worker_DoWork(object sender, DoWorkEventArgs e)
@@ -83,17 +95,24 @@ namespace Composants
             // it.
             if (parametre.Content.Time.Seconds == 0)
             {
+                if (worker.IsBusy)
+                {
+                    pending = null;
+                    worker.CancelAsync();
+                }
                 vm.Message = parametre.Content.Message;
                 return;
             }
             
 
 
-            // A timed message starts only after the previous run stops, otherwise it is dropped;
+            // A timed message arriving during a run waits until that run stops;
             // the catch covers RunWorkerAsync throwing while busy.
             if (worker.IsBusy)
             {
+                pending = parametre.Content;
                 worker.CancelAsync();
+                return;
             }
             
             System.Threading.Thread.Sleep(100);
