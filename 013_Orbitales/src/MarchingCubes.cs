@@ -202,6 +202,7 @@ namespace Orbitales
             List<int> GoodEdgeCoordIndices = new List<int>();
             int ArrPos = 0;
             int GoodEdgeIndex = 0;
+            for (int j = 0; j < edges.Length; j++) { edges[j] = -1; }
 
 
             // goodElementIndex is only set by CalcIsoSurface with ComputeNormals false, so this
