@@ -61,7 +61,7 @@ namespace Orbitales
             S = s;
         }
 
-        public OrbitaleS(OrbitaleS other)
+        public OrbitaleS(OrbitaleS other) : base(other)
         {
             S = other.S;
         }
