@@ -129,10 +129,10 @@ namespace Spectrosopie
             public static double[] ENE_ORCONJ = { 1.14, -0.65, -1.05 };
             public static double[] ENE_OCOR = { 2.09, -0.40, -0.67 };
             public static double[] ENE_AR = { 1.35, 0.37, -0.10 };
-            public static double[] ENE_F = { -0.26, 0.0, -0.20 };
+            public static double[] ENE_F = { 1.54, -0.40, -1.02 };
             public static double[] ENE_CL = { 1.00, 0.19, 0.03 };
             public static double[] ENE_BR = { 1.04, 0.40, 0.55 };
-            public static double[] ENE_I = { 0.39, -0.21, -0.03 };
+            public static double[] ENE_I = { 1.14, 0.81, 0.88 };
             public static double[] ENE_NR2 = { 0.69, -1.19, -1.31 };
             public static double[] ENE_NR2CONJ = { 2.30, -0.73, -0.81 };
             public static double[] ENE_SR = { 1.00, -0.24, -0.04 };
