@@ -73,15 +73,14 @@ namespace Spectrosopie
         {
             get
             {
-                // A non-empty BitmapPath only switches the load on: the URI below is a fixed pack
-                // resource and BitmapPath is not used in it.
+                // The image is loaded from BitmapPath when it is not empty.
                 if (bitmapSpectrum == null && !string.IsNullOrEmpty(BitmapPath))
                 {
                     bitmapSpectrum = new BitmapImage();
                     bitmapSpectrum.BeginInit();
                     bitmapSpectrum.UriSource = new Uri(
-                        "/ChimPack;component/Images/spectres/propanone.bmp",
-                        UriKind.Relative);
+                        BitmapPath,
+                        UriKind.RelativeOrAbsolute);
                     // Decoding at 400 pixels wide keeps memory low; the image is scaled to that
                     // width when it is decoded.
                     bitmapSpectrum.DecodePixelWidth = 400;
@@ -224,9 +223,9 @@ namespace Spectrosopie
                                     break;
                                 case "TABLEAU": OrigineSpectre = ORIGINE_SPECTRE.TABLEAU;
                                     break;
-                                // The text "BITMAP" maps to IMAGE; the name written by WriteXml
-                                // for IMAGE is "IMAGE", which this switch does not list, so that
-                                // value is not read back.
+                                // The texts "BITMAP" and "IMAGE" (the name written by WriteXml)
+                                // both map to IMAGE.
+                                case "IMAGE":
                                 case "BITMAP": OrigineSpectre = ORIGINE_SPECTRE.IMAGE;
                                     break;
                                 case "NUMERISE": OrigineSpectre = ORIGINE_SPECTRE.NUMERISE;
@@ -496,8 +495,10 @@ namespace Spectrosopie
         /// <param name="other"></param>
         public SpectreIR(SpectreIR other) : base(other)
         {
-            // The simulated peaks are not copied: the copy starts with an empty peak list.
+            // The simulated peaks are copied into a new peak list.
             SimulatedSpectrum = new SimulatedIRSpectrum();
+            if (other.SimulatedSpectrum != null)
+                SimulatedSpectrum.AddRange(other.SimulatedSpectrum);
         }
         #endregion
 
@@ -534,7 +535,9 @@ namespace Spectrosopie
         public override void ReadXml(XmlReader reader)
         {
             reader.MoveToContent();
-            base.ReadXml(reader.ReadSubtree());
+            using (XmlReader sub = reader.ReadSubtree())
+                base.ReadXml(sub);
+            reader.Read();
         }
         #endregion
     }
