@@ -103,11 +103,12 @@ namespace Spectrosopie
                             double x;
                             // Unparsable values become 0 and are still added.
                             double.TryParse(vals[0], out x);
+                            x *= xfactor;
                             for (int j = 1; j < vals.Count(); j++)
                             {
                                 double y;
                                 double.TryParse(vals[j], out y);
-                                valeurs.Add(new Point(x * xfactor, y* yfactor));
+                                valeurs.Add(new Point(x, y* yfactor));
                                 x += deltaX;
                             }
 
