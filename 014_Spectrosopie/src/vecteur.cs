@@ -939,7 +939,7 @@ namespace Spectrosopie
         /// both.
         /// </summary>
         public Massif(Massif massif)
-            : this(massif.NbH, massif.Delta, massif.hIDArray, massif.nbHCoupleArray, massif.jCoupleArray)
+            : this(massif.NbH, massif.Delta, massif.hIDArray, massif.nbHCoupleArray, massif.jCoupleArray, massif.HEchangeable)
         { }
 
         public Massif(double nbH, double delta, List<int> hIDArray, List<int> nbHCoupleArray, List<double> jCoupleArray, bool hAcide = false)
