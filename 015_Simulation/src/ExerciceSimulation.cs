@@ -42,6 +42,7 @@ namespace Simulation
             EnonceExercice = other.EnonceExercice;
             ReponseExercice = other.ReponseExercice;
 			CacheExercice = other.CacheExercice;
+			InfoExercice = other.InfoExercice;
         }
 
         public ExerciceSimulation(string titre, string dossier, string auteur, string cache, string enonce, string reponse) : base(titre, dossier, auteur, cache)
