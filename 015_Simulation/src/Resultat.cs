@@ -109,10 +109,9 @@ namespace Simulation
             Index_E = other.Index_E;
             Index_pH = other.Index_pH;
 
-            // This replaces the freshly sized table allocated above with the same array object as
-            // the source, so both results then share one DispatchTable and a write through either
-            // is seen by the other.
-            DispatchTable = other.DispatchTable;
+            // This replaces the freshly sized table allocated above with a copy of the source
+            // table, so each result owns its own DispatchTable.
+            DispatchTable = (double[,])other.DispatchTable.Clone();
         }
 
         /// <summary>
@@ -570,7 +569,7 @@ namespace Simulation
         }
         public double Get_n(string especeBaseID, int offsetEspeceBase, int pt)
         {
-            return Get_C(especeBaseID, offsetEspeceBase, pt) * (GetValeur(1, pt));
+            return Get_C(especeBaseID, offsetEspeceBase, pt) * (V0 + GetValeur(0, pt));
         }
 
 
@@ -714,9 +713,8 @@ namespace Simulation
             switch (leGrandeur)
             {
                 case GRANDEUR.V:
-                    // The value at index NbPt is read because GetMinByGrandeur and
-                    // GetMaxByGrandeur use the same point, so min and max are equal here.
-                    res = Get_V(NbPt);
+                    // The smallest value of the volume series is used.
+                    res = GetMinInSerie(0, ref ptMin);
                     break;
                 case GRANDEUR.X:
                     res = Get_x(NbPt);
@@ -761,7 +759,7 @@ namespace Simulation
                     res = GetMinInSerie(Index_E, ref ptMin);
                     break;
                 case GRANDEUR.DPH:
-                    res = GetMaxInSerie(Index_dpH, ref ptMin);
+                    res = GetMinInSerie(Index_dpH, ref ptMin);
                     break;
                 case GRANDEUR.D2PH:
                     res = GetMaxInSerie(Index_d2pH, ref ptMin);
@@ -1141,8 +1139,7 @@ namespace Simulation
 
         /// <summary>
         /// The first point whose volume lies within plus or minus deltaV of the target is returned,
-        /// or -1 if none does. pt is incremented before it is read, so point 0 is never tested and
-        /// Get_V(NbPt) is.
+        /// or -1 if none does. Points 0 to NbPt - 1 are tested in order.
         /// </summary>
         public int GetPtdeV(double volume, double deltaV = 0.01)
         {
@@ -1150,8 +1147,8 @@ namespace Simulation
             int nb = NbPt;
             double volumeEnPt;
             bool trouve = false;
-            int pt = 0;
-            while ((!trouve) && (pt < nb))
+            int pt = -1;
+            while ((!trouve) && (pt < nb - 1))
             {
                 pt++;
                 volumeEnPt = Get_V(pt);
