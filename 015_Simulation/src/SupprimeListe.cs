@@ -136,11 +136,11 @@ namespace Simulation
             {
                 Point element = Liste[i];
                 double npt = Math.Max(element.X, element.Y);
-                // When the new upper end exceeds the upper end of any stored interval, the point
-                // goes to the front of the list; otherwise it is appended at the end.
+                // When the new upper end exceeds the upper end of a stored interval, the point
+                // goes just before the first such interval; otherwise it is appended at the end.
                 if (x > npt)
                 {
-                    Liste.Insert(0, pt);
+                    Liste.Insert(i, pt);
                     inser = true;
                 }
                 i++;
