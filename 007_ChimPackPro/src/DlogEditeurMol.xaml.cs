@@ -52,6 +52,7 @@ namespace ChimPackPro
             // Registered with this window as recipient; the message's Sender is then cast to
             // DlogEditeurMolViewModel, so any other sender throws.
             Messenger.Default.Register<GenericMessage<DlogMessage2>>(this, parseDlog);
+            this.Closed += (s, e) => Messenger.Default.Unregister(this);
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
@@ -172,8 +173,10 @@ namespace ChimPackPro
             {
                 Mol mol = new Mol(dlogCreateMol.Mol);
 
-                // The file is written through the view model's Save, not from the copy made just
-                // above.
+                ((DlogEditeurMolViewModel)parametre.Sender).Prepare(mol);
+
+                // The file is written through the view model's Save, from the molecule just
+                // confirmed.
                 dlogSaveMol(parametre);
             }
         }
