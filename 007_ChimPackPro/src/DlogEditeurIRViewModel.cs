@@ -216,7 +216,7 @@ namespace ChimPackPro
         SpectreIR.MolName = "";
       }
       else
-        if (string.IsNullOrEmpty(MolName))
+        if (string.IsNullOrEmpty(MolName) || MolName == "Aucune" || MolName == "Inconnue")
         {
           MolName = "Inconnue";
           SpectreIR.MolName = "";
