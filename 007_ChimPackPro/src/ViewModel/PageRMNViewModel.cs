@@ -620,6 +620,7 @@ namespace ChimPackPro.ViewModel
          if (!string.IsNullOrEmpty(exo.SpectreRMNExpName))
          {
             SimulationGraphe = ChimPackPro.DataBase.ChimPackDB.SpectreRMNByTitre(exo.SpectreRMNExpName);
+            if (SimulationGraphe == null) { firstSimulation = false; return; }
             SimulationGraphe.EnonceExercice = exo.EnonceExercice; SimulationGraphe.ReponseExercice = exo.ReponseExercice;
             SimulationGraphe.InfoExercice = exo.InfoExercice;
 

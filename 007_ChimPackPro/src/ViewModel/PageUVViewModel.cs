@@ -274,6 +274,8 @@ namespace ChimPackPro.ViewModel
             FlagExercice = true;
             base.updateExerciceSpectro(exo);
             SimulationGraphe = ChimPackDB.SpectreUVByTitre(exo.SpectreUVName);
+            if (SimulationGraphe == null)
+                return;
             SimulationGraphe.EnonceExercice = exo.EnonceExercice;
             SimulationGraphe.ReponseExercice = exo.ReponseExercice;
             goodEntry = exo.SpectreUVName;
