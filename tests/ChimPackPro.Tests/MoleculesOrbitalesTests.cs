@@ -94,7 +94,7 @@ namespace ChimPackPro.Tests
             Directory.CreateDirectory(Global.CheminTmp);
             File.Delete(Path.Combine(Global.CheminTmp, "calcul.huck"));
             Tuple<bool, string> run = HuckelUtil.ExecuteHuckel();
-            Assert.True(run.Item1);
+            Assert.False(run.Item1);
             Assert.Equal("Erreur dans la routine de calcul", run.Item2);
         }
 
@@ -228,6 +228,20 @@ namespace ChimPackPro.Tests
             Assert.Equal(new[] { 1, 4, 3, 2, 1, 1, 3, 0, 0 }, new[] { 1, 6, 7, 8, 17, 35, 5, 26, 10 }.Select(TelriTia.TelbeTraUtil.valence));
             Assert.Equal(new[] { 1, 14, 15, 16, 17, 8, 3 }, new[] { 1, 6, 7, 8, 17, 26, 71 }.Select(TelriTia.TelbeTraUtil.group));
             Assert.Equal("Br", TelriTia.TelbeTraUtil.symbol[35]);
+        }
+
+        [Fact]
+        public void Editeur2D_copie_d_atome()
+        {
+            // la copie (pile d'annulation, fragments) a ses propres listes : la modifier ne touche pas l'original
+            var atome = new TelriTia.ADAtom();
+            atome._bonds.Add(0);
+            atome._neighbors.Add(1);
+            var copie = new TelriTia.ADAtom(atome);
+            copie._bonds[0] = 5;
+            copie._neighbors.Add(2);
+            Assert.Equal(new[] { 0 }, atome._bonds);
+            Assert.Equal(new[] { 1 }, atome._neighbors);
         }
     }
 }
