@@ -122,12 +122,7 @@ namespace TelriTia
             }
             for (int i = 0; i < other.bonds.Count; i++)
             {
-                ADBond t_bond = new ADBond();
-                t_bond._a1 = other.bonds[i]._a1;
-                t_bond._a2 = other.bonds[i]._a2;
-                t_bond._order = other.bonds[i]._order;
-                t_bond._pos = other.bonds[i]._pos;
-                bonds.Add(t_bond);
+                bonds.Add(new ADBond(other.bonds[i]));
             }
             formula = other.formula;
             smiles = other.smiles;
