@@ -298,10 +298,10 @@ namespace Thermo
         public double S0(double T)
         {
             double S = 0;
-            // The condition reduces to B2_1 == 0 or T > 1000, so range 2 is used only when B2_1 is
-            // non-zero and T <= 1000. H0 and S0 can therefore take different ranges for the same
-            // T.
-            if ((T > 1000 && B2_1 != 0) || B2_1 == 0) S = ThermoUtil.R * (-CP1_1 / (T * T) / 2
+            // Range 1 applies above 1000 K when B2_1 is non-zero, or whenever B2_2 is zero;
+            // otherwise range 2 applies. This is H0's rule tested on B2 instead of B1, so the two
+            // take different ranges only when a range has one of B1, B2 zero and not the other.
+            if ((T > 1000 && B2_1 != 0) || B2_2 == 0) S = ThermoUtil.R * (-CP1_1 / (T * T) / 2
                                       - CP2_1 / T
                                       + CP3_1 * Math.Log(T)
                                       + CP4_1 * T
