@@ -393,6 +393,14 @@ namespace Thermo
         {
             this.TMin = minT;
             this.TMax = maxT;
+            this.FlagPossedeDismutation = 0;
+            foreach (EspeceEllingham ee in this)
+            {
+                ee.TLimite = 0.0;
+                ee.FlagDismutation = 0;
+                ee.EllinghamListeHautDismutation.Clear();
+                ee.EllinghamListeBasDismutation.Clear();
+            }
             this.CalculDroites();
             this.TraiteDismutation();
             foreach (EspeceEllingham ee in this)
