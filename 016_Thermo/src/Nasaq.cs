@@ -286,6 +286,7 @@ namespace Thermo
 
                 // Fails when any species name has no data at temperature T.
                 ret = (EspecesNames.Count == dataThermoListe.Count);
+                if (!ret) return false;
             }
 
             b0 = new Matrix(nbElements, 1);
@@ -336,18 +337,20 @@ namespace Thermo
             // always rebuilt.
             if (!canUseLastRes) firstPass = true;
 
+            bool prepared = true;
             switch (flagDB)
             {
                 case FLAGDB.Nasa:
-                    prepareFromNasaDB(firstPass, tChanged);
+                    prepared = prepareFromNasaDB(firstPass, tChanged);
                     break;
                 case FLAGDB.K0:
-                    prepareFromThermoDB(firstPass, tChanged);
+                    prepared = prepareFromThermoDB(firstPass, tChanged);
                     break;
                 case FLAGDB.Sauces:
-                    prepareFromSaucesDB(firstPass, tChanged);
+                    prepared = prepareFromSaucesDB(firstPass, tChanged);
                     break;
             }
+            if (!prepared) return ret;
 
             if (firstPass)
             {
@@ -466,6 +469,7 @@ namespace Thermo
         }
         private bool checkPhases(List<int> check_use)
         {
+            double nGazStart = nGaz;
             use = new List<int>(check_use);
             int ntest = checkConverge();
             // Only converged trials compete, and the lowest total Gibbs energy among them is kept
@@ -481,6 +485,7 @@ namespace Thermo
                     foreach (int i in use) use_res.Add(i);
                 }
             }
+            if (ntest != 0) nGaz = nGazStart;
             return ntest == 0;
         }
         private int checkConverge()
