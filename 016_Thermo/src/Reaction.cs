@@ -248,7 +248,7 @@ namespace Thermo
         }
         //enthalpie libre standard de reaction supposee independante de la temperature//
         #region Enthalpie libre standard de reaction FIXE
-        public double DeltaRU0_298 { get { return DeltaRH0_298 + DeltaRNuGaz * ThermoUtil.R * 298; } }
+        public double DeltaRU0_298 { get { return DeltaRH0_298 - DeltaRNuGaz * ThermoUtil.R * 298; } }
         public double DeltaRH0_298
         {
             get
@@ -427,9 +427,9 @@ namespace Thermo
             }
             else if (flagH2 && approxEllingham && !this.PossedeChangementEtat)
             {
-                // −R·T·[ln K(298) − ΔH·(1/T − 1/298)] is the integrated van't Hoff law written as
+                // −R·T·[ln K(298) − ΔH·(1/T − 1/298)/R] is the integrated van't Hoff law written as
                 // a free energy.
-                DrG0_T_impose = (-ThermoUtil.R * T) * (Math.Log(K0_impose) - deltaRH0 * (1 / T - 1 / 298d));
+                DrG0_T_impose = (-ThermoUtil.R * T) * (Math.Log(K0_impose) - deltaRH0 * (1 / T - 1 / 298d) / ThermoUtil.R);
                 SetFlagImpose(DATA_REACTION.G0_T, FLAG_IMPOSE.CALCUL);
             }
             else if (flagS2 && approxEllingham && GetFlagImpose(DATA_REACTION.G0) != FLAG_IMPOSE.BAD && !this.PossedeChangementEtat)
@@ -437,7 +437,7 @@ namespace Thermo
                 DrG0_T_impose = DrG0_impose - deltaRS0 * (T - 298);
                 SetFlagImpose(DATA_REACTION.G0_T, FLAG_IMPOSE.CALCUL);
             }
-            else if (GetFlagImpose(DATA_REACTION.G0_T) == FLAG_IMPOSE.BAD)
+            else if (GetFlagImpose(DATA_REACTION.G0_T) != FLAG_IMPOSE.DLOG)
                 SetFlagImpose(DATA_REACTION.G0_T, FLAG_IMPOSE.BAD);
             return DrG0_T_impose;
         }
@@ -472,7 +472,7 @@ namespace Thermo
                 K0_T_impose = K0_impose * Math.Exp(-deltaRH0 * (1 / T - 1 / 298d) / ThermoUtil.R);
                 SetFlagImpose(DATA_REACTION.K0_T, FLAG_IMPOSE.CALCUL);
             }
-            else if (GetFlagImpose(DATA_REACTION.K0_T) == FLAG_IMPOSE.BAD)
+            else if (GetFlagImpose(DATA_REACTION.K0_T) != FLAG_IMPOSE.DLOG)
                 SetFlagImpose(DATA_REACTION.K0_T, FLAG_IMPOSE.BAD);
             K0 = K0_T_impose;
             return K0_T_impose;
@@ -709,9 +709,9 @@ namespace Thermo
                 {
                     if (flagH == FLAG_IMPOSE.BAD)
                     {
-                        // ΔH(T) = ΔG(T) + T·ΔS(T). The flag raised just after is S0_T, not H0_T.
+                        // ΔH(T) = ΔG(T) + T·ΔS(T). The flag raised just after is H0_T.
                         DrH0_T_impose = DrG0_T_impose + T * DrS0_T_impose;
-                        SetFlagImpose(DATA_REACTION.S0_T, FLAG_IMPOSE.CALCUL);
+                        SetFlagImpose(DATA_REACTION.H0_T, FLAG_IMPOSE.CALCUL);
                     }
                     else
                     {
@@ -2044,7 +2044,7 @@ namespace Thermo
         }
         /// <summary>
         /// Same chart, scaled by the total amount including inert gas. A total of 0 returns before
-        /// touching resultats. Each species adds a segment at N and one at N/max, all in the same
+        /// touching resultats. Each species adds a segment at N/max, all in the same
         /// series.
         /// </summary>
         public void GetFractionMolairedeEspece(ref ADResultats resultats)
@@ -2072,7 +2072,6 @@ namespace Thermo
                         texte = texte + RichTextUtil.Grec("e") + ")";
                     else
                         texte = texte + Math.Round(espece.N / max, 3).ToString() + ")";
-                segments.Add(new ADSegment(i, espece.N, i + 1, espece.N));
                 segments.Add(new ADSegment(i, espece.N / max, i + 1, espece.N / max));
 
                 resultats.Labels.Add(new ADLabel((2 * i + 1) / 2d, espece.N / max < .5 ? espece.N / max + .05 : espece.N / max - .05, texte, couleur));
