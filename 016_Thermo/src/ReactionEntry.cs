@@ -119,7 +119,7 @@ namespace Thermo
       if (changementEtat)
         Validation(newT);
       else
-        K0 *= Math.Exp(-1000 * DrH0 * (1/newT - 1/T0));
+        K0 *= Math.Exp(-1000 * DrH0 / ThermoUtil.R * (1/newT - 1/T0));
 
       // This must run after the K0 update, because that formula reads the old T0.
       T0 = newT;
