@@ -225,12 +225,13 @@ namespace Thermo
             while (l0.Count > 0)
             {
                 string atomes = l0[0].Atomes;
-                List<DataThermoNASA> nasas0 = new List<DataThermoNASA>();
+                List<DataThermoNASA> nasas0 = new List<DataThermoNASA> { l0[0] };
                 // Goes backwards so that Remove does not shift the indexes still to visit. It
-                // stops at j > 0, so l0[0] itself is not added to nasas0.
-                for (int j = l0.Count - 1; j > 0; j--) if (l0[j].Atomes == atomes) { nasas0.Add(l0[j]); l0.Remove(l0[j]); } // extraction
-                // Two records that share a composition leave nasas0 with one entry, which is added
-                // while l0[0] is dropped.
+                // stops at j > 0, since l0[0] itself is already in nasas0. A row that both queries
+                // returned (same Idx) is removed without being added again.
+                for (int j = l0.Count - 1; j > 0; j--) if (l0[j].Atomes == atomes) { if (!nasas0.Any(n => n.IDx == l0[j].IDx)) nasas0.Add(l0[j]); l0.Remove(l0[j]); } // extraction
+                // A composition with a single row is added as it is; two or more distinct rows go
+                // through the state and temperature choice below.
                 if (nasas0.Count == 0) nasas.Add((l0[0]));
                 else
                 if (nasas0.Count == 1) nasas.Add(nasas0[0]);
