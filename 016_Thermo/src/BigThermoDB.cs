@@ -110,15 +110,15 @@ namespace Thermo
             while (ldataRes.Count > 0)
             {
                 string atomes = ldataRes[0].Atomes;
-                List<DataBigThermo> lcomparaison = new List<DataBigThermo>();
+                List<DataBigThermo> lcomparaison = new List<DataBigThermo> { ldataRes[0] };
                 // Runs from the end down to index 1 so that removing an entry never shifts an
-                // index still to be visited. Index 0 is the head itself and is removed after the
-                // choice is made.
+                // index still to be visited. Index 0 is the head itself, already in lcomparaison,
+                // and is removed after the choice is made. A row that both queries returned (same
+                // Idx) is removed without being added again.
                 for(int dd = ldataRes.Count-1; dd> 0; dd --)
-                    if (ldataRes[dd].Atomes == atomes) { lcomparaison.Add(ldataRes[dd]); ldataRes.Remove(ldataRes[dd]); }
-                // When there is no duplicate the head is kept. When there is exactly one, that
-                // duplicate is kept in place of the head. The head never joins lcomparaison, so it
-                // is not weighed against the others.
+                    if (ldataRes[dd].Atomes == atomes) { if (!lcomparaison.Exists(l => l.IDx == ldataRes[dd].IDx)) lcomparaison.Add(ldataRes[dd]); ldataRes.Remove(ldataRes[dd]); }
+                // A composition with a single row is kept as it is; two or more distinct rows are
+                // weighed against each other, the head included.
                 if (lcomparaison.Count == 0) { lres.Add(ldataRes[0]); }
                 else if (lcomparaison.Count == 1) { lres.Add(lcomparaison[0]); }
                 else
