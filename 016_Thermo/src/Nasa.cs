@@ -507,9 +507,11 @@ namespace Thermo
         /// </summary>
         private bool checkPhases(List<int> check_use)
         {
+            double nGazStart = this.nGaz;
             this.use = new List<int>(check_use);
             this.equilibre_initial();
             int check = this.checkConverge();
+            if (check != 0) this.nGaz = nGazStart;
             if (check == 0)
             {
                 double g = this.calculG();
