@@ -418,9 +418,9 @@ namespace ChimPackPro.ViewModel
         // Onglet actif
         private TAB currentTab;
         /// <summary>
-        /// Setting the tab also picks which page to show. Most Execute methods assign the field
-        /// directly and raise the change; the others assign CurrentTab only when it differs, so that
-        /// re-entry into this setter happens once per change and does not loop.
+        /// Setting the tab also picks which page to show. Most Execute methods mark their tab through
+        /// marqueOnglet; the others assign CurrentTab only when it differs, so that re-entry into this
+        /// setter happens once per change and does not loop.
         /// </summary>
         public TAB CurrentTab
         {
@@ -493,6 +493,18 @@ namespace ChimPackPro.ViewModel
                         ExecuteShowPageTableur();
                         break;
                 }
+            }
+        }
+        /// <summary>
+        /// Marks tab as the current tab by its field, so the CurrentTab setter does not pick another
+        /// page of that tab.
+        /// </summary>
+        private void marqueOnglet(TAB tab)
+        {
+            if (currentTab != tab)
+            {
+                currentTab = tab;
+                RaisePropertyChanged("CurrentTab");
             }
         }
         #endregion
@@ -568,14 +580,8 @@ namespace ChimPackPro.ViewModel
                 pageDosage = new PageDosage();
             }
             CurrentPage = pageDosage;
-            // The tab field is assigned directly, so the CurrentTab setter does not pick another
-            // page of this tab.
             ModuleDosageActif = true;
-            if (currentTab != TAB.SAUCES)
-            {
-                currentTab = TAB.SAUCES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SAUCES);
         }
         public bool ModuleDosageActif
         {
@@ -601,11 +607,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageRepartition;
             ModuleRepartitionActif = true;
-            if (currentTab != TAB.SAUCES)
-            {
-                currentTab = TAB.SAUCES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SAUCES);
         }
         public bool ModuleRepartitionActif
         {
@@ -631,11 +633,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageEpH;
             ModuleEpHActif = true;
-            if (currentTab != TAB.SAUCES)
-            {
-                currentTab = TAB.SAUCES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SAUCES);
         }
         public bool ModuleEpHActif
         {
@@ -660,11 +658,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageCinRedox;
             ModuleCinRedoxActif = true;
-            if (currentTab != TAB.SAUCES)
-            {
-                currentTab = TAB.SAUCES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SAUCES);
         }
         private bool moduleCinRedoxActif;
         public bool ModuleCinRedoxActif
@@ -691,11 +685,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageCinetique;
             ModuleCinetiqueActif = true;
-            if (currentTab != TAB.CINETIQUE)
-            {
-                currentTab = TAB.CINETIQUE;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.CINETIQUE);
         }
         private bool moduleCinetiqueActif;
         public bool ModuleCinetiqueActif
@@ -722,11 +712,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageMecanisme;
             ModuleMecanismeActif = true;
-            if (currentTab != TAB.CINETIQUE)
-            {
-                currentTab = TAB.CINETIQUE;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.CINETIQUE);
         }
         public bool ModuleMecanismeActif
         {
@@ -751,11 +737,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageReacteur;
             ModuleReacteurActif = true;
-            if (currentTab != TAB.CINETIQUE)
-            {
-                currentTab = TAB.CINETIQUE;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.CINETIQUE);
         }
         public bool ModuleReacteurActif
         {
@@ -782,11 +764,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageEquilibre;
             ModuleEquilibreActif = true;
-            if (currentTab != TAB.THERMO)
-            {
-                currentTab = TAB.THERMO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.THERMO);
         }
         public bool ModuleEquilibreActif
         {
@@ -810,11 +788,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageEllingham;
             ModuleEllinghamActif = true;
-            if (currentTab != TAB.THERMO)
-            {
-                currentTab = TAB.THERMO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.THERMO);
         }
         public bool ModuleEllinghamActif
         {
@@ -839,11 +813,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageStability;
             ModuleStabilityActif = true;
-            if (currentTab != TAB.THERMO)
-            {
-                currentTab = TAB.THERMO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.THERMO);
         }
         public bool ModuleStabilityActif
         {
@@ -868,11 +838,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageMelange;
             ModuleMelangeActif = true;
-            if (currentTab != TAB.THERMO)
-            {
-                currentTab = TAB.THERMO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.THERMO);
         }
         public bool ModuleMelangeActif
         {
@@ -897,11 +863,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageBinaire;
             ModuleBinaireActif = true;
-            if (currentTab != TAB.THERMO)
-            {
-                currentTab = TAB.THERMO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.THERMO);
         }
         public bool ModuleBinaireActif
         {
@@ -964,11 +926,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageOM;
             ModuleOMActif = true;
-            if (currentTab != TAB.ORBITALES)
-            {
-                currentTab = TAB.ORBITALES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORBITALES);
         }
         // Module OA
         private bool moduleOAActif;
@@ -994,11 +952,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageOA;
             ModuleOAActif = true;
-            if (currentTab != TAB.ORBITALES)
-            {
-                currentTab = TAB.ORBITALES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORBITALES);
         }
         // Module OF
         private bool moduleOFActif;
@@ -1024,11 +978,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageOF;
             ModuleOFActif = true;
-            if (currentTab != TAB.ORBITALES)
-            {
-                currentTab = TAB.ORBITALES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORBITALES);
         }
         // Module Fragments
         private bool moduleFragmentsActif;
@@ -1054,11 +1004,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageFragments;
             ModuleFragmentsActif = true;
-            if (currentTab != TAB.ORBITALES)
-            {
-                currentTab = TAB.ORBITALES;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORBITALES);
         }
         // Module Cycle
         private bool moduleCycleActif;
@@ -1084,11 +1030,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageCycle;
             ModuleCycleActif = true;
-            if (currentTab != TAB.ORGA)
-            {
-                currentTab = TAB.ORGA;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORGA);
         }
 
         // Module Stereochimie
@@ -1116,11 +1058,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageStereochimie;
             ModuleStereochimieActif = true;
-            if (currentTab != TAB.ORGA)
-            {
-                currentTab = TAB.ORGA;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORGA);
         }
         private bool moduleEpotCRActif;
         // Page EpotCR
@@ -1146,11 +1084,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageEpotCR;
             ModuleEpotCRActif = true;
-            if (currentTab != TAB.ORGA)
-            {
-                currentTab = TAB.ORGA;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.ORGA);
         }
 
         // Module RMN
@@ -1177,11 +1111,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageRMN;
             ModuleRMNActif = true;
-            if (currentTab != TAB.SPECTRO)
-            {
-                currentTab = TAB.SPECTRO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SPECTRO);
         }
 
         // Page IR
@@ -1208,11 +1138,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageIR;
             ModuleIRActif = true;
-            if (currentTab != TAB.SPECTRO)
-            {
-                currentTab = TAB.SPECTRO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SPECTRO);
         }
         // Page UV
         private bool moduleUVActif;
@@ -1238,11 +1164,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageUV;
             ModuleUVActif = true;
-            if (currentTab != TAB.SPECTRO)
-            {
-                currentTab = TAB.SPECTRO;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.SPECTRO);
         }
 
         // Page Classification
@@ -1269,11 +1191,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageClassification;
             ModuleClassificationActif = true;
-            if (currentTab != TAB.OUTILS)
-            {
-                currentTab = TAB.OUTILS;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.OUTILS);
         }
         // Page Documents
         private bool moduleDocumentsActif;
@@ -1299,11 +1217,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageDocuments;
             ModuleDocumentsActif = true;
-            if (currentTab != TAB.OUTILS)
-            {
-                currentTab = TAB.OUTILS;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.OUTILS);
         }
 
         // Page Calculateur
@@ -1330,11 +1244,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageCalculateur;
             ModuleCalculateurActif = true;
-            if (currentTab != TAB.OUTILS)
-            {
-                currentTab = TAB.OUTILS;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.OUTILS);
         }
 
         // Page Tableur
@@ -1361,11 +1271,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageTableur;
             ModuleTableurActif = true;
-            if (currentTab != TAB.EXPERIMENTAL)
-            {
-                currentTab = TAB.EXPERIMENTAL;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.EXPERIMENTAL);
         }
         // Page Grapheur
         private bool moduleGrapheurActif;
@@ -1391,11 +1297,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageGrapheur;
             ModuleGrapheurActif = true;
-            if (currentTab != TAB.EXPERIMENTAL)
-            {
-                currentTab = TAB.EXPERIMENTAL;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.EXPERIMENTAL);
         }
 
         // Page Arduino
@@ -1422,11 +1324,7 @@ namespace ChimPackPro.ViewModel
             }
             CurrentPage = pageArduino;
             ModuleArduinoActif = true;
-            if (currentTab != TAB.EXPERIMENTAL)
-            {
-                currentTab = TAB.EXPERIMENTAL;
-                RaisePropertyChanged("CurrentTab");
-            }
+            marqueOnglet(TAB.EXPERIMENTAL);
         }
         #endregion
         #region Commandes de l'onglet "Atmosphere"
