@@ -119,8 +119,7 @@ namespace Thermo
                     if (ldataRes[dd].Atomes == atomes) { if (!lcomparaison.Exists(l => l.IDx == ldataRes[dd].IDx)) lcomparaison.Add(ldataRes[dd]); ldataRes.Remove(ldataRes[dd]); }
                 // A composition with a single row is kept as it is; two or more distinct rows are
                 // weighed against each other, the head included.
-                if (lcomparaison.Count == 0) { lres.Add(ldataRes[0]); }
-                else if (lcomparaison.Count == 1) { lres.Add(lcomparaison[0]); }
+                if (lcomparaison.Count == 1) { lres.Add(lcomparaison[0]); }
                 else
                 {
                     bool found = false;

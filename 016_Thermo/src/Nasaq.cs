@@ -350,7 +350,7 @@ namespace Thermo
                     prepared = prepareFromSaucesDB(firstPass, tChanged);
                     break;
             }
-            if (!prepared) return ret;
+            if (!prepared) return false;
 
             if (firstPass)
             {

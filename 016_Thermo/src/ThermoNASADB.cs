@@ -232,8 +232,6 @@ namespace Thermo
                 for (int j = l0.Count - 1; j > 0; j--) if (l0[j].Atomes == atomes) { if (!nasas0.Any(n => n.IDx == l0[j].IDx)) nasas0.Add(l0[j]); l0.Remove(l0[j]); } // extraction
                 // A composition with a single row is added as it is; two or more distinct rows go
                 // through the state and temperature choice below.
-                if (nasas0.Count == 0) nasas.Add((l0[0]));
-                else
                 if (nasas0.Count == 1) nasas.Add(nasas0[0]);
                 else
                 {
