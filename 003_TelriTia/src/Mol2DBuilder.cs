@@ -1675,6 +1675,18 @@ namespace TelriTia
             return mMode;
         }
 
+        /// <summary>
+        /// The current molecules and display data, for the other stack: they are replaced, not
+        /// changed, by the restore that follows, so they are not copied.
+        /// </summary>
+        ADUndo_node etatCourant()
+        {
+            ADUndo_node node = new ADUndo_node();
+            node._mol_list = mInfo._mol_list;
+            node._mddata.AddRange(mInfo._mddata);
+            return node;
+        }
+
         void UndoMol2D()
         {
             if (CanUndoMol2D())
@@ -1684,12 +1696,7 @@ namespace TelriTia
                 // entries are stored before each edit, this restores the state from before the
                 // last edit.
                 undo_node = mInfo._undo[mInfo._undo.Count - 1];
-                ADUndo_node redo_node = new ADUndo_node();
-                redo_node._mol_list = mInfo._mol_list;
-                for (int i = 0; i < mInfo._mddata.Count; i++)
-                {
-                    redo_node._mddata.Add(mInfo._mddata[i]);
-                }
+                ADUndo_node redo_node = etatCourant();
                 mInfo._mol_list = undo_node._mol_list;
                 mInfo._mddata.Clear();
                 for (int i = 0; i < undo_node._mddata.Count; i++)
@@ -1709,12 +1716,7 @@ namespace TelriTia
             {
                 ADUndo_node undo_node = new ADUndo_node();
                 undo_node = mInfo._redo[mInfo._redo.Count - 1];
-                ADUndo_node undo_entry = new ADUndo_node();
-                undo_entry._mol_list = mInfo._mol_list;
-                for (int i = 0; i < mInfo._mddata.Count; i++)
-                {
-                    undo_entry._mddata.Add(mInfo._mddata[i]);
-                }
+                ADUndo_node undo_entry = etatCourant();
                 mInfo._mol_list = undo_node._mol_list;
                 mInfo._mddata.Clear();
                 for (int i = 0; i < undo_node._mddata.Count; i++)
