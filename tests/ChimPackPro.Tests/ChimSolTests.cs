@@ -12,7 +12,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 008_ChimSol under Mono. Dosage, Repartition, DiagrammeEpH and EtudeCinRedox derive from
+    /// ChimSol under Mono. Dosage, Repartition, DiagrammeEpH and EtudeCinRedox derive from
     /// Simulation and do not load: the tests drive what loads on their paths (ChimSolDB on
     /// data/ChimPackPro.sql, Constantes, DataPb and the acid-base solver behind Dosage.Simuler,
     /// the dosage editor's species analysis, the couples and current laws behind CinRedox).

@@ -18,7 +18,7 @@ namespace ChimPackPro.Tests
     /// </summary>
     public class CinetiquePagesTests
     {
-        static readonly string src = Path.Combine(trouveRacine(), "007_ChimPackPro", "src");
+        static readonly string src = Path.Combine(trouveRacine(), "src", "ChimPackPro");
 
         static readonly string[] basesPage = { "ViewModel/PageBaseGrapheViewModel.cs", "ViewModel/PageBaseViewModel.cs", "ListeHelper.cs" };
         static readonly string[] basesDlog = { "DlogEditeurGrapheBaseViewModel.cs", "DlogBaseViewModel.cs" };

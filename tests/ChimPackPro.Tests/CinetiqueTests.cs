@@ -12,7 +12,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 009_Cinetique: what loads under Mono on the kinetics, mechanism and automaton paths.
+    /// Cinetique: what loads under Mono on the kinetics, mechanism and automaton paths.
     /// CinetiqueReaction, Mecanisme, EtudeReacteur and CinetiqueEntry derive from Simulation and are
     /// followed through the code instead.
     /// </summary>

@@ -20,15 +20,15 @@ namespace ChimPackPro.Tests
 
         static readonly string[] createurs =
         {
-            "007_ChimPackPro/src/ViewModel/PageBaseViewModel.cs", "007_ChimPackPro/src/ViewModel/PageBaseGrapheViewModel.cs",
-            "001_EvroZa/src/GrapheViewModel.cs",
+            "src/ChimPackPro/ViewModel/PageBaseViewModel.cs", "src/ChimPackPro/ViewModel/PageBaseGrapheViewModel.cs",
+            "src/EvroZa/GrapheViewModel.cs",
         };
 
         static readonly string[] gestionnaires =
         {
-            "007_ChimPackPro/src/View/PageBase.cs", "007_ChimPackPro/src/View/PageBaseGrapheMol.cs",
-            "007_ChimPackPro/src/ViewModel/PageBaseGrapheViewModel.cs", "007_ChimPackPro/src/ViewModel/PageMolViewModel.cs",
-            "007_ChimPackPro/src/ViewModel/PageStereochimieViewModel.cs", "001_EvroZa/src/GrapheViewModel.cs", "001_EvroZa/src/GrapheView.cs",
+            "src/ChimPackPro/View/PageBase.cs", "src/ChimPackPro/View/PageBaseGrapheMol.cs",
+            "src/ChimPackPro/ViewModel/PageBaseGrapheViewModel.cs", "src/ChimPackPro/ViewModel/PageMolViewModel.cs",
+            "src/ChimPackPro/ViewModel/PageStereochimieViewModel.cs", "src/EvroZa/GrapheViewModel.cs", "src/EvroZa/GrapheView.cs",
         };
 
         /// <summary>Items that no handler takes (no porte-documents, no classification copy).</summary>

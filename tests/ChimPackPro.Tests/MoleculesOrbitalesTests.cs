@@ -12,7 +12,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 002_TelbeTra / 003_TelriTia / 013_Orbitales: Hückel (PrepareHuckel writes calcul.huck, ExecuteHuckel runs
+    /// TelbeTra / TelriTia / Orbitales: Hückel (PrepareHuckel writes calcul.huck, ExecuteHuckel runs
     /// the program at Global.CheminHuckel, which writes res.huck), hydrogen-like wave functions, MOPAC Slater
     /// lines, Slater exponents, the marching cubes of the orbital surfaces, the hexagonal cell volume, the valences of
     /// the 2D editor, the starting step of a catalytic cycle and what its steps hide. Geometrie, Atom and Mol hold Point3D or

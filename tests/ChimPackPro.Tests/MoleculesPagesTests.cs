@@ -12,7 +12,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 007 molecule pages (Stéréochimie, Cycle, EpotCR, Cristal): the lists their OnLoaded hands to the
+    /// ChimPackPro molecule pages (Stéréochimie, Cycle, EpotCR, Cristal): the lists their OnLoaded hands to the
     /// ribbon choosers and the crystal picked there, over a database built as the start builds it. The
     /// pages, Mol, CycleCatalytique, EpotCREntryDB and Cristal hold PresentationCore types: the steps
     /// after the pick are followed through the code.

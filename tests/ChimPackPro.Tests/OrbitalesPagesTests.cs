@@ -19,7 +19,7 @@ namespace ChimPackPro.Tests
     /// </summary>
     public class OrbitalesPagesTests
     {
-        static readonly string src = Path.Combine(trouveRacine(), "007_ChimPackPro", "src");
+        static readonly string src = Path.Combine(trouveRacine(), "src", "ChimPackPro");
 
         [Fact]
         public void Densite_radiale_tracee_par_la_page_OA()
@@ -48,7 +48,7 @@ namespace ChimPackPro.Tests
         [Fact]
         public void Les_pages_et_leurs_boites_OM_se_repondent()
         {
-            string boite = File.ReadAllText(Path.Combine(trouveRacine(), "011_Composants", "src", "OMInfoBox.cs"));
+            string boite = File.ReadAllText(Path.Combine(trouveRacine(), "src", "Composants", "OMInfoBox.cs"));
             var traiteesParBoite = cibles(boite, @"case OMInfoMessageCible\.(\w+)");
             var envoyeesParBoite = cibles(boite, @"Cible = OMInfoMessageCible\.(\w+)");
             Assert.Equal(new[] { "SELECT_BV", "SELECT_HO", "SELECT_INDICE" }, envoyeesParBoite.OrderBy(c => c));

@@ -12,13 +12,13 @@ namespace ChimPackPro.Tests
     /// Dialog requests travel as GenericMessage&lt;DlogMessage&gt; from the view models to
     /// MainWindow.parseDlog, whose handlers cast the sender to the view model they serve.
     /// MainWindow (a WPF window) does not load under Mono, so the routing is read from the sources
-    /// as the compiler sees them: parseDlog's cases and handlers, the sending lines of 007, and the
+    /// as the compiler sees them: parseDlog's cases and handlers, the sending lines of ChimPackPro, and the
     /// DlogMessage enum of the build (numeric sends are resolved through it).
     /// </summary>
     public class ShellDlogRoutingTests
     {
         static readonly string racine = trouveRacine();
-        static readonly string mainWindow = File.ReadAllText(Path.Combine(racine, "007_ChimPackPro", "src", "MainWindow.xaml.cs"));
+        static readonly string mainWindow = File.ReadAllText(Path.Combine(racine, "src", "ChimPackPro", "MainWindow.xaml.cs"));
 
         /// <summary>Messages taken by another receiver than parseDlog.</summary>
         static readonly string[] autresRecepteurs = { "ModeChange" };
@@ -129,13 +129,13 @@ namespace ChimPackPro.Tests
 
         static IEnumerable<string> sources(string motif)
         {
-            return Directory.GetDirectories(racine, motif).SelectMany(d => Directory.GetFiles(Path.Combine(d, "src"), "*.cs", SearchOption.AllDirectories));
+            return Directory.GetDirectories(Path.Combine(racine, "src"), motif).SelectMany(d => Directory.GetFiles(d, "*.cs", SearchOption.AllDirectories));
         }
 
         static Dictionary<string, string> classesDeBase()
         {
             var bases = new Dictionary<string, string>();
-            foreach (var f in sources("0*"))
+            foreach (var f in sources("*"))
                 foreach (Match m in Regex.Matches(File.ReadAllText(f), @"^\s*(?:\w+\s+)*class\s+(\w+)\s*:\s*([\w.]+)", RegexOptions.Multiline))
                     if (!bases.ContainsKey(m.Groups[1].Value)) bases[m.Groups[1].Value] = m.Groups[2].Value.Split('.').Last();
             return bases;
@@ -148,11 +148,11 @@ namespace ChimPackPro.Tests
             return l;
         }
 
-        /// <summary>Each line of 007 that builds a GenericMessage&lt;DlogMessage&gt;, with the class it stands in.</summary>
+        /// <summary>Each line of src/ChimPackPro that builds a GenericMessage&lt;DlogMessage&gt;, with the class it stands in.</summary>
         static List<Envoi> envoisDeMessages()
         {
             var envois = new List<Envoi>();
-            foreach (var f in sources("007_*"))
+            foreach (var f in sources("ChimPackPro"))
             {
                 string s = File.ReadAllText(f);
                 foreach (Match ligne in Regex.Matches(s, @"[^\n]*GenericMessage<(?:JalteNex\.)?DlogMessage>\([^\n]*"))

@@ -14,7 +14,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 007 spectroscopy pages. The spectra libraries' seeds as ChimPackDB.createAndAddSpectre stores
+    /// ChimPackPro spectroscopy pages. The spectra libraries' seeds as ChimPackDB.createAndAddSpectre stores
     /// them (JCAMP-DX files under Global.CheminDataRMN / CheminDataIR, NUMERISE / IMPORT_JDX) and as
     /// the pages read them back (SpectreEntryDB.GetPts decompiles Data). The entries (Simulation),
     /// the exercises, the pages, the dialogs and MainWindow hold PresentationCore or
@@ -74,10 +74,10 @@ namespace ChimPackPro.Tests
         {
             // prepareDBExercicesSpectro's exercises: irName, rmnSimulName, rmnExpName are arguments 6 to 8;
             // the pages look them up by title (SpectreIRByTitre, SpectreRMNByTitre, MolByName)
-            var seeds = appels(src("007_ChimPackPro/src/DataBase/ChimPackDB.17.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,")
-                .Concat(appels(src("007_ChimPackPro/src/DataBase/ChimPackDB.18.cs"), "createAndAddSpectre(TYPE_SPECTRE.RMN,"))
+            var seeds = appels(src("src/ChimPackPro/DataBase/ChimPackDB.17.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,")
+                .Concat(appels(src("src/ChimPackPro/DataBase/ChimPackDB.18.cs"), "createAndAddSpectre(TYPE_SPECTRE.RMN,"))
                 .Where(a => a.Length == 7).ToList();
-            var exercices = appels(src("007_ChimPackPro/src/DataBase/ChimPackDB.19.cs"), "createAndAddExerciceSpectro(\"");
+            var exercices = appels(src("src/ChimPackPro/DataBase/ChimPackDB.19.cs"), "createAndAddExerciceSpectro(\"");
             Assert.Equal(8, exercices.Count);
             int ouverts = 0;
             foreach (var exo in exercices)
@@ -100,10 +100,10 @@ namespace ChimPackPro.Tests
         {
             // PageIRViewModel.OnLoaded loads each folder of its list through UpdateBibliotheque,
             // whose lists the IR gallery of RibbonTabSpectro shows
-            var page = src("007_ChimPackPro/src/ViewModel/PageIRViewModel.cs");
+            var page = src("src/ChimPackPro/ViewModel/PageIRViewModel.cs");
             var charges = dossiers(Regex.Match(page, @"foreach \(string s in DataBase\.ChimPackDB\.(\w+)\)").Groups[1].Value);
-            var galerie = categories(page, "UpdateBibliotheque", "007_ChimPackPro/src/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixSpectreIR\"");
-            var seeds = appels(src("007_ChimPackPro/src/DataBase/ChimPackDB.17.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,");
+            var galerie = categories(page, "UpdateBibliotheque", "src/ChimPackPro/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixSpectreIR\"");
+            var seeds = appels(src("src/ChimPackPro/DataBase/ChimPackDB.17.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,");
             Assert.Equal(114, seeds.Count);
             foreach (string dossier in seeds.Select(a => dossier(a[3])).Distinct())
             {
@@ -115,19 +115,19 @@ namespace ChimPackPro.Tests
         [Fact]
         public void Les_dialogues_d_enregistrement_offrent_les_dossiers_de_leur_galerie()
         {
-            var rmn = categories(src("007_ChimPackPro/src/ViewModel/PageRMNViewModel.cs"), "UpdateBibliothequeExperimental", "007_ChimPackPro/src/Ribbon/RibbonMenuButtonChoixMoleculeRMN.xaml", "Header=\"Spectre expérimental\"");
-            var ir = categories(src("007_ChimPackPro/src/ViewModel/PageIRViewModel.cs"), "UpdateBibliotheque", "007_ChimPackPro/src/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixSpectreIR\"");
+            var rmn = categories(src("src/ChimPackPro/ViewModel/PageRMNViewModel.cs"), "UpdateBibliothequeExperimental", "src/ChimPackPro/Ribbon/RibbonMenuButtonChoixMoleculeRMN.xaml", "Header=\"Spectre expérimental\"");
+            var ir = categories(src("src/ChimPackPro/ViewModel/PageIRViewModel.cs"), "UpdateBibliotheque", "src/ChimPackPro/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixSpectreIR\"");
             // the UV page hands its folders to PageMolViewModel.UpdateBibliotheque
-            Assert.Contains("base.UpdateBibliotheque(dossier, name);", corps(src("007_ChimPackPro/src/ViewModel/PageUVViewModel.cs"), "void UpdateBibliotheque"));
-            var uv = categories(src("007_ChimPackPro/src/ViewModel/PageMolViewModel.cs"), "UpdateBibliotheque", "007_ChimPackPro/src/Ribbon/RibbonMenuButtonChoixSpectreUV.xaml", "<RibbonGallery ");
+            Assert.Contains("base.UpdateBibliotheque(dossier, name);", corps(src("src/ChimPackPro/ViewModel/PageUVViewModel.cs"), "void UpdateBibliotheque"));
+            var uv = categories(src("src/ChimPackPro/ViewModel/PageMolViewModel.cs"), "UpdateBibliotheque", "src/ChimPackPro/Ribbon/RibbonMenuButtonChoixSpectreUV.xaml", "<RibbonGallery ");
             // the spectroscopy exercises (always forExercice) and the ribbon's Exercices gallery
-            var exos = categories(src("007_ChimPackPro/src/ViewModel/PageSpectreViewModel.cs"), "UpdateBibliothequeExercice", "007_ChimPackPro/src/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixExerciceSpectro\"");
+            var exos = categories(src("src/ChimPackPro/ViewModel/PageSpectreViewModel.cs"), "UpdateBibliothequeExercice", "src/ChimPackPro/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixExerciceSpectro\"");
             // the Mécanisme page's ribbon lists ChimPackDB.ListeMecanismePersonnel and ListeMecanisme, its exercises' gallery the same folders
-            string db = src("007_ChimPackPro/src/DataBase/ChimPackDB.2.cs");
+            string db = src("src/ChimPackPro/DataBase/ChimPackDB.2.cs");
             var meca = new[] { "ListeMecanismePersonnel", "ListeMecanisme" }.Select(l => dossier(Regex.Match(db, l + @" \{ get \{ return Liste\(TableMecanisme, (\w+)\)").Groups[1].Value)).ToArray();
-            Assert.Equal(meca, categories(src("007_ChimPackPro/src/ViewModel/PageMecanismeViewModel.cs"), "UpdateBibliothequeExercice", "007_ChimPackPro/src/Ribbon/RibbonMenuButtonChoixExerciceMecanisme.xaml", "<RibbonGallery "));
+            Assert.Equal(meca, categories(src("src/ChimPackPro/ViewModel/PageMecanismeViewModel.cs"), "UpdateBibliothequeExercice", "src/ChimPackPro/Ribbon/RibbonMenuButtonChoixExerciceMecanisme.xaml", "<RibbonGallery "));
             // the molecule library button (RibbonSplitButtonChoixMolecule), refreshed by PageMolViewModel.UpdateBibliotheque after a save
-            var mol = categories(src("007_ChimPackPro/src/ViewModel/PageMolViewModel.cs"), "UpdateBibliotheque", "007_ChimPackPro/src/Ribbon/RibbonSplitButtonChoixMolecule.xaml", "<RibbonGallery ");
+            var mol = categories(src("src/ChimPackPro/ViewModel/PageMolViewModel.cs"), "UpdateBibliotheque", "src/ChimPackPro/Ribbon/RibbonSplitButtonChoixMolecule.xaml", "<RibbonGallery ");
             foreach (var d in new[] { Tuple.Create("DlogCreateBibliothequeRMNViewModel.cs", false, rmn), Tuple.Create("dlogCreateBibliothequeIRViewModel.cs", false, ir),
                 Tuple.Create("DlogCreateBibliothequeUVViewModel.cs", false, uv), Tuple.Create("DlogCreateExerciceSpectroViewModel.cs", true, exos),
                 Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", false, meca), Tuple.Create("DlogCreateExerciceMecanismeViewModel.cs", true, meca),
@@ -148,7 +148,7 @@ namespace ChimPackPro.Tests
         {
             // MainWindow.xaml's menu items bind AjouterExerciceBibliotheque / AjouterExerciceFichier, whose
             // commands run the most derived ExecuteAjouterExercice*; parseDlog's handler of the message sent
-            string main = src("007_ChimPackPro/src/MainWindow.xaml.cs");
+            string main = src("src/ChimPackPro/MainWindow.xaml.cs");
             foreach (string page in new[] { "PageRMNViewModel", "PageIRViewModel", "PageUVViewModel" })
                 foreach (string methode in new[] { "ExecuteAjouterExerciceBibliotheque", "ExecuteAjouterExerciceFichier" })
                 {
@@ -245,13 +245,13 @@ namespace ChimPackPro.Tests
         /// </summary>
         static string[] offertsApresChargement(string vm, bool exercice)
         {
-            string texte = src("007_ChimPackPro/src/" + vm);
+            string texte = src("src/ChimPackPro/" + vm);
             var m = Regex.Match(texte, @"listeDossiers = (?:new StringCollection\(\) \{(.*?)\}|[\w\.]*ChimPackDB\.(\w+));");
             var liste = m.Groups[2].Success ? dossiers(m.Groups[2].Value) : m.Groups[1].Value.Split(',').Select(a => litteral(a.Trim())).ToArray();
             var charge = Regex.Match(texte, @"override void OnLoaded\(\) \{(.*)\}");
             if (charge.Success && (!charge.Groups[1].Value.Contains("base.OnLoaded()") || !exercice && charge.Groups[1].Value.Contains("if (forExercice)")))
                 return liste;
-            string b = corps(src("007_ChimPackPro/src/DlogBaseBibliothequeViewModel.cs"), "void OnLoaded");
+            string b = corps(src("src/ChimPackPro/DlogBaseBibliothequeViewModel.cs"), "void OnLoaded");
             int r = b.IndexOf("return;");
             return liste.Concat(Regex.Matches(exercice ? b.Substring(0, r) : b.Substring(r), @"listeDossiers\.Add\(""([^""]+)""\)").Cast<Match>().Select(a => a.Groups[1].Value)).ToArray();
         }
@@ -280,7 +280,7 @@ namespace ChimPackPro.Tests
         /// <summary>The DlogMessage a page view model sends from a method, its own or inherited, following its calls to other methods.</summary>
         static string envoi(string classe, string methode)
         {
-            string texte = src("007_ChimPackPro/src/ViewModel/" + classe + ".cs");
+            string texte = src("src/ChimPackPro/ViewModel/" + classe + ".cs");
             if (!Regex.IsMatch(texte, @"void " + methode + @"\("))
                 return envoi(Regex.Match(texte, @"class " + classe + @"\s*:\s*(\w+)").Groups[1].Value, methode);
             string c = corps(texte, "void " + methode);

@@ -6,7 +6,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 014_Spectrosopie: the NMR spectrum that the editor's table builds (SpectreRMNEntryDB.CalculSpectre →
+    /// Spectrosopie: the NMR spectrum that the editor's table builds (SpectreRMNEntryDB.CalculSpectre →
     /// SpectreRMN → ModeleurRMN → SimulatedRMNSpectrum), through the classes that load under Mono.
     /// </summary>
     public class SpectroRMNTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 014_Spectrosopie / JalteNex: the JCAMP-DX reader (file import, then Decompile/Tronque of the
+    /// Spectrosopie / JalteNex: the JCAMP-DX reader (file import, then Decompile/Tronque of the
     /// stored text as SpectreEntryDB.GetPts and SpectreRMNEntryDB.Tronque call it), JdxRec and the IR
     /// graph scale. The entry classes derive
     /// from Simulation (PresentationCore fields) and return PointCollection, so they are followed

@@ -9,7 +9,7 @@ using Xunit;
 namespace ChimPackPro.Tests
 {
     /// <summary>
-    /// 007 pages de thermodynamique : l'éditeur de diagramme de stabilité cherche les espèces d'un
+    /// ChimPackPro pages de thermodynamique : l'éditeur de diagramme de stabilité cherche les espèces d'un
     /// système d'après les axes du diagramme (ItemStability.UpdateDataBase, appelé par
     /// DlogEditeurStabilityViewModel.SplitButtonDB), sur data/ChimPackPro.sql.
     /// </summary>
