@@ -12,7 +12,7 @@ namespace ChimPackPro.Tests
     /// mechanism editor and save dialog, automaton) reach their view models only through XAML bindings: the tab's
     /// parameter and plot groups bind CurrentPage.DataContext, each dialog its DlogModelLocator
     /// view model. Those view models derive from Simulation-holding bases and do not load under
-    /// Mono (the jobs behind them are followed through the code in the issue note), so the joins
+    /// Mono, so the joins
     /// are read from the sources: every binding path must name a public member of the view model
     /// (or of its bases) that the view is bound to.
     /// </summary>

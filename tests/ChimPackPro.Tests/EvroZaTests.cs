@@ -8,7 +8,7 @@ namespace ChimPackPro.Tests
     /// EvroZa: the number format of the graph tools, which loads under Mono. The graph view
     /// models, the curves (CourbeParam) and every tool (Construction and its Droite, Pente,
     /// Tangente...) hold Color fields, so they fail to load under Mono; the drawing jobs are
-    /// followed through the code instead (see the issue note).
+    /// followed through the code instead.
     /// </summary>
     public class EvroZaTests
     {

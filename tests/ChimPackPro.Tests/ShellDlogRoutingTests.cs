@@ -23,7 +23,7 @@ namespace ChimPackPro.Tests
         /// <summary>Messages taken by another receiver than parseDlog.</summary>
         static readonly string[] autresRecepteurs = { "ModeChange" };
 
-        /// <summary>Messages sent that no receiver takes (named in the issue note).</summary>
+        /// <summary>Messages sent that no receiver takes.</summary>
         static readonly string[] sansRecepteur =
         {
             "OpenExempleDataBase", "AjouterExercice", "ChargerFichier",
