@@ -4303,7 +4303,7 @@ INSERT INTO TableHBPcpt (IDx, Ligand, Metal, Formule, PKs) VALUES
   (4, 'OH-', 'Cu2+', 'Cu(OH)2', 19.7);
 
 -- Cinetique: kinetics studies (TableCinetique) and reaction mechanisms (TableMecanisme), with the
--- columns that ChimPackDB.10.cs reads and writes. GrandeurPhysiqueString, UniteTempsString and
+-- columns that ChimPackDB.CinetiqueMecanisme.cs reads and writes. GrandeurPhysiqueString, UniteTempsString and
 -- UniteTemperatureString hold the texts of GrandeurUtil.GrandeurToString, UniteTempsUtil.ToString and
 -- UniteTemperatureUtil.ToString. DataDef: "T#c1#c2..." (one initial concentration per species in the
 -- order of the equation, then the catalyst), sets separated by '$'. TemperatureRef in °C, EnergieActivation
@@ -4488,7 +4488,7 @@ INSERT INTO TableClassification (Z,Symbole,Nom,Name,Configuration,Decouverte,Eta
 -- Spectrosopie: the spectra libraries (IR, 1H NMR, UV-visible) and the spectroscopy exercises,
 -- with the columns that SpectreIRDB, SpectreRMNDB, SpectreUVDB and ExerciceSpectroDB read and
 -- ChimPackDB writes. The built-in spectra and exercises are written by the program's seeding
--- (ChimPackDB.17-19), which empties these tables first: the recorded spectra it reads are the
+-- (ChimPackDB.SpectresIR.cs, .SpectresRMN.cs, .SpectresUVVibrationExercices.cs), which empties these tables first: the recorded spectra it reads are the
 -- JCAMP-DX files of data/RMN and data/IR (copied to DataSource/RMN and DataSource/IR).
 -- Enum columns hold the integer values of TYPE_SPECTRE (UV 0, IR 1, RMN 2), ORIGINE_SPECTRE
 -- (NUMERISE 4) and FORMAT_SPECTRE (IMPORT_JDX 4: Data is JCAMP-DX text read by JDXParser.Decompile).

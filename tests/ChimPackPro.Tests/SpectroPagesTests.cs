@@ -74,10 +74,10 @@ namespace ChimPackPro.Tests
         {
             // prepareDBExercicesSpectro's exercises: irName, rmnSimulName, rmnExpName are arguments 6 to 8;
             // the pages look them up by title (SpectreIRByTitre, SpectreRMNByTitre, MolByName)
-            var seeds = appels(src("src/ChimPackPro/DataBase/ChimPackDB.17.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,")
-                .Concat(appels(src("src/ChimPackPro/DataBase/ChimPackDB.18.cs"), "createAndAddSpectre(TYPE_SPECTRE.RMN,"))
+            var seeds = appels(src("src/ChimPackPro/DataBase/ChimPackDB.SpectresIR.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,")
+                .Concat(appels(src("src/ChimPackPro/DataBase/ChimPackDB.SpectresRMN.cs"), "createAndAddSpectre(TYPE_SPECTRE.RMN,"))
                 .Where(a => a.Length == 7).ToList();
-            var exercices = appels(src("src/ChimPackPro/DataBase/ChimPackDB.19.cs"), "createAndAddExerciceSpectro(\"");
+            var exercices = appels(src("src/ChimPackPro/DataBase/ChimPackDB.SpectresUVVibrationExercices.cs"), "createAndAddExerciceSpectro(\"");
             Assert.Equal(8, exercices.Count);
             int ouverts = 0;
             foreach (var exo in exercices)
@@ -103,7 +103,7 @@ namespace ChimPackPro.Tests
             var page = src("src/ChimPackPro/ViewModel/PageIRViewModel.cs");
             var charges = dossiers(Regex.Match(page, @"foreach \(string s in DataBase\.ChimPackDB\.(\w+)\)").Groups[1].Value);
             var galerie = categories(page, "UpdateBibliotheque", "src/ChimPackPro/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixSpectreIR\"");
-            var seeds = appels(src("src/ChimPackPro/DataBase/ChimPackDB.17.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,");
+            var seeds = appels(src("src/ChimPackPro/DataBase/ChimPackDB.SpectresIR.cs"), "createAndAddSpectre(TYPE_SPECTRE.IR,");
             Assert.Equal(114, seeds.Count);
             foreach (string dossier in seeds.Select(a => dossier(a[3])).Distinct())
             {
@@ -123,7 +123,7 @@ namespace ChimPackPro.Tests
             // the spectroscopy exercises (always forExercice) and the ribbon's Exercices gallery
             var exos = categories(src("src/ChimPackPro/ViewModel/PageSpectreViewModel.cs"), "UpdateBibliothequeExercice", "src/ChimPackPro/Ribbon/RibbonTabSpectro.xaml", "x:Name=\"ChoixExerciceSpectro\"");
             // the Mécanisme page's ribbon lists ChimPackDB.ListeMecanismePersonnel and ListeMecanisme, its exercises' gallery the same folders
-            string db = src("src/ChimPackPro/DataBase/ChimPackDB.2.cs");
+            string db = src("src/ChimPackPro/DataBase/ChimPackDB.BigThermoEpotCRListes.cs");
             var meca = new[] { "ListeMecanismePersonnel", "ListeMecanisme" }.Select(l => dossier(Regex.Match(db, l + @" \{ get \{ return Liste\(TableMecanisme, (\w+)\)").Groups[1].Value)).ToArray();
             Assert.Equal(meca, categories(src("src/ChimPackPro/ViewModel/PageMecanismeViewModel.cs"), "UpdateBibliothequeExercice", "src/ChimPackPro/Ribbon/RibbonMenuButtonChoixExerciceMecanisme.xaml", "<RibbonGallery "));
             // the molecule library button (RibbonSplitButtonChoixMolecule), refreshed by PageMolViewModel.UpdateBibliotheque after a save
