@@ -148,8 +148,7 @@ namespace DataBase
             cmdStr = "INSERT INTO " + tableDest + " SELECT * FROM " + tableSource;
             // Only the INSERT result is returned; copying from an empty source gives 0 affected
             // rows and so returns false.
-            bool last = Execute(connectionString, cmdStr);
-            return last;
+            return Execute(connectionString, cmdStr);
         }
 
         /// <summary>

@@ -379,8 +379,7 @@ namespace ChimPackPro.DataBase
                 entry.OM4,
             };
 
-            var fSucces = executeNonQuery(query, parametres, values);
-            return fSucces;
+            return executeNonQuery(query, parametres, values);
         }
 
         private static void modif(int idx, Orbitales.OrbitalesFrontieres entry)

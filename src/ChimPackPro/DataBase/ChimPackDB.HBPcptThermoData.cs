@@ -172,8 +172,7 @@ namespace ChimPackPro.DataBase
                             str1 = str1.Replace("(gr)", "(s)");
                             entry.Name = str1.Replace(" ", "");
 
-                            string str2 = eligne.Substring(18);
-                            entry.Info = str2;
+                            entry.Info = eligne.Substring(18);
 
                             break;
 
@@ -202,8 +201,7 @@ namespace ChimPackPro.DataBase
                                 // letter, so "CL" becomes "Cl".
                                 if (str31.Length == 2)
                                 {
-                                    var tmp1 = str31;
-                                    str31 = tmp1[0].ToString().ToUpper() + tmp1[1].ToString().ToLower();
+                                    str31 = str31[0].ToString().ToUpper() + str31[1].ToString().ToLower();
                                 }
 
                                 if (!string.IsNullOrEmpty(str31))

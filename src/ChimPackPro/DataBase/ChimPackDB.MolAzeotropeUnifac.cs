@@ -569,8 +569,7 @@ namespace ChimPackPro.DataBase
                               + "(@A, @B, @Hetero, @Molaire, @CompositionB, @TKelvin)";
             StringCollection sc = new StringCollection() { "@A", "@B", "@Hetero", "@Molaire", "@CompositionB", "@TKelvin" };
             List<object> li = new List<object>() { a, b, heteroazeotrope, molaire, compositionB, tKelvin };
-            int id = executeNonQuery(requette, sc, li);
-            return id;
+            return executeNonQuery(requette, sc, li);
         }
 
         private static int insertAzeotrope(string Source,
@@ -619,8 +618,7 @@ namespace ChimPackPro.DataBase
                                                     B, CASB, MasseB, TEbB, //B
                                                     Pression, (int)azeotropeType, (int)binaireUnite, TKelvin, CompositionB, //Main
                                                     Densite, Composition1, Densite1, Composition2, Densite2};
-            int id = executeNonQuery(requette, stringc, li);
-            return id;
+            return executeNonQuery(requette, stringc, li);
         }
 
         /// <summary>
