@@ -26,12 +26,12 @@ namespace ChimPackPro.DataBase
                 // file does not stop the rest of the folder from being imported.
                 try
                 {
-                    string coco = fCif.ToString();
-                    string ccif = Path.Combine(chemincif, coco);
+                    string nom = fCif.ToString();
+                    string ccif = Path.Combine(chemincif, nom);
                     // Strips the extension so the file name becomes the title: "NaCl.cif" gives
                     // "NaCl".
-                    coco = coco.Remove(coco.Length - fCif.Extension.Length, fCif.Extension.Length);
-                    string initpath = Path.Combine(chemincif, coco);
+                    nom = nom.Remove(nom.Length - fCif.Extension.Length, fCif.Extension.Length);
+                    string initpath = Path.Combine(chemincif, nom);
                     string typetriple = fCif.Extension.Replace(".", "");
                     string fcontent = "";
                     // The whole file text is stored as the CIF content of the new entry.
@@ -39,7 +39,7 @@ namespace ChimPackPro.DataBase
                         fcontent = sr.ReadToEnd();
                     // This always inserts and never checks the title first, so importing the same
                     // folder twice adds the structures again.
-                    insert(new CristalEntryDB(0, coco, DossierCristauxCambridge, fcontent));
+                    insert(new CristalEntryDB(0, nom, DossierCristauxCambridge, fcontent));
                 }
                 catch { }
             }

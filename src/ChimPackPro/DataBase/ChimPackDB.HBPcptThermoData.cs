@@ -161,16 +161,16 @@ namespace ChimPackPro.DataBase
 
                             // Columns 0 to 17 hold the species name, and the rest of the line is
                             // free text.
-                            string str1 = eligne.Substring(0, 18);
+                            string nom = eligne.Substring(0, 18);
                             // Every L is lowered first and then "li" is raised back to "Li".
                             // Swapping these two replaces would change which names come out.
-                            str1 = str1.Replace("L", "l");
-                            str1 = str1.Replace("li", "Li");
+                            nom = nom.Replace("L", "l");
+                            nom = nom.Replace("li", "Li");
                             // Both crystal and graphite suffixes are stored as the solid phase
                             // "(s)".
-                            str1 = str1.Replace("(cr)", "(s)");
-                            str1 = str1.Replace("(gr)", "(s)");
-                            entry.Name = str1.Replace(" ", "");
+                            nom = nom.Replace("(cr)", "(s)");
+                            nom = nom.Replace("(gr)", "(s)");
+                            entry.Name = nom.Replace(" ", "");
 
                             entry.Info = eligne.Substring(18);
 
@@ -190,32 +190,32 @@ namespace ChimPackPro.DataBase
                             // example, 2 intervals give 8 lines, so line 8 triggers the insert.
                             // Cases only go up to line 14, which covers at most 4 intervals.
                             nbReadLine = nbVariation == 0 ? 3 : 2 + 3 * nbVariation; ;
-                            string str3 = "";
+                            string cellStr = "";
                             // Five element slots of 8 columns each, starting at column 10: a
                             // 2-character symbol, then a 6-character count.
                             for (int i = 0; i < 5; i++)
                             {
-                                string str31 = eligne.Substring(10 + 8 * i, 2);
-                                str31 = str31.Replace(" ", "");
+                                string cell = eligne.Substring(10 + 8 * i, 2);
+                                cell = cell.Replace(" ", "");
                                 // Two-letter symbols are written with a capital then a lowercase
                                 // letter, so "CL" becomes "Cl".
-                                if (str31.Length == 2)
+                                if (cell.Length == 2)
                                 {
-                                    str31 = str31[0].ToString().ToUpper() + str31[1].ToString().ToLower();
+                                    cell = cell[0].ToString().ToUpper() + cell[1].ToString().ToLower();
                                 }
 
-                                if (!string.IsNullOrEmpty(str31))
+                                if (!string.IsNullOrEmpty(cell))
                                 {
                                     if (i > 0)
-                                        str3 += "#";
+                                        cellStr += "#";
 
                                     // Counts are truncated to int. With slots C 1 and H 4 the
                                     // result is "C:1#H:4".
-                                    int int321 = (int)(double.Parse(eligne.Substring(12 + 8 * i, 6)));
-                                    str3 += str31 + ":" + int321.ToString();
+                                    int compoNum = (int)(double.Parse(eligne.Substring(12 + 8 * i, 6)));
+                                    cellStr += cell + ":" + compoNum.ToString();
                                 }
                             }
-                            entry.Atomes = str3;
+                            entry.Atomes = cellStr;
 
                             // Column 51 holds 0 for a gas. Otherwise "(L)" in the name marks a
                             // liquid, and anything else is a solid.
