@@ -2427,7 +2427,7 @@ namespace Thermo
                             x1 = k == 0 ? 0.0 : MatriceC[k - 1].X;
                             x2 = k == NbComposeDefini ? 1.0 : MatriceC[k].X;
                             // ici il vaut mieux une comparaison directe
-                            if (T < MatriceEutectique[k].Y - 273 && MathUtil.Entre(x, x1, x2))
+                            if (T < MatriceEutectique[k].Y - UniteTemperatureUtil.T0 && MathUtil.Entre(x, x1, x2))
                             {
                                 flg = true;
                                 phase1 = k == 0 ? FormuleA + " (solide)" : FormuleC[k - 1] + " (solide)";

@@ -840,14 +840,13 @@ namespace Thermo
             return listeEspece.Count;
         }
         /// <summary>
-        /// Only the first 9 DATA_REACTION values are readable; the bound is written out here and
-        /// does not use kNbDataReaction. BAD or out-of-range values give (false, 0, "---"). Values
-        /// are formatted with one decimal.
+        /// Only the first kNbDataReaction (9) DATA_REACTION values are readable. BAD or out-of-range
+        /// values give (false, 0, "---"). Values are formatted with one decimal.
         /// </summary>
         public Tuple<bool, double, string> GetGrandeurStr(DATA_REACTION type)
         {
             string ret = "---";
-            if ((int)type < 0 || (int)type >= 9)
+            if ((int)type < 0 || (int)type >= ThermoUtil.kNbDataReaction)
                 return new Tuple<bool, double, string>(false, 0, ret);
             if (FlagImpose[(int)type] == FLAG_IMPOSE.BAD)
                 return new Tuple<bool, double, string>(false, 0, ret);
