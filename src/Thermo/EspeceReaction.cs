@@ -196,8 +196,7 @@ namespace Thermo
 			if (!FlagChauffe)
 				return 0.0;
 			double N = GetNDeKsi(ksi);
-			double contributionCp_impose = N * Cp_impose;
-			return contributionCp_impose;
+			return N * Cp_impose;
 		}
 
 		public double GetContributionCpgaz_impose(double ksi)
@@ -205,8 +204,7 @@ namespace Thermo
 			if (!FlagChauffe)
 				return 0.0;
 			double N = GetNDeKsi(ksi);
-			double contributionCpgaz_impose = N * Cpgaz_impose;
-			return contributionCpgaz_impose;
+			return N * Cpgaz_impose;
 		}
 
 		public double GetContributionCv_impose(double ksi)
@@ -215,8 +213,7 @@ namespace Thermo
 				return 0.0;
 			double num = GetNDeKsi(ksi);
 			// Cv = Cp − R applies only when the species is a gas at 298 K.
-			double result = num * (Cp_impose - ((GetEtat(298.0) == ETAT.GAZ) ? ThermoUtil.R : 0.0));
-			return result;
+			return num * (Cp_impose - ((GetEtat(298.0) == ETAT.GAZ) ? ThermoUtil.R : 0.0));
 		}
 
 		public double GetContributionCvgaz_impose(double ksi)
@@ -224,8 +221,7 @@ namespace Thermo
 			if (!FlagChauffe)
 				return 0.0;
 			double N = GetNDeKsi(ksi);
-			double contributionCvgaz_impose = N * (Cpgaz_impose - ThermoUtil.R);
-			return contributionCvgaz_impose;
+			return N * (Cpgaz_impose - ThermoUtil.R);
 		}
 
 		/// <summary>

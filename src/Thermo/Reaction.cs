@@ -402,8 +402,7 @@ namespace Thermo
         }
         public double GetDeltaRG0(double T = 298, bool approxEllingham = true)
         {
-            double ret = GetDeltaRH0(T, approxEllingham) - T * GetDeltaRS0(T, approxEllingham);
-            return ret;
+            return GetDeltaRH0(T, approxEllingham) - T * GetDeltaRS0(T, approxEllingham);
         }
         /// <summary>
         /// This picks the first usable route to ΔrG°(T). First choice is ΔH(T) − T·ΔS(T). Next
