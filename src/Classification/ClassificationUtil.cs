@@ -1696,7 +1696,7 @@ namespace Classification
                 }
             }
 
-            string datteraux = "";
+            string fragment = "";
             int par = 0; // nombre de parenthese ouvertes
             bool erreur = false;
             for (int i = 0; i < formule.Length && !erreur; i++)
@@ -1711,12 +1711,12 @@ namespace Classification
                         if (par == 0)
                         {
                             par++;
-                            GetZVecteurOfFragment(datteraux, ref tampZ);
+                            GetZVecteurOfFragment(fragment, ref tampZ);
                             for (int j = 0; j < ZMax; j++)
                             {
                                 Z[j] += tampZ[j];
                             }
-                            datteraux = "";
+                            fragment = "";
                         }
                         break;
                     case ')':
@@ -1732,7 +1732,7 @@ namespace Classification
                             else
                             {
                                 par--;
-                                GetZVecteurOfFragment(datteraux, ref tampZ);
+                                GetZVecteurOfFragment(fragment, ref tampZ);
                                 // The digits after the bracket give the multiplier (1 if none),
                                 // and i moves past them.
                                 int indice = GetIndiceAfterCaractere(formule, ref i);
@@ -1740,17 +1740,17 @@ namespace Classification
                                 {
                                     Z[j] += tampZ[j] * indice;
                                 }
-                                datteraux = "";
+                                fragment = "";
                             }
                         }
                         break;
                     default:
-                        datteraux += formule[i];
+                        fragment += formule[i];
                         break;
                 }
             }
             // Text after the last bracket is counted with a multiplier of 1.
-            GetZVecteurOfFragment(datteraux, ref tampZ);
+            GetZVecteurOfFragment(fragment, ref tampZ);
             for (int j = 0; j < ZMax; j++)
             {
                 Z[j] += tampZ[j];

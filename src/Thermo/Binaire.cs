@@ -829,10 +829,10 @@ namespace Thermo
                                 {
                                     // Braces are stripped from FactSage phase names before
                                     // display.
-                                    String gardes = t.Item3.Replace("{", "");
-                                    gardes = gardes.Replace("}", "");
-                                    gardes = gardes.Replace("LIQUID", "Liquide");
-                                    ADLabel adLabel = new ADLabel(t.Item1, t.Item2, gardes);
+                                    String nomPhase = t.Item3.Replace("{", "");
+                                    nomPhase = nomPhase.Replace("}", "");
+                                    nomPhase = nomPhase.Replace("LIQUID", "Liquide");
+                                    ADLabel adLabel = new ADLabel(t.Item1, t.Item2, nomPhase);
                                     if (t.Item2 < ymin)
                                         ymin = t.Item2;
                                     if (t.Item2 > ymax)
@@ -1662,8 +1662,8 @@ namespace Thermo
                 if (Ti < Tf && T >= Tf) // cas du shéma inverse
                     T = Tf - 1e-6;
                 //  eqpartie
-                String filh;
-                String filg;
+                String formule1;
+                String formule2;
                 String phase1;
                 String phase2;
                 double mm;
@@ -1674,7 +1674,7 @@ namespace Thermo
                 double dH;
                 bool flagMolaire;
                 this.GetMomentChimique(x, T, n1 + n2, out newX1, out newX2, out newN, out mm, out flagMolaire,
-                        out filh, out filg, out phase1, out phase2);
+                        out formule1, out formule2, out phase1, out phase2);
                 // "moins" marks the phase that GetMomentChimique reports in newN. The other phase
                 // takes mm.
                 n1 = phase1 == "moins" ? newN : mm;
@@ -2728,9 +2728,9 @@ namespace Thermo
                 if (FormatData == FORMAT_DATA.FACTSAGE && Data != null)
                 {
                     FactSageParser fsp = new FactSageParser();
-                    var lala = fsp.Parse(Data.ToString());
-                    if (lala.Item1)
-                        FactSageRec = new FactSageRec(lala.Item3);
+                    var resultat = fsp.Parse(Data.ToString());
+                    if (resultat.Item1)
+                        FactSageRec = new FactSageRec(resultat.Item3);
                 }
             }
         }

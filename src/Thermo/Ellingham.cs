@@ -617,20 +617,20 @@ namespace Thermo
 
             // Sentinel temperature placed beyond any plotted range; a phase change outside [Tmin,
             // Tmax] or equal to the database limits is pushed here so it never cuts the line.
-            const double hire = 10000000000.0;
+            const double sentinelle = 10000000000.0;
             double Tf1 = ee1.Tfus < Tmin || ee1.Tfus > Tmax || ee1.Tfus == ThermoUtil.TEMPERATURE_MIN ||
-                ee1.Tfus == ThermoUtil.TEMPERATURE_MAX ? hire : ee1.Tfus;
+                ee1.Tfus == ThermoUtil.TEMPERATURE_MAX ? sentinelle : ee1.Tfus;
             double Tf2 = ee2.Tfus < Tmin || ee2.Tfus > Tmax || ee2.Tfus == ThermoUtil.TEMPERATURE_MIN ||
-                ee2.Tfus == ThermoUtil.TEMPERATURE_MAX ? hire : ee2.Tfus;
+                ee2.Tfus == ThermoUtil.TEMPERATURE_MAX ? sentinelle : ee2.Tfus;
             double Tv1 = ee1.Tvap < Tmin || ee1.Tvap > Tmax || ee1.Tvap == ThermoUtil.TEMPERATURE_MIN ||
-                ee1.Tvap == ThermoUtil.TEMPERATURE_MAX ? hire : ee1.Tvap;
+                ee1.Tvap == ThermoUtil.TEMPERATURE_MAX ? sentinelle : ee1.Tvap;
             double Tv2 = ee2.Tvap < Tmin || ee2.Tvap > Tmax || ee2.Tvap == ThermoUtil.TEMPERATURE_MIN ||
-                ee2.Tvap == ThermoUtil.TEMPERATURE_MAX ? hire : ee2.Tvap;
+                ee2.Tvap == ThermoUtil.TEMPERATURE_MAX ? sentinelle : ee2.Tvap;
 
             // Sorted break temperatures; unused slots keep the sentinel so dt[k + 1] always bounds
             // the last segment. Slot 4 is never written and stays the sentinel.
             double[] dt = new double[5];        // 4 changements d'état mini et la borne supérieure
-            for (int k = 0; k < dt.Length; k++) dt[k] = hire;
+            for (int k = 0; k < dt.Length; k++) dt[k] = sentinelle;
             // The merge assumes each species melts before it boils (Tfus <= Tvap); equal melting
             // points fall to the vaporisation-only branches, which then ignore both melting
             // points.

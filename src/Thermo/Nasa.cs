@@ -798,8 +798,8 @@ namespace Thermo
         private void matrices()
         {
             this.thermoProperties();
-            Matrix h25 = new Matrix(nbElements, 1);
-            h25 = this.stoechio * this.n;
+            Matrix bActuel = new Matrix(nbElements, 1);
+            bActuel = this.stoechio * this.n;
             int irow = 0;
             int j = 0;
             this.left = new Matrix(dimensionMatrice, dimensionMatrice);
@@ -827,21 +827,21 @@ namespace Thermo
                 }
                 if (this.useGaz)
                 {
-                    double h26 = 0.0;
+                    double bGaz = 0.0;
                     for (int k = 0; k < this.nbEspeces; k++)
                     {
                         if (this.use[k] == 0)
-                        { h26 += this.stoechio[i, k] * this.n[k, 0]; }
+                        { bGaz += this.stoechio[i, k] * this.n[k, 0]; }
                     }
-                    left[irow, this.dimensionMatrice - 1] = h26;
+                    left[irow, this.dimensionMatrice - 1] = bGaz;
                 }
-                double l46 = b0[i, 0] - h25[i, 0];
+                double rightval = b0[i, 0] - bActuel[i, 0];
                 for (int l = 0; l < nbEspeces; l++)
                 {
                     if (this.use[l] == 0)
-                    { l46 += this.stoechio[i, l] * this.n[l, 0] * this.mu[l, 0]; }
+                    { rightval += this.stoechio[i, l] * this.n[l, 0] * this.mu[l, 0]; }
                 }
-                this.right[irow, 0] = l46;
+                this.right[irow, 0] = rightval;
                 irow++;
             }
             for (int k = 0; k < this.nbEspeces; k++)
@@ -883,13 +883,13 @@ namespace Thermo
                     // once the two agree.
                     this.left[irow, this.dimensionMatrice - 1] = value - this.nGaz;
                 }
-                double l44 = this.nGaz;
+                double rightGaz = this.nGaz;
                 for (int k = 0; k < nbEspeces; k++)
                 {
                     if (this.use[k] == 0)
-                    { l44 += this.n[k, 0] * (this.mu[k, 0] - 1); }
+                    { rightGaz += this.n[k, 0] * (this.mu[k, 0] - 1); }
                 }
-                this.right[irow, 0] = l44;
+                this.right[irow, 0] = rightGaz;
                 irow++;
             }
         }
@@ -983,7 +983,7 @@ namespace Thermo
             this.itnumb--;
             double lambd = this.increment[nbElements, 0];
             Matrix delta_n_al = new Matrix(this.nbGaz, 1);
-            double max3 = 0.0;
+            double maxDelta = 0.0;
             double ynzj = 1000.0;
             for (int j = 0; j < this.nbGaz; j++)
             {
@@ -993,16 +993,16 @@ namespace Thermo
                     value += this.stoechio[l, j] * this.increment[l, 0];
                 }
                 delta_n_al[j, 0] = value;
-                if (Math.Abs(value) > max3)
+                if (Math.Abs(value) > maxDelta)
                 {
-                    max3 = Math.Abs(value);
+                    maxDelta = Math.Abs(value);
                 }
                 if (Math.Log(this.n[j, 0] / nGaz) <= -18.420 && value >= 0.0)
                 {
                     ynzj = Math.Min(ynzj, Math.Abs((-Math.Log(this.n[j, 0] / nGaz) - 9.2103404) / (value - this.increment[nbElements, 0])));
                 }
             }
-            double temp = 2.0 / Math.Max(5.0 * Math.Abs(lambd), max3);
+            double temp = 2.0 / Math.Max(5.0 * Math.Abs(lambd), maxDelta);
             double delxj = Math.Min(1.0, Math.Min(temp, ynzj));
             int num = 0;
             for (int l = 0; l < this.nbEspeces; l++)
@@ -1020,17 +1020,17 @@ namespace Thermo
             }
             this.nGaz *= Math.Exp(0.4 * lambd);
             int num2 = 0;
-            double max4 = 0.0;
+            double nTotal = 0.0;
             for (int k = 0; k < nbEspeces; k++)
             {
-                max4 += this.n[k, 0];
+                nTotal += this.n[k, 0];
             }
             num = 0;
             for (int l = 0; l < this.nbEspeces; l++)
             {
                 if (use[l] == 0)
                 {
-                    if (this.n[l, 0] * Math.Abs(delta_n_al[l, 0]) / max4 >= 5.0E-6)
+                    if (this.n[l, 0] * Math.Abs(delta_n_al[l, 0]) / nTotal >= 5.0E-6)
                     {
                         num2 += 2 * l + 1;
                     }
@@ -1038,14 +1038,14 @@ namespace Thermo
                 }
                 else if (use[l] > 0)
                 {
-                    if (Math.Abs(this.increment[nbElements + (nbGaz > 0 ? 1 : 0) + (num - nbGaz), 0]) / max4 >= 5.0E-6)
+                    if (Math.Abs(this.increment[nbElements + (nbGaz > 0 ? 1 : 0) + (num - nbGaz), 0]) / nTotal >= 5.0E-6)
                     {
                         num2 = 2 * l + 1;
                     }
                     num++;
                 }
             }
-            if (this.nGaz * Math.Abs(lambd) / max4 >= 5.0E-6)
+            if (this.nGaz * Math.Abs(lambd) / nTotal >= 5.0E-6)
             {
                 num2 += nbStepMax;
             }
@@ -1087,8 +1087,8 @@ namespace Thermo
             double ynzj = 1.0;
             double ratio = 0.0;
             double max4 = 5.0E-6;
-            double max7 = 2.0;
-            double min10 = 9.0E-100;
+            double lambdMax = 2.0;
+            double epsilon = 9.0E-100;
             double convert = -9.212;
             lambd = Math.Abs(lambd);
             for (int j = 0; j < nbEspeces; j++)
@@ -1099,7 +1099,7 @@ namespace Thermo
                     { lambd = delta_n_al[j, 0]; }
                     if (this.n[j, 0] == 0.0 && delta_n_al[j, 0] > 0.0)
                     {
-                        if (Math.Abs(delta_n_al[j, 0] - increment[nbElements, 0]) < min10)
+                        if (Math.Abs(delta_n_al[j, 0] - increment[nbElements, 0]) < epsilon)
                         {
                             this.reset_initial = true;
                             break;
@@ -1124,7 +1124,7 @@ namespace Thermo
                 return;
             }
             // Log corrections larger than 2 scale the whole step down to 2/lambd.
-            if (lambd > max7)
+            if (lambd > lambdMax)
             {
                 delxj = 2.0 / lambd;
             }
@@ -1393,7 +1393,7 @@ namespace Thermo
         {
             bool result = true;
             index = -1;
-            double x10 = 0.0;
+            double valeurMin = 0.0;
             for (int j = nbGaz; j < nbEspeces; j++)
             {
                 if (use[j] < 0 && canInclude[j])
@@ -1403,9 +1403,9 @@ namespace Thermo
                     {
                         value = value - increment[k, 0] * stoechio[k, j];
                     }
-                    if (value < 0.0 && value < x10)
+                    if (value < 0.0 && value < valeurMin)
                     {
-                        x10 = value;
+                        valeurMin = value;
                         index = j;
                     }
                 }
@@ -1441,7 +1441,7 @@ namespace Thermo
                 // at constant pressure with at least one gas, otherwise no such row is built.
                 double lambda = this.useGaz ? this.increment[this.dimensionMatrice - 1, 0] : 0.0;
                 Matrix delta_n_al = new Matrix(this.nbEspeces, 1);
-                double max3 = 0.0;
+                double maxDelta = 0.0;
                 double ynzj = 1.0;
                 for (int j = 0; j < this.nbEspeces; j++)
                 {
@@ -1453,9 +1453,9 @@ namespace Thermo
                         value += this.stoechio[l, j] * this.increment[l, 0];
                     }
                     delta_n_al[j, 0] = value;
-                    if (Math.Abs(value) > max3)
+                    if (Math.Abs(value) > maxDelta)
                     {
-                        max3 = Math.Abs(value);
+                        maxDelta = Math.Abs(value);
                     }
                     // The step for a gas whose mole fraction has fallen below about exp(-18.42) is
                     // limited so that its log fraction rises no further than about exp(-9.21).
@@ -1465,10 +1465,10 @@ namespace Thermo
                     }
                 }
                 // The step is damped so that no log correction exceeds 2, with the gas-total
-                // correction weighted five times; for example lambda 0.5 and max3 1 give
+                // correction weighted five times; for example lambda 0.5 and maxDelta 1 give
                 // 2/max(2.5,1) = 0.8.
-                double max = 2.0 / Math.Max(5.0 * Math.Abs(lambda), max3);
-                double v16 = Math.Min(1.0, Math.Min(max, ynzj));
+                double max = 2.0 / Math.Max(5.0 * Math.Abs(lambda), maxDelta);
+                double pas = Math.Min(1.0, Math.Min(max, ynzj));
                 int num = 0;
                 double chop = 1.0;
                 // Condensed amounts that would go negative cut the step so that the species loses
@@ -1479,14 +1479,14 @@ namespace Thermo
                     if (use[i] > 0)
                     {
                         double help = this.increment[nbElements + num++, 0];
-                        double numerateur = v16 * help;
+                        double numerateur = pas * help;
                         if (this.n[i, 0] + numerateur < 0.0)
                         {
                             chop = Math.Min(chop, Math.Abs(this.n[i, 0] / (5.0 * numerateur)));
                         }
                     }
                 }
-                v16 *= chop;
+                pas *= chop;
                 num = 0;
                 // The gas total is recomputed from the updated gas amounts instead of using the
                 // solved correction.
@@ -1495,29 +1495,29 @@ namespace Thermo
                 {
                     if (use[l] == 0)
                     {
-                        this.n[l, 0] = this.n[l, 0] * Math.Exp(v16 * delta_n_al[l, 0]);
+                        this.n[l, 0] = this.n[l, 0] * Math.Exp(pas * delta_n_al[l, 0]);
                         this.nGaz += n[l, 0];
                     }
                     else if (use[l] > 0)
                     {
                         // Condensed unknowns follow the element rows in the order of species with
                         // use > 0, so the counter must advance only for those.
-                        this.n[l, 0] = n[l, 0] + v16 * this.increment[nbElements + num, 0];
+                        this.n[l, 0] = n[l, 0] + pas * this.increment[nbElements + num, 0];
                         num++;
                     }
                 }
                 resultat = 0;
-                double max4 = 0.0;
+                double nTotal = 0.0;
                 for (int k = 0; k < this.nbEspeces; k++)
                 {
-                    max4 += this.n[k, 0];
+                    nTotal += this.n[k, 0];
                 }
                 num = 0;
                 for (int l = 0; l < this.nbEspeces; l++)
                 {
                     if (this.use[l] == 0)
                     {
-                        if (this.n[l, 0] * Math.Abs(delta_n_al[l, 0]) / max4 >= 5.0E-6)
+                        if (this.n[l, 0] * Math.Abs(delta_n_al[l, 0]) / nTotal >= 5.0E-6)
                         {
                             // Gas contributions are summed but the condensed branch overwrites
                             // resultat; either way any non-zero value means the step is not yet
@@ -1527,14 +1527,14 @@ namespace Thermo
                     }
                     else if (use[l] > 0)
                     {
-                        if (Math.Abs(this.increment[nbElements + num, 0]) / max4 >= 5.0E-6)
+                        if (Math.Abs(this.increment[nbElements + num, 0]) / nTotal >= 5.0E-6)
                         {
                             resultat = 2 * l + 1;
                         }
                         num++;
                     }
                 }
-                if (this.nGaz * Math.Abs(lambda) / max4 >= 5.0E-6)
+                if (this.nGaz * Math.Abs(lambda) / nTotal >= 5.0E-6)
                 {
                     resultat += nbStepMax;
                 }
