@@ -402,8 +402,7 @@ namespace Thermo
         }
         public double GetDeltaRG0(double T = 298, bool approxEllingham = true)
         {
-            double ret = GetDeltaRH0(T, approxEllingham) - T * GetDeltaRS0(T, approxEllingham);
-            return ret;
+            return GetDeltaRH0(T, approxEllingham) - T * GetDeltaRS0(T, approxEllingham);
         }
         /// <summary>
         /// This picks the first usable route to ΔrG°(T). First choice is ΔH(T) − T·ΔS(T). Next
@@ -840,14 +839,13 @@ namespace Thermo
             return listeEspece.Count;
         }
         /// <summary>
-        /// Only the first 9 DATA_REACTION values are readable; the bound is written out here and
-        /// does not use kNbDataReaction. BAD or out-of-range values give (false, 0, "---"). Values
-        /// are formatted with one decimal.
+        /// Only the first kNbDataReaction (9) DATA_REACTION values are readable. BAD or out-of-range
+        /// values give (false, 0, "---"). Values are formatted with one decimal.
         /// </summary>
         public Tuple<bool, double, string> GetGrandeurStr(DATA_REACTION type)
         {
             string ret = "---";
-            if ((int)type < 0 || (int)type >= 9)
+            if ((int)type < 0 || (int)type >= ThermoUtil.kNbDataReaction)
                 return new Tuple<bool, double, string>(false, 0, ret);
             if (FlagImpose[(int)type] == FLAG_IMPOSE.BAD)
                 return new Tuple<bool, double, string>(false, 0, ret);
