@@ -29,7 +29,7 @@ namespace ChimPackPro.Tests
             var vues = new Dictionary<string, string[]>
             {
                 // only the groups bound to the current page: the module flags are MainViewModel's
-                { "Ribbon/ribbontabcinetique.xaml", new[] { "ViewModel/PageCinetiqueViewModel.cs", "ViewModel/PageMecanismeViewModel.cs", "ViewModel/PageReacteurViewModel.cs" }.Concat(basesPage).ToArray() },
+                { "Ribbon/RibbonTabCinetique.xaml", new[] { "ViewModel/PageCinetiqueViewModel.cs", "ViewModel/PageMecanismeViewModel.cs", "ViewModel/PageReacteurViewModel.cs" }.Concat(basesPage).ToArray() },
                 { "DlogEditeurCinetique.xaml", new[] { "DlogEditeurCinetiqueViewModel.cs" }.Concat(basesDlog).ToArray() },
                 { "dlogediteurmecanisme.xaml", new[] { "DlogEditeurMecanismeViewModel.cs" }.Concat(basesDlog).ToArray() },
                 { "dlogcreateexercicemecanisme.xaml", new[] { "DlogCreateExerciceMecanismeViewModel.cs", "DlogBaseBibliothequeViewModel.cs", "DlogBaseViewModel.cs" } },
