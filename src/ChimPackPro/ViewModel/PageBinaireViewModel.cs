@@ -173,7 +173,7 @@ namespace ChimPackPro.ViewModel
             base.UpdateBibliotheque(dossier, name);
 
             // Nothing is added to the database unless PrepareToSave succeeds.
-            if (((Simulation.Simulation)SimulationGraphe).PrepareToSave())
+            if (SimulationGraphe.PrepareToSave())
             {
                 ChimPackDB.Add(SimulationGraphe as Binaire);
                 // Only the list for the given folder is refreshed from the database after the add.
@@ -198,7 +198,7 @@ namespace ChimPackPro.ViewModel
         public override void Save(string fileName)
         {
             // The file is written only when PrepareToSave succeeds. Otherwise nothing is saved.
-            if (((Simulation.Simulation)SimulationGraphe).PrepareToSave())
+            if (SimulationGraphe.PrepareToSave())
             {
                 Binaire.Save(SimulationGraphe as Binaire, fileName);
             }

@@ -148,10 +148,10 @@ namespace ChimPackPro.ViewModel
         public override void UpdateBibliotheque(string dossier, string name)
         {
             //On lance d'abord la simulation... et si tout est en ordre on l'enregistre aussi en bibliotheque!
-            if ((CinetiqueEntry as Simulation.Simulation).PrepareToSave())
+            if (CinetiqueEntry.PrepareToSave())
             {
-                (CinetiqueEntry as Simulation.Simulation).Dossier = dossier;
-                (CinetiqueEntry as Simulation.Simulation).Titre = name;
+                CinetiqueEntry.Dossier = dossier;
+                CinetiqueEntry.Titre = name;
                 DataBase.ChimPackDB.Add(CinetiqueEntry);
                 if (dossier != null)
                 {
@@ -176,7 +176,7 @@ namespace ChimPackPro.ViewModel
         public override void Save(string fileName)
         {
             // Saving to a file has the same rule: if PrepareToSave fails, no file is written.
-            if ((CinetiqueEntry as Simulation.Simulation).PrepareToSave())
+            if (CinetiqueEntry.PrepareToSave())
             {
                 CinetiqueEntry.Save(CinetiqueEntry, fileName);
             }

@@ -156,7 +156,7 @@ namespace ChimPackPro.ViewModel
             IsPDF = (SimulationGraphe as Document).Extension == "pdf";
             IsPicture = (SimulationGraphe as Document).Extension != "pdf";
             IsDoc = false;
-            string title = (SimulationGraphe as Simulation.Simulation).Titre + "." + (SimulationGraphe as Document).Extension;
+            string title = SimulationGraphe.Titre + "." + (SimulationGraphe as Document).Extension;
             // Every PDF is written to the same tmp.pdf in the user data folder, so opening a new
             // one overwrites the previous copy.
             string savePath = Path.Combine(Global.WinUserData, "tmp.pdf");
@@ -166,12 +166,12 @@ namespace ChimPackPro.ViewModel
                 {
                     // CurrentPdf changes only when the save succeeds; on failure the viewer keeps
                     // the previous file.
-                    if((SimulationGraphe as Simulation.Simulation).SavePDF(savePath))
+                    if(SimulationGraphe.SavePDF(savePath))
                         CurrentPdf = savePath;
                 }
                 else
                 {
-                    var p = (SimulationGraphe as Simulation.Simulation).GetPicture();
+                    var p = SimulationGraphe.GetPicture();
                     if (p.Item1)
                     {
                         // Sets the field and raises the notification directly, which does the same

@@ -196,7 +196,7 @@ namespace ChimPackPro.ViewModel
                 // into Nom. Setting it afterwards would leave Nom without the new title.
                 if (newMol != null)
                 {
-                    ((Simulation.Simulation)newMol).Titre = Nom;
+                    newMol.Titre = Nom;
                     Initialise(newMol);
                 }
             }
@@ -243,7 +243,7 @@ namespace ChimPackPro.ViewModel
                 // has a value, so an empty source keeps the previous text.
                 SimulationMol = new TelbeTra.Mol(MolIdentifier, newMol);
                 if (!string.IsNullOrEmpty(newMol.Smiles)) Smile = newMol.Smiles;
-                if (!string.IsNullOrEmpty(((Simulation.Simulation)newMol).Titre)) Nom = ((Simulation.Simulation)newMol).Titre;
+                if (!string.IsNullOrEmpty(newMol.Titre)) Nom = newMol.Titre;
             }
             // This runs even when newMol is null, so the view refreshes with whatever molecule is
             // already present.

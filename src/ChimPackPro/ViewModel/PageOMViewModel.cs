@@ -158,7 +158,7 @@ namespace ChimPackPro.ViewModel
                 }
                 if (ml != null)
                 {
-                    ((Simulation.Simulation)ml).Titre = nm;
+                    ml.Titre = nm;
                     Initialise(ml);
                 }
             }
@@ -789,8 +789,8 @@ namespace ChimPackPro.ViewModel
                         SimulationMol = new Mol(MolIdentifier, newMol);
                         if (!String.IsNullOrEmpty(newMol.Smiles))
                             Smile = newMol.Smiles;
-                        if (!String.IsNullOrEmpty(((Simulation.Simulation)newMol).Titre))
-                            Nom = ((Simulation.Simulation)newMol).Titre;
+                        if (!String.IsNullOrEmpty(newMol.Titre))
+                            Nom = newMol.Titre;
                         UpdateSimulation(Mol, MolVM, Graphe2DVM, IndiceOM, OMIdentifier.OM);
                         break;
                     case 2:
@@ -802,8 +802,8 @@ namespace ChimPackPro.ViewModel
                         ei = new Mol(MolIdentifier2, newMol);
                         if (!String.IsNullOrEmpty(newMol.Smiles))
                             Smile2 = newMol.Smiles;
-                        if (!String.IsNullOrEmpty(((Simulation.Simulation)newMol).Titre))
-                            Nom2 = ((Simulation.Simulation)newMol).Titre;
+                        if (!String.IsNullOrEmpty(newMol.Titre))
+                            Nom2 = newMol.Titre;
                         UpdateSimulation(Mol2, MolVM2, Graphe2DVM2, IndiceOM2, OMIdentifier.OM2);
                         break;
                 }

@@ -375,7 +375,7 @@ namespace ChimPackPro.ViewModel
             CanForceD2O = true;
             Graphe2DVM.FlagHideImage = false;
             SimulationGraphe = null;
-            goodEntry = ((Simulation.Simulation)newMol).Titre;
+            goodEntry = newMol.Titre;
          }
          base.Initialise(newMol);
          firstSimulation = false;
@@ -415,7 +415,7 @@ namespace ChimPackPro.ViewModel
                      // Selectionne les H correspondants au pic
                      Mol.Geometrie.SelectGroupH(indice);
 
-                     Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false);
+                     Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false);
 
                      // Update la molecule
                      Mol.Geometrie.Render(MolVM);
@@ -444,7 +444,7 @@ namespace ChimPackPro.ViewModel
       public override void Save(string fileName)
       {
 
-         if (((Simulation.Simulation)SimulationGraphe).PrepareToSave())
+         if (SimulationGraphe.PrepareToSave())
          {
             var res = SpectreRMNEntryDB.Save((SpectreRMNEntryDB)SimulationGraphe, fileName);
             if (res.Item1)
@@ -906,7 +906,7 @@ namespace ChimPackPro.ViewModel
                // fabriqué pour le cours ou alors ddriver de ChimSol
                // On récup les infos séparées par des #
 
-               string[] infos = ((Simulation.Simulation)SimulationGraphe).Info.Replace(".", ",").Split(new char[1] { '#' });
+               string[] infos = SimulationGraphe.Info.Replace(".", ",").Split(new char[1] { '#' });
 
                foreach (var info in infos)
                {
@@ -932,7 +932,7 @@ namespace ChimPackPro.ViewModel
                break;
             case ORIGINE_SPECTRE.NUMERISE:
                // Spectre issue de Mestrenova
-               if (infoJDX.Decompile(((Simulation.Simulation)SimulationGraphe).Info))
+               if (infoJDX.Decompile(SimulationGraphe.Info))
                {
                   ((SpectreRMNEntryDB)SimulationGraphe).Frequence = infoJDX.frequence;
                   Frequence = Math.Round(infoJDX.frequence);
@@ -977,7 +977,7 @@ namespace ChimPackPro.ViewModel
          Graphe2DVM.NbHEnTout = 20;
          Graphe2DVM.Frequence = Frequence;
 
-         Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false);
+         Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false);
 
          // Update les labels des nombres de protons
 
@@ -1168,7 +1168,7 @@ namespace ChimPackPro.ViewModel
             Graphe2DVM.Frequence = Frequence;
 
 
-            Graphe2DVM.MiseAJour(((Simulation.Simulation)SimulationGraphe).Resultats, Memoire, false);
+            Graphe2DVM.MiseAJour(SimulationGraphe.Resultats, Memoire, false);
 
             // Update les labels des nb de protons
             Graphe2DVM.Constructions.Labels.Clear();
