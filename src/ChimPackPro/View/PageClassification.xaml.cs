@@ -521,9 +521,7 @@ namespace ChimPackPro.View
                 labelMesh.TextureCoordinates.Add(new System.Windows.Point(0, 0));
             }
 
-            GeometryModel3D gm3d = new GeometryModel3D(labelMesh, txtMaterial);
-
-            return gm3d;
+            return new GeometryModel3D(labelMesh, txtMaterial);
         }
 
         #endregion
