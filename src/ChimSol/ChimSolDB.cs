@@ -820,16 +820,16 @@ namespace ChimSol
         /// <returns></returns>
         public static StringCollection GetListeSystemesRedox()
         {
-            StringCollection listeSzstem = new StringCollection();
+            StringCollection listeSystemes = new StringCollection();
             DataTable table = BaseDB.ExecuteQuery(ConnectionString, TableSaucesSystemesRedox);
             if (table == null || table.Rows.Count == 0 || table.Rows[0].HasErrors == true)
-                return (listeSzstem);
+                return (listeSystemes);
 
             foreach (DataRow row in table.Rows)
             {
-                listeSzstem.Add((string)row["Formule"]);
+                listeSystemes.Add((string)row["Formule"]);
             }
-            return (listeSzstem);
+            return (listeSystemes);
         }
 
         #endregion

@@ -324,7 +324,7 @@ namespace ChimSol
             Int32 nbcompagerchargeOX; // oxydants
             Int32 nbcompagerchargeRED; // neutres et reducteurs pour les ABRONSTED et ACIDECONJUGUE
 
-            String compagerKCT;
+            String formuleDefautOxydant;
             Int32 indexFormuleDefautOxydant;
 
 
@@ -501,7 +501,7 @@ namespace ChimSol
             flagH2O = false;
             nbcompagerchargeOX = 0;
             nbcompagerchargeRED = 0;
-            compagerKCT = "";
+            formuleDefautOxydant = "";
             indexFormuleDefautOxydant = 0;
             
             // This reset is needed. The earlier check against NONE has already set PH. Without the
@@ -529,17 +529,17 @@ namespace ChimSol
 
                             case NATURE.BASELEWIS:
                             case NATURE.ACIDELEWIS:
-                                if (String.IsNullOrEmpty(compagerKCT))
+                                if (String.IsNullOrEmpty(formuleDefautOxydant))
                                 {
-                                    compagerKCT = e.Formule;
+                                    formuleDefautOxydant = e.Formule;
                                 }
                                 break;
 
                             case NATURE.BASEBRONSTED: /*(e.Nature==NATURE.BASEBRONSTED)*/
 
-                                if (String.IsNullOrEmpty(compagerKCT))
+                                if (String.IsNullOrEmpty(formuleDefautOxydant))
                                 {
-                                    compagerKCT = e.Formule;
+                                    formuleDefautOxydant = e.Formule;
                                 }
                                 nbcompagerchargeRED += 1;
                                 break;
@@ -547,9 +547,9 @@ namespace ChimSol
 
                             case NATURE.ACIDECONJUGUE:    /*(e.Nature==NATURE.ACIDECONJUGUE)*/
 
-                                if (String.IsNullOrEmpty(compagerKCT))
+                                if (String.IsNullOrEmpty(formuleDefautOxydant))
                                 {
-                                    compagerKCT = e.Formule;
+                                    formuleDefautOxydant = e.Formule;
                                 }
                                 nbcompagerchargeOX += 1;
                                 break;
@@ -580,17 +580,17 @@ namespace ChimSol
 
                             case NATURE.BASELEWIS:
                             case NATURE.ACIDELEWIS:
-                                if (String.IsNullOrEmpty(compagerKCT))
+                                if (String.IsNullOrEmpty(formuleDefautOxydant))
                                 {
-                                    compagerKCT = e.Formule;
+                                    formuleDefautOxydant = e.Formule;
                                 }
                                 break;
 
                             case NATURE.BASEBRONSTED: /*(e.Nature==NATURE.BASEBRONSTED)*/
 
-                                if (String.IsNullOrEmpty(compagerKCT))
+                                if (String.IsNullOrEmpty(formuleDefautOxydant))
                                 {
-                                    compagerKCT = e.Formule;
+                                    formuleDefautOxydant = e.Formule;
                                 }
                                 nbcompagerchargeRED += 1;
                                 break;
@@ -598,9 +598,9 @@ namespace ChimSol
 
                             case NATURE.ACIDECONJUGUE:    /*(e.Nature==NATURE.ACIDECONJUGUE)*/
 
-                                if (String.IsNullOrEmpty(compagerKCT))
+                                if (String.IsNullOrEmpty(formuleDefautOxydant))
                                 {
-                                    compagerKCT = e.Formule;
+                                    formuleDefautOxydant = e.Formule;
                                 }
                                 nbcompagerchargeOX += 1;
                                 break;
@@ -622,12 +622,12 @@ namespace ChimSol
                 }
             }
 
-            // compagerKCT is the first Lewis or Bronsted species met, burette first and then
+            // formuleDefautOxydant is the first Lewis or Bronsted species met, burette first and then
             // beaker. If no such species was found, or it is not a problem species, the default
             // becomes sigma.
-            indexFormuleDefautOxydant = EspecePbListe.VerifieExiste(compagerKCT);
-            if (!String.IsNullOrEmpty(compagerKCT) && indexFormuleDefautOxydant >= 0)
-                SetGrandeurDefaut(GRANDEUR.PC, EspecePbListe.GetFormuleRef(indexFormuleDefautOxydant), indexFormuleDefautOxydant, compagerKCT);
+            indexFormuleDefautOxydant = EspecePbListe.VerifieExiste(formuleDefautOxydant);
+            if (!String.IsNullOrEmpty(formuleDefautOxydant) && indexFormuleDefautOxydant >= 0)
+                SetGrandeurDefaut(GRANDEUR.PC, EspecePbListe.GetFormuleRef(indexFormuleDefautOxydant), indexFormuleDefautOxydant, formuleDefautOxydant);
             else
                 SetGrandeurDefaut(GRANDEUR.C, "sigma");
         }

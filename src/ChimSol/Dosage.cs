@@ -1250,18 +1250,18 @@ namespace ChimSol
             }
             // Only the checked species labels reach the solver, and only for a full titration.
             // Analyse passes an empty collection.
-            StringCollection taisezVousDoc = new StringCollection();
+            StringCollection goodEspeces = new StringCollection();
             if (!onlyForInitialisation)
             {
                 foreach (DataCheck dataCheck in selectionEspeceListe)
                 {
                     if (dataCheck.IsChecked)
-                        taisezVousDoc.Add(dataCheck.Label);
+                        goodEspeces.Add(dataCheck.Label);
                 }
             }
             
             nasa = new NasaqueuxSolver();
-            nasa.Initialise(TypeDosage,VBecher,listeBecher_pb, listeBurette_pb,DataPbNasa,ConstantesNasa, ref quantites, ref reactions, taisezVousDoc);
+            nasa.Initialise(TypeDosage,VBecher,listeBecher_pb, listeBurette_pb,DataPbNasa,ConstantesNasa, ref quantites, ref reactions, goodEspeces);
 
             if (!onlyForInitialisation)
             {

@@ -198,7 +198,7 @@ namespace ChimSol {
                 nbGaz = 0; nGaz = 0.0;
                 nbSolide = 0; nSolide_initial = 0.0;
                 nbAq = 0;
-                int nToto = 0;
+                int indiceQuantite = 0;
                 foreach (QuantiteEspeceAq qea in quantites) {
                     var coefes = qea.Symbols();
                     foreach (string rt in coefes) {
@@ -212,7 +212,7 @@ namespace ChimSol {
                         nGaz += qea.N;
                     } else if (qea.Etat == ETAT.SOLIDE || qea.Etat == ETAT.LIQUIDE) {
                         nbSolide++;
-                        use.Add(imposeUse[nToto] > 0 ? nToto + 1 : -(nToto + 1));
+                        use.Add(imposeUse[indiceQuantite] > 0 ? indiceQuantite + 1 : -(indiceQuantite + 1));
                         nSolide_initial += qea.N;
                     } else if (qea.Etat == ETAT.SOLVANT) {
                         use.Add(2000);
@@ -227,7 +227,7 @@ namespace ChimSol {
                         if (qea.N == 0.0) qea.N = 1e-10;
                     }
                     canInclude.Add(true);
-                    nToto++;
+                    indiceQuantite++;
                 }
                 nGaz_initial = nGaz;
                 nbElements = ElementsNames.Count;
@@ -403,8 +403,8 @@ namespace ChimSol {
                                 }
                             }
                             if (!checkPhases(lstestUse)) {
-                                bool shit = false;
-                                for (int inn = 0; inn < nbEspeces && !shit; inn++) {
+                                bool phasesOk = false;
+                                for (int inn = 0; inn < nbEspeces && !phasesOk; inn++) {
                                     if (lstestUse[inn] >= 0) {
                                         for (int i = 0; i < nbEspeces; i++) {
                                             switch (lstestUse[i]) {
@@ -439,7 +439,7 @@ namespace ChimSol {
                                                 n[inn, 0] = lstestUse[inn] > 0 ? nSolide_initial : 0.0;
                                                 break;
                                         }
-                                        shit = checkPhases(lstestUse);
+                                        phasesOk = checkPhases(lstestUse);
                                     }
                                 }
                             }

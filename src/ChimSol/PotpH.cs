@@ -2156,20 +2156,20 @@ namespace ChimSol
             #endregion
             Frontiere fleche1 = null;Frontiere fleche2 = null, tampon=null;
             // Starts below the axis so that the first AddSupLimite accepts any start.
-            double xpourlaheid=minX-2, xpourfoutreservidehid=xpourlaheid;
+            double limite=minX-2, limite2=limite;
             // Requires degrees degre to degre + 2 to exist.
             for (int h= degre; h <= degre + 2; h++)
             {
                 DataDegre tableau2dDegresScat = this[h];
                 if (XID == "OH-" || XID == "HO-")
                 {
-                    xpourlaheid = minX;
+                    limite = minX;
                     for (i = 0; i < tableau2dDegresScat.Count; i++)
                     {
                         
                         eph = tableau2dDegresScat[i];
-                        FrontiereListe frontiereListejesaispluscomment = new FrontiereListe();
-                        FrontiereListe frontiereListejesaispluscomment2 = new FrontiereListe();
+                        FrontiereListe nouvelleFrontiereListe = new FrontiereListe();
+                        FrontiereListe nouvelleFrontiereListe2 = new FrontiereListe();
                         if (h == degre)
                         {
                             int pm1 = 0, pm2 = 0;  bool flagFinTraitement = false;
@@ -2178,7 +2178,7 @@ namespace ChimSol
                                 fleche1 = eph.FrontiereListeHaut[pm1];
                                 if (eph.FrontiereListeHautDismutation.Count == 0)
                                 {
-                                    frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                 }
                                 else
                                 {
@@ -2190,7 +2190,7 @@ namespace ChimSol
                                     // is.
                                     if (fleche1.PXFin <= fleche2.PXDebut)
                                     {
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                     }
                                     else if (fleche1.PXDebut == fleche2.PXDebut)
                                     {
@@ -2200,21 +2200,21 @@ namespace ChimSol
                                             tampon.PXFin = fleche1.PXFin;
                                             tampon.EFin = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXFin);
                                         }
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         // After the last new piece, the old boundary resumes from
                                         // the current limit.
                                         if (pm2 >= eph.FrontiereListeHautDismutation.Count - 1)
                                         {
                                             tampon = new Frontiere(fleche1);
-                                            tampon.PXDebut = xpourlaheid; tampon.EDebut = fleche1.GetE(xpourlaheid);
-                                            frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                            tampon.PXDebut = limite; tampon.EDebut = fleche1.GetE(limite);
+                                            nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         }
                                     }
                                     else if (fleche1.PXDebut < fleche2.PXDebut)
                                     {//entrant
                                         tampon = new Frontiere(fleche1);
                                         tampon.EFin = fleche2.EDebut; tampon.PXFin = fleche2.PXDebut;
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         //sortant
                                         tampon = new Frontiere(fleche2);
                                         if (flag2)
@@ -2222,7 +2222,7 @@ namespace ChimSol
                                             tampon.PXFin = fleche1.PXFin;
                                             tampon.EFin = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXFin);
                                         }
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                     else
                                     {
@@ -2232,7 +2232,7 @@ namespace ChimSol
                                             tampon.PXFin = fleche1.PXFin;
                                             tampon.EFin = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXFin);
                                         }
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                 }
                                 flagFinTraitement = (pm1 >= eph.FrontiereListeHaut.Count - 1 & pm2 >= eph.FrontiereListeHautDismutation.Count - 1);
@@ -2257,7 +2257,7 @@ namespace ChimSol
                                     pm1++;
                                 }
                             }
-                            eph.FrontiereListeHaut = frontiereListejesaispluscomment;
+                            eph.FrontiereListeHaut = nouvelleFrontiereListe;
                         }
                         else if (h == (degre + 2))
                         {
@@ -2267,7 +2267,7 @@ namespace ChimSol
                                 fleche1 = eph.FrontiereListeBas[pm1];
                                 if (eph.FrontiereListeBasDismutation.Count == 0)
                                 {
-                                    frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                 }
                                 else
                                 {
@@ -2275,7 +2275,7 @@ namespace ChimSol
                                     bool flag2 = fleche1.PXFin < fleche2.PXFin;
                                     if (fleche1.PXFin <= fleche2.PXDebut)
                                     {
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                     }
                                     else if (fleche1.PXDebut == fleche2.PXDebut)
                                     {
@@ -2285,19 +2285,19 @@ namespace ChimSol
                                             tampon.PXFin = fleche1.PXFin;
                                             tampon.EFin = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXFin);
                                         }
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         if (pm2>= eph.FrontiereListeBasDismutation.Count - 1)
                                         {
                                             tampon = new Frontiere(fleche1);
-                                            tampon.PXDebut = xpourlaheid; tampon.EDebut = fleche1.GetE(xpourlaheid);
-                                            frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                            tampon.PXDebut = limite; tampon.EDebut = fleche1.GetE(limite);
+                                            nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         }
                                     }
                                     else if (fleche1.PXDebut< fleche2.PXDebut)
                                     {//entrant
                                         tampon = new Frontiere(fleche1);
                                         tampon.EFin = fleche2.EDebut; tampon.PXFin = fleche2.PXDebut;
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         //sortant
                                         tampon = new Frontiere(fleche2);
                                         if (flag2)
@@ -2305,7 +2305,7 @@ namespace ChimSol
                                             tampon.PXFin = fleche1.PXFin;
                                             tampon.EFin = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXFin);
                                         }
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                     else
                                     {
@@ -2315,7 +2315,7 @@ namespace ChimSol
                                             tampon.PXFin = fleche1.PXFin;
                                             tampon.EFin = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXFin);
                                         }
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                 }
                                 flagFinTraitement = (pm1 >= eph.FrontiereListeBas.Count - 1 && pm2 >= eph.FrontiereListeBasDismutation.Count - 1);
@@ -2335,7 +2335,7 @@ namespace ChimSol
                                     pm1++;
                                 }
                             }
-                            eph.FrontiereListeBas = frontiereListejesaispluscomment;
+                            eph.FrontiereListeBas = nouvelleFrontiereListe;
                         }
                         else if (h == (degre + 1))
                         {
@@ -2346,7 +2346,7 @@ namespace ChimSol
                                 // spanning it are cut there, and the part beyond pxMax is kept.
                                 if (fleche1.PXFin <= pxMin)
                                 {
-                                    frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                 }
                                 else if (fleche1.PXDebut <= pxMin)
                                 {
@@ -2355,18 +2355,18 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMin;
                                         tampon.EFin = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                     else
                                     {
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMin;
                                         tampon.EFin = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMax;
                                         tampon.EDebut = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                 }
                                 else if (fleche1.PXDebut <= pxMax)
@@ -2376,20 +2376,20 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMax;
                                         tampon.EDebut = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite);
                                     }
                                 }
                                 else if(fleche1.PXDebut >= pxMax)
-                                { frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                { nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                 }
                             }
-                            eph.FrontiereListeBas = frontiereListejesaispluscomment;
+                            eph.FrontiereListeBas = nouvelleFrontiereListe;
                             for (int pm1 = 0; pm1 < eph.FrontiereListeHaut.Count; pm1++)
                             {
                                 fleche1 = eph.FrontiereListeHaut[pm1];
                                 if (fleche1.PXFin <= pxMin)
                                 {
-                                    frontiereListejesaispluscomment2.AddSupLimite(new Frontiere(fleche1),ref xpourfoutreservidehid);
+                                    nouvelleFrontiereListe2.AddSupLimite(new Frontiere(fleche1),ref limite2);
                                 }
                                 else if (fleche1.PXDebut <= pxMin)
                                 {
@@ -2398,18 +2398,18 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMin;
                                         tampon.EFin = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment2.AddSupLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe2.AddSupLimite(new Frontiere(tampon),ref limite2);
                                     }
                                     else
                                     {
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMin;
                                         tampon.EFin = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment.AddSupLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe.AddSupLimite(new Frontiere(tampon),ref limite2);
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMax;
                                         tampon.EDebut = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment2.AddSupLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe2.AddSupLimite(new Frontiere(tampon),ref limite2);
                                     }
                                 }
                                 else if (fleche1.PXDebut <= pxMax)
@@ -2419,15 +2419,15 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMax;
                                         tampon.EDebut = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment2.AddSupLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe2.AddSupLimite(new Frontiere(tampon),ref limite2);
                                     }
                                 }
                                 else if (fleche1.PXDebut >= pxMax)
                                 {
-                                    frontiereListejesaispluscomment2.AddSupLimite(new Frontiere(fleche1),ref xpourfoutreservidehid);
+                                    nouvelleFrontiereListe2.AddSupLimite(new Frontiere(fleche1),ref limite2);
                                 }
                             }
-                            eph.FrontiereListeHaut = frontiereListejesaispluscomment2;
+                            eph.FrontiereListeHaut = nouvelleFrontiereListe2;
                         }
                         tableau2dDegresScat[i] = eph;
                         
@@ -2437,10 +2437,10 @@ namespace ChimSol
                 {
                     for (i = 0; i < tableau2dDegresScat.Count; i++)
                     {
-                        xpourlaheid = minX;xpourfoutreservidehid = maxX;
+                        limite = minX;limite2 = maxX;
                         eph = tableau2dDegresScat[i];
-                        FrontiereListe frontiereListejesaispluscomment = new FrontiereListe();
-                        FrontiereListe frontiereListejesaispluscomment2 = new FrontiereListe();
+                        FrontiereListe nouvelleFrontiereListe = new FrontiereListe();
+                        FrontiereListe nouvelleFrontiereListe2 = new FrontiereListe();
                         if (h == degre)
                         {
                             int pm1 = 0, pm2 = 0;  bool flagFinTraitement = false;
@@ -2449,7 +2449,7 @@ namespace ChimSol
                                 fleche1 = eph.FrontiereListeHaut[pm1];
                                 if (eph.FrontiereListeHautDismutation.Count == 0)
                                 {
-                                    frontiereListejesaispluscomment.AddSupLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddSupLimite(new Frontiere(fleche1),ref limite);
                                 }
                                 else
                                 {
@@ -2460,7 +2460,7 @@ namespace ChimSol
                                     if (fleche1.PXFin <= fleche2.PXDebut | fleche1.PXDebut >= fleche2.PXFin)
                                     {
                                         
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(fleche1),ref limite);
                                     }
                                     else if (fleche1.PXFin == fleche2.PXFin)
                                     {
@@ -2470,12 +2470,12 @@ namespace ChimSol
                                             tampon.PXDebut = fleche1.PXDebut;
                                             tampon.EDebut = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXDebut);
                                         }
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         if (pm2>= eph.FrontiereListeHautDismutation.Count - 1)
                                         {
                                             tampon = new Frontiere(fleche1);
-                                            tampon.PXFin = xpourlaheid; tampon.EFin = fleche1.GetE(xpourlaheid);
-                                            frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                            tampon.PXFin = limite; tampon.EFin = fleche1.GetE(limite);
+                                            nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         }
                                     }
                                     else if (fleche1.PXFin > fleche2.PXFin)
@@ -2483,7 +2483,7 @@ namespace ChimSol
                                         //sortant
                                         tampon = new Frontiere(fleche1);
                                         tampon.EDebut = fleche2.EFin; tampon.PXDebut = fleche2.PXFin;
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         //entrant
                                         tampon = new Frontiere(fleche2);
                                         if (flag2)
@@ -2491,7 +2491,7 @@ namespace ChimSol
                                             tampon.PXDebut = fleche1.PXDebut;
                                             tampon.EDebut = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXDebut);
                                         }
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                     else
                                     {
@@ -2501,7 +2501,7 @@ namespace ChimSol
                                             tampon.PXDebut = fleche1.PXDebut;
                                             tampon.EDebut = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXDebut);
                                         }
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                 }
                                 flagFinTraitement = (pm1>= eph.FrontiereListeHaut.Count - 1 & pm2 >= eph.FrontiereListeHautDismutation.Count - 1);
@@ -2524,7 +2524,7 @@ namespace ChimSol
                                     pm1++;
                                 }
                             }
-                            eph.FrontiereListeHaut = frontiereListejesaispluscomment;
+                            eph.FrontiereListeHaut = nouvelleFrontiereListe;
                         }
                         else if (h == (degre + 2))
                         {
@@ -2534,7 +2534,7 @@ namespace ChimSol
                                 fleche1 = eph.FrontiereListeBas[pm1];
                                 if (eph.FrontiereListeBasDismutation.Count == 0)
                                 {
-                                    frontiereListejesaispluscomment.AddInfLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddInfLimite(new Frontiere(fleche1),ref limite);
                                 }
                                 else
                                 {
@@ -2542,7 +2542,7 @@ namespace ChimSol
                                     bool flag2 = fleche1.PXDebut > fleche2.PXDebut;
                                     if (fleche1.PXFin <= fleche2.PXDebut | fleche1.PXDebut >= fleche2.PXFin)
                                     {
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(fleche1),ref limite);
                                     }
                                     else if (fleche1.PXFin == fleche2.PXFin)
                                     {
@@ -2552,19 +2552,19 @@ namespace ChimSol
                                             tampon.PXDebut = fleche1.PXFin;
                                             tampon.EDebut = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXDebut);
                                         }
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         if (pm2>= eph.FrontiereListeBasDismutation.Count - 1)
                                         {
                                             tampon = new Frontiere(fleche1);
-                                            tampon.PXFin = xpourlaheid; tampon.EFin = fleche1.GetE(xpourlaheid);
-                                            frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                            tampon.PXFin = limite; tampon.EFin = fleche1.GetE(limite);
+                                            nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         }
                                     }
                                     else if (fleche1.PXFin > fleche2.PXFin)
                                     {//sortant
                                         tampon = new Frontiere(fleche1);
                                         tampon.EDebut = fleche2.EFin; tampon.PXDebut = fleche2.PXFin;
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         //entrant
                                         tampon = new Frontiere(fleche2);
                                         if (flag2)
@@ -2572,7 +2572,7 @@ namespace ChimSol
                                             tampon.PXDebut = fleche1.PXDebut;
                                             tampon.EDebut = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXDebut);
                                         }
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                     else
                                     {
@@ -2582,7 +2582,7 @@ namespace ChimSol
                                             tampon.PXDebut = fleche1.PXDebut;
                                             tampon.EDebut = fleche2.OrdonneeOrigine + (fleche2.Pente * tampon.PXDebut);
                                         }
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                     
                                 }
@@ -2604,7 +2604,7 @@ namespace ChimSol
                                     pm1++;
                                 }
                             }
-                            eph.FrontiereListeBas = frontiereListejesaispluscomment;
+                            eph.FrontiereListeBas = nouvelleFrontiereListe;
                         }
                         else if (h == (degre + 1))
                         {
@@ -2615,7 +2615,7 @@ namespace ChimSol
                                 // of the span are kept.
                                 if (fleche1.PXFin <= pxMax | fleche1.PXDebut >= pxMin)
                                 {
-                                    frontiereListejesaispluscomment.AddInfLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddInfLimite(new Frontiere(fleche1),ref limite);
                                 }
                                 else if (fleche1.PXFin >= pxMin)
                                 {
@@ -2624,18 +2624,18 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMin;
                                         tampon.EDebut = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                     else
                                     {
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMin;
                                         tampon.EDebut = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMax;
                                         tampon.EFin = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                     
                                 }
@@ -2646,21 +2646,21 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMax;
                                         tampon.EFin = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourlaheid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite);
                                     }
                                 }
                                 else if (fleche1.PXFin <= pxMax)
                                 {
-                                    frontiereListejesaispluscomment.AddInfLimite(new Frontiere(fleche1),ref xpourlaheid);
+                                    nouvelleFrontiereListe.AddInfLimite(new Frontiere(fleche1),ref limite);
                                 }
                             }
-                                eph.FrontiereListeBas = frontiereListejesaispluscomment;
+                                eph.FrontiereListeBas = nouvelleFrontiereListe;
                             for (int pm1 = 0; pm1 < eph.FrontiereListeHaut.Count; pm1++)
                             {
                                 fleche1 = eph.FrontiereListeHaut[pm1];
                                 if (fleche1.PXFin <= pxMax | fleche1.PXDebut >= pxMin)
                                 {
-                                    frontiereListejesaispluscomment2.AddInfLimite(new Frontiere(fleche1),ref xpourfoutreservidehid);
+                                    nouvelleFrontiereListe2.AddInfLimite(new Frontiere(fleche1),ref limite2);
                                 }
                                 else if (fleche1.PXFin >= pxMin)
                                 {
@@ -2669,18 +2669,18 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMin;
                                         tampon.EDebut = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment2.AddInfLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe2.AddInfLimite(new Frontiere(tampon),ref limite2);
                                     }
                                     else
                                     {
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXDebut = pxMin;
                                         tampon.EDebut = fleche1.GetE(pxMin);
-                                        frontiereListejesaispluscomment.AddInfLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe.AddInfLimite(new Frontiere(tampon),ref limite2);
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMax;
                                         tampon.EFin = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment2.AddInfLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe2.AddInfLimite(new Frontiere(tampon),ref limite2);
                                     }
                                     
                                 }
@@ -2691,15 +2691,15 @@ namespace ChimSol
                                         tampon = new Frontiere(fleche1);
                                         tampon.PXFin = pxMax;
                                         tampon.EFin = fleche1.GetE(pxMax);
-                                        frontiereListejesaispluscomment2.AddInfLimite(new Frontiere(tampon),ref xpourfoutreservidehid);
+                                        nouvelleFrontiereListe2.AddInfLimite(new Frontiere(tampon),ref limite2);
                                     }
                                 }
                                 else if (fleche1.PXFin <= pxMax)
                                 {
-                                    frontiereListejesaispluscomment2.AddInfLimite(new Frontiere(fleche1),ref xpourfoutreservidehid);
+                                    nouvelleFrontiereListe2.AddInfLimite(new Frontiere(fleche1),ref limite2);
                                 }
                             }
-                            eph.FrontiereListeHaut = frontiereListejesaispluscomment2;
+                            eph.FrontiereListeHaut = nouvelleFrontiereListe2;
                         }
                         tableau2dDegresScat[i] = eph;
                     }

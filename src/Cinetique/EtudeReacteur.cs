@@ -115,12 +115,12 @@ namespace Cinetique {
         /// not c0, in the denominator. Any other order returns c0 unchanged, so conversion stays 0.
         /// </summary>
         private double concentrationBatch(double t, double c0) {
-            double cuest = c0;
+            double c = c0;
             switch (OrdreReaction) {
-                case 1:  cuest = c0 * Math.Exp(-ConstanteVitesse * t); break;
-                case 2:  cuest = c0 / (1.0 + ConcentrationInitiale * ConstanteVitesse * t); break;
+                case 1:  c = c0 * Math.Exp(-ConstanteVitesse * t); break;
+                case 2:  c = c0 / (1.0 + ConcentrationInitiale * ConstanteVitesse * t); break;
             }
-            return cuest;
+            return c;
         }
 
         private double concentrationBatch(double t) {
@@ -133,15 +133,15 @@ namespace Cinetique {
         /// vDroite = 5, and order 1 gives c0/6.
         /// </summary>
         private double concentrationRPA(double c0, double vReacteur, double dReacteur) {
-            double cuest = c0;
+            double c = c0;
             double vDroite = ConstanteVitesse * (vReacteur / NombreReacteur) / dReacteur;
             switch (OrdreReaction) {
-                case 1: cuest = c0 / (1.0 + vDroite); break;
+                case 1: c = c0 / (1.0 + vDroite); break;
                 // Positive root of vDroite·c² + c − c0 = 0, the order-2 stirred-tank balance.
                 // vDroite = 0 yields NaN.
-                case 2: cuest = (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
+                case 2: c = (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
             }
-            return cuest;
+            return c;
         }
 
         private double tauxConversionRPA(double c0, double vReacteur, double dReacteur) {
@@ -153,14 +153,14 @@ namespace Cinetique {
         /// NombreReacteur tanks.
         /// </summary>
         private double concentrationRPA(double c0, double tempsPassage) {
-            double cuest = c0;
+            double c = c0;
             double vDroite = ConstanteVitesse * tempsPassage / NombreReacteur;
             switch (OrdreReaction) {
-                case 1: cuest = c0 / (1.0 + vDroite); break;
+                case 1: c = c0 / (1.0 + vDroite); break;
                 // A zero residence time leaves the feed unconverted.
-                case 2: cuest = vDroite == 0 ? c0 : (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
+                case 2: c = vDroite == 0 ? c0 : (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
             }
-            return cuest;
+            return c;
         }
 
         private double tauxConversionRPA(double c0, double tempsPassage) {
@@ -172,13 +172,13 @@ namespace Cinetique {
         /// study.
         /// </summary>
         private double concentrationRPA(double c0) {
-            double cuest = c0;
+            double c = c0;
             double vDroite = ConstanteVitesse * (VolumeReacteur / NombreReacteur) / DebitReacteur;
             switch (OrdreReaction) {
-                case 1: cuest = c0 / (1.0 + vDroite); break;
-                case 2: cuest = (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
+                case 1: c = c0 / (1.0 + vDroite); break;
+                case 2: c = (-1.0 + Math.Sqrt(1.0 + 4 * vDroite * c0)) / (2.0 * vDroite); break;
             }
-            return cuest;
+            return c;
         }
 
         private double concentrationRPA() {
@@ -190,33 +190,33 @@ namespace Cinetique {
         /// uses the argument c0.
         /// </summary>
         private double tauxConversionPiston(double c0, double vReacteur, double dReacteur) {
-            double cuest = c0;
+            double c = c0;
             double vtr = ConstanteVitesse * vReacteur / dReacteur;
             switch (OrdreReaction) {
-                case 1: cuest = c0 * Math.Exp(-vtr); break;
-                case 2: cuest = c0 / (1 + vtr * c0); break;
+                case 1: c = c0 * Math.Exp(-vtr); break;
+                case 2: c = c0 / (1 + vtr * c0); break;
             }
-            return tauxConversion(cuest, c0);
+            return tauxConversion(c, c0);
         }
 
         private double tauxConversionPiston(double c0, double tempsPassage) {
-            double cuest = c0;
+            double c = c0;
             double vtr = ConstanteVitesse * tempsPassage;
             switch (OrdreReaction) {
-                case 1: cuest = c0 * Math.Exp(-vtr); break;
-                case 2: cuest = c0 / (1 + vtr * c0); break;
+                case 1: c = c0 * Math.Exp(-vtr); break;
+                case 2: c = c0 / (1 + vtr * c0); break;
             }
-            return tauxConversion(cuest, c0);
+            return tauxConversion(c, c0);
         }
 
         private double concentrationPiston(double c0) {
-            double cuest = c0;
+            double c = c0;
             double vtr = ConstanteVitesse * VolumeReacteur / DebitReacteur;
             switch (OrdreReaction) {
-                case 1: cuest = c0 * Math.Exp(-vtr); break;
-                case 2: cuest = c0 / (1 + vtr * c0); break;
+                case 1: c = c0 * Math.Exp(-vtr); break;
+                case 2: c = c0 / (1 + vtr * c0); break;
             }
-            return cuest;
+            return c;
         }
 
         private double concentrationPiston() {
