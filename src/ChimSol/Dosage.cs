@@ -1276,8 +1276,7 @@ namespace ChimSol
             // An out-of-range index yields an empty name instead of throwing.
             if (indice < 0 || indice >= NbEsp)
                 return "";
-            string newLabel = DataPb.EspeceListe[indice];
-            return newLabel;
+            return DataPb.EspeceListe[indice];
         }
 
         /// <summary>

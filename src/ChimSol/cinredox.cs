@@ -89,13 +89,11 @@ namespace ChimSol
 
         public static double J(double E, double E0, int n, double j0, double alpha, double COx, double CRed, double CAutre, double nuOx, double nuRed, double nuAutre)
         {
-            double j = JAnodique(E, E0, n, j0, alpha, CRed, CAutre, nuRed, nuAutre) + JCathodique(E, E0, n, j0, alpha, COx, CAutre, nuOx, nuAutre);
-            return j;
+            return JAnodique(E, E0, n, j0, alpha, CRed, CAutre, nuRed, nuAutre) + JCathodique(E, E0, n, j0, alpha, COx, CAutre, nuOx, nuAutre);
         }
         public static double J(double E, double E0, int n, double j0, double alpha, double etaOx, double etaRed, double COx, double CRed, double CAutre, double nuOx, double nuRed, double nuAutre)
         {
-            double j = JAnodique(E, E0, n, j0, alpha, etaOx, CRed, CAutre, nuRed, nuAutre) + JCathodique(E, E0, n, j0, alpha, etaRed, COx, CAutre, nuOx, nuAutre);
-            return j;
+            return JAnodique(E, E0, n, j0, alpha, etaOx, CRed, CAutre, nuRed, nuAutre) + JCathodique(E, E0, n, j0, alpha, etaRed, COx, CAutre, nuOx, nuAutre);
         }
 
         /// <summary>
@@ -186,15 +184,13 @@ namespace ChimSol
         public static double GetEtaOxFromLogJ0(int nNernst, double logJ, double alpha)
         {
             double jlim = -3;
-            double etaOx = Math.Log(Math.Pow(10, jlim - logJ)) / ((1 - alpha) * nNernst * 50);
-            return etaOx;
+            return Math.Log(Math.Pow(10, jlim - logJ)) / ((1 - alpha) * nNernst * 50);
         }
         public static double GetEtaRedFromLogJ0(int nNernst, double logJ, double alpha)
         {
             double jlim = -3;
             // The two minus signs cancel, giving the same sign as etaOx for the same logJ.
-            double etaRed = -Math.Log(Math.Pow(10, jlim - logJ)) / (-alpha * nNernst * 50);
-            return etaRed;
+            return -Math.Log(Math.Pow(10, jlim - logJ)) / (-alpha * nNernst * 50);
         }
 
         public static List<ComboBoxItemCinRedox> ComboCinRedox()

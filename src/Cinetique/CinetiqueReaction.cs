@@ -548,8 +548,7 @@ namespace Cinetique
             double k2 = deltaT * vitesse(x + k1 / 2);
             double k3 = deltaT * vitesse(x + k2 / 2);
             double k4 = deltaT * vitesse(x + k3);
-            double xr = x + (k1 + 2 * k2 + 2 * k3 + k4) / 6;
-            return xr;
+            return x + (k1 + 2 * k2 + 2 * k3 + k4) / 6;
         }
         // vitesse de réaction (fonction de ksi et de T)
         private double vitesse(double x)
