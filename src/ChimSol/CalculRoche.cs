@@ -10,8 +10,8 @@ namespace ChimSol
         private const int nprmax = 10;
 
         /// <summary>
-        /// demi and lmin give the same floor of 1e-200 / -200 as the literals used in calca and
-        /// calcf. Change both together.
+        /// demi is the activity floor of calca. Emi and Ema bound the log activity E, and lmin is
+        /// the lowest log concentration F that calcf and calcf1 keep.
         /// </summary>
         private const double demi = 1e-200;
         private const double Emi = -200.0;
@@ -51,13 +51,13 @@ namespace ChimSol
         protected double[,] meme = new double[(512 + 1), (nbrmax + 1)];
         protected double[] memvol = new double[(512 + 1)];
         protected double[,] memcplx = new double[(512 + 1), (55 + 1)];
-        protected double[,] mempcpt = new double[(512 + 1), (10 + 1)];
+        protected double[,] mempcpt = new double[(512 + 1), (nprmax + 1)];
         private double[,] memt = new double[(512 + 1), (nbrmax + 1)];
         private double[,] dce = new double[(512 + 1), (21 + 1)];
         private double[,] cr = new double[(512 + 1), (21 + 1)];
         private double[,] ce = new double[(512 + 1), (21 + 1)];
         private double[,] cmax = new double[(2 + 1), (21 + 1)];
-        private double[] pks = new double[(10 + 1)];
+        private double[] pks = new double[(nprmax + 1)];
         private double[] pkd = new double[(55 + 1)];
         private double[,] pxpr = new double[(nbrmax + 1), (nprmax + 1)];
         private double[,] xst = new double[(nbrmax + 1), (55 + 1)];
@@ -2103,13 +2103,13 @@ namespace ChimSol
                             this.A[index] = 0.0;
                         else if (this.tampon[index])
                             this.A[index] = Math.Exp(-this.valtampon[index] * this.ld);
-                        else if (this.E[index] > -200.0 && this.E[index] < Ema)
+                        else if (this.E[index] > Emi && this.E[index] < Ema)
                             this.A[index] = Math.Exp(this.E[index] * this.ld);
-                        else if (this.E[index] < -200.0)
-                            this.A[index] = 1E-200;
+                        else if (this.E[index] < Emi)
+                            this.A[index] = demi;
                         // Below the floor om is forced to 1 instead of dividing by an almost-zero
                         // activity.
-                        if (this.A[1] > 1E-200)
+                        if (this.A[1] > demi)
                             this.om = this.ki / this.A[1];
                         else
                             this.om = 1.0;
@@ -2273,7 +2273,7 @@ namespace ChimSol
                 {
                     // Unlike calcf, this does not apply the cap at 2, and F of exactly 0 again
                     // means "no complex".
-                    if (this.F[index1] != 0.0 && this.F[index1] > -200.0)
+                    if (this.F[index1] != 0.0 && this.F[index1] > lmin)
                         this.B[index1] = Math.Exp(this.F[index1] * this.ld);
                     else
                         this.B[index1] = 0.0;
@@ -2312,9 +2312,9 @@ namespace ChimSol
                             // 1.
                             if (this.F[index1] == 0.0)
                                 this.B[index1] = 0.0;
-                            else if (-200.0 < this.F[index1])
+                            else if (lmin < this.F[index1])
                                 this.B[index1] = Math.Exp(this.F[index1] * this.ld);
-                            else if (this.F[index1] < -200.0)
+                            else if (this.F[index1] < lmin)
                                 this.B[index1] = 0.0;
                         }
                         else
