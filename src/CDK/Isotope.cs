@@ -199,18 +199,18 @@ namespace CDK
 					break;
 
 				case Mol3D.REPRESENTATION.COVALENT:
-					r = (Double)this.rayonCovalent;
+					r = this.rayonCovalent;
 					break;
 
 				// Tube uses half the covalent radius and wireframe a tenth, so a covalent radius
 				// of 1.5 gives 0.75 and 0.15.
 				case Mol3D.REPRESENTATION.TUBE:
-					r = (Double)this.rayonCovalent;
+					r = this.rayonCovalent;
 					r = r * .5;
 					break;
 
 				case Mol3D.REPRESENTATION.WIREFRAME:
-					r = (Double)this.rayonCovalent;
+					r = this.rayonCovalent;
 					r = r * .1;
 					break;
 

@@ -855,9 +855,7 @@ namespace TelbeTra
 					{
 						Geometrie.Geometrie geom1 = new Geometrie.Geometrie(this.Geometrie);
 						Tuple<bool, String> sortie = MopacUtil.parseMopac2012(fileTemp, ref geom1, false);
-						// DeltaFH0 is cast to double, so it must hold a value when parsing reports
-						// success.
-						if (sortie.Item1) { chFormation = (double)geom1.DeltaFH0; }
+						if (sortie.Item1) { chFormation = geom1.DeltaFH0; }
 						else { return false; }
 					}
 					else

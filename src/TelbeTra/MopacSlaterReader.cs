@@ -96,7 +96,7 @@ namespace TelbeTra
 
     //   Don't know about coherence with k_norm (float)
     //https://fr.wikipedia.org/wiki/Orbitales_atomiques
-    protected static double MIN_COEF = (double)9.999999747378752e-05;
+    protected static double MIN_COEF = 9.999999747378752e-05;
 
 
     //integers monsieur!

@@ -51,7 +51,7 @@ namespace TelriTia
                 // The value is always stored, but the symbol and flag only change when Z indexes
                 // TelbeTraUtil.symbol; an out-of-range Z keeps the previous formula and grouping
                 // flag.
-                Z = (Int32)value;
+                Z = value;
                 if (Z >= 0 && Z < TelriTia.TelbeTraUtil.symbol.Length)
                 {
                     formule = TelriTia.TelbeTraUtil.symbol[Z];

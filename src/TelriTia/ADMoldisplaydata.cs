@@ -81,9 +81,9 @@ namespace TelriTia
             double ax = 0.0;
             if (dx == 0.0 && dy == 0.0) return;
             if (dx <= 0.0 && dy <= 0.0)
-                ax = - (double)Math.Sqrt(dx*dx + dy*dy);
+                ax = - Math.Sqrt(dx*dx + dy*dy);
             else if (dx >= 0.0 && dy >= 0.0)
-                ax = (double)Math.Sqrt(dx*dx + dy*dy);
+                ax = Math.Sqrt(dx*dx + dy*dy);
             else return;
             double Surface = molrect.Width*molrect.Height;
             // Shrinking happens only while the area exceeds 1000, which keeps the box from
@@ -92,7 +92,7 @@ namespace TelriTia
             {
                 molrect.Inflate(ax/2, ax/2);
                 double Surface2 = molrect.Width * molrect.Height;
-                zoom *= (double)Math.Sqrt(Surface2/Surface);
+                zoom *= Math.Sqrt(Surface2/Surface);
             }
         }
     }

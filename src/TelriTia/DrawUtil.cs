@@ -101,11 +101,11 @@ namespace TelriTia
         {
             double dxseg = pt2.X - pt1.X;
             double dyseg = pt2.Y - pt1.Y;
-            double dseg = (double)Math.Sqrt(dxseg * dxseg + dyseg * dyseg);
+            double dseg = Math.Sqrt(dxseg * dxseg + dyseg * dyseg);
 
             double dxhit = hit.X - pt1.X;
             double dyhit = hit.Y - pt1.Y;
-            double dhit = (double)Math.Sqrt(dxhit * dxhit + dyhit * dyhit);
+            double dhit = Math.Sqrt(dxhit * dxhit + dyhit * dyhit);
 
             // A zero-length bond, or a hit exactly on pt1, is treated as a miss.
             if (dseg * dhit == 0) return false;
@@ -114,7 +114,7 @@ namespace TelriTia
             if (cos < 0) return false;
             if (dhit * cos > dseg) return false;
 
-            double sin = (double)Math.Sqrt(1 - cos * cos);
+            double sin = Math.Sqrt(1 - cos * cos);
             // dhit*sin is the perpendicular distance to the bond line, e.g. dhit=5 at cos=0.8
             // gives 3.
             return (dhit * sin < tolerance);

@@ -378,8 +378,8 @@ namespace TelriTia
             if (rotation != 0)
             {
                 double rotationRad = rotation * Math.PI / 180;
-                double lCos = (double)Math.Cos(rotationRad);
-                double lSin = (double)Math.Sin(rotationRad);
+                double lCos = Math.Cos(rotationRad);
+                double lSin = Math.Sin(rotationRad);
 
                 for (i = 0; i < Natom; i++)
                 {
@@ -1515,14 +1515,14 @@ namespace TelriTia
                 phi += Math.PI;
             }
 
-            x = atom._x + bl * (double)Math.Cos(phi);
-            y = atom._y + bl * (double)Math.Sin(phi);
+            x = atom._x + bl * Math.Cos(phi);
+            y = atom._y + bl * Math.Sin(phi);
 
             if (near_atom(x, y, bl / 2, fromatom))
             {
                 phi += Math.PI;
-                x = atom._x + bl * (double)Math.Cos(phi);
-                y = atom._y + bl * (double)Math.Sin(phi);
+                x = atom._x + bl * Math.Cos(phi);
+                y = atom._y + bl * Math.Sin(phi);
                 if (near_atom(x, y, bl / 2, fromatom))
                 {
                     _rand_sprout(fromatom, bl, ref x, ref y);
@@ -1635,12 +1635,12 @@ namespace TelriTia
             double x = atoms[bonds[n_bond]._a1]._x - atoms[bonds[n_bond]._a2]._x;
             double y = atoms[bonds[n_bond]._a1]._y - atoms[bonds[n_bond]._a2]._y;
 
-            return (double)Math.Sqrt(x * x + y * y);
+            return Math.Sqrt(x * x + y * y);
         }
 
         protected double interatomic_angle(int a1, int a2)
         {
-            return (double)Math.Atan2(atoms[a2]._y - atoms[a1]._y, atoms[a2]._x - atoms[a1]._x);
+            return Math.Atan2(atoms[a2]._y - atoms[a1]._y, atoms[a2]._x - atoms[a1]._x);
         }
 
         protected double interbond_angle(int b1, int b2)
@@ -1689,7 +1689,7 @@ namespace TelriTia
 
             // Returns the unsigned angle between two bonds that share an atom, from 0 to pi. If
             // the bonds share no atom, empty atoms are compared.
-            return (double)Math.Acos((v1[0] * v2[0] + v1[1] * v2[1]) / bondlength(b1) / bondlength(b2));
+            return Math.Acos((v1[0] * v2[0] + v1[1] * v2[1]) / bondlength(b1) / bondlength(b2));
         }
     }
 }
