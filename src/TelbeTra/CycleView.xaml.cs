@@ -468,8 +468,7 @@ namespace TelbeTra
         /// </summary>
         public RenderTargetBitmap BitmapGraphe(BitmapSource other = null)
         {
-           var bmp = ChartUtilities.CopyFrameworkElementToRenderTargetBitmap(border, border.ActualWidth, border.ActualHeight, other);
-           return bmp;
+           return ChartUtilities.CopyFrameworkElementToRenderTargetBitmap(border, border.ActualWidth, border.ActualHeight, other);
             
         }
 

@@ -476,9 +476,7 @@ namespace TelbeTra
      
         public virtual bool TraiteContextMenu(ContextMenuTag tag)
         {
-            bool retour = false;
-
-            return retour;
+            return false;
 
         }
         #endregion

@@ -1261,8 +1261,7 @@ namespace TelbeTra
 					_xmlSeria.Serialize(memoryStream, this);
 					// The bytes are decoded as UTF-8. The serializer writes UTF-8 by default, so
 					// DeSerialise can read the string back.
-					string str = UTF8Encoding.UTF8.GetString(memoryStream.ToArray());
-					return str;
+					return UTF8Encoding.UTF8.GetString(memoryStream.ToArray());
 				}
 			}
 			catch

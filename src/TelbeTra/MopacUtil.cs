@@ -47,8 +47,7 @@ namespace TelbeTra
             {
                 if (RecupereMopac(ref outputFileStr))
                 {
-                    Tuple<bool, string> tuple1 = parseMopac(outputFileStr, ref geometrie, newGeometrie);
-                    return tuple1;
+                    return parseMopac(outputFileStr, ref geometrie, newGeometrie);
                 }
                 str = "Impossible de localiser le fichier résultat";
             }
@@ -669,16 +668,14 @@ namespace TelbeTra
             string[] strArrays = str.Split(new char[] { '=' });
             string str1 = strArrays[2].Replace("KJ/MOL", "");
             valeur = 0;
-            bool flag = double.TryParse(str1, out valeur);
-            return flag;
+            return double.TryParse(str1, out valeur);
         }
 
         private static bool parse_NoOfFilledLevel(string str, out int valeur)
         {
             string[] strArrays = str.Split(new char[] { '=' });
             valeur = 0;
-            bool flag = int.TryParse(strArrays[1], out valeur);
-            return flag;
+            return int.TryParse(strArrays[1], out valeur);
         }
 
         private static bool parse_MolecularPointGroup(string str, out string ptgr)

@@ -2415,8 +2415,7 @@ namespace TelbeTra.Geometrie
         {
             var p1 = atom1.Position;
             var p2 = atom2.Position;
-            var v = new Vector3D((p2.X - p1.X), (p2.Y - p1.Y), (p2.Z - p1.Z));
-            return v;
+            return new Vector3D((p2.X - p1.X), (p2.Y - p1.Y), (p2.Z - p1.Z));
         }
         public Vector3D vector3DEntre(int id1, int id2)
         {
