@@ -49,7 +49,7 @@ namespace TelbeTra
                 StereochimieHelper.nat[i] =
                     (StereochimieHelper.nat2[i] = (StereochimieHelper.atd[i] = StereochimieHelper.atf[i] = StereochimieHelper.cl[i] = 0));
                 StereochimieHelper.nblsn[i] = (StereochimieHelper.x[i] = (StereochimieHelper.y[i] = (StereochimieHelper.z[i] = 0.0)));
-                for (j = 0; j < 10; j++)
+                for (j = 0; j < StereochimieHelper.nc; j++)
                     StereochimieHelper.tab[i, j] = 0;
                 StereochimieHelper.dbl[i, 0] = 0;
                 StereochimieHelper.dbl[i, 1] = 0;
@@ -237,17 +237,17 @@ namespace TelbeTra
 
         private static int nbRS = -1;
         private static int nbZE = -1;
-        private static int[] nat = new int[100];
-        private static int[] nat2 = new int[100];
-        private static int[] atd = new int[100];
-        private static int[] atf = new int[100];
-        private static double[] nblsn = new double[100];
-        private static int[] cl = new int[100];
-        private static int[,] tab = new int[100, 10];
-        private static double[] x = new double[100];
-        private static double[] y = new double[100];
-        private static double[] z = new double[100];
-        private static int[,] dbl = new int[100, 3];
+        private static int[] nat = new int[nmax];
+        private static int[] nat2 = new int[nmax];
+        private static int[] atd = new int[nmax];
+        private static int[] atf = new int[nmax];
+        private static double[] nblsn = new double[nmax];
+        private static int[] cl = new int[nmax];
+        private static int[,] tab = new int[nmax, nc];
+        private static double[] x = new double[nmax];
+        private static double[] y = new double[nmax];
+        private static double[] z = new double[nmax];
+        private static int[,] dbl = new int[nmax, 3];
         private const int nc = 10;
         private const int nmax = 100;
         private static int natom = 0;
