@@ -639,7 +639,7 @@ namespace TelriTia
         void endnewbond(ref ADTempbondinfo tbi, ADMolht ht, double scale)
         {
             double x, y;
-            int flag = 0;
+            int sproutedAtom = 0;
             tbi._draw = false;
             // Neither end touches a molecule, so an empty molecule is created. Its index is _Nmol
             // before the count is raised.
@@ -720,12 +720,12 @@ namespace TelriTia
             if (tbi._endatom < 0)
             {
                 // A click without a drag sprouts a new carbon from the start atom. The bond is
-                // created inside sprout_atom, and flag holds the new atom's index.
+                // created inside sprout_atom, and sproutedAtom holds the new atom's index.
                 if (tbi._endpos.X == tbi._startpos.X && tbi._endpos.Y == tbi._startpos.Y)
                 {
-                    flag = mInfo._mol_list[tbi._startmol].sprout_atom(tbi._startatom, 6);
-                    tbi._endpos = new Point((int)(mInfo._mol_list[tbi._startmol]._atoms[flag]._x * scale + mInfo._mddata[tbi._startmol]._molrect.Left),
-                        (int)(-mInfo._mol_list[tbi._startmol]._atoms[flag]._y * scale + mInfo._mddata[tbi._startmol]._molrect.Top));
+                    sproutedAtom = mInfo._mol_list[tbi._startmol].sprout_atom(tbi._startatom, 6);
+                    tbi._endpos = new Point((int)(mInfo._mol_list[tbi._startmol]._atoms[sproutedAtom]._x * scale + mInfo._mddata[tbi._startmol]._molrect.Left),
+                        (int)(-mInfo._mol_list[tbi._startmol]._atoms[sproutedAtom]._y * scale + mInfo._mddata[tbi._startmol]._molrect.Top));
                 }
                 else
                 {
@@ -738,7 +738,7 @@ namespace TelriTia
                 mInfo._mddata[tbi._startmol] = data;
             }
             // The bond is only added here when it was not already created by sprouting.
-            if (flag == 0)
+            if (sproutedAtom == 0)
             {
                 int n = 1;
                 BOND_POS pos = BOND_POS.PLAN;
@@ -912,7 +912,7 @@ namespace TelriTia
         void endnewcycle(ref ADTempbondinfo tbi, ADMolht ht, double scale)
         {
             double x, y;
-            int flag = 0;
+            int sproutedAtom = 0;
             tbi._draw = false;
             bool newatom = false;
             if (tbi._startmol < 0 && tbi._endmol < 0)
@@ -983,10 +983,10 @@ namespace TelriTia
             {
                 if (tbi._endpos.X == tbi._startpos.X && tbi._endpos.Y == tbi._startpos.Y)
                 {
-                    flag = mInfo._mol_list[tbi._startmol].sprout_atom(tbi._startatom, 6);
-                    tbi._endatom = flag;
-                    tbi._endpos = new Point((int)(mInfo._mol_list[tbi._startmol]._atoms[flag]._x * scale + mInfo._mddata[tbi._startmol]._molrect.Left),
-                        (int)(-mInfo._mol_list[tbi._startmol]._atoms[flag]._y * scale + mInfo._mddata[tbi._startmol]._molrect.Top));
+                    sproutedAtom = mInfo._mol_list[tbi._startmol].sprout_atom(tbi._startatom, 6);
+                    tbi._endatom = sproutedAtom;
+                    tbi._endpos = new Point((int)(mInfo._mol_list[tbi._startmol]._atoms[sproutedAtom]._x * scale + mInfo._mddata[tbi._startmol]._molrect.Left),
+                        (int)(-mInfo._mol_list[tbi._startmol]._atoms[sproutedAtom]._y * scale + mInfo._mddata[tbi._startmol]._molrect.Top));
                 }
                 else
                 {
@@ -1002,7 +1002,7 @@ namespace TelriTia
 
             // The first edge gets a bond only if at least one of its atoms was just created.
             // Between two existing atoms the bond is assumed to exist already.
-            if (flag == 0 & newatom)
+            if (sproutedAtom == 0 & newatom)
             {
                 int n;
                 n = mInfo._mol_list[tbi._startmol].new_bond(tbi._startatom, tbi._endatom);

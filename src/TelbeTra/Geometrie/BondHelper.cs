@@ -13,119 +13,120 @@ namespace TelbeTra.Geometrie
         /// </summary>
         public static LIAISON evaluateLiaison(int z1, int z2, double d, double toler = 0.1)
         {
-            int num = z1;
-            int num2 = z2;
-            // Sorting the pair so that num holds the smaller number makes the call symmetric, so
+            int zMin = z1;
+            int zMax = z2;
+            // Sorting the pair so that zMin holds the smaller number makes the call symmetric, so
             // (8, 6) reads the same entries as (6, 8).
             if (z1 > z2)
             {
-                num = z2;
-                num2 = z1;
+                zMin = z2;
+                zMax = z1;
             }
             LIAISON result = LIAISON.AUCUNE;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
-            // flag allows a double bond, flag2 allows a triple bond, and flag3 lets any distance
-            // shorter than the single-bond length count as single.
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            double longueurSimple = 0.0;
+            double longueurDouble = 0.0;
+            double longueurTriple = 0.0;
+            // doublePossible allows a double bond, triplePossible allows a triple bond, and
+            // simpleSiPlusCourt lets any distance shorter than the single-bond length count as single.
+            bool doublePossible = false;
+            bool triplePossible = false;
+            bool simpleSiPlusCourt = false;
             // Only pairs whose smaller number is 1 or 6 have reference lengths, so every other
             // pair returns AUCUNE.
-            switch (num)
+            switch (zMin)
             {
                 case 1:
-                    switch (num2)
+                    switch (zMax)
                     {
                         case 1:
-                            num3 = 0.80;
+                            longueurSimple = 0.80;
                             break;
 
                         case 6:
-                            num3 = 1.07;
+                            longueurSimple = 1.07;
                             break;
 
                         case 7:
-                            num3 = 1.10;
+                            longueurSimple = 1.10;
                             break;
 
                         case 8:
-                            num3 = 1.10;
+                            longueurSimple = 1.10;
                             break;
 
                         case 17:
-                            num3 = 1.30;
+                            longueurSimple = 1.30;
                             break;
 
                         case 35:
-                            num3 = 1.50;
+                            longueurSimple = 1.50;
                             break;
 
                         case 53:
-                            num3 = 1.70;
+                            longueurSimple = 1.70;
                             break;
 
                         // Any partner of hydrogen not listed here gets a generic single-bond
                         // length of 1.20.
                         default:
-                            num3 = 1.20;
+                            longueurSimple = 1.20;
                             break;
                     }
-                    // Hydrogen bonds are only ever judged single, and any distance below num3 is
-                    // accepted even when it falls outside the tolerance.
-                    flag3 = true;
+                    // Hydrogen bonds are only ever judged single, and any distance below
+                    // longueurSimple is accepted even when it falls outside the tolerance.
+                    simpleSiPlusCourt = true;
                     break;
 
                 case 6:
-                    switch (num2)
+                    switch (zMax)
                     {
                         case 6:
-                            num3 = 1.54;
-                            num4 = 1.35;
-                            num5 = 1.20;
-                            flag = true;
-                            flag2 = true;
+                            longueurSimple = 1.54;
+                            longueurDouble = 1.35;
+                            longueurTriple = 1.20;
+                            doublePossible = true;
+                            triplePossible = true;
                             break;
 
                         case 7:
-                            num3 = 1.47;
-                            num4 = 1.35;
-                            num5 = 1.19;
-                            flag = true;
-                            flag2 = true;
+                            longueurSimple = 1.47;
+                            longueurDouble = 1.35;
+                            longueurTriple = 1.19;
+                            doublePossible = true;
+                            triplePossible = true;
                             break;
 
                         case 8:
-                            num3 = 1.43;
-                            num4 = 1.22;
-                            flag = true;
+                            longueurSimple = 1.43;
+                            longueurDouble = 1.22;
+                            doublePossible = true;
                             break;
 
                         case 16:
-                            num3 = 1.83;
-                            flag3 = true;
+                            longueurSimple = 1.83;
+                            simpleSiPlusCourt = true;
                             break;
 
                         case 17:
-                            num3 = 1.80;
-                            flag3 = true;
+                            longueurSimple = 1.80;
+                            simpleSiPlusCourt = true;
                             break;
 
                         case 35:
-                            num3 = 2.00;
-                            flag3 = true;
+                            longueurSimple = 2.00;
+                            simpleSiPlusCourt = true;
                             break;
 
                         case 53:
-                            num3 = 2.30;
-                            flag3 = true;
+                            longueurSimple = 2.30;
+                            simpleSiPlusCourt = true;
                             break;
 
                         // Carbon paired with an unlisted element gets a single-bond length of
-                        // 1.60, and flag3 stays false, so the distance must fall within toler.
+                        // 1.60, and simpleSiPlusCourt stays false, so the distance must fall
+                        // within toler.
                         default:
-                            num3 = 1.60;
+                            longueurSimple = 1.60;
                             break;
                     }
                     break;
@@ -133,24 +134,24 @@ namespace TelbeTra.Geometrie
             // A reference length of zero means the order is not defined for this pair, and the
             // deviation of 100 keeps it from ever winning. Example for C-C at d = 1.34: triple
             // gives 0.117, double gives 0.007, single gives 0.130.
-            double num6 = (num5 == 0.0) ? 100.0 : (Math.Abs(d - num5) / num5);
-            double num7 = (num4 == 0.0) ? 100.0 : (Math.Abs(d - num4) / num4);
-            double num8 = (num3 == 0.0) ? 100.0 : (Math.Abs(d - num3) / num3);
+            double ecartTriple = (longueurTriple == 0.0) ? 100.0 : (Math.Abs(d - longueurTriple) / longueurTriple);
+            double ecartDouble = (longueurDouble == 0.0) ? 100.0 : (Math.Abs(d - longueurDouble) / longueurDouble);
+            double ecartSimple = (longueurSimple == 0.0) ? 100.0 : (Math.Abs(d - longueurSimple) / longueurSimple);
             // Each order needs both a deviation below toler and a strictly smaller deviation than
             // the other two, so an exact tie between two orders yields no bond from these tests.
-            if (flag2 && num6 < toler && num6 < num7 && num6 < num8)
+            if (triplePossible && ecartTriple < toler && ecartTriple < ecartDouble && ecartTriple < ecartSimple)
             {
                 result = LIAISON.TRIPLE;
             }
-            else if (flag && num7 < toler && num7 < num6 && num7 < num8)
+            else if (doublePossible && ecartDouble < toler && ecartDouble < ecartTriple && ecartDouble < ecartSimple)
             {
                 result = LIAISON.DOUBLE;
             }
-            else if (num8 < toler && num8 < num6 && num8 < num7)
+            else if (ecartSimple < toler && ecartSimple < ecartTriple && ecartSimple < ecartDouble)
             {
                 result = LIAISON.SIMPLE;
             }
-            else if (flag3 && d < num3)
+            else if (simpleSiPlusCourt && d < longueurSimple)
             {
                 result = LIAISON.SIMPLE;
             }
