@@ -107,7 +107,7 @@ namespace ChimPackPro.Tests
 
             verifie(lit("DlogEditeurCalculOM.xaml"), new[] { "DlogEditeurCalculOMViewModel.cs" }.Concat(basesDlog).ToArray(), "", "calcul MOPAC");
             verifie(lit("DlogResultatsCalculOM.xaml"), new[] { "DlogResultatsCalculOMViewModel.cs" }.Concat(basesDlog).ToArray(), "", "résultats");
-            verifie(lit("DlogModeVibration.xaml"), new[] { "dlogmodevibration.xaml.dlogmodevibrationviewmodel.cs" }.Concat(basesDlog).ToArray(), "", "vibrations");
+            verifie(lit("DlogModeVibration.xaml"), new[] { "DlogModeVibrationViewModel.cs" }.Concat(basesDlog).ToArray(), "", "vibrations");
             verifie(lit("dlogediteurorbitalesfrontieres.xaml"), new[] { "DlogEditeurOrbitalesFrontieresViewModel.cs" }.Concat(basesDlog).ToArray(), "", "éditeur OF");
             verifie(lit("dlogcreateexerciceorbitalesfrontieres.xaml"), new[] { "DlogCreateExerciceOrbitalesFrontieresViewModel.cs", "DlogBaseBibliothequeViewModel.cs" }.Concat(basesDlog).ToArray(), "", "exercice OF");
         }
