@@ -23,9 +23,9 @@ namespace ChimPackPro
         }
 
         /// <summary>
-        /// Wired only to passwordBox1 despite its name; the cast requires a PasswordBox sender.
+        /// Wired only to passwordBox1; the cast requires a PasswordBox sender.
         /// </summary>
-        private void textBox1_GotFocus(object sender, RoutedEventArgs e)
+        private void passwordBox1_GotFocus(object sender, RoutedEventArgs e)
         {
             (sender as PasswordBox).SelectAll();
         }
