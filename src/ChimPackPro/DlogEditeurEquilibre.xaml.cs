@@ -63,8 +63,7 @@ namespace ChimPackPro
             get
             {
                 (this.DataContext as DlogEditeurEquilibreViewModel).Finalise(false);
-                Equilibre result = (this.DataContext as DlogEditeurEquilibreViewModel).Equilibre;
-                return result;
+                return (this.DataContext as DlogEditeurEquilibreViewModel).Equilibre;
             }
             set
             {
@@ -84,8 +83,7 @@ namespace ChimPackPro
             get
             {
                 (this.DataContext as DlogEditeurEquilibreViewModel).Finalise(false);
-                Equilibres result = (this.DataContext as DlogEditeurEquilibreViewModel).Equilibres;
-                return result;
+                return (this.DataContext as DlogEditeurEquilibreViewModel).Equilibres;
             }
             set
             {
