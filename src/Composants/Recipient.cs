@@ -214,7 +214,7 @@ namespace Composants
 
         public object SelectedVolume
         {
-            get { return (object)GetValue(SelectedVolumeProperty); }
+            get { return GetValue(SelectedVolumeProperty); }
             set { SetValue(SelectedVolumeProperty, value); }
         }
 
