@@ -423,7 +423,7 @@ namespace EvroZa
                     double posPixelBottom = (x - ptMinY.X) * scaleX;
                     // Each vertical line reaches 5 pixels below the plot as a tick; labels start 1
                     // pixel below that. This gives the reported height of text + 5 + 2.
-                    Point v1 = new Point(posPixelBottom, size.Height + 5);
+                    Point v1 = new Point(posPixelBottom, size.Height + LONGTICK);
                     Point v2 = new Point(posPixelBottom, 0);
                     axeXgridLine.Segments.Add(new LineSegment(v1, false));
                     axeXgridLine.Segments.Add(new LineSegment(v2, true));
@@ -442,7 +442,7 @@ namespace EvroZa
                     tailleX = Math.Max(tailleX, txtBotom.DesiredSize.Height);
                     i++;
                 }
-                res1.Height = tailleX + 5 + 2;
+                res1.Height = tailleX + LONGTICK + 2;
                 //CALIBRAGE DE L'AXE Y : TRANSMITTANCE en %
                 double tailleY = 0;
                 // Transmittance goes from 0 to 1 in steps of 0.2. Because floating-point steps
@@ -452,7 +452,7 @@ namespace EvroZa
                     // With flipYAxis, y is measured from the top bound; otherwise from the bottom.
                     // In both cases the result is a canvas coordinate with downward y.
                     double posPixelRight = this.flipYAxis ? (y - ptMaxY.Y) * scaleY + size.Height : ((-y) + ptMinY.Y) * scaleY + size.Height;
-                    Point h1right = new Point(-5d, posPixelRight);
+                    Point h1right = new Point(-LONGTICK, posPixelRight);
                     Point h2right = new Point(size.Width, posPixelRight);
                     // Only the 0 and 1 lines are drawn; the intermediate values only get labels.
                     if (y == 0.0 || y == 1.0)       // Seules les lignes 0 et 1 sont tracées
@@ -467,13 +467,13 @@ namespace EvroZa
                     // the reserved width.
                     txtRight.LayoutTransform = new RotateTransform(-90);
                     txtRight.Measure(size);
-                    txtRight.SetValue(Canvas.LeftProperty, -5 - txtRight.DesiredSize.Width - 1);
+                    txtRight.SetValue(Canvas.LeftProperty, -LONGTICK - txtRight.DesiredSize.Width - 1);
                     txtRight.SetValue(Canvas.TopProperty, posPixelRight - txtRight.DesiredSize.Height * 0.5);
                     gridCalque.Children.Add(txtRight);
                     //on met a jour le Max
                     tailleY = Math.Max(tailleY, txtRight.DesiredSize.Height);
                 }
-                res1.Width = tailleY + 2 + 5;
+                res1.Width = tailleY + 2 + LONGTICK;
 
                 Path axeYgridPath = new Path();
                 axeYgridPath.Stroke = gridLineBrush;
@@ -539,7 +539,7 @@ namespace EvroZa
 
                 double tailleX = 0;
                 PathFigure axeXgridLine = new PathFigure();
-                res1.Height = tailleX + 5 + 2;
+                res1.Height = tailleX + LONGTICK + 2;
                 double tailleY = 0;
                 // One line is drawn per multiple of incrementy that lies inside the visible range,
                 // from ceil(min/inc) to floor(max/inc). For example, 0.3..2.1 with increment 0.5
@@ -548,7 +548,7 @@ namespace EvroZa
                 {
                     double y = i * incrementy;
                     double posPixelRight = this.flipYAxis ? (y - ptMaxY.Y) * scaleY + size.Height : ((-y) + ptMinY.Y) * scaleY + size.Height;
-                    Point h1right = new Point(-5, posPixelRight);
+                    Point h1right = new Point(-LONGTICK, posPixelRight);
                     Point h2right = new Point(size.Width, posPixelRight);
                     axeXgridLine.Segments.Add(new LineSegment(h1right, false));
                     axeXgridLine.Segments.Add(new LineSegment(h2right, true));
@@ -557,13 +557,13 @@ namespace EvroZa
                     txtRight.Text = label.ToString();
                     txtRight.LayoutTransform = new RotateTransform(-90);
                     txtRight.Measure(size);
-                    txtRight.SetValue(Canvas.LeftProperty, -5 - txtRight.DesiredSize.Width - 1);
+                    txtRight.SetValue(Canvas.LeftProperty, -LONGTICK - txtRight.DesiredSize.Width - 1);
                     txtRight.SetValue(Canvas.TopProperty, posPixelRight - txtRight.DesiredSize.Height * 0.5);
                     gridCalque.Children.Add(txtRight);
                     //on met a jour le Max
                     tailleY = Math.Max(tailleY, txtRight.DesiredSize.Height);
                 }
-                res1.Width = tailleY + 2 + 5;
+                res1.Width = tailleY + 2 + LONGTICK;
                 Path axeYgridPath = new Path();
                 axeYgridPath.Stroke = gridLineBrush;
                 PathGeometry geo = new PathGeometry(new[] { axeXgridLine });
@@ -629,7 +629,7 @@ namespace EvroZa
                 {
                     double x = i * incrementx;
                     double posPixelBottom = (x - ptMinY.X) * scaleX;
-                    Point v1 = new Point(posPixelBottom, size.Height + 5);
+                    Point v1 = new Point(posPixelBottom, size.Height + LONGTICK);
                     Point v2 = new Point(posPixelBottom, 0);
                     axeXgridLine.Segments.Add(new LineSegment(v1, false));
                     axeXgridLine.Segments.Add(new LineSegment(v2, true));
@@ -641,14 +641,14 @@ namespace EvroZa
                     txtBotom.Foreground = gridLineBrushLabel;
                     txtBotom.Measure(size);
                     txtBotom.SetValue(Canvas.LeftProperty, posPixelBottom - txtBotom.DesiredSize.Width * 0.5);
-                    txtBotom.SetValue(Canvas.TopProperty, size.Height + 5 + 1);
+                    txtBotom.SetValue(Canvas.TopProperty, size.Height + LONGTICK + 1);
                     gridCalque.Children.Add(txtBotom);
                     tailleX = Math.Max(tailleX, txtBotom.DesiredSize.Height);
                 }
-                res1.Height = tailleX + 5 + 2;
+                res1.Height = tailleX + LONGTICK + 2;
                 double tailleY = 0;
                 // No y labels are drawn for NMR, so only the fixed 7-pixel margin is reserved.
-                res1.Width = tailleY + 2 + 5;
+                res1.Width = tailleY + 2 + LONGTICK;
 
                 Path axeXgridPath = new Path();
                 axeXgridPath.Stroke = gridLineBrush;

@@ -130,7 +130,7 @@ namespace EvroZa
                 double v = i * gridXIncrement;
                 double x = (v - ptMinY.X) * scaleX;
                 // Each tick runs 5 px below the axis and carries its label just under it.
-                Point p0 = new Point(x, size.Height + 5);
+                Point p0 = new Point(x, size.Height + LONGTICK);
                 Point p1 = new Point(x, size.Height);
                 path.Segments.Add(new LineSegment(p0, false));
                 path.Segments.Add(new LineSegment(p1, true));
@@ -142,12 +142,12 @@ namespace EvroZa
                 valueText.Foreground = labelBrush;
                 valueText.Measure(size);
                 valueText.SetValue(Canvas.LeftProperty, x - valueText.DesiredSize.Width / 2);
-                valueText.SetValue(Canvas.TopProperty, size.Height + 5 + 1);
+                valueText.SetValue(Canvas.TopProperty, size.Height + LONGTICK + 1);
                 gridCalque.Children.Add(valueText);
                 labelsHeight = Math.Max(labelsHeight, valueText.DesiredSize.Height);
             }
 
-            result.Height = labelsHeight + 5 + 2;
+            result.Height = labelsHeight + LONGTICK + 2;
 
             // This draws the axis line plus a 5 px arrowhead past the right edge, which is why
             // result.Width reserves 12 and offsetYY is 7.

@@ -92,7 +92,7 @@ namespace EvroZa
                 if (!SupprimeListe.SupprimeX(v))
                 {
                     double x = (v - ptMinY.X - SupprimeListe.LongueurASupprimerEntre(v, ptMinY.X)) * scaleX;
-                    Point p0 = new Point(x, size.Height + 5);
+                    Point p0 = new Point(x, size.Height + LONGTICK);
                     Point p1 = new Point(x, 0);
                     path.Segments.Add(new LineSegment(p0, false));
                     path.Segments.Add(new LineSegment(p1, true));
@@ -104,7 +104,7 @@ namespace EvroZa
                     valueText.Foreground = labelBrush;
                     valueText.Measure(size);
                     valueText.SetValue(Canvas.LeftProperty, x - valueText.DesiredSize.Width / 2);
-                    valueText.SetValue(Canvas.TopProperty, size.Height + 5 + 1);
+                    valueText.SetValue(Canvas.TopProperty, size.Height + LONGTICK + 1);
                     gridCalque.Children.Add(valueText);
                     labelsHeight = Math.Max(labelsHeight, valueText.DesiredSize.Height);
                 }
@@ -115,7 +115,7 @@ namespace EvroZa
             foreach (Point p in SupprimeListe.Liste)
             {
                 double x = (p.X - ptMinY.X - SupprimeListe.LongueurASupprimerEntre(p.X, ptMinY.X)) * scaleX;
-                Point p0 = new Point(x, size.Height + 5);
+                Point p0 = new Point(x, size.Height + LONGTICK);
                 Point p1 = new Point(x, 0);
 
                 Line line = new Line();
@@ -134,15 +134,15 @@ namespace EvroZa
                 valueText.Foreground = labelBrush;
                 valueText.Measure(size);
                 valueText.SetValue(Canvas.LeftProperty, x - valueText.DesiredSize.Width / 2);
-                valueText.SetValue(Canvas.TopProperty, size.Height + 5 + 1);
+                valueText.SetValue(Canvas.TopProperty, size.Height + LONGTICK + 1);
                 gridCalque.Children.Add(valueText);
                 labelsHeight = Math.Max(labelsHeight, valueText.DesiredSize.Height);
             }
 
-            result.Height = labelsHeight + 5 + 2;
+            result.Height = labelsHeight + LONGTICK + 2;
             double labelsWidth = 0;
 
-            result.Width = labelsWidth + 5 + 2;
+            result.Width = labelsWidth + LONGTICK + 2;
 
 
             PathGeometry pathgeom = new PathGeometry(new PathFigure[] { path });
