@@ -80,7 +80,7 @@ namespace Composants
             // Every Recipient registers for the same messages, so both panels react to each
             // proposed Compose and to "clear".
             Messenger.Default.Register<GenericMessage<Dosage>>(this, traiteSelection);
-            Messenger.Default.Register<GenericMessage<Compose>>(this, proposeCompose2);
+            Messenger.Default.Register<GenericMessage<Compose>>(this, traiteCompose);
             Messenger.Default.Register<GenericMessage<String>>(this, doAction);
             volumeListe = new StringCollection() {"10", "20", "25", "50", "100"};
         }
@@ -125,7 +125,7 @@ namespace Composants
         }
 
 
-        private void proposeCompose2(GenericMessage<Compose> parametre)
+        private void traiteCompose(GenericMessage<Compose> parametre)
         {
             Compose cp = parametre.Content;
             proposeCompose(cp);

@@ -435,11 +435,11 @@ namespace JalteNex
             }
         }
 
-        private static void permute(ref Vector nono, int ii, int jj)
+        private static void permute(ref Vector v, int ii, int jj)
         {
-            double nop = nono[ii - 1];
-            nono[ii - 1] = nono[jj - 1];
-            nono[jj - 1] = nop;
+            double temp = v[ii - 1];
+            v[ii - 1] = v[jj - 1];
+            v[jj - 1] = temp;
         }
 
 
