@@ -186,9 +186,7 @@ namespace JalteNex
             BinaryFormatter binForm = new BinaryFormatter();
             memStream.Write(arrBytes, 0, arrBytes.Length);
             memStream.Seek(0, SeekOrigin.Begin);
-            Object obj = binForm.Deserialize(memStream);
-
-            return obj;
+            return binForm.Deserialize(memStream);
         }
 
         public static string ByteToString(byte[] arrBytes)
