@@ -91,9 +91,9 @@ namespace Composants
                         // The signed angle from the upward radius, in (-180, 180], is folded into
                         // (0, 360]. Straight down gives 180, so with 0..360 Value is 180; straight
                         // up gives 0, which folds to 360 and selects Maximum.
-                        double num = Vector.AngleBetween(dir, equiv);
-                        num = (num > 0) ? num : 360 + num;
-                        Value = ((Maximum - Minimum) / 360) * num + Minimum;
+                        double angle = Vector.AngleBetween(dir, equiv);
+                        angle = (angle > 0) ? angle : 360 + angle;
+                        Value = ((Maximum - Minimum) / 360) * angle + Minimum;
                     }
                 }
             }
