@@ -903,22 +903,22 @@ namespace Simulation
                 }
             }
 
-            // dfd keeps the series indexes of the species that involve especeBaseID, in ascending
+            // indexSeries keeps the series indexes of the species that involve especeBaseID, in ascending
             // order. They are stored as doubles and cast back to int when read.
-            double[] dfd = new double[nb];
+            double[] indexSeries = new double[nb];
             var j = -1;
             for (int i = indexDebut; i < indexFin; i++)
             {
                 if (IsGoodID(i, especeBaseID))
                 {
                     j++;
-                    dfd[j] = i;
+                    indexSeries[j] = i;
                 }
             }
             int indexEspece = GetIndexBaseByID(especeBaseID);
             DispatchTable[indexEspece, 6] = nb;
-            // The new percentage series are appended from here on, in the same order as dfd, so
-            // series Count + j receives the percentage of dfd[j].
+            // The new percentage series are appended from here on, in the same order as indexSeries, so
+            // series Count + j receives the percentage of indexSeries[j].
             DispatchTable[indexEspece, 7] = Count;// futur index de la serie
             GRANDEUR leGrandeur = GRANDEUR.RIEN;
             ETAT etatPhysique = ETAT.INCONNU;
@@ -931,7 +931,7 @@ namespace Simulation
             j = 0;
             for (int i = j; i < nb; i++)
             {
-                GetData((int)dfd[i],
+                GetData((int)indexSeries[i],
                 ref titre,
                 ref leGrandeur,
                 ref etatPhysique,
@@ -970,12 +970,12 @@ namespace Simulation
                 sommeConcentration = 0;
                 for (j = 0; j < nb; j++)
                 {
-                    sommeConcentration = sommeConcentration + GetContributionByID((int)dfd[j], especeBaseID, pt);
+                    sommeConcentration = sommeConcentration + GetContributionByID((int)indexSeries[j], especeBaseID, pt);
                 }
 
                 for (j = 0; j < nb; j++)
                 {
-                    concentrationCplx = GetContributionByID((int)dfd[j], especeBaseID, pt);
+                    concentrationCplx = GetContributionByID((int)indexSeries[j], especeBaseID, pt);
                     // A zero total gives NaN or infinity here, because no guard is applied.
                     SetValeur((int)DispatchTable[indexEspece, 7] + j, pt, 100 * concentrationCplx / sommeConcentration);
                 }
@@ -993,14 +993,14 @@ namespace Simulation
                     nb += 1;
                 }
             }
-            double[] dfd = new double[nb];
+            double[] indexSeries = new double[nb];
             var j = -1;
             for (int i = indexDebut; i < indexFin; i++)
             {
                 if (IsGoodID(i, especeBaseID))
                 {
                     j++;
-                    dfd[j] = i;
+                    indexSeries[j] = i;
                 }
             }
             int indexEspece = GetIndexBaseByID(especeBaseID);
@@ -1017,7 +1017,7 @@ namespace Simulation
             double double1 = 0, double2 = 0;
             // j is left at nb - 1 by the loop above, so the metadata is copied from the last
             // matching series. If nb is 0, the index is -1 and the access throws.
-            GetData((int)dfd[j],
+            GetData((int)indexSeries[j],
             ref titre,
             ref leGrandeur,
             ref etatPhysique,
@@ -1054,7 +1054,7 @@ namespace Simulation
                 sommeConcentration = 0;
                 for (j = 0; j < nb; j++)
                 {
-                    sommeConcentration = sommeConcentration + GetContributionByID((int)dfd[j], especeBaseID, pt);
+                    sommeConcentration = sommeConcentration + GetContributionByID((int)indexSeries[j], especeBaseID, pt);
                 }
                 // Solubility is the sum of all contributions of the base species at each point.
                 SetValeur((int)DispatchTable[indexEspece, 8], pt, sommeConcentration);
