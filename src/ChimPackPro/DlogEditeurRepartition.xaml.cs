@@ -162,9 +162,9 @@ namespace ChimPackPro
                 });
             }
 
-            List<Espece> aas = ChimSolDB.GetEspecesListeByNature(NATURE.BASEBRONSTED);
+            List<Espece> acidesBases = ChimSolDB.GetEspecesListeByNature(NATURE.BASEBRONSTED);
             listeAcidesBases = new ObservableCollection<SelectionRepartition>();
-            foreach (Espece espece in aas)
+            foreach (Espece espece in acidesBases)
             {
                 listeAcidesBases.Add(new SelectionRepartition(espece.FormuleAcide, 0.1, false)
                 {

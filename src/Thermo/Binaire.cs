@@ -1930,10 +1930,10 @@ namespace Thermo
         {
             Boolean ortho = false;
             int n = RefroidissementListe.Count;
-            double[] titi = new double[RefroidissementListe.Count];
+            double[] compositions = new double[RefroidissementListe.Count];
             for (int k = 0; k < RefroidissementListe.Count; k++)
             {
-                titi[k] = double.Parse(RefroidissementListe[k]);
+                compositions[k] = double.Parse(RefroidissementListe[k]);
             }
             // allocation des séries de longueur 10
             CourbeRefroidissement = new double[n, 10];
@@ -1967,7 +1967,7 @@ namespace Thermo
                 tps[0] = deltaT;
                 n_calcul++;
                 // cas des corps purs
-                double x = titi[k];
+                double x = compositions[k];
                 Boolean flgExtremite = false;
                 // A pure component, an azeotrope, a defined compound or a eutectic composition
                 // cools with a single plateau at its own temperature, so the general branches
