@@ -75,9 +75,9 @@ namespace ChimPackPro
                 gridClassification.RowDefinitions.Add(new RowDefinition());
 
             // les boutons
-            btn = new ElementButton[111];
+            btn = new ElementButton[ClassificationUtil.NB_ELEMENT];
             // Buttons cover Z = 1 to 111; btn[i] holds element Z = i + 1.
-            for (int i = 0; i < 111; i++)
+            for (int i = 0; i < ClassificationUtil.NB_ELEMENT; i++)
             {
                 int Z = i + 1;
 

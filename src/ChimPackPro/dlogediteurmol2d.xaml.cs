@@ -50,13 +50,13 @@ namespace ChimPackPro
             {
                 gridClassification.RowDefinitions.Add(new RowDefinition());
             }
-            btn = new ElementButton[111];
+            btn = new ElementButton[ClassificationUtil.NB_ELEMENT];
             int z;
             string symb;
             int ligne = 0;
             int colonne = 0;
             Classification.ClassificationUtil.BLOC bloc = default(Classification.ClassificationUtil.BLOC);
-            for (z = 0; z < 111; z++)
+            for (z = 0; z < ClassificationUtil.NB_ELEMENT; z++)
             {
                 btn[z] = new ElementButton(z + 1);
                 symb = Classification.ClassificationDB.SymbolByZ(z + 1);

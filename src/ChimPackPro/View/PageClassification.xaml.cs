@@ -113,13 +113,13 @@ namespace ChimPackPro.View
         /// </summary>
         private void prepareClassification()
         {
-            btn = new ElementButton[111];
+            btn = new ElementButton[ClassificationUtil.NB_ELEMENT];
             int I, Z;
             string symbole;
             int col = 0, ligne = 0;
             
             ClassificationUtil.BLOC bloc = default(ClassificationUtil.BLOC);
-            for (I = 0; I < 111; I++)
+            for (I = 0; I < ClassificationUtil.NB_ELEMENT; I++)
             {
                 Z = I + 1;
                 btn[I] = new ElementButton(Z);
