@@ -256,14 +256,12 @@ namespace ChimSol
             SelectionEspeceListe = new List<DataCheck>();
         }
         public List<double> ConductivitesListe{get{
-                List<double> listOflist = new List<double>();
-                return listOflist;
+                return new List<double>();
             }
         }
         public List<double> ConductivitesCplxListe {
             get {
-                List<double> listOflist = new List<double>();
-                return listOflist;
+                return new List<double>();
             }
         }
 

@@ -277,15 +277,13 @@ namespace Thermo
 		public double GetDeltaFH0(double T)
 		{
 			var _etat = GetEtat(T);
-			var ret = 0.0d;
-			return ret;
+			return 0.0d;
 		}
 
 		public double GetS0(double T)
 		{
 			var _etat = GetEtat(T);
-			var ret = 0.0d;
-			return ret;
+			return 0.0d;
 		}
 
 		public double GetCp0(double T)
