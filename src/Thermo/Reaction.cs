@@ -1902,7 +1902,7 @@ namespace Thermo
             var serie = new ADSerie();
             fonction = fonction.Replace(",", ".");
             calculateur = new CalcEngine.CalcEngine();
-            calculateur.Variables["R"] = 8.314;
+            calculateur.Variables["R"] = ThermoUtil.R;
             calculateur.Variables["P"] = P0;
             calculateur.Variables["V"] = V0;
             for (double t = min; t <= max; t += delta)
@@ -1956,7 +1956,7 @@ namespace Thermo
             var serie = new ADSerie();
             fonction = fonction.Replace(",", ".");
             calculateur = new CalcEngine.CalcEngine();
-            calculateur.Variables["R"] = 8.314;
+            calculateur.Variables["R"] = ThermoUtil.R;
             calculateur.Variables["T"] = T0;
             // K is fixed at T0 once, because only the amount of one species varies in this sweep.
             this.Recalcul(this.T0);
