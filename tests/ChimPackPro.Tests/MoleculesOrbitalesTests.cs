@@ -222,6 +222,27 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void Liaisons_indices_apres_suppression()
+        {
+            // Sans décrément les liaisons restantes gardent leur indice (1 et 2) : la suivante prend 3, pas 2.
+            var liaisons = new TelbeTra.Geometrie.Bonds("m");
+            liaisons.addSingleBond(0, 1);
+            liaisons.addSingleBond(0, 2);
+            liaisons.addSingleBond(0, 3);
+            liaisons.removeBond(0, false);
+            Assert.Equal(3, liaisons.addSingleBond(0, 4));
+            Assert.Equal(new[] { 1, 2, 3 }, liaisons.Select(b => b.Idx));
+            // Avec décrément (Geometrie.removeBond) elles deviennent 0 et 1 : la suivante prend 2.
+            liaisons.effacer();
+            liaisons.addSingleBond(0, 1);
+            liaisons.addSingleBond(0, 2);
+            liaisons.addSingleBond(0, 3);
+            liaisons.removeBond(0);
+            Assert.Equal(2, liaisons.addSingleBond(0, 4));
+            Assert.Equal(new[] { 0, 1, 2 }, liaisons.Select(b => b.Idx));
+        }
+
+        [Fact]
         public void Editeur2D_valences_usuelles()
         {
             // hydrogènes implicites de l'atome neutre seul (TelbeTra.new_atom part de cette valence)

@@ -208,9 +208,9 @@ namespace TelbeTra.Geometrie
                 foreach (Bond bond in this)
                     if (bond.Idx > bondID)
                         bond.Idx--;
-            }
 
-            this.idxCount--;
+                this.idxCount--;
+            }
         }
 
         /// <summary>
