@@ -225,14 +225,6 @@ namespace ChimPackPro
 			doMakeInputImpl = new RelayCommand(doMakeInput);
 			entete = MopacUtil.EnteteMopac(MopacUtil.MOPAC_CALCUL.SPE);
 			milieu = MopacUtil.MilieuMopac();
-			// Parametre may be unset when the dialog is built without a sending page; the geometry
-			// and result text are only taken from the sender when both are present.
-			if (Parametre != null && Parametre.Sender != null)
-			{
-                loadGeometrie((Parametre.Sender as PageOMViewModel).Mol.Geometrie);
-                fichierSortieOrigine = (Parametre.Sender as PageOMViewModel).FileOMStr;
-			}
-            OutputText = fichierSortieOrigine;
             // methode and charge are set before the Interne and Triplet setters below, because
             // those setters call reloadEntete, which reads them.
             methode = MopacUtil.MOPAC_METHODE.MNDO;
@@ -246,6 +238,14 @@ namespace ChimPackPro
             interneListe = new ObservableCollection<LigneInterne>();
             NbAtome = 2;
             identificateur = "mopacInput";
+			// Parametre may be unset when the dialog is built without a sending page; the geometry
+			// and result text are only taken from the sender when both are present.
+			if (Parametre != null && Parametre.Sender != null)
+			{
+                loadGeometrie((Parametre.Sender as PageOMViewModel).Mol.Geometrie);
+                fichierSortieOrigine = (Parametre.Sender as PageOMViewModel).FileOMStr;
+			}
+            OutputText = fichierSortieOrigine;
 		}
 
 		private string identificateur;
