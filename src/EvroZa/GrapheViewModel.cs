@@ -2610,7 +2610,7 @@ public class GrapheViewModel : ViewModelBase
         else if (Constructions.Curves.Count == 1 && !hasCurve)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe",
-                CONTEXT_MENU_COMMAND.supprimer_courbe, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_courbe, this, 0));
         }
         else if (Constructions.Curves.Count > 1)
         {
@@ -2620,7 +2620,7 @@ public class GrapheViewModel : ViewModelBase
         else if (Constructions.Segmentss.Count == 1 && !hasSegments)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne brisée",
-                CONTEXT_MENU_COMMAND.supprimer_segments, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_segments, this, 0));
         }
         else if (Constructions.Segmentss.Count > 1)
         {
@@ -2630,7 +2630,7 @@ public class GrapheViewModel : ViewModelBase
         else if (Constructions.Moments.Count == 1 && !hasMoments)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique",
-                CONTEXT_MENU_COMMAND.supprimer_moment, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_moment, this, 0));
         }
         else if (Constructions.Moments.Count > 1)
         {
@@ -2640,7 +2640,7 @@ public class GrapheViewModel : ViewModelBase
         else if (Constructions.AnalysesThermiques.Count == 1 && !hasAnalyseThermique)
         {
             contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe d'analyse thermique",
-                CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, grapheAction.indice));
+                CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, 0));
         }
         else if (Constructions.AnalysesThermiques.Count > 1)
         {
