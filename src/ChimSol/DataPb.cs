@@ -1662,10 +1662,15 @@ namespace ChimSol
                         if (unEspece.PropRedox)
                         {
                             // Relies on every species already having a row from an earlier
-                            // Initialise call. VerifieExiste returns a negative index for an
-                            // unknown formula.
-                            arrayPosition = EspecePbListe.VerifieExiste(unEspece.Formule);
-                            EspecePbListe.AddN(arrayPosition, aRecipient, aConcentration);
+                            // InitialisePourRedox, which keeps one row per redox system, that of its
+                            // most oxidised form: the species is counted there as in
+                            // InitialiseMelangePourRedox, with the electrons it misses in row 0.
+                            String symboleRedox = ChimSolDB.GetSymboleOfRefRedoxID(unEspece.RefRedoxID);
+                            arrayPosition = EspecePbListe.FindIndex(1, e => ChimSolDB.EspeceByID(e.Formule).RefRedoxID == unEspece.RefRedoxID);
+                            Espece especeOx = ChimSolDB.EspeceByID(EspecePbListe[arrayPosition].Formule);
+                            int nbSymbole = ClassificationUtil.GetNbSymboleInFormule(symboleRedox, unEspece.Formule);
+                            EspecePbListe.AddN(arrayPosition, aRecipient, aConcentration * nbSymbole / ClassificationUtil.GetNbSymboleInFormule(symboleRedox, especeOx.Formule));
+                            EspecePbListe.AddN(0, aRecipient, aConcentration * nbSymbole * (especeOx.Degre - unEspece.Degre));
                         }
                     }
                     else

@@ -196,6 +196,30 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void DosageRedox_RecalculConcentrations_RetrouveLesQuantitesDeLInitialisation()
+        {
+            // Recomputing the amounts of an unchanged mixture gives back those of
+            // InitialisePourRedox: the reduced forms (Fe2+, (S2O3)2-) count in their element's row
+            // in units of its oxidised form, with the electrons they miss in row 0.
+            var problemes = new[] { Tuple.Create("Fe2+", 0.01, "(MnO4)-", 0.2), Tuple.Create("I2", 0.01, "(S2O3)2-", 0.2) };
+            foreach (var p in problemes)
+            {
+                SelectionListe becher = Recipient(RECIPIENT.BECHER, 100, p.Item1, p.Item2);
+                becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("H+"), UNITE.CONCENTRATION_MOLAIRE, 1));
+                SelectionListe burette = Recipient(RECIPIENT.BURETTE, 20, p.Item3, p.Item4);
+                var constantes = new Constantes();
+                constantes.Initialise(becher, burette, true);
+                var pb = new DataPb();
+                pb.InitialisePourRedox(becher, burette, constantes, 100);
+                double[] nBecher = pb.GetNbecher(), nBurette = pb.GetNburette();
+
+                pb.RecalculConcentrations(becher, burette, 100);
+                Assert.Equal(nBecher, pb.GetNbecher());
+                Assert.Equal(nBurette, pb.GetNburette());
+            }
+        }
+
+        [Fact]
         public void ChimSolDB_LitLesEspecesParToutesLeursFormules()
         {
             // An acid form is found through its Formule1 column and returns the base's row.
