@@ -192,8 +192,9 @@ namespace ChimPackPro.ViewModel
             set
             {
                 selectedItem = value;
-                // Loading a fragment forces the separate view first, which also ends any fusion
-                // before the molecules are replaced.
+                // Loading a fragment forces the separate view first; clearing the fusion flag lets
+                // updateAffichage end any fusion before the molecules are replaced.
+                fusionner = false;
                 Separer = true;
                 if (value != null)
                     if (!String.IsNullOrEmpty((string)value))

@@ -415,6 +415,8 @@ namespace ChimPackPro.ViewModel
             set
             {
                 selectedItem = value;
+                // Going back to separate mode also clears the merged mode.
+                fusionner = false;
                 Separer = true;
                 // The cast to string throws if the selected item is not a string.
                 if (value != null && !string.IsNullOrEmpty((string)value))
@@ -476,6 +478,7 @@ namespace ChimPackPro.ViewModel
             {
                 affiche2 = value;
                 // Showing or hiding the second panel always goes back to separate mode.
+                fusionner = false;
                 Separer = true;
                 updateAffichage();
                 RaisePropertyChanged("Affiche2");
