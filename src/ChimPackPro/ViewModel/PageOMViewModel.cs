@@ -740,9 +740,12 @@ namespace ChimPackPro.ViewModel
                 }
                 Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = IndiceOM2, Message = message }));
                 Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == 0 ? -Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) : Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) }));
-                // Passes 1 as the last argument, while the other redraws of the second molecule
-                // pass 2.
-                drawOM(MolVM2, Mol2, dataOrbitale2, indiceOM2, 1);
+                // As in the other redraws of the second molecule, merged mode draws it in the first
+                // view through fusion().
+                if (!fusion())
+                {
+                    drawOM(MolVM2, Mol2, dataOrbitale2, indiceOM2, 2);
+                }
                 RaisePropertyChanged("IndiceOM2");
             }
         }
