@@ -415,6 +415,8 @@ namespace ChimPackPro.ViewModel
             set
             {
                 selectedItem = value;
+                // Going back to separate mode also clears the merged mode.
+                fusionner = false;
                 Separer = true;
                 // The cast to string throws if the selected item is not a string.
                 if (value != null && !string.IsNullOrEmpty((string)value))
@@ -476,6 +478,7 @@ namespace ChimPackPro.ViewModel
             {
                 affiche2 = value;
                 // Showing or hiding the second panel always goes back to separate mode.
+                fusionner = false;
                 Separer = true;
                 updateAffichage();
                 RaisePropertyChanged("Affiche2");
@@ -737,9 +740,12 @@ namespace ChimPackPro.ViewModel
                 }
                 Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = IndiceOM2, Message = message }));
                 Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == 0 ? -Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) : Mol2.Geometrie.DiagrammeOM.Energie(indiceOM2) }));
-                // Passes 1 as the last argument, while the other redraws of the second molecule
-                // pass 2.
-                drawOM(MolVM2, Mol2, dataOrbitale2, indiceOM2, 1);
+                // As in the other redraws of the second molecule, merged mode draws it in the first
+                // view through fusion().
+                if (!fusion())
+                {
+                    drawOM(MolVM2, Mol2, dataOrbitale2, indiceOM2, 2);
+                }
                 RaisePropertyChanged("IndiceOM2");
             }
         }
