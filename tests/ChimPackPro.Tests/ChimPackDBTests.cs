@@ -79,6 +79,16 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void LeChlorureDAmmoniumSemeCompteSesTroisEspeces()
+        {
+            seme("prepareDBSauces");
+            ChimSolDB.ConnectionString = Connexion;
+            Compose nh4cl = ChimSolDB.ComposeByFormule("NH4Cl");
+            Assert.Equal(3, nh4cl.NbEsp);
+            Assert.Equal("Cl-", nh4cl.EspeceID2);
+        }
+
+        [Fact]
         public void LaBaseSauvegardeeSeRestaure()
         {
             StringCollection avant = ChimPackDB.ListeMolecules;
