@@ -89,6 +89,14 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void LAcetateDeSodiumSemeASaMasseMolaire()
+        {
+            seme("prepareDBSauces");
+            ChimSolDB.ConnectionString = Connexion;
+            Assert.Equal(82, ChimSolDB.ComposeByFormule("CH3COONa").MasseMolaire, 0);
+        }
+
+        [Fact]
         public void LaBaseSauvegardeeSeRestaure()
         {
             StringCollection avant = ChimPackDB.ListeMolecules;

@@ -209,7 +209,7 @@ namespace ChimPackPro.DataBase
         // 1 for sulfate, and the coefficients give the stoichiometry of each component.
         createAndSave("H2SO4", PLACARD.GENE1, 2, 2, 2, "H+", "(SO4)2-", "", "", 0, 1, 0, 0, 1, 1, 0, 0, 0, 98, ETAT.LIQUIDE);
         createAndSave("NH4Cl", PLACARD.GENE1, 4, 3, 3, "H+", "NH3", "Cl-", "", 0, 0, 0, 0, 1, 1, 1, 0, 0, 53.5, ETAT.LIQUIDE);
-        createAndSave("CH3COONa", PLACARD.ORGA, 0, 3, 2, "CH3COO-", "Na+", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 53.5, ETAT.LIQUIDE);
+        createAndSave("CH3COONa", PLACARD.ORGA, 0, 3, 2, "CH3COO-", "Na+", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 82, ETAT.LIQUIDE);
         createAndSave("HNO3", PLACARD.GENE1, 7, 1, 2, "H+", "(NO3)-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 63, ETAT.LIQUIDE);
 
         createAndSave("NaF", PLACARD.GENE2, 0, 4, 2, "Na+", "F-", "", "", 0, 0, 0, 0, 1, 1, 0, 0, 0, 42, ETAT.LIQUIDE);
