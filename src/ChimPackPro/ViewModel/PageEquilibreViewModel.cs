@@ -2192,7 +2192,7 @@ namespace ChimPackPro.ViewModel
             if (Equilibre != null && Equilibre.Reaction.Count() == 0) return;
             if (oldchYY == ChoixAxeYY && !force) return;
 
-            traitementY = Simulation.TRAITEMENT.AUCUN;
+            traitementYY = Simulation.TRAITEMENT.AUCUN;
 
             UseFonctionYY = false;
             grandeurYY = Simulation.GRANDEUR.RIEN;
