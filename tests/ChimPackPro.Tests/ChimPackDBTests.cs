@@ -79,20 +79,13 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void LeChlorureDAmmoniumSemeCompteSesTroisEspeces()
+        public void LesComposesSemesGardentLeursEspecesEtLeurMasseMolaire()
         {
             seme("prepareDBSauces");
             ChimSolDB.ConnectionString = Connexion;
             Compose nh4cl = ChimSolDB.ComposeByFormule("NH4Cl");
             Assert.Equal(3, nh4cl.NbEsp);
             Assert.Equal("Cl-", nh4cl.EspeceID2);
-        }
-
-        [Fact]
-        public void LAcetateDeSodiumSemeASaMasseMolaire()
-        {
-            seme("prepareDBSauces");
-            ChimSolDB.ConnectionString = Connexion;
             Assert.Equal(82, ChimSolDB.ComposeByFormule("CH3COONa").MasseMolaire, 0);
         }
 
