@@ -405,15 +405,15 @@ namespace Thermo
 
                 ReactionsStr = "";
                 first = true;
-                // Each reaction is written as equation, K0 and DrH0 separated by '#', and
-                // reactions are separated by '$'.
+                // Each reaction is written as "equation#K=K0#H=DrH0", the form CompleteLoad reads,
+                // and reactions are separated by '$'.
                 foreach (ReactionEntry r in Reactions)
                 {
                     ReactionsStr += first ? "" : "$";
                     ReactionsStr += r.EquationReaction;
-                    ReactionsStr += "#";
+                    ReactionsStr += "#K=";
                     ReactionsStr += r.K0;
-                    ReactionsStr += "#";
+                    ReactionsStr += "#H=";
                     ReactionsStr += r.DrH0;
                     first = false;
                 }
