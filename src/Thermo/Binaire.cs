@@ -1616,7 +1616,7 @@ namespace Thermo
             temps_min = temps_max = 0.0;
             if (FlagRefroidissement)
             {
-                for (int k = 0; k < CourbeRefroidissement.Length / 5; k++)
+                for (int k = 0; k < CourbeRefroidissement.Length / 10; k++)
                 {
                     for (int j = 0; j < 5; j++)
                     {
