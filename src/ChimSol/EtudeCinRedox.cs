@@ -296,6 +296,13 @@ namespace ChimSol
                         Dossier = reader.Value;
                     }
                 }
+                else if (reader.Name == "Auteur")
+                {
+                    if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+                    {
+                        Auteur = reader.Value;
+                    }
+                }
                 else if (reader.Name == "Version")
                 {
                     if (reader.Read() && reader.NodeType == XmlNodeType.Text)
