@@ -190,12 +190,12 @@ namespace ChimSol
         }
 
         /// <summary>
-        /// Builds the same systemID#concentration#participation text that FromCollection reads, but
-        /// items here are joined by "#" while FromCollection splits them on "$".
+        /// Builds the same systemID#concentration#Info text, items joined by "$", and the same type
+        /// ("pH" or the X species) that FromCollection reads.
         /// </summary>
         public void GetDataForCollection(ref string typeStr, ref string contenuStr, out bool flagEau)
         {
-            typeStr = this.XSymbole;
+            typeStr = (this.XID == "OH-" || this.XID == "HO-") ? "pH" : this.XID;
             flagEau = this.FlagEau;
             contenuStr = "";
             for (int i = 0; i < this.Count; i++)
@@ -207,11 +207,8 @@ namespace ChimSol
                 // dots into commas before parsing.
                 contenuStr += potpH.C0.ToString();
                 contenuStr += "#";
-                for (int j = 0; j < potpH.ParticipeListe.Count; j++)
-                {
-                    contenuStr += potpH.ParticipeListe[j].ToString();
-                }
-                if (i < this.Count - 1) contenuStr += "#";
+                contenuStr += potpH.Info;
+                if (i < this.Count - 1) contenuStr += "$";
             }
         }
 
