@@ -468,9 +468,12 @@ namespace Spectrosopie
         public override void ReadXml(XmlReader reader)
         {
             reader.MoveToContent();
-            // The base reads the subtree only; this loop then reads on the original reader, which
-            // by then is past those elements.
-            base.ReadXml(reader.ReadSubtree());
+            // The element is read once into memory and the reader moved past its end tag; the base
+            // and this loop then each read their own elements from a reader over that copy.
+            System.Xml.Linq.XElement element = System.Xml.Linq.XElement.Load(reader.ReadSubtree());
+            reader.Read();
+            base.ReadXml(element.CreateReader());
+            reader = element.CreateReader();
 
             while (reader.Read())
             {
