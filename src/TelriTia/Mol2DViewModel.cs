@@ -829,7 +829,7 @@ namespace TelriTia
             }
             else if ((constructions.Curves.Count == 1) && (!dejaLuCurve))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe", CONTEXT_MENU_COMMAND.supprimer_courbe, this,grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe", CONTEXT_MENU_COMMAND.supprimer_courbe, this, 0));
 
             }
             else if (constructions.Curves.Count > 1)
@@ -839,7 +839,7 @@ namespace TelriTia
             }
             else if ((constructions.Segmentss.Count == 1) && (!dejaLuSegment))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne brisée", CONTEXT_MENU_COMMAND.supprimer_segments, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la ligne brisée", CONTEXT_MENU_COMMAND.supprimer_segments, this, 0));
 
             }
             else if (constructions.Segmentss.Count > 1)
@@ -849,7 +849,7 @@ namespace TelriTia
             }
             else if ((constructions.Moments.Count == 1) && (!dejaLuMoment))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique", CONTEXT_MENU_COMMAND.supprimer_moment, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer le moment chimique", CONTEXT_MENU_COMMAND.supprimer_moment, this, 0));
 
             }
             else if (constructions.Moments.Count > 1)
@@ -859,7 +859,7 @@ namespace TelriTia
             }
             else if ((constructions.AnalysesThermiques.Count == 1) && (!dejaLuAnalyseThermique))
             {
-                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe d'analyse thermique", CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, grapheAction.indice));
+                contextMenu.Items.Add(ContextMenuHelp.ContextMenuItem("Supprimer la courbe d'analyse thermique", CONTEXT_MENU_COMMAND.supprimer_analyseThermique, this, 0));
 
             }
             else if (constructions.AnalysesThermiques.Count > 1)
