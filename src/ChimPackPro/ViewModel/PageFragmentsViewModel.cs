@@ -507,13 +507,12 @@ namespace ChimPackPro.ViewModel
         /// <summary>
         /// Only acts in Fusionner mode: it clears surface group 2 on the first viewer and redraws
         /// the second fragment's selected orbital there. It returns true when it drew, so callers
-        /// skip the separate drawing into MolVM2. Requires mol2 to be loaded whenever Fusionner is
-        /// set.
+        /// skip the separate drawing into MolVM2. Does nothing while no second fragment is loaded.
         /// </summary>
         private bool fusion()
         {
             bool result = false;            
-            if (Fusionner)
+            if (Fusionner && mol2 != null)
             {                
                 MolVM.ClearSurface(2);
                 for (int i = 0; i < mol2.Geometrie.Atoms.Count(); i++)
@@ -540,7 +539,7 @@ namespace ChimPackPro.ViewModel
                 case OLDAFFICHAGE.SEPARER:
                 case OLDAFFICHAGE.SUPERPOSER:
                     {
-                        if (Fusionner)
+                        if (Fusionner && mol2 != null)
                         {
                             // On entering fusion, the second fragment's 3D model is added to the
                             // first viewer before its orbital is drawn there.
