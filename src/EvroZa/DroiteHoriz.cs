@@ -40,6 +40,10 @@ namespace EvroZa
             nbEtape = 3;
             cpl = cpl.Replace(".", ",");
             string[] toks = cpl.Split(new char[] { '#' });
+            // The dash and anchor flags are "1" or "0"; lines saved without them load solid and
+            // unanchored.
+            pointille = toks.Length > 6 && toks[5] == "1";
+            ancre = toks.Length > 6 && toks[6] == "1";
             ptControle = new PointControle(new Point(double.Parse(toks[1]), double.Parse(toks[2])));
 
             // add forces the Y back to that of the first point, so a stored second Y is ignored.
@@ -52,7 +56,8 @@ namespace EvroZa
             nbEtape = 3;
             string s = "DROITE_HORIZ#";
             s += ptControle.Position.X.ToString() + "#" + ptControle.Position.Y.ToString() + "#";
-            s += ptControle2.Position.X.ToString() + "#" + ptControle2.Position.Y.ToString();
+            s += ptControle2.Position.X.ToString() + "#" + ptControle2.Position.Y.ToString() + "#";
+            s += (pointille ? "1" : "0") + "#" + (ancre ? "1" : "0");
             complete();
             return s;
             }

@@ -26,7 +26,7 @@ namespace EvroZa
 
         /// <summary>
         /// Création à partir d'une chaîne de caractères au format:
-        /// DROITE_VERT#xM#yM#xN#yN
+        /// DROITE_VERT#xM#yM#xN#yN#pointillé#ancre
         /// </summary>
         /// <param name="cpl"></param>
         public DroiteVert(string cpl)
@@ -37,6 +37,10 @@ namespace EvroZa
             // decimal separator is a comma; under a dot culture "0.5" would come back as 5.
             cpl = cpl.Replace(".", ",");
             string[] tok = cpl.Split('#');
+            // The dash and anchor flags are "1" or "0"; lines saved without them load solid and
+            // unanchored.
+            pointille = tok.Length > 6 && tok[5] == "1";
+            ancre = tok.Length > 6 && tok[6] == "1";
             // Fields 1 and 2 give the anchor point and fields 3 and 4 the second point; fewer than
             // five fields makes the indexing throw.
             ptControle = new PointControle(new Point(double.Parse(tok[1]), double.Parse(tok[2])));
@@ -49,7 +53,7 @@ namespace EvroZa
         }
         /// <summary>
         /// Compilation au format:
-        /// DROITE_VERT#p1.X#p1.Y#p2.X#p2.Y
+        /// DROITE_VERT#p1.X#p1.Y#p2.X#p2.Y#pointillé#ancre
         /// </summary>
         /// <returns></returns>
         public override string Compile()
@@ -59,7 +63,8 @@ namespace EvroZa
             // Values are written with the current culture's separator, so the parsing constructor
             // reads them back only after its dot-to-comma swap.
             str += ptControle.Position.X + "#" + ptControle.Position.Y + "#";
-            str += ptControle2.Position.X + "#" + ptControle2.Position.Y;
+            str += ptControle2.Position.X + "#" + ptControle2.Position.Y + "#";
+            str += (pointille ? "1" : "0") + "#" + (ancre ? "1" : "0");
             // Compile has the side effect of setting the step count to 3 and marking the
             // construction complete.
             this.complete();  // on force pour la compilation
