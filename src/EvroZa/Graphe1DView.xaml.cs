@@ -51,6 +51,7 @@ namespace EvroZa
             chartClip.AddGeometry( new RectangleGeometry( new Rect( 0, 0, toolCalque.ActualWidth, toolCalque.ActualHeight ) ) );
 
             shapeTransformY = new MatrixTransform();
+            shapeTransformYY = new MatrixTransform();
 
             // The adorner is only attached once toolCalque becomes visible; see
             // toolCalque_IsVisibleChanged.
@@ -314,13 +315,18 @@ namespace EvroZa
                     closestPointPicker.Points.AddRange(courbe.Points);
             }
 
+            // The picker and the adorner work in first-axis values, so each second-axis point is
+            // moved, through the two plot rectangles, to the first-axis values of its pixel.
+            Rect rectY = plotAreaOverride ?? viewModel.PlotRectangleY, rectYY = plotAreaOverride ?? viewModel.PlotRectangleYY;
             foreach (CourbeParam courbe in viewModel.CourbesYY)
             {
                 if (courbe.ShowInLegend)
                     legendeBox.Children.Insert(0, new LegendeLabel(courbe.Label, courbe.Color));
 
                 if (courbe.HitTest)
-                    closestPointPicker.Points.AddRange(courbe.Points);
+                    foreach (Point pt in courbe.Points)
+                        closestPointPicker.Points.Add(new Point(rectY.X + (pt.X - rectYY.X) * rectY.Width / rectYY.Width,
+                                                                rectY.Y + (pt.Y - rectYY.Y) * rectY.Height / rectYY.Height));
             }
 
             

@@ -464,10 +464,16 @@ namespace EvroZa
                 if (cp.ShowInLegend) legendeBox.Add(cp.Label, cp.Color);
                 if (cp.HitTest) closestPointPicker.Points.AddRange(cp.Points);
             }
+            // The picker and the adorner work in first-axis values, so each second-axis point is
+            // moved, through the two plot rectangles, to the first-axis values of its pixel.
+            Rect rectY = plotAreaOverride ?? gvm.PlotRectangleY, rectYY = plotAreaOverride ?? gvm.PlotRectangleYY;
             foreach (CourbeParam cp in gvm.CourbesYY)
             {
                 if (cp.ShowInLegend) legendeBox.Add(cp.Label, cp.Color);
-                if (cp.HitTest) closestPointPicker.Points.AddRange(cp.Points);
+                if (cp.HitTest)
+                    foreach (Point pt in cp.Points)
+                        closestPointPicker.Points.Add(new Point(rectY.X + (pt.X - rectYY.X) * rectY.Width / rectYY.Width,
+                                                                rectY.Y + (pt.Y - rectYY.Y) * rectY.Height / rectYY.Height));
             }
             // Measure runs later in the layout pass, and by then the scaled bounds set just below
             // are current for the grid labels.
