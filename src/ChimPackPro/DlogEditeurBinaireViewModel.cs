@@ -856,9 +856,9 @@ namespace ChimPackPro
                 if (typeBinaire == BINAIRE.SL) typeBinaire = BINAIRE.SLI;
                 if (typeBinaire == BINAIRE.LG) typeBinaire = BINAIRE.LGI;
                 // Exactly one mode flag among IsIdeal, IsAzeotrope, IsPartiel, IsNulle and
-                // IsDefini is set per case, except for SPML, which clears all of
-                // them. Finalise tests these flags in that order. Types not listed, such as the
-                // UNIFAC values, leave every flag unchanged.
+                // IsDefini is set per case; SPML sets IsPartiel as LPMG does. Finalise tests these
+                // flags in that order. Types not listed, such as the UNIFAC values, leave every
+                // flag unchanged.
                 switch (typeBinaire)
                 {
                     case BINAIRE.LGI:
@@ -905,7 +905,7 @@ namespace ChimPackPro
                         IsLiquideGaz = false;
                         IsIdeal = false;
                         IsAzeotrope = false;
-                        IsPartiel = false;
+                        IsPartiel = true;
                         IsNulle = false;
                         IsDefini = false;
                         break;
