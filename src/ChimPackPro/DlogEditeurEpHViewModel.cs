@@ -474,7 +474,7 @@ namespace ChimPackPro
                     // Contenu holds one entry per system separated by "$"; each entry is
                     // systemID#concentration with an optional third "#" field holding the Info
                     // string, whose constants' keys hold "#" too (Fe3+#Fe2+).
-                    string[] sa = this.DiagrammeEpH.Contenu.Split('$');
+                    string[] sa = this.DiagrammeEpH.Contenu.Split(new[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string str in sa)
                     {
                         string[] sa2 = str.Split(new[] { '#' }, 3);
