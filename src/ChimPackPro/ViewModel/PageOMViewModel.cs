@@ -821,15 +821,14 @@ namespace ChimPackPro.ViewModel
         /// <summary>
         /// In merged mode, clears surface 2 of the first view and draws the second molecule's
         /// orbital there, atom by atom. Returns true only in merged mode, so callers know to skip
-        /// the separate drawing in MolVM2.
+        /// the separate drawing in MolVM2. Does nothing while no second molecule is loaded.
         /// </summary>
         private bool fusion()
         {
             bool fus = false;
-            if (Fusionner)
+            if (Fusionner && ei != null)
             {
                 MolVM.ClearSurface(2);
-                // ei must not be null when Fusionner is true, otherwise this line throws.
                 for (int noAtome = 0; noAtome < ei.Geometrie.Atoms.Count(); noAtome++)
                 {
                     // The lookup does not depend on noAtome, so it gives the same result on every
@@ -856,10 +855,8 @@ namespace ChimPackPro.ViewModel
             {
                 case OLDAFFICHAGE.SEPARER:
                 case OLDAFFICHAGE.SUPERPOSER:
-                    if (Fusionner)
+                    if (Fusionner && ei != null)
                     {
-                        // This needs ei to be set. Affiche2's setter calls this method while ei
-                        // may still be null.
                         MolVM.AddUIElement3D(ei.Geometrie.build3D());
                         fusion();
                     }
