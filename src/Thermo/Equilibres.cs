@@ -1338,6 +1338,12 @@ namespace Thermo
                             Dossier = reader.Value;
                     }
                     else
+                        if (reader.Name == "Auteur")
+                    {
+                        if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+                            Auteur = reader.Value;
+                    }
+                    else
                         if (reader.Name == "Version")
                     {
                         if (reader.Read() && reader.NodeType == XmlNodeType.Text)
