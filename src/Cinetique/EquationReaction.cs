@@ -847,14 +847,12 @@ namespace Cinetique
 
 
 
-            int indiceEsp = 0;
-            foreach (var esp in EspecesReaction)
+            foreach (var esp in EspecesReaction.OrderByDescending(e => e.Name.Length))
             {
-                string espAux = "#" + indiceEsp.ToString() + "#";
-                // Plain substring replacement, in list order: with species "A" and "AB", replacing
-                // "A" first also rewrites the inside of "AB", giving "#0#B".
+                string espAux = "#" + EspecesReaction.IndexOf(esp).ToString() + "#";
+                // Plain substring replacement, longest name first: with species "A" and "AB", "AB"
+                // is already a #i# token when "A" is replaced, so it is not rewritten as "#0#B".
                 loi = loi.Replace(esp.Name, espAux);
-                indiceEsp++;
             }
 
             if (!string.IsNullOrEmpty(catalyseur))

@@ -82,6 +82,11 @@ namespace ChimPackPro.Tests
             Assert.Equal("k1", er.ConstantesVitesse[0].Name);
             Assert.True(er.FlagInversable);
 
+            // A species whose name holds another's (A in AB) keeps its own index.
+            er.SetEquation("A + B = AB");
+            Assert.True(er.SetLoiDeVitesse("k1[A][B] - k2[AB]", ""));
+            Assert.Equal("%0%*(#0#)*(#1#) - %1%*(#2#)", er.LoiDeVitesseCompilee);
+
             Assert.False(er.SetLoiDeVitesse("", ""));
             Assert.Equal(ERREUR_LOI_VITESSE.vide, er.ErreurLoiVitesse);
         }
