@@ -281,8 +281,8 @@ namespace ChimSol
                         coeffReac.Add(1);
                         etatsReac.Add(ETAT.SOLIDE);
 
-                        // The constant passed is 1/pKs, unlike the log beta given for complexes.
-                        Reactions.Add(new ReactionAqEntry(1.0 / p.PKs, sReac, coeffReac, etatsReac));
+                        // Ions -> solid: log K = pKs, as complexes pass their log beta.
+                        Reactions.Add(new ReactionAqEntry(p.PKs, sReac, coeffReac, etatsReac));
 
                     }
                 }

@@ -325,6 +325,14 @@ namespace ChimPackPro.Tests
             Assert.Equal(ETAT.SOLVANT, quantites[5].Etat);
             Assert.Equal(2, reactions.Count);
             Assert.Equal(4.76, reactions[1].K0, 6);
+
+            // A precipitate's reaction, Ag+ + Cl- = AgCl(s), takes log K = pKs like a complex's log beta.
+            becher = Recipient(RECIPIENT.BECHER, 10, "AgNO3", 0.01);
+            burette = Recipient(RECIPIENT.BURETTE, 25, "NaCl", 0.01);
+            res = Analyse(TypeDosage.NOTREDOX, becher, burette, 10, out quantites, out reactions);
+            Assert.True(res.Item1, res.Item2);
+            Assert.Equal(ETAT.SOLIDE, reactions[1].EtatListe[2]);
+            Assert.Equal(9.75, reactions[1].K0, 6);
         }
 
         [Fact]
