@@ -683,7 +683,7 @@ namespace ChimSol {
                 for (int k = 0; k < nbAq; k++) {
                     d_i += stoechio[i, k] * n[k, 0] * mu[k, 0];
                 }
-                for (int k = nbAq; k < nbAq + nbSolidePresent; k++) {
+                for (int k = nbAq; k < nbAq + nbGaz + nbSolide; k++) {
                     if (use[k] > 0) {
                         left[ii, jj++] = stoechio[i, k];
                     }
@@ -694,7 +694,7 @@ namespace ChimSol {
                 right[ii, 0] = d_i;
                 ii++;
             }
-            for (int k = nbAq; k < nbAq + nbSolidePresent; k++) {
+            for (int k = nbAq; k < nbAq + nbGaz + nbSolide; k++) {
                 if (use[k] > 0) {
                     jj = 0;
                     for (int i = 0; i < nbElements; i++) {

@@ -90,10 +90,10 @@ namespace ChimPackPro.Tests
 
         /// <summary>
         /// Dosage.Analyse (the dosage editor): ConstantesNasa, DataPbNasa, then NasaqueuxSolver.Initialise
-        /// on the beaker amounts scaled by 1000/VBecher.
+        /// on the beaker amounts scaled by 1000/VBecher; simulerNasa then runs the given solver's Titrage.
         /// </summary>
         static Tuple<bool, string> Analyse(TypeDosage type, SelectionListe becher, SelectionListe burette, double vBecher,
-            out List<QuantiteEspeceAq> quantites, out List<ReactionAqEntry> reactions)
+            out List<QuantiteEspeceAq> quantites, out List<ReactionAqEntry> reactions, NasaqueuxSolver solveur = null)
         {
             var constantes = new ConstantesNasa();
             constantes.Initialise(becher, burette, true);
@@ -103,7 +103,7 @@ namespace ChimPackPro.Tests
             for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / vBecher;
             quantites = new List<QuantiteEspeceAq>();
             reactions = new List<ReactionAqEntry>();
-            return new NasaqueuxSolver().Initialise(type, vBecher, cBecher, pb.GetNburette(), pb, constantes,
+            return (solveur ?? new NasaqueuxSolver()).Initialise(type, vBecher, cBecher, pb.GetNburette(), pb, constantes,
                 ref quantites, ref reactions, new StringCollection());
         }
 
@@ -333,6 +333,24 @@ namespace ChimPackPro.Tests
             Assert.True(res.Item1, res.Item2);
             Assert.Equal(ETAT.SOLIDE, reactions[1].EtatListe[2]);
             Assert.Equal(9.75, reactions[1].K0, 6);
+        }
+
+        [Fact]
+        public void TitrageNasa_TrouveLesPhasesPresentesAuPremierPoint()
+        {
+            // Cu(OH)2 listed before Fe(OH)3: at V = 0, Fe3+ 0.01 M alone precipitates, down to
+            // pH 2.05 (Fe3+ + 3 H2O = Fe(OH)3 + 3 H+, pKs 38), and Cu(OH)2 stays absent.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "CuCl2", 0.01);
+            becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("FeCl3"), UNITE.CONCENTRATION_MOLAIRE, 0.01));
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaOH", 0.1);
+            var solveur = new NasaqueuxSolver();
+            Assert.True(Analyse(TypeDosage.NOTREDOX, becher, burette, 10, out _, out _, solveur).Item1);
+            var resultat = new ChimSolResult();
+            var res = solveur.Titrage(0, null, ref resultat);
+            Assert.True(res.Item1, res.Item2);
+            Assert.Equal(2.05, resultat.Data["pH"][0], 2);
+            Assert.Equal(0, resultat.Data["[Cu2+]1[OH-]2"][0]);
+            Assert.Equal(2.965e-5, resultat.Data["[Fe3+]1[OH-]3"][0], 8);    // 3x = [H+], 0.01 - x = 1e4 (3x)^3
         }
 
         [Fact]
