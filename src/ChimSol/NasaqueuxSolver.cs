@@ -678,7 +678,7 @@ namespace ChimSol
 
         /// <summary>
         /// Runs the solver with a 0.05 step. On a solver failure it returns its message. Any
-        /// exception after that is swallowed and (true, "") is returned with partial data.
+        /// exception after that returns (false, its text), with the curves built so far.
         /// </summary>
         public Tuple<bool, String> Titrage(double vBur, Dosage dosage, ref ChimSolResult resultat)
         {
@@ -780,7 +780,7 @@ namespace ChimSol
             }
             catch (Exception ex)
             {
-                 ex.ToString();
+                return new Tuple<bool, String>(false, ex.ToString());
             }
 
             return new Tuple<bool, String>(true, "");

@@ -336,7 +336,7 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
-        public void TitrageNasa_TrouveLesPhasesPresentesAuPremierPoint()
+        public void TitrageNasa_PremierPointDuDosage()
         {
             // Cu(OH)2 listed before Fe(OH)3: at V = 0, Fe3+ 0.01 M alone precipitates, down to
             // pH 2.05 (Fe3+ + 3 H2O = Fe(OH)3 + 3 H+, pKs 38), and Cu(OH)2 stays absent.
@@ -351,6 +351,16 @@ namespace ChimPackPro.Tests
             Assert.Equal(2.05, resultat.Data["pH"][0], 2);
             Assert.Equal(0, resultat.Data["[Cu2+]1[OH-]2"][0]);
             Assert.Equal(2.965e-5, resultat.Data["[Fe3+]1[OH-]3"][0], 8);    // 3x = [H+], 0.01 - x = 1e4 (3x)^3
+
+            // Al3+ titrated as a redox: the couple Al3+/Al names Al, which no species list holds,
+            // so the potential curve cannot be built, and the titration says so.
+            becher = Recipient(RECIPIENT.BECHER, 10, "Al3+", 0.01);
+            burette = Recipient(RECIPIENT.BURETTE, 25, "NaOH", 0.01);
+            Assert.True(Analyse(TypeDosage.REDOX, becher, burette, 10, out var quantites, out _, solveur).Item1);
+            Assert.DoesNotContain(quantites, q => q.Espece == "Al");
+            res = solveur.Titrage(0, null, ref resultat);
+            Assert.False(res.Item1);
+            Assert.Contains("ArgumentOutOfRange", res.Item2);
         }
 
         [Fact]
