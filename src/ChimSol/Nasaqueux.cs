@@ -70,7 +70,7 @@ namespace ChimSol {
         private bool useGaz { get { return (isoP && nbGaz > 0); } }
         /// <summary>
         /// Rows are: one per element, one per present solid, one for water (the last row), plus one
-        /// if gas is used at fixed pressure.
+        /// just before it if gas is used at fixed pressure.
         /// </summary>
         private int dimensionMatrice { get { return nbElements + 1 + (useGaz ? 1 : 0) + nbSolidePresent; } }
         private Matrix n;
@@ -329,6 +329,8 @@ namespace ChimSol {
                     nSolute_initial += elt.N;
                 }
             }
+            // As in prepare, no gas amount given means 0.001 mol per gas species to start from.
+            if (nGaz == 0.0 && nbGaz > 0) nGaz = 0.001 * nbGaz;
             foreach (List<int> lstestUse in testUse2) {
                 for (int i = 0; i < nbEspeces; i++) {
                     switch (lstestUse[i]) {
@@ -517,9 +519,10 @@ namespace ChimSol {
                 Matrix invM = left.Inverse();
                 increment = invM * right;
 
-                Matrix deltaG = new Matrix(nbAq, 1);
-                for (int i = 0; i < nbAq; i++) {
-                    double deltaGi = -mu[i, 0];
+                Matrix deltaG = new Matrix(nbAq + nbGaz, 1);
+                for (int i = 0; i < nbAq + nbGaz; i++) {
+                    // Gases, after the aqueous species, also follow the change of the gas total.
+                    double deltaGi = -mu[i, 0] + (i >= nbAq && useGaz ? increment[dimensionMatrice - 2, 0] : 0.0);
                     for (int j = 0; j < nbElements; j++) {
                         deltaGi += stoechio[j, i] * increment[j, 0];
                     }
@@ -527,7 +530,7 @@ namespace ChimSol {
                 }
 
                 double maxDeltaG = 0.0;
-                for (int i = 0; i < nbAq; i++) {
+                for (int i = 0; i < nbAq + nbGaz; i++) {
                     if (Math.Abs(deltaG[i, 0]) > maxDeltaG) {
                         maxDeltaG = Math.Abs(deltaG[i, 0]);
                     }
@@ -590,10 +593,13 @@ namespace ChimSol {
                 nGaz = 0.0;
                 for (int i = 0; i < nbEspeces; i++) {
                     if (use[i] == 1000) {
-                        // Aqueous amounts are updated multiplicatively, so they stay positive
-                        // whatever the size of deltaG. Water and present solids get an additive
-                        // update and rely on coeffMu to stay non-negative.
+                        // Aqueous and gas amounts are updated multiplicatively, so they stay
+                        // positive whatever the size of deltaG. Water and present solids get an
+                        // additive update and rely on coeffMu to stay non-negative.
                         n[i, 0] = n[i, 0] * Math.Exp(coeffn * deltaG[i, 0]);
+                    } else if (use[i] == 0) {
+                        n[i, 0] = n[i, 0] * Math.Exp(coeffn * deltaG[i, 0]);
+                        nGaz += n[i, 0];
                     } else if (use[i] == 2000) {
                         n[i, 0] = n[i, 0] + coeffn * increment[dimensionMatrice - 1, 0];
                     } else if (use[i] > 0 && use[i] < 1000) {
@@ -607,7 +613,7 @@ namespace ChimSol {
                 }
                 ii = 0;
                 for (int i = 0; i < nbEspeces; i++) {
-                    if (use[i] == 1000) {
+                    if (use[i] == 1000 || use[i] == 0) {
                         // A return of 0 means converged. A nonzero value encodes the offending
                         // species (2i+1) or element ((i+1)*1000) and only signals that iteration
                         // must continue.
@@ -659,8 +665,9 @@ namespace ChimSol {
 
         /// <summary>
         /// Builds the linear system solved each iteration. It has one row per element balance, one
-        /// row per present solid (whose chemical potential is set from the element unknowns), and a
-        /// final row for water, which is always taken as the last species.
+        /// row per present solid (whose chemical potential is set from the element unknowns), one
+        /// row for the gas total when gases are at fixed pressure, and a final row for water, which
+        /// is always taken as the last species.
         /// </summary>
         private void matrices() {
             thermoProperties();
@@ -675,17 +682,23 @@ namespace ChimSol {
                 double d_i = b0[i, 0] - B[i, 0];
                 for (int j = 0; j < nbElements; j++) {
                     double eij = 0.0;
-                    for (int k = 0; k < nbAq; k++) { // Il est intéressant d'utiliser la parité de stoechio[i,k]*stoechio[j,k]
+                    for (int k = 0; k < nbAq + nbGaz; k++) { // Il est intéressant d'utiliser la parité de stoechio[i,k]*stoechio[j,k]
                         eij += stoechio[i, k] * stoechio[j, k] * n[k, 0];
                     }
                     left[ii, jj++] = eij;
                 }
-                for (int k = 0; k < nbAq; k++) {
+                for (int k = 0; k < nbAq + nbGaz; k++) {
                     d_i += stoechio[i, k] * n[k, 0] * mu[k, 0];
                 }
                 for (int k = nbAq; k < nbAq + nbGaz + nbSolide; k++) {
                     if (use[k] > 0) {
                         left[ii, jj++] = stoechio[i, k];
+                    }
+                }
+                // At fixed pressure, the last but one column is the relative change of the gas total.
+                if (useGaz) {
+                    for (int k = nbAq; k < nbAq + nbGaz; k++) {
+                        left[ii, dimensionMatrice - 2] += stoechio[i, k] * n[k, 0];
                     }
                 }
                 // The last column couples each element balance to water, so water must be the last
@@ -703,6 +716,19 @@ namespace ChimSol {
                     right[ii, 0] = mu[k, 0];
                     ii++;
                 }
+            }
+            if (useGaz) {
+                // Gas row: the gas amounts must add up to the gas total nGaz.
+                double d_gaz = nGaz;
+                for (int k = nbAq; k < nbAq + nbGaz; k++) {
+                    for (int j = 0; j < nbElements; j++) {
+                        left[ii, j] += stoechio[j, k] * n[k, 0];
+                    }
+                    left[ii, dimensionMatrice - 2] += n[k, 0];
+                    d_gaz += n[k, 0] * (mu[k, 0] - 1);
+                }
+                left[ii, dimensionMatrice - 2] -= nGaz;
+                right[ii, 0] = d_gaz;
             }
 
             jj = 0;

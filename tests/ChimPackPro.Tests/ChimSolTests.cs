@@ -361,6 +361,22 @@ namespace ChimPackPro.Tests
             res = solveur.Titrage(0, null, ref resultat);
             Assert.False(res.Item1);
             Assert.Contains("ArgumentOutOfRange", res.Item2);
+
+            // The solver behind Titrage with a gas at its fixed pressure of 1 bar: CO2 = CO2(g),
+            // log K = 1.47, keeps [CO2] = 0.0339 M under the gas. Of 1 mmol in 10 mL and no gas
+            // given, 0.339 mmol stays dissolved.
+            var gaz = new Nasaqueux(new List<ReactionAqEntry> {
+                new ReactionAqEntry(14, "H+", -1, ETAT.SOLUTION, "OH-", -1, ETAT.SOLUTION, "H2O", 1, ETAT.SOLVANT),
+                new ReactionAqEntry(1.47, "CO2", -1, ETAT.SOLUTION, "CO2(g)", 1, ETAT.GAZ) }, new List<QuantiteEspeceAq> {
+                new QuantiteEspeceAq("H+", "H+:1", ETAT.SOLUTION, 1e-9, 0, false),
+                new QuantiteEspeceAq("OH-", "OH-:1", ETAT.SOLUTION, 1e-9, 0, false),
+                new QuantiteEspeceAq("CO2", "CO2:1", ETAT.SOLUTION, 0.001, 0, false),
+                new QuantiteEspeceAq("CO2(g)", "CO2:1", ETAT.GAZ, 0, 0, false),
+                new QuantiteEspeceAq("H2O", "H+:1#OH-:1", ETAT.SOLVANT, 0, 0, false) }).Titrage(10, 0, 1);
+            Assert.True(gaz.Item1, gaz.Item2);
+            Assert.Equal(new List<double> { 0 }, gaz.Item3);
+            Assert.Equal(3.388e-4, gaz.Item4[2].NFinal[0], 7);
+            Assert.Equal(6.612e-4, gaz.Item4[3].NFinal[0], 7);
         }
 
         [Fact]
