@@ -146,8 +146,8 @@ namespace ChimSol
                                 }
                                 break;
                             case ETAT.SOLIDE:
-                            // SOLVANT (water) is kept with the solids in the third group. Unlike the other two
-                            // cases, the raw concentration Cbecher[i] is passed, not an amount.
+                            // SOLVANT (water) is kept with the solids in the third group, with the
+                            // same amount Cbecher[i] * vBecher / 1000 as the other two cases.
                             case ETAT.SOLVANT:
                                 if (!sBurette.Contains(s))
                                 {
@@ -155,7 +155,7 @@ namespace ChimSol
                                     espBurette.Add(new QuantiteEspeceAq(s,
                                                                         s + ":1",
                                                                         dataPb.EspecePbListe[i].Etat,
-                                                                        Cbecher[i],
+                                                                        Cbecher[i] * vBecher / 1000,
                                                                         Cburette[i],
                                                                         flagOxydoReduction));
                                 }

@@ -327,12 +327,15 @@ namespace ChimPackPro.Tests
             Assert.Equal(4.76, reactions[1].K0, 6);
 
             // A precipitate's reaction, Ag+ + Cl- = AgCl(s), takes log K = pKs like a complex's log beta.
+            // A solid put in the beaker (1 mmol of zinc) keeps its amount, as the dissolved species do.
             becher = Recipient(RECIPIENT.BECHER, 10, "AgNO3", 0.01);
+            becher.Add(new Selection(ChimSolDB.GetComposeIDByFormule("Zn"), UNITE.MOLE, 0.001));
             burette = Recipient(RECIPIENT.BURETTE, 25, "NaCl", 0.01);
             res = Analyse(TypeDosage.NOTREDOX, becher, burette, 10, out quantites, out reactions);
             Assert.True(res.Item1, res.Item2);
             Assert.Equal(ETAT.SOLIDE, reactions[1].EtatListe[2]);
             Assert.Equal(9.75, reactions[1].K0, 6);
+            Assert.Equal(0.001, quantites.Find(q => q.Espece == "Zn").NBecher, 9);
         }
 
         [Fact]
