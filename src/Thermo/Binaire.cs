@@ -1735,9 +1735,8 @@ namespace Thermo
             double incr = ortho ? ymax : ymin;
             double pente_monophase = decr > incr ? -0.1 : 0.1;
             double qPoints = ortho ? 100 : -100;
-            // This assigns the LA property, so the latent heat of A reads 20000 after any cooling
-            // curve is computed.
-            LA = 20000.0;
+            // Latent heat used for this curve only: a local, so the diagram's LA is left unchanged.
+            double LA = 20000.0;
             double Lh = ortho ? LA : -LA;
             double Lb = ortho ? LA : -LA;
             // Capacités calorifiques retenues pour ce calcul
