@@ -2527,6 +2527,11 @@ namespace Thermo
                     if (reader.Read() && reader.NodeType == XmlNodeType.Text)
                         this.SousDossier = reader.Value;
                 }
+                else if (reader.Name == "Auteur")
+                {
+                    if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+                        this.Auteur = reader.Value;
+                }
                 else if (reader.Name == "Version")
                 {
                     if (reader.Read() && reader.NodeType == XmlNodeType.Text)

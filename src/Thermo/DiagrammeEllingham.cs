@@ -318,8 +318,8 @@ namespace Thermo
 			writer.WriteElementString("Affichage", Affichage.ToString());
 		}
 		/// <summary>
-		/// Reads leaf text elements by name until the stream ends. Auteur is written but never read
-		/// back, and an empty element leaves its property unchanged.
+		/// Reads leaf text elements by name until the stream ends. An empty element leaves its
+		/// property unchanged.
 		/// </summary>
 		public void ReadXml(XmlReader reader)
 		{
@@ -335,6 +335,11 @@ namespace Thermo
 				{
 					if (reader.Read() && reader.NodeType == XmlNodeType.Text)
 						Dossier = reader.Value;
+				}
+				else if (reader.Name == "Auteur")
+				{
+					if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+						Auteur = reader.Value;
 				}
 				else if (reader.Name == "Version")
 				{
