@@ -16,7 +16,7 @@ namespace Thermo
 	/// </summary>
 	public class DiagrammeEllingham : ExerciceSimulation, IXmlSerializable
 	{
-		private string contenu;
+		private string contenu = "";
 
 		#region INIT
 		public DiagrammeEllingham()
@@ -155,9 +155,8 @@ namespace Thermo
 			// Recalcule data pour mise à jour constantes
 			EllinghamListe.Initialise(true, EllinghamID);
 			FlagPossedeDismutation = 0;
-			// An empty content string still yields one empty symbol, so one Initialise call is
-			// always made.
-			string[] tab = contenu.Split('#');
+			// Empty symbols are skipped, so an empty content string adds no curve.
+			string[] tab = contenu.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
 			int  total = tab.Count();
 			for (int i = 0; i < total; i++)
 			{
@@ -171,7 +170,7 @@ namespace Thermo
 				IncrementeFlagPossedeDismutation(pasTroisEtats);
 			}
 
-			if (EllinghamListe == null)
+			if (EllinghamListe.Count == 0)
 			{
 				string msgErreur = "Aucune équation de courbe n'a pu être calculée";
 				return new Tuple<bool, string>(false, msgErreur);
