@@ -386,10 +386,13 @@ namespace Thermo
             //
             //Préparation matricielle pour le calcul
             //
+            bool prepared;
             if (flagUseNasaDB)
-            { prepareFromNasaDB(firstPass, tChanged); }
+            { prepared = prepareFromNasaDB(firstPass, tChanged); }
             else
-            { prepareFromThermoDB(firstPass, tChanged);  }
+            { prepared = prepareFromThermoDB(firstPass, tChanged);  }
+            if (!prepared)
+            { return result; }
             //
             //Détermination de la liste des use à considérer
             //
