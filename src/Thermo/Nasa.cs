@@ -339,6 +339,8 @@ namespace Thermo
                 this.nbEspeces = EspecesNames.Count;
                 this.nbElements = this.ElementsNames.Count;
                 result = EspecesNames.Count == dataThermoListe.Count;
+                if (!result)
+                { return false; }
             }
             this.b0 = new Matrix(this.nbElements, 1);
             this.stoechio = new Matrix(this.nbElements, this.dataThermoListe.Count);
