@@ -339,6 +339,8 @@ namespace Thermo
                 this.nbEspeces = EspecesNames.Count;
                 this.nbElements = this.ElementsNames.Count;
                 result = EspecesNames.Count == dataThermoListe.Count;
+                if (!result)
+                { return false; }
             }
             this.b0 = new Matrix(this.nbElements, 1);
             this.stoechio = new Matrix(this.nbElements, this.dataThermoListe.Count);
@@ -386,10 +388,13 @@ namespace Thermo
             //
             //Préparation matricielle pour le calcul
             //
+            bool prepared;
             if (flagUseNasaDB)
-            { prepareFromNasaDB(firstPass, tChanged); }
+            { prepared = prepareFromNasaDB(firstPass, tChanged); }
             else
-            { prepareFromThermoDB(firstPass, tChanged);  }
+            { prepared = prepareFromThermoDB(firstPass, tChanged);  }
+            if (!prepared)
+            { return result; }
             //
             //Détermination de la liste des use à considérer
             //
