@@ -1121,6 +1121,9 @@ public class GrapheViewModel : ViewModelBase
                     case TOOL.CISEAU:
                         resetGrapheAction(ACTION.ciseau);
                         break;
+                    case TOOL.LEVEL:
+                        resetGrapheAction(ACTION.level);
+                        break;
                     default:
                         break;
                 }
