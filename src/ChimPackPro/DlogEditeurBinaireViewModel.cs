@@ -376,8 +376,10 @@ namespace ChimPackPro
                                 SimTAz = Azeotrope.TKelvin - ThermoUtil.TABSOLUE;
                                 break;
                             case AZEOTROPE_TYPE.HETERO:
-                                SimXAz = Azeotrope.CompositionB;
-                                SimTAz = Azeotrope.TKelvin - ThermoUtil.TABSOLUE;
+                                // Finalise reads the partial (LPMG) or heteroazeotrope (LLG)
+                                // fields, so the composition and temperature go to both.
+                                SimXAz = SimXPM = SimXHz = Azeotrope.CompositionB;
+                                SimTAz = SimTPM = SimTHz = Azeotrope.TKelvin - ThermoUtil.TABSOLUE;
                                 // The two compositions are used as the partial-miscibility bounds
                                 // only if both lie strictly inside the axis, here between 0.01 and
                                 // 0.99. Otherwise the record is shown as a heteroazeotrope.
@@ -1331,7 +1333,9 @@ namespace ChimPackPro
 
                     FlagMolaire = (Binaire.GrandeurAbscisse == BINAIRE_UNITE.MOLAIRE);
 
-                    W = Binaire.ART / 1000.0; SimXAz = Binaire.XAz; SimTAz = Binaire.TAz - ThermoUtil.TABSOLUE;
+                    // Finalise reads XAz and TAz back from the azeotrope, partial or heteroazeotrope
+                    // fields according to the type, so each pair gets them.
+                    W = Binaire.ART / 1000.0; SimXAz = SimXPM = SimXHz = Binaire.XAz; SimTAz = SimTPM = SimTHz = Binaire.TAz - ThermoUtil.TABSOLUE;
 
                     // Tab is set last, after every form field for tab 0 is filled.
                     Tab = 0;
