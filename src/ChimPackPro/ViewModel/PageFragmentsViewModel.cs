@@ -597,7 +597,9 @@ namespace ChimPackPro.ViewModel
                     bloc = true;
                     IndiceOM2 = SelectOM2;
                     bloc = false;
-                    drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
+                    // As in the setter, fusion mode draws the second orbital in the first viewer.
+                    if (!fusion())
+                        drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
 
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
@@ -613,6 +615,7 @@ namespace ChimPackPro.ViewModel
                     IndiceOM = SelectOM;
                     bloc = false;
                     drawOM(MolVM, Mol, dataOrbitale, SelectOM, 1);
+                    fusion();
 
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM }));
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
