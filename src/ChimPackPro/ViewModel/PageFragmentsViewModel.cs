@@ -458,8 +458,8 @@ namespace ChimPackPro.ViewModel
                     if (!fusion())
                         drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
-                    // Same HMO sign flip as for the first fragment. The graph-click path in
-                    // traiteGrapheMessage sends the energy without this flip.
+                    // Same HMO sign flip as for the first fragment, and as in the graph-click path
+                    // in traiteGrapheMessage.
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) : mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
                     Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = this.GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.selectLevel, Message = (SelectOM2 - mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
                     Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.invalidateTool }));
@@ -602,7 +602,7 @@ namespace ChimPackPro.ViewModel
                         drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
 
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) : mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
                 }
                 else
                 {
@@ -618,7 +618,7 @@ namespace ChimPackPro.ViewModel
                     fusion();
 
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM }));
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -Mol.Geometrie.DiagrammeOM.Energie(SelectOM) : Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
                 }
         }
 
