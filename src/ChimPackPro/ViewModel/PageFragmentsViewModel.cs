@@ -458,8 +458,8 @@ namespace ChimPackPro.ViewModel
                     if (!fusion())
                         drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
-                    // Same HMO sign flip as for the first fragment. The graph-click path in
-                    // traiteGrapheMessage sends the energy without this flip.
+                    // Same HMO sign flip as for the first fragment, and as in the graph-click path
+                    // in traiteGrapheMessage.
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) : mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
                     Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = this.GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.selectLevel, Message = (SelectOM2 - mol2.Geometrie.DiagrammeOM.IndiceFirstOMDrawn).ToString() }));
                     Messenger.Default.Send(new GenericMessage<EvroZa.GrapheMessage>(new EvroZa.GrapheMessage { Identifier = GrapheIdentifier + "_2", Cible = GRAPHE_CIBLE.invalidateTool }));
@@ -597,10 +597,12 @@ namespace ChimPackPro.ViewModel
                     bloc = true;
                     IndiceOM2 = SelectOM2;
                     bloc = false;
-                    drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
+                    // As in the setter, fusion mode draws the second orbital in the first viewer.
+                    if (!fusion())
+                        drawOM(MolVM2, mol2, dataOrbitale2, SelectOM2, 2);
 
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM2 }));
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM2, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) : mol2.Geometrie.DiagrammeOM.Energie(SelectOM2) }));
                 }
                 else
                 {
@@ -613,9 +615,10 @@ namespace ChimPackPro.ViewModel
                     IndiceOM = SelectOM;
                     bloc = false;
                     drawOM(MolVM, Mol, dataOrbitale, SelectOM, 1);
+                    fusion();
 
                     Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.INDICE_OM, Info = this.IndiceOM }));
-                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
+                    Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM1, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == MethodesCalculs.HMO ? -Mol.Geometrie.DiagrammeOM.Energie(SelectOM) : Mol.Geometrie.DiagrammeOM.Energie(SelectOM) }));
                 }
         }
 
