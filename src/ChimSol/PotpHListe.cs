@@ -561,9 +561,8 @@ namespace ChimSol
             {
                 //recherche de l'espèce X
                 this.PotpHListe.XID = ChimSolDB.EspeceByFormule(typeStr, "").Formule;
-                // XSymbole is left empty when the species is found and set to typeStr only when
-                // XID is empty, and that case returns false just below.
-                this.PotpHListe.XSymbole = string.IsNullOrEmpty(this.PotpHListe.XID) ? typeStr : "";
+                // XSymbole is the X species as typed, shown as p(...) in the title and X label.
+                this.PotpHListe.XSymbole = typeStr;
             }
             // Returns false, leaving an empty list, when no X species could be resolved.
             if (string.IsNullOrEmpty(this.PotpHListe.XID)) return false;
