@@ -262,8 +262,7 @@ namespace Cinetique
             if (!SetLoiDeVitesse(ce.LoiVitesse, ce.Catalyse ? ce.Catalyseur : ""))
                 return false;
 
-            // Index 0 always exists here only if the rate law contained at least one k or K; a law
-            // without one leaves ConstantesVitesse empty and this line throws.
+            // Index 0 exists here: SetLoiDeVitesse fails for a rate law without a k or K.
             ConstantesVitesse[0].Initialise(ce.K1, UniteTemperatureUtil.C2K(ce.TemperatureRef), ce.EnergieActivation);
             if (ce.UseK2)
             {
@@ -923,6 +922,12 @@ namespace Cinetique
                 ConstantesVitesse.Add(cons);
 
                 loiAux = loiAux + "%" + compteurConstante.ToString() + "%";
+            }
+
+            // A law with no k or K has no constant for K1, which PrepareWith and the editor set.
+            if (ConstantesVitesse.Count == 0)
+            {
+                ErreurLoiVitesse = ERREUR_LOI_VITESSE.syntaxe;
             }
 
             loiAux = loiAux.Replace("[", "(");

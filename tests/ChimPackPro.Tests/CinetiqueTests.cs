@@ -89,6 +89,10 @@ namespace ChimPackPro.Tests
 
             Assert.False(er.SetLoiDeVitesse("", ""));
             Assert.Equal(ERREUR_LOI_VITESSE.vide, er.ErreurLoiVitesse);
+
+            // A law without a k or K gives no constant for K1: refused, not left to throw later.
+            Assert.False(er.SetLoiDeVitesse("[A]", ""));
+            Assert.Equal(ERREUR_LOI_VITESSE.syntaxe, er.ErreurLoiVitesse);
         }
 
         [Fact]
