@@ -145,7 +145,12 @@ namespace Cinetique {
         }
 
         private double tauxConversionRPA(double c0, double vReacteur, double dReacteur) {
-            return tauxConversion(concentrationRPA(c0, vReacteur, dReacteur), c0);
+            double c = c0;
+            // Each tank's outlet feeds the next, as in the cascade study.
+            for (int i = 0; i < NombreReacteur; i++) {
+                c = concentrationRPA(c, vReacteur, dReacteur);
+            }
+            return tauxConversion(c, c0);
         }
 
         /// <summary>
