@@ -107,7 +107,8 @@ namespace Spectrosopie
             writer.WriteElementString("Version", Version.ToString());
             writer.WriteElementString("Info", Info);
             writer.WriteElementString("EnonceExercice", EnonceExercice);
-            // InfoExercice and Idx are not written, so a save and reload loses them.
+            writer.WriteElementString("InfoExercice", InfoExercice);
+            // Idx is not written, so a save and reload loses it.
             writer.WriteElementString("ReponseExercice", ReponseExercice);
             writer.WriteElementString("Cache", Cache);
             writer.WriteElementString("CASMol", CASMol);
@@ -164,6 +165,13 @@ namespace Spectrosopie
                         if (reader.Read() && reader.NodeType == XmlNodeType.Text)
                         {
                             EnonceExercice = reader.Value;
+                        }
+                    }
+                    else if (reader.Name == "InfoExercice")
+                    {
+                        if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+                        {
+                            InfoExercice = reader.Value;
                         }
                     }
                     else if (reader.Name == "ReponseExercice")
