@@ -143,6 +143,13 @@ namespace Spectrosopie
                             Dossier = reader.Value;
                         }
                     }
+                    else if (reader.Name == "Auteur")
+                    {
+                        if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+                        {
+                            Auteur = reader.Value;
+                        }
+                    }
                     else if (reader.Name == "Version")
                     {
                         if (reader.Read() && reader.NodeType == XmlNodeType.Text)

@@ -390,6 +390,10 @@ namespace Spectrosopie
                             if (reader.Read() && reader.NodeType == XmlNodeType.Text)
                                 Dossier = reader.Value;
                             break;
+                        case "Auteur":
+                            if (reader.Read() && reader.NodeType == XmlNodeType.Text)
+                                Auteur = reader.Value;
+                            break;
                         case "Version":
                             if (reader.Read() && reader.NodeType == XmlNodeType.Text)
                                 Version = int.Parse(reader.Value);
