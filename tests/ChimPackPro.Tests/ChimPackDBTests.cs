@@ -175,6 +175,21 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void UnEnregistrementSansIntervalleNeDecalePasLesSuivants()
+        {
+            string n(params double[] v) => string.Concat(v.Select(x => x.ToString("E8", CultureInfo.InvariantCulture).PadLeft(16)));
+            string texte = "Jet-A(L)          McBride,1996\n 0 g 6/96 C  12.00H  23.00" + new string(' ', 24) + " 1" + "167.31102".PadLeft(13) + "-303403.000".PadLeft(15) +
+                "\n" + "298.150".PadLeft(11) + new string(' ', 69) +
+                "\nAr                Ref-Elm.\n 1 g 5/97 AR  1.00" + new string(' ', 32) + " 0" + "39.94800".PadLeft(13) + "0.000".PadLeft(15) +
+                "\n" + "200.000".PadLeft(11) + "6000.000".PadLeft(10) + "6197.428".PadLeft(59) + "\n" + n(0, 0, 2.5, 0, 0) + "\n" + n(0, 0, 0, -745.375, 4.37967491);
+            typeof(ChimPackDB).GetMethod("parseThermoData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { texte });
+
+            DataRow ar = BaseDB.ExecuteQuery(Connexion, ChimPackDB.TableThermoData, "Name", "Ar").Rows.Cast<DataRow>().Single();
+            Assert.Equal(39.948, Convert.ToDouble(ar["Masse"]), 3);
+            Assert.Equal(6000.0, Convert.ToDouble(BaseDB.ExecuteQuery(Connexion, ChimPackDB.TableThermoDataEntry, "ThermoDataIdx", ar["Idx"]).Rows[0]["TMax"]));
+        }
+
+        [Fact]
         public void SansBaseLesListesSontVides()
         {
             ChimPackDB.ConnectionString = null;

@@ -150,8 +150,9 @@ namespace ChimPackPro.DataBase
             // Boucle sur chaque ligne
             foreach (string eligne in seps)
             {
-                // A line that throws is counted in nbErr and skipped. Because ligne++ sits inside
-                // the try, the next line is read at the same record position.
+                // A line that throws is counted in nbErr and skipped, and the next line is read at
+                // the next record position. A record whose last line throws (the third line of a
+                // record with no interval indexes an empty Datas) is not stored.
                 try
                 {
                     switch (ligne)
@@ -336,6 +337,7 @@ namespace ChimPackPro.DataBase
                 catch
                 {
                     nbErr++;
+                    ligne = ligne == nbReadLine ? 1 : ligne + 1;
                 }
             }
 
