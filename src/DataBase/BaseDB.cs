@@ -40,6 +40,7 @@ namespace DataBase
         /// <summary>
         /// Execution d'une commande de manipulation de base de donnes
         /// ex : Delete, Insert, Commit, Begin, ...
+        /// Each call opens its own connection, so a Begin and its Commit go in the same cmdStr.
         /// </summary>
         /// <param name="cmdStr">Chaine de caractere de la commande</param>
         /// <returns>True si l'opération s'est déroulé avec succès</returns>
@@ -56,10 +57,10 @@ namespace DataBase
                     DbCommand cmd = new SQLiteCommand(conn);
 
                     cmd.CommandText = cmdStr;
-                    // Success means at least one row was affected, so a valid DELETE or UPDATE
-                    // that matches nothing returns false without setting DbError.
-                    if (cmd.ExecuteNonQuery() > 0)
-                        succes = true;
+                    // Success means the command ran, so a BEGIN, a CREATE or a DELETE that
+                    // matches nothing, which affect no row, return true as well.
+                    cmd.ExecuteNonQuery();
+                    succes = true;
                     conn.Close();
                 }
             }
@@ -146,8 +147,7 @@ namespace DataBase
             // SELECT * inserts by column position, so both tables need the same number of columns
             // in the same order.
             cmdStr = "INSERT INTO " + tableDest + " SELECT * FROM " + tableSource;
-            // Only the INSERT result is returned; copying from an empty source gives 0 affected
-            // rows and so returns false.
+            // Only the INSERT result is returned; copying from an empty source returns true.
             return Execute(connectionString, cmdStr);
         }
 

@@ -60,6 +60,12 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void ACommandThatChangesNoRowSucceeds()
+        {
+            Assert.True(BaseDB.Execute(conn, "BEGIN; DELETE FROM TableTest WHERE Titre = 'H2SO4'; COMMIT;"));
+        }
+
+        [Fact]
         public void TransfertReplacesRowsAndDeleteRestartsTheIds()
         {
             Assert.True(BaseDB.Transfert(conn, "TableTest", "TableCopie"));
