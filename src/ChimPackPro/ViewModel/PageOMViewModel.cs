@@ -709,6 +709,8 @@ namespace ChimPackPro.ViewModel
                 // send the value unchanged.
                 Messenger.Default.Send(new GenericMessage<OMInfoMessage>(new OMInfoMessage() { Identifier = OMIdentifier.OM, Cible = OMInfoMessageCible.ENERGIE_OM, Info = Methode == 0 ? -Mol.Geometrie.DiagrammeOM.Energie(indiceOM) : Mol.Geometrie.DiagrammeOM.Energie(indiceOM) }));
                 drawOM(MolVM, Mol, dataOrbitale, indiceOM, 1);
+                // drawOM clears every surface of the first view, so merged mode redraws molecule 2.
+                fusion();
                 RaisePropertyChanged("IndiceOM");
             }
         }
