@@ -2026,6 +2026,7 @@ namespace TelbeTra.Geometrie
                     if (proc1.ExitCode == 0)
                     {
                         b = true;
+                        conv.SetInFormat("mol");
                         conv.ReadFile(bo, f);
                         sender.convert_from_obMol(bo);
                     }
