@@ -459,9 +459,12 @@ namespace Thermo
             {
                 ret = true;
                 canUseLastRes = true;
+                // nGaz, read by PFinal and VFinal, is the gas total of the kept phase set.
+                nGaz = 0;
                 for (int i = 0; i < nbEspeces; i++)
                 {
                     n[i, 0] = nOpt[i, 0];
+                    if (use_res[i] == 0) nGaz += nOpt[i, 0];
                 }
             }
 
