@@ -917,7 +917,7 @@ namespace ChimPackPro.ViewModel
                     {
                         menuColor.Items.Add(ContextMenuHelp.ContextMenuItem("Couleur précédente", CONTEXT_MENU_COMMAND.colorier_selection_last, this, null));
                     }
-                    ColorPicker cp = new ColorPicker() { Tag = iCrist.ToString() + "#P" };
+                    ColorPicker cp = new ColorPicker() { Tag = iCrist.ToString() + "#S" };
                     cp.SelectedColorChanged += new RoutedPropertyChangedEventHandler<Color?>(cp_SelectedColorChanged);
                     menuColor.Items.Add(cp);
 
@@ -1078,7 +1078,8 @@ namespace ChimPackPro.ViewModel
 
         /// <summary>
         /// The picker Tag is "&lt;crystal&gt;#&lt;kind&gt;", built in prepareContextMenu: "1#A"
-        /// colours the hovered atom of the main crystal, "2#P" colours the plane of Cristal2. A Tag
+        /// colours the hovered atom of the main crystal, "2#P" colours the plane of Cristal2, "1#S" the
+        /// selected atoms of the main crystal. A Tag
         /// without '#' or with a non-numeric first part throws here.
         /// </summary>
         private void cp_SelectedColorChanged(object sender, RoutedPropertyChangedEventArgs<Color?> e)
@@ -1097,6 +1098,9 @@ namespace ChimPackPro.ViewModel
                         case "P":
                             couleurPrecedente = Cristal.ColorierPlan((Color)(e.NewValue));
                             break;
+                        case "S":
+                            couleurPrecedente = Cristal.ColorierSelection((Color)(e.NewValue));
+                            break;
                     }
                     Cristal.Render(MolVM);
                     break;
@@ -1108,6 +1112,9 @@ namespace ChimPackPro.ViewModel
                             break;
                         case "P":
                             couleurPrecedente = Cristal2.ColorierPlan((Color)(e.NewValue));
+                            break;
+                        case "S":
+                            couleurPrecedente = Cristal2.ColorierSelection((Color)(e.NewValue));
                             break;
                     }
                     Cristal2.Render(MolVM2);
