@@ -264,10 +264,10 @@ namespace Cinetique
 
             // Index 0 exists here: SetLoiDeVitesse fails for a rate law without a k or K.
             ConstantesVitesse[0].Initialise(ce.K1, UniteTemperatureUtil.C2K(ce.TemperatureRef), ce.EnergieActivation);
-            if (ce.UseK2)
+            // The law decides: an entry read from the base sets UseK2 from K2 != 0, and K2 stays set
+            // when the editor turns a two-k law into a one-k law.
+            if (ce.UseK2 && ConstantesVitesse.Count > 1)
             {
-                // UseK2 assumes the rate law produced a second constant; with a single k in the
-                // law, index 1 is out of range.
                 ConstantesVitesse[1].Initialise(ce.K2, UniteTemperatureUtil.C2K(ce.TemperatureRef), ce.EnergieActivation);
             }
             // The result depends on the equation parse alone; phase, quantity and rate-law
