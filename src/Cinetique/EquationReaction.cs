@@ -852,12 +852,16 @@ namespace Cinetique
                 // Plain substring replacement, longest name first: with species "A" and "AB", "AB"
                 // is already a #i# token when "A" is replaced, so it is not rewritten as "#0#B".
                 loi = loi.Replace(esp.Name, espAux);
+                // A catalyst name holding a species name (O2 in MnO2) is rewritten as the law was.
+                if (!string.IsNullOrEmpty(catalyseur) && catalyseur != esp.Name)
+                    catalyseur = catalyseur.Replace(esp.Name, espAux);
             }
 
             if (!string.IsNullOrEmpty(catalyseur))
             {
                 // The catalyst name is replaced after the species names, so a catalyst whose name
-                // matches a species was already turned into a #i# token and is not found here.
+                // matches a species was already turned into a #i# token and is not found here;
+                // one holding a species name was rewritten with the law above and is found.
                 loi = loi.Replace(catalyseur, "#C#"); //il est préférable de faire comme ça en premier
                 loi = loi.Replace("Cat", "#C#");
                 loi = loi.Replace("cat", "#C#");

@@ -104,6 +104,11 @@ namespace ChimPackPro.Tests
             er.EspecesReaction[0].QuantiteInitiale = 1;
             er.Catalyseur.QuantiteInitiale = 4;
             Assert.Equal("1*(1-ksi)*(4)", er.GetLoiVitesseCompilee(298));
+
+            // A catalyst named in the law whose name holds a species name (O2 in MnO2).
+            er.SetEquation("2 H2O2 -> 2 H2O + O2");
+            Assert.True(er.SetLoiDeVitesse("k[H2O2][MnO2]", "MnO2"));
+            Assert.Equal("%0%*(#0#)*(#C#)", er.LoiDeVitesseCompilee);
         }
 
         /// <summary>
