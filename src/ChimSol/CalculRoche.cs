@@ -220,9 +220,9 @@ namespace ChimSol
         }
 
         /// <summary>
-        /// Maps the precision level to the number of evenly spaced volumes in the first pass: 1
+        /// Maps the precision level to the number of equal volume steps in the first pass: 1
         /// gives 25, 2 or 3 give 50, 4 to 6 give 100, and any other value, including 0 or
-        /// negatives, gives 250.
+        /// negatives, gives 250. The curve has one point more, from vmin to vmax.
         /// </summary>
         protected void simuler(int precision, double aVmin, double aVmax)
         {
@@ -1408,7 +1408,7 @@ namespace ChimSol
 
         /// <summary>
         /// Sets the volume of point pc and the diluted totals. Example: vmin = 0, vmax = 20, 25
-        /// points, pc = 3 gives v = 1.6. Buffered species keep their fixed activity and get no
+        /// steps, pc = 3 gives v = 1.6. Buffered species keep their fixed activity and get no
         /// total.
         /// </summary>
         private void incrementet(int pc)
@@ -1565,7 +1565,7 @@ namespace ChimSol
             this.initialisememet();
             checked
             {
-                while (num1 < this.NbPtEffectif)
+                while (num1 <= this.NbPtEffectif + 1)
                 {
                     int num2;
                     if (num1 == 1)
@@ -1742,7 +1742,7 @@ namespace ChimSol
                         this.transfermem(num1);
                         this.calculmemptact(num1);
                         // nbpt tracks the last converged point. The loop stops after NbPtEffectif
-                        // - 1 points because num1 starts at 1 and must stay below NbPtEffectif.
+                        // + 1 points, the last at vmax.
                         this.nbpt = num1;
                         checked { ++num1; }
                     }
