@@ -261,6 +261,10 @@ namespace ChimSol
                             cpf += "#";
                         }
                     }
+                    // A complex of the same ions and coefficients (AgCl beside AgCl(s)) has this
+                    // name already: the solid takes the suffix "(s)", so each keeps its own unknown.
+                    if (dataPb.CplxPbListe.Exists(c => c.CationID == cd && c.LigandID == lg && c.CoeffCation == p.CoeffCation && c.CoeffLigand == p.CoeffLigand))
+                        cp += "(s)";
                     sReac.Add(cp);
 
                     if (!flagUseGoodEspeces || (goodEspeces.Contains(cd) && goodEspeces.Contains(lg) && goodEspeces.Contains(cp)))

@@ -383,6 +383,35 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void TitrageNasa_ComplexeEtPrecipiteDesMemesIons()
+        {
+            // Ag+#Cl- with AgCl(aq), log beta1 3.3, beside AgCl(s): the solid is named with "(s)",
+            // so the solver keeps two unknowns and the titration gives both curves.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "AgNO3", 0.01);
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaCl", 0.01);
+            var constantes = new ConstantesNasa();
+            constantes.Initialise(becher, burette, true);
+            Cplx agcl = constantes.CplxListe.Find(c => c.CplxID == "Ag+#Cl-");
+            agcl.LogBeta1 = 3.3;
+            agcl.AutoCplx1 = true;
+            constantes.NbConstantesCplx = constantes.CplxListe.NbConstantesCplx;
+            var pb = new DataPbNasa();
+            pb.Initialise(becher, burette, constantes, 10, false);
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
+            var quantites = new List<QuantiteEspeceAq>();
+            var reactions = new List<ReactionAqEntry>();
+            var solveur = new NasaqueuxSolver();
+            Assert.True(solveur.Initialise(TypeDosage.NOTREDOX, 10, cBecher, pb.GetNburette(), pb, constantes,
+                ref quantites, ref reactions, new StringCollection()).Item1);
+            var resultat = new ChimSolResult();
+            var res = solveur.Titrage(0, null, ref resultat);
+            Assert.True(res.Item1, res.Item2);
+            Assert.True(resultat.Data.ContainsKey("[Ag+]1[Cl-]1"));
+            Assert.True(resultat.Data.ContainsKey("[Ag+]1[Cl-]1(s)"));
+        }
+
+        [Fact]
         public void AnalyseDuDosageRedox_TrouveLaReactionDuPermanganateSurLeFer()
         {
             // The "Test Fe2+ permanganate" preset (100#Fe2+#0,01#H+#1 / 20#(MnO4)-#0,2) analysed as a
