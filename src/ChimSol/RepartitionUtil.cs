@@ -562,6 +562,9 @@ namespace ChimSol
                                 var b = double.Parse(_ss[2]);
                                 var cb = double.Parse(_ss[3]);
                                 var vb = int.Parse(_ss[4]) > 0;
+                                // An amount, a mass or a volume is given for vol mL of the mix and
+                                // is brought to the list's volume; a concentration stays as it is.
+                                if (u == Simulation.UNITE.MOLE || u == Simulation.UNITE.MASSE || u == Simulation.UNITE.VOLUME) b *= volume / vol;
 
                                 newSL.Add(new Selection(i_c, u, b, cb, vb));
                             }

@@ -412,6 +412,21 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void SelectionListe_Expand_RameneLesQuantitesDuMelangeAuVolumeDuBecher()
+        {
+            // A mix made for 1000 mL (0.01 mol NaOH, CH3COOH 0.1 M) in a 100 mL beaker: a tenth of
+            // the amount, the same concentration.
+            var melange = new SelectionListe();
+            melange.Add(new Selection(ChimSolDB.GetComposeIDByFormule("NaOH"), UNITE.MOLE, 0.01));
+            melange.Add(new Selection(ChimSolDB.GetComposeIDByFormule("CH3COOH"), UNITE.CONCENTRATION_MOLAIRE, 0.1));
+            var becher = new SelectionListe(RECIPIENT.BECHER) { Volume = 100 };
+            becher.Add(new Selection(-1, "Mélange", "", melange.CompileStr, 1000, false));
+            becher.Expand(100);
+            Assert.Equal(0.001, becher[0].Quantite.GetN(), 12);
+            Assert.Equal(0.1, becher[1].Quantite.GetC(), 12);
+        }
+
+        [Fact]
         public void AnalyseDuDosageRedox_TrouveLaReactionDuPermanganateSurLeFer()
         {
             // The "Test Fe2+ permanganate" preset (100#Fe2+#0,01#H+#1 / 20#(MnO4)-#0,2) analysed as a
