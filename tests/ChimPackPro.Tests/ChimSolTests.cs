@@ -402,6 +402,50 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void TitrageNasa_ComplexeEtPrecipiteDesMemesIons()
+        {
+            // Ag+#Cl- with AgCl(aq), log beta1 3.3, beside AgCl(s): the solid is named with "(s)",
+            // so the solver keeps two unknowns and the titration gives both curves.
+            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "AgNO3", 0.01);
+            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaCl", 0.01);
+            var constantes = new ConstantesNasa();
+            constantes.Initialise(becher, burette, true);
+            Cplx agcl = constantes.CplxListe.Find(c => c.CplxID == "Ag+#Cl-");
+            agcl.LogBeta1 = 3.3;
+            agcl.AutoCplx1 = true;
+            constantes.NbConstantesCplx = constantes.CplxListe.NbConstantesCplx;
+            var pb = new DataPbNasa();
+            pb.Initialise(becher, burette, constantes, 10, false);
+            double[] cBecher = pb.GetNbecher();
+            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
+            var quantites = new List<QuantiteEspeceAq>();
+            var reactions = new List<ReactionAqEntry>();
+            var solveur = new NasaqueuxSolver();
+            Assert.True(solveur.Initialise(TypeDosage.NOTREDOX, 10, cBecher, pb.GetNburette(), pb, constantes,
+                ref quantites, ref reactions, new StringCollection()).Item1);
+            var resultat = new ChimSolResult();
+            var res = solveur.Titrage(0, null, ref resultat);
+            Assert.True(res.Item1, res.Item2);
+            Assert.True(resultat.Data.ContainsKey("[Ag+]1[Cl-]1"));
+            Assert.True(resultat.Data.ContainsKey("[Ag+]1[Cl-]1(s)"));
+        }
+
+        [Fact]
+        public void SelectionListe_Expand_RameneLesQuantitesDuMelangeAuVolumeDuBecher()
+        {
+            // A mix made for 1000 mL (0.01 mol NaOH, CH3COOH 0.1 M) in a 100 mL beaker: a tenth of
+            // the amount, the same concentration.
+            var melange = new SelectionListe();
+            melange.Add(new Selection(ChimSolDB.GetComposeIDByFormule("NaOH"), UNITE.MOLE, 0.01));
+            melange.Add(new Selection(ChimSolDB.GetComposeIDByFormule("CH3COOH"), UNITE.CONCENTRATION_MOLAIRE, 0.1));
+            var becher = new SelectionListe(RECIPIENT.BECHER) { Volume = 100 };
+            becher.Add(new Selection(-1, "Mélange", "", melange.CompileStr, 1000, false));
+            becher.Expand(100);
+            Assert.Equal(0.001, becher[0].Quantite.GetN(), 12);
+            Assert.Equal(0.1, becher[1].Quantite.GetC(), 12);
+        }
+
+        [Fact]
         public void AnalyseDuDosageRedox_TrouveLaReactionDuPermanganateSurLeFer()
         {
             // The "Test Fe2+ permanganate" preset (100#Fe2+#0,01#H+#1 / 20#(MnO4)-#0,2) analysed as a
