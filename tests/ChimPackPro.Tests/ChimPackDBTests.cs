@@ -190,6 +190,19 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void UnChampIllisibleDeThermodatNeDecalePasLesEnregistrementsSuivants()
+        {
+            string c = string.Concat(Enumerable.Repeat("1.0E+00".PadLeft(15), 5));
+            string rec(string nom, string fin) => nom.PadRight(18) + "Ref".PadRight(28) + "G" + "200.0".PadLeft(10) + "6000.0".PadLeft(10) +
+                "\n" + "AR  1".PadRight(50) + "22.414".PadLeft(14) + "\n" + c + "\n" + c + "\n" + c + "\n" + fin;
+            string texte = rec("N2", "abc" + c.Substring(3)) + "\n" + rec("Ar", c);
+            typeof(ChimPackDB).GetMethod("parseThermodat", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { texte });
+
+            DataRow ar = BaseDB.ExecuteQuery(Connexion, ChimPackDB.TableThermoNASA, "Name", "Ar").Rows.Cast<DataRow>().Single();
+            Assert.Equal(6000.0, Convert.ToDouble(ar["TMax_1"]));
+        }
+
+        [Fact]
         public void SansBaseLesListesSontVides()
         {
             ChimPackDB.ConnectionString = null;

@@ -360,8 +360,8 @@ namespace ChimPackPro.DataBase
             // record this text is; a record is inserted when it reaches maxDataLine.
             foreach (string line in datSplit)
             {
-                // If a line throws, the increment is skipped. The next text line is then parsed as
-                // the same record line, and the error is only counted.
+                // If a line throws, the error is only counted and the next text line is read at the
+                // next record position. A record whose last line throws is not stored.
                 try
                 {
                     switch (currentLine)
@@ -480,6 +480,7 @@ namespace ChimPackPro.DataBase
                 catch
                 {
                     failedCompCount++;
+                    currentLine = currentLine == maxDataLine ? 1 : currentLine + 1;
                 }
 
             }
@@ -525,8 +526,8 @@ namespace ChimPackPro.DataBase
             // record this text is; a record is inserted when it reaches maxDataLine.
             foreach (string line in datSplit)
             {
-                // If a line throws, the increment is skipped. The next text line is then parsed as
-                // the same record line, and the error is only counted.
+                // If a line throws, the error is only counted and the next text line is read at the
+                // next record position. A record whose last line throws is not stored.
                 try
                 {
                     switch (currentLine)
@@ -620,6 +621,7 @@ namespace ChimPackPro.DataBase
                 catch
                 {
                     failedCompCount++;
+                    currentLine = currentLine == maxDataLine ? 1 : currentLine + 1;
                 }
 
             }
