@@ -251,11 +251,12 @@ namespace JalteNex
                 if (constitue[i - 1, i - 1] == 0)
                 {
                     b = false;
+                    S01 = false;
                     if (i <= nombre_especes && i < nombre_reactions)
                     {
                         j1 = i;
                         i1 = i + 1;
-                        while (i1 <= nombre_reactions)
+                        while (i1 <= nombre_reactions && !b)
                         {
                             if (constitue[i1 - 1, j1 - 1] != 0)
                             {
@@ -263,7 +264,7 @@ namespace JalteNex
                                 S01 = true;
                             }
 
-                            i1++;
+                            if (!b) i1++;
                         }
                     }
 
@@ -273,7 +274,7 @@ namespace JalteNex
                         {
                             i1 = i;
                             j1 = i + 1;
-                            while (j1 <= nombre_especes)
+                            while (j1 <= nombre_especes && !b)
                             {
                                 if (constitue[i1 - 1, j1 - 1] != 0)
                                 {
@@ -281,7 +282,7 @@ namespace JalteNex
                                     S01 = true;
                                 }
 
-                                j1++;
+                                if (!b) j1++;
                             }
                         }
 
@@ -290,10 +291,10 @@ namespace JalteNex
                             if (i < nombre_especes && i < nombre_reactions)
                             {
                                 j1 = i + 1;
-                                while (j1 <= nombre_especes)
+                                while (j1 <= nombre_especes && !b)
                                 {
                                     i1 = i + 1;
-                                    while (i1 <= nombre_reactions)
+                                    while (i1 <= nombre_reactions && !b)
                                     {
                                         if (constitue[i1 - 1, j1 - 1] != 0)
                                         {
@@ -301,10 +302,10 @@ namespace JalteNex
                                             S01 = true;
                                         }
 
-                                        i1++;
+                                        if (!b) i1++;
                                     }
 
-                                    j1++;
+                                    if (!b) j1++;
                                 }
                             }
 

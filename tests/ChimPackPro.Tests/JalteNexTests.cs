@@ -73,6 +73,18 @@ namespace ChimPackPro.Tests
         }
 
         [Fact]
+        public void OldMu0SwapsWithTheRowBelowAZeroPivot()
+        {
+            // B = C and A = C: the first pivot (A in the first reaction) is 0, the row below holds A.
+            var stoechio = new Matrix(new double[,] { { 0, -1, 1 }, { -1, 0, 1 } });
+            var logk = new Vector(2); logk[0] = 5.8; logk[1] = 40.0;
+            var mu0 = new Vector(3);
+            ThermoUtil.oldDetermineMu0SurRT(stoechio, logk, ref mu0, 3, 2, 298.15);
+            for (int r = 0; r < 2; r++)
+                Assert.Equal(-Math.Log(10) * logk[r], stoechio[r, 0] * mu0[0] + stoechio[r, 1] * mu0[1] + stoechio[r, 2] * mu0[2], 6);
+        }
+
+        [Fact]
         public void FieldsAreCutTheWayTheMopacReaderCountsThem()
         {
             string sortie = "  CARTESIAN COORDINATES\n\n NO. ATOM X Y Z\n\n 1 C 0,1 0,2 0,3\n 2 O 1,1 1,2 1,3\n\n ATOMIC ORBITAL";
