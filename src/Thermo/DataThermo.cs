@@ -187,13 +187,17 @@ namespace Thermo
 			S0_sol = 0;
 
 			Densite = 0;
-			Tfus = bt.TFus;
-			Tvap = bt.TEb;
+			// A solid that sublimes (solid and gas data, no liquid data) turns to gas at TSub, so
+			// TSub is both thresholds.
+			var sublime = Tabulation == (int)TABULATION.SOLIDEGAZ && bt.TSub > 0;
+			Tfus = sublime ? bt.TSub : bt.TFus;
+			Tvap = sublime ? bt.TSub : bt.TEb;
 
 			// Latent heats come from the source's computed TFus and TEb, so they are 0 when those
-			// stayed at -1.
+			// stayed at -1. A solid that sublimes has the gas enthalpy minus the solid one at TSub
+			// as Lvap.
 			Lfus = bt.CalculLFus();
-			Lvap = bt.CalculLVap();
+			Lvap = sublime ? bt.DeltaFH0_g + bt.Cp0_g * (bt.TSub - 298) - (bt.DeltaFH0_s + bt.Cp0_s * (bt.TSub - 298)) : bt.CalculLVap();
 
 			Ellingham = "";
 		}
