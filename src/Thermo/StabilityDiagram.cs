@@ -1598,10 +1598,13 @@ namespace Thermo
             recalculT((flagInverseT ? 1000.0 / xmax : xmax));
             double v1max = mu0[esp1, 0] + nu[1, esp1] * ((mu0_abs) + 1000.0 * y);
             double v2max = mu0[esp2, 0] + nu[1, esp2] * ((mu0_abs) + 1000.0 * y) - v1max;
-            double x = 0.0;
+            double x = 0.0, xPrec = double.NaN;
             double epsilon = Math.Abs((xmax - xmin) / 20.0);
-            while (xmax - xmin > epsilon && v2min * v2max < 0)
+            // When one end stays fixed the bracket may never come under epsilon, so the loop also
+            // ends once x no longer moves.
+            while (xmax - xmin > epsilon && v2min * v2max < 0 && x != xPrec)
             {
+                xPrec = x;
                 x = xmin + (xmax - xmin) * v2min / (v2min - v2max);
                 recalculT((flagInverseT ? 1000.0 / x : x));
                 double v1 = mu0[esp1, 0] + nu[1, esp1] * ((mu0_abs) + 1000.0 * y);
