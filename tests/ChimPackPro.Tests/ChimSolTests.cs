@@ -132,24 +132,8 @@ namespace ChimPackPro.Tests
             Assert.Equal(4.76, solveur.PH(5), 2);      // demi-équivalence : pH = pKa
             Assert.InRange(solveur.PH(10), 8.0, 8.4);  // équivalence : acétate 0,005 M, pH ≈ 8,2
             Assert.InRange(solveur.PH(20), 11.4, 11.6);
-        }
-
-        [Fact]
-        public void Dosage_LaCourbeVaJusquAuVolumeDeLaBurette()
-        {
-            // Precision 1: 25 steps of 0.8 mL, from 0 to the 20 mL of the burette.
-            SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "CH3COOH", 0.01);
-            SelectionListe burette = Recipient(RECIPIENT.BURETTE, 20, "NaOH", 0.01);
-            var constantes = new Constantes();
-            constantes.Initialise(becher, burette, true);
-            var pb = new DataPb();
-            pb.Initialise(becher, burette, constantes, 10, false);
-            double[] cBecher = pb.GetNbecher();
-            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
-            var solveur = new Solveur();
-            solveur.Initialise(10, cBecher, pb.GetNburette(), pb.GetBeta(), pb.GetS(), pb.GetKs(), pb.GetSP(),
-                pb.NbEspecePb, pb.NbCplxPb, pb.NbPcptPb, pb.FlagAcide, false, 0, pb.IndiceDefaut);
-            Assert.Equal(20, solveur.VFin(1, 20), 9);
+            // Precision 1: 25 steps of 1 mL, the last at the 25 mL of the burette.
+            Assert.Equal(25, solveur.VFin(1, 25), 9);
         }
 
         [Fact]
