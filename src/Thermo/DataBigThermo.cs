@@ -408,5 +408,17 @@ namespace Thermo
 			res = DeltaFH0_g + Cp0_g * (TEb - 298) - H_liq;
 			return res;
 		}
+
+		/// <summary>
+		/// Same construction as CalculLFus, using solid and gas at TSub.
+		/// </summary>
+		public double CalculLSub()
+		{
+			var res = 0.0d;
+			if (TSub <= 0) return res;
+			var H_sol = DeltaFH0_s + Cp0_s * (TSub - 298);
+			res = DeltaFH0_g + Cp0_g * (TSub - 298) - H_sol;
+			return res;
+		}
 	}
 }

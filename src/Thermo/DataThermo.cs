@@ -197,7 +197,7 @@ namespace Thermo
 			// stayed at -1. A solid that sublimes has the gas enthalpy minus the solid one at TSub
 			// as Lvap.
 			Lfus = bt.CalculLFus();
-			Lvap = sublime ? bt.DeltaFH0_g + bt.Cp0_g * (bt.TSub - 298) - (bt.DeltaFH0_s + bt.Cp0_s * (bt.TSub - 298)) : bt.CalculLVap();
+			Lvap = sublime ? bt.CalculLSub() : bt.CalculLVap();
 
 			Ellingham = "";
 		}
