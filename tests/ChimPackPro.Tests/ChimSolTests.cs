@@ -92,12 +92,15 @@ namespace ChimPackPro.Tests
         /// <summary>
         /// Dosage.Analyse (the dosage editor): ConstantesNasa, DataPbNasa, then NasaqueuxSolver.Initialise
         /// on the beaker amounts scaled by 1000/VBecher; simulerNasa then runs the given solver's Titrage.
+        /// modifie, when given, changes the constants before DataPbNasa reads them.
         /// </summary>
         static Tuple<bool, string> Analyse(TypeDosage type, SelectionListe becher, SelectionListe burette, double vBecher,
-            out List<QuantiteEspeceAq> quantites, out List<ReactionAqEntry> reactions, NasaqueuxSolver solveur = null)
+            out List<QuantiteEspeceAq> quantites, out List<ReactionAqEntry> reactions, NasaqueuxSolver solveur = null,
+            Action<ConstantesNasa> modifie = null)
         {
             var constantes = new ConstantesNasa();
             constantes.Initialise(becher, burette, true);
+            modifie?.Invoke(constantes);
             var pb = new DataPbNasa();
             pb.Initialise(becher, burette, constantes, vBecher, false);
             double[] cBecher = pb.GetNbecher();
@@ -392,21 +395,14 @@ namespace ChimPackPro.Tests
             // so the solver keeps two unknowns and the titration gives both curves.
             SelectionListe becher = Recipient(RECIPIENT.BECHER, 10, "AgNO3", 0.01);
             SelectionListe burette = Recipient(RECIPIENT.BURETTE, 25, "NaCl", 0.01);
-            var constantes = new ConstantesNasa();
-            constantes.Initialise(becher, burette, true);
-            Cplx agcl = constantes.CplxListe.Find(c => c.CplxID == "Ag+#Cl-");
-            agcl.LogBeta1 = 3.3;
-            agcl.AutoCplx1 = true;
-            constantes.NbConstantesCplx = constantes.CplxListe.NbConstantesCplx;
-            var pb = new DataPbNasa();
-            pb.Initialise(becher, burette, constantes, 10, false);
-            double[] cBecher = pb.GetNbecher();
-            for (int i = 0; i < cBecher.Length; i++) cBecher[i] *= 1000.0 / 10;
-            var quantites = new List<QuantiteEspeceAq>();
-            var reactions = new List<ReactionAqEntry>();
             var solveur = new NasaqueuxSolver();
-            Assert.True(solveur.Initialise(TypeDosage.NOTREDOX, 10, cBecher, pb.GetNburette(), pb, constantes,
-                ref quantites, ref reactions, new StringCollection()).Item1);
+            Assert.True(Analyse(TypeDosage.NOTREDOX, becher, burette, 10, out _, out _, solveur, constantes =>
+            {
+                Cplx agcl = constantes.CplxListe.Find(c => c.CplxID == "Ag+#Cl-");
+                agcl.LogBeta1 = 3.3;
+                agcl.AutoCplx1 = true;
+                constantes.NbConstantesCplx = constantes.CplxListe.NbConstantesCplx;
+            }).Item1);
             var resultat = new ChimSolResult();
             var res = solveur.Titrage(0, null, ref resultat);
             Assert.True(res.Item1, res.Item2);
